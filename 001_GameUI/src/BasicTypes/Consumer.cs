@@ -1,0 +1,6 @@
+namespace BasicTypes {
+public interface Consumer<T>
+{
+	void put(T data);
+}
+}

@@ -1,0 +1,20 @@
+using System.Diagnostics;
+using UnityEngine;
+
+public class BrarimexLogger
+{
+    private string owner = null;
+    public BrarimexLogger(string owner)
+    {
+        this.owner = owner;
+    }
+
+    public void TraceEvent(TraceEventType eventType, int id, string format, params object[] args)
+    {
+        // The owner is placed inside the format string, so any braces in it are parsed as format
+        // items.
+        string str = "[" + owner + "] " + format;
+
+        Debug.LogFormat(str, args);
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// A null value means no override.
+/// </summary>
+public class BulletTimeSoundOptional
+{
+	public float? pitchChangeTime;
+	public float? pitchScale;
+}

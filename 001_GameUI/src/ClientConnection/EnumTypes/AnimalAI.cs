@@ -1,0 +1,26 @@
+namespace ClientConnection.EnumTypes {
+public enum AnimalAI
+{
+	/// <summary>
+	/// WILD is 0; members count up to FLY_BY_SPLINE at 17.
+	/// </summary>
+	WILD,
+	STAY,
+	MOVING_AND_RESPAWN,
+	WALK_AND_WILD,
+	RUN,
+	WALK,
+	WALK_AND_WILD_TERRIFIED,
+	WILD_AND_TERRIFIED,
+	FLYING,
+	FLYING_START,
+	RUN_TERRIFIED,
+	RUN_DIRECTION,
+	LOOP_BUSH_TO_BUSH_TERRIFIED,
+	HIDE_TO_HIDE_TERRIFIED,
+	WILD_TO_HIDE_TERRIFIED,
+	SWIMMER_FEARFUL,
+	RUN_TO_HIDE,
+	FLY_BY_SPLINE
+}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using Root;
+using ClientConnection;
+using ProtoBuf;
+using Core;
+using Model;
+using ClientConnection.Extensions;
+
+namespace ClientConnection
+{
+    /// <summary>
+    /// Sends a gift to one friend; the server only answers with an okay.
+    /// </summary>
+    public class MessageGiveGift : MessageQuery<GiveGiftRequest, OkayResponse>
+    {
+        public delegate void OnSuccess();
+        /// <summary>
+        /// The listener is static, so each new instance replaces the callback for every pending
+        /// gift request.
+        /// </summary>
+        public static OnSuccess m_successListener;
+
+        public MessageGiveGift(OnSuccess successListener, Model.Profile recipient, uint giftIndex)
+            : base(EnumTypes.EMessageCode.GiveGiftRequest, EnumTypes.EMessageCode.OkayResponse)
+        {
+            m_successListener = successListener;
+
+            m_data = new ClientConnection.GiveGiftRequest
+            {
+                recipientPortalId = recipient.PortalId,
+                giftIndex = giftIndex                
+            };
+
+            // Offline mode reports success at once, from inside the constructor.
+            if (StartGame.Get.disableServer)
+            {
+                HandleExpectedResponse(new OkayResponse());
+            }
+        }
+
+        protected override void HandleExpectedResponse(OkayResponse msg)
+		{
+                        if (m_successListener != null)
+                            {
+								m_successListener();
+							}
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using UnityEngine;
+using ProtoBuf;
+using Root;
+using ClientConnection;
+using Core;
+
+namespace ClientConnection
+{
+    /// <summary>
+    /// Fetches the current gold amount and stores it in the player info.
+    /// </summary>
+    public class MessageGoldRequest : MessageQuery<GoldRequest, GoldResponse>
+    {
+        public MessageGoldRequest() : 
+			base(EnumTypes.EMessageCode.GoldRequest, EnumTypes.EMessageCode.GoldResponse)
+        {
+			Log.Info ("GoldRequest()", Log.ECategory.GOLD);
+            m_data = new GoldRequest();
+
+			// Offline mode passes a null reply here, and the handler reads msg.gold from it.
+			if(StartGame.Get.disableServer)
+			{
+				HandleExpectedResponse(null);
+			}
+        }
+
+        protected override void HandleExpectedResponse(GoldResponse msg)
+        {
+            Model.PlayerInfo.Get.setCurrentGold(msg.gold);
+        }
+	}
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+using Root;
+using ClientConnection;
+using ProtoBuf;
+using Core;
+using Model;
+using ClientConnection.Extensions;
+
+namespace ClientConnection
+{
+    /// <summary>
+    /// Reloads the gift list and passes the reply to the listener.
+    /// </summary>
+    public class MessageRefreshGifts : MessageQuery<RefreshGiftsRequest, RefreshGiftsResponse>
+	{
+        public delegate void OnSuccess(ClientConnection.RefreshGiftsResponse response);
+		/// <summary>
+		/// Static listener: it is shared by all instances.
+		/// </summary>
+		public static OnSuccess m_successListener;
+
+        public MessageRefreshGifts(OnSuccess successListener)
+            : base(EnumTypes.EMessageCode.RefreshGiftsRequest, EnumTypes.EMessageCode.RefreshGiftsResponse)
+		{
+			m_successListener = successListener;
+
+            m_data = new ClientConnection.RefreshGiftsRequest();
+        }
+
+        protected override void HandleExpectedResponse(ClientConnection.RefreshGiftsResponse msg)
+		{
+			if(m_successListener != null)
+			{
+					m_successListener(msg);
+			}
+		}
+	}
+}

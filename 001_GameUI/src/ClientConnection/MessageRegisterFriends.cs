@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Core;
+using ClientConnection;
+using ClientConnection.Extensions;
+
+namespace ClientConnection
+{
+    /// <summary>
+    /// Registers the player's friends by portal id and adds their profiles to the friend list.
+    /// </summary>
+    public class MessageRegisterFriends : MessageQuery<RegisterFriendsRequest, ProfilesResponse>
+	{		
+		public MessageRegisterFriends(List<string> portalIds)
+            : base(EnumTypes.EMessageCode.RegisterFriendsRequest, EnumTypes.EMessageCode.ProfilesResponse)
+		{
+            m_data = new RegisterFriendsRequest
+			{
+                portalIds = portalIds.ToArray()
+			};
+        }
+		
+		override protected void HandleExpectedResponse(ProfilesResponse msg)
+		{
+            if (msg.profiles != null)
+            {
+                Log.Info("MessageRegisterFriends.HandleExpectedResponse(), count: " + msg.profiles.Length, Log.ECategory.DEFAULT);
+                foreach (var element in msg.profiles)
+                {
+					var profile = Model.Profile.fromServer(element);
+                    // Add throws if a friend is already in the list, so repeated registration with
+                    // the same ids fails.
+                    Model.Profile.Friends.Add(profile.PortalId, profile);
+                }
+            }
+            else
+            {
+                Log.Info("MessageRegisterFriends.HandleExpectedResponse(), count: 0", Log.ECategory.DEFAULT);
+            }
+        }
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using Gui;
+using UnityEngine.UI;
+
+public class CustomMaterialImage : Image
+{
+
+}

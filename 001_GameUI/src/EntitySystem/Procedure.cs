@@ -1,0 +1,13 @@
+namespace EntitySystem
+{
+    /// <summary>
+    /// Holds no data.
+    /// </summary>
+    class Procedure
+    {
+        public Procedure()
+        {
+        }
+
+    }
+}

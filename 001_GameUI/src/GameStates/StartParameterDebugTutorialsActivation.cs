@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace GameStates
+{
+/// <summary>
+/// Carries no data; it only picks which state to start.
+/// </summary>
+public class StartParameterDebugTutorialsActivation : SimpleStateMachine.StartParameter
+{
+	public StartParameterDebugTutorialsActivation() { }
+}
+
+}

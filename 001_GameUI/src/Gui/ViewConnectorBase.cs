@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Gui
+{
+    [DisallowMultipleComponent]
+	public class ViewConnectorBase : MonoBehaviour
+    {
+      
+    }
+    
+}

@@ -1,0 +1,7 @@
+public interface IRefreshable
+{
+	/// <summary>
+	/// Takes no argument; ITypedRefreshable passes a value of T instead.
+	/// </summary>
+	void RefreshContent();
+}

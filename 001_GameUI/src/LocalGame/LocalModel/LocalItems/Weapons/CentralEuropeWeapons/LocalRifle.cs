@@ -1,0 +1,117 @@
+using UnityEngine;
+using System.Collections.Generic;
+using Items;
+using ClientConnection;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.CentralEuropeWeapons{
+	/// <summary>
+	/// Defines the first standard rifle of the region together with its muzzle and scope upgrade
+	/// categories, its ammunition and five levels of each upgrade.
+	/// </summary>
+	class LocalRifle : LocalDefinition{
+		public LocalRifle(){
+		}
+
+		#region implemented abstract members of LocalDefinition
+		/// <summary>
+		/// Every Id comes from nextId++, so the order of creation fixes the Ids. Reordering or
+		/// inserting a definition shifts every Id handed out after it.
+		/// </summary>
+		public override void define(){
+			Category sniperMuzzleCategory = new Category{ Id=nextId++, Xmlid=localXmlid("upgrades.rifle.1.muzzle") };
+			// The category must be in Category.Dictionary before the weapon lists it under
+			// upgradable.
+			Category.Dictionary[sniperMuzzleCategory.Id] = sniperMuzzleCategory;
+			Category scopeCategory = new Category{ Id=nextId++, Xmlid=localXmlid("upgrades.rifle.1.scope") };
+			Category.Dictionary[scopeCategory.Id] = scopeCategory;
+			Weapon sniper1 = new Weapon(){
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.rifle.1"),
+				localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.1",
+				Loudness = 1000,
+				AmmoCapacity = 6,
+				ReloadTimeExtra = 0.5f,
+				aimingShakeInfo = new Weapon.AimingShakeInfo(){
+					speed = 3,
+					deviation = 0.1f,
+				},
+				ShotShakeTime = 0.1f,
+				ShotShakeHeight = 0.5f,
+				ShotShakeBackFactor = 2,
+				showSingle = true,
+				rangeInfo = new Weapon.RangeInfo(){
+					range = new MinMax{ Min=50.0f, Max=100.0f },
+					rangeMaxFactor = 0.5f,
+				},
+				spreadAngle = 0f,
+				aimingInfo = new Weapon.AimingInfo(){
+					accuracy = new MinMax{ Min=0.0f, Max=10.0f },
+					max2minTime = 1,
+					incOnMove = 1,
+				},
+				upgradable = new List<Category>{ sniperMuzzleCategory, scopeCategory },
+				sniper = new Scope{
+					Id = -1,
+					Xmlid = localXmlid("rifle.1.defaultscope"),
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.1/upgrades/scopes/scope0/prefab",
+					localExtraIconSubdir = "../",
+					Category = scopeCategory,
+					level = 0,
+				},
+				aimingFieldsOfView = new List<float>{ 5, 10, 15 },
+				damages = new Dictionary<EnumTypes.ShootingTarget, MinMax>{
+					{ EnumTypes.ShootingTarget.HEAD, new MinMax{ Min=5000, Max=10000 } },
+					{ EnumTypes.ShootingTarget.HEART, new MinMax{ Min=50, Max=100 } },
+					{ EnumTypes.ShootingTarget.LUNG, new MinMax{ Min=50, Max=100 } },
+					{ EnumTypes.ShootingTarget.BODY, new MinMax{ Min=50, Max=100 } },
+				}
+			};
+			Item.Dictionary[sniper1.Id] = sniper1;
+			// Using the current Count as the key appends the rifle at the next free index, so its
+			// position in the region follows the order in which definitions run.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, sniper1);
+			sniper1.region = LocalLocations.region;
+			Ammo sniperInfiniteAmmo = new Ammo(){
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.rifle.bullets.1", "Rifle ammo"),
+				localPath = "Gfx/Items/Weapons/Ammo/rifle_bullets01/prefab",
+				shots = 1,
+				damageMod = new Dictionary<EnumTypes.ShootingTarget, float>{
+					{ EnumTypes.ShootingTarget.HEAD, 100.0f },
+					{ EnumTypes.ShootingTarget.BODY, 0.1f },
+				},
+			};
+			Item.Dictionary[sniperInfiniteAmmo.Id] = sniperInfiniteAmmo;
+			sniper1.infiniteAmmo = sniperInfiniteAmmo;
+			// The muzzle loop runs from 1 to 5. ToString("00") zero-pads the folder name, so level
+			// 3 loads silencer03.
+			for(uint i=1; i<=5; ++i){
+				Upgrade sniperMuzzle = new Upgrade(){
+					Id = nextId++,
+					Xmlid = localXmlid("upgrade.rifle.1.muzzle."+i),
+					Category = sniperMuzzleCategory,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.1/upgrades/muzzles/silencer"+i.ToString("00")+"/prefab",
+					localExtraIconSubdir = "../",
+					level = i,
+				};
+				Item.Dictionary[sniperMuzzle.Id] = sniperMuzzle;
+			}
+			// Holds the five purchasable scopes. Level i is stored at index i-1, so level 1 is at
+			// index 0.
+			Scope[] scopes = new Scope[5];
+			for(uint i=1; i<=5; ++i){
+				Scope scope = new Scope{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.1.scope."+i),
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.1/upgrades/scopes/scope"+i+"/prefab",
+					localExtraIconSubdir = "../",
+					Category = scopeCategory,
+					level = i,
+				};
+				Item.Dictionary[scope.Id] = scope;
+				scopes[i-1] = scope;
+			}
+		}
+		#endregion
+	}
+}

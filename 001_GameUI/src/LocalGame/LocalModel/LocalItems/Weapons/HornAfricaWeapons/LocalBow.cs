@@ -1,0 +1,237 @@
+using Items;
+using ClientConnection.EnumTypes;
+using System.Collections.Generic;
+using Model;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
+{
+	/// <summary>
+	/// Defines the bow, its arrow, their shop entries and six upgrade categories with leveled
+	/// parts, all registered in the shared static dictionaries.
+	/// </summary>
+	internal class LocalBow : LocalDefinition
+	{
+		public LocalBow() : base()
+		{
+		}
+
+		/// <summary>
+		/// Every Id comes from nextId++, so the order of the steps below fixes which Id each
+		/// category, item and upgrade gets; reordering them renumbers everything defined after that
+		/// point.
+		/// </summary>
+		public override void define()
+		{
+			Category category1 = new Category();
+			category1.Id = nextId++;
+			category1.Xmlid = localXmlid("upgrades.bow.1.cams", "", "");
+			Category.Dictionary[category1.Id] = category1;
+			Category category2 = new Category();
+			category2.Id = nextId++;
+			category2.Xmlid = localXmlid("upgrades.bow.1.limbs", "", "");
+			Category.Dictionary[category2.Id] = category2;
+			Category category17 = new Category();
+			category17.Id = nextId++;
+			category17.Xmlid = localXmlid("upgrades.bow.1.riser", "", "");
+			Category.Dictionary[category17.Id] = category17;
+			Category category18 = new Category();
+			category18.Id = nextId++;
+			category18.Xmlid = localXmlid("upgrades.bow.1.sight", "", "");
+			Category.Dictionary[category18.Id] = category18;
+			Category category19 = new Category();
+			category19.Id = nextId++;
+			category19.Xmlid = localXmlid("upgrades.bow.1.stabilizer", "", "");
+			Category.Dictionary[category19.Id] = category19;
+			Category category20 = new Category();
+			category20.Id = nextId++;
+			category20.Xmlid = localXmlid("upgrades.bow.1.strings", "", "");
+			Category.Dictionary[category20.Id] = category20;
+			// Categories are created first so they already hold Ids when the bow lists them in
+			// upgradable.
+			Bow bow1 = new Bow();
+			bow1.Id = nextId++;
+			bow1.Xmlid = localXmlid("item.weapon.horn.africa.bow.1", "Bow", "");
+			bow1.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1";
+			bow1.Loudness = 0f;
+			bow1.AmmoCapacity = 1;
+			bow1.ReloadTimeExtra = 0f;
+			bow1.aimingShakeInfo = new Weapon.AimingShakeInfo()
+			{
+				speed = 3f,
+				deviation = 0.1f,
+			};
+			bow1.ShotShakeTime = 0f;
+			bow1.ShotShakeHeight = 0f;
+			bow1.ShotShakeBackFactor = 1f;
+			bow1.showSingle = true;
+			bow1.aimingFieldsOfView = new List<float>();
+			bow1.aimingFieldsOfView.Add(40f);
+			bow1.rangeInfo = new Weapon.RangeInfo()
+			{
+				range = new MinMax()
+				{
+					Min = 50f,
+					Max = 100f,
+				},
+			};
+			bow1.damages = new Dictionary<ShootingTarget, MinMax>();
+			bow1.damages[ShootingTarget.HEAD] = new MinMax()
+			{
+				Min = 5f,
+				Max = 10f,
+			};
+			bow1.damages[ShootingTarget.HEART] = new MinMax()
+			{
+				Min = 5f,
+				Max = 10f,
+			};
+			bow1.damages[ShootingTarget.LUNG] = new MinMax()
+			{
+				Min = 5f,
+				Max = 10f,
+			};
+			bow1.damages[ShootingTarget.BODY] = new MinMax()
+			{
+				Min = 5f,
+				Max = 10f,
+			};
+			bow1.upgradable = new List<Category>();
+			bow1.upgradable.Add(category1);
+			bow1.upgradable.Add(category2);
+			bow1.upgradable.Add(category17);
+			bow1.upgradable.Add(category18);
+			bow1.upgradable.Add(category19);
+			bow1.upgradable.Add(category20);
+			Bow local1 = bow1;
+			Item.Dictionary[local1.Id] = local1;
+			// The key is the current count, so with no other removals weapons get keys 0, 1, 2… in
+			// the order the definitions run.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, local1);
+			local1.region = LocalLocations.region;
+			Ammo ammo1 = new Ammo();
+			ammo1.Id = nextId++;
+			ammo1.Xmlid = localXmlid("item.ammo.arrow.1", "Arrow", "");
+			ammo1.localPath = "Gfx/Items/Weapons/Ammo/arrow01/prefab";
+			ammo1.shots = 1;
+			Ammo ammo2 = ammo1;
+			Item.Dictionary[ammo2.Id] = ammo2;
+			// The bow never loads from inventory; the arrow defined here is its infinite ammo.
+			local1.infiniteAmmo = ammo2;
+			ShopItem item1 = new ShopItem();
+			item1.Item = local1;
+			// The bow costs 1 gold and 200 silver; the arrow below is priced the same.
+			item1.Prices.Add(new ItemRef(Item.Special[SpecialType.GOLD], 1));
+			item1.Prices.Add(new ItemRef(Item.Special[SpecialType.SILVER], 200));
+			item1.IsNew = true;
+			ShopItem item2 = item1;
+			// Keyed by item, so a later shop entry for the same bow would replace this one.
+			ShopItem.Dictionary[item2.Item] = item2;
+			ShopItem item3 = new ShopItem();
+			item3.Item = ammo2;
+			item3.Prices.Add(new ItemRef(Item.Special[SpecialType.GOLD], 1));
+			item3.Prices.Add(new ItemRef(Item.Special[SpecialType.SILVER], 200));
+			item3.IsNew = false;
+			ShopItem item4 = item3;
+			ShopItem.Dictionary[item4.Item] = item4;
+			// Links the arrow's shop entry back to the bow it is fired from.
+			item4.Related.Add(local1);
+			// Each category's loop makes five parts, levels 1 to 5, each with its own Id.
+			uint num1 = 1;
+			while (num1 <= 5)
+			{
+				Upgrade upgrade1 = new Upgrade();
+				upgrade1.Id = nextId++;
+				upgrade1.Xmlid = localXmlid("item.upgrade.bow.1.cams." + num1.ToString(), "", "");
+				upgrade1.Category = category1;
+				upgrade1.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/cams/";
+				upgrade1.level = num1;
+				Upgrade upgrade2 = upgrade1;
+				Item.Dictionary[upgrade2.Id] = upgrade2;
+				num1++;
+			}
+			uint num2 = 1;
+			while (num2 <= 5)
+			{
+				Upgrade upgrade3 = new Upgrade();
+				upgrade3.Id = nextId++;
+				upgrade3.Xmlid = localXmlid("item.upgrade.bow.1.limbs." + num2.ToString(), "", "");
+				upgrade3.Category = category2;
+				upgrade3.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/limbs/";
+				upgrade3.level = num2;
+				Upgrade upgrade4 = upgrade3;
+				Item.Dictionary[upgrade4.Id] = upgrade4;
+				num2++;
+			}
+			// The riser parts are kept in this array only so their maxLevel can be set after the
+			// loop.
+			Upgrade[] upgradeArray1 = new Upgrade[5];
+			uint num3 = 1;
+			while (num3 <= 5)
+			{
+				Upgrade upgrade5 = new Upgrade();
+				upgrade5.Id = nextId++;
+				upgrade5.Xmlid = localXmlid("item.upgrade.bow.1.riser." + num3.ToString(), "", "");
+				upgrade5.Category = category17;
+				// ToString("00") pads the level, so level 3 gives the folder Riser_upgradeLV03.
+				upgrade5.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/risers/Riser_upgradeLV" + num3.ToString("00") + "/prefab";
+				upgrade5.level = num3;
+				upgrade5.localExtraIconSubdir = "../";
+				Upgrade upgrade6 = upgrade5;
+				Item.Dictionary[upgrade6.Id] = upgrade6;
+				upgradeArray1[num3 - 1] = upgrade6;
+				num3++;
+			}
+			// Riser levels 1 to 5 get maxLevel 2, 3, 4, 1000 and 1000, by array index 0 to 4.
+			upgradeArray1[0].maxLevel = 2;
+			upgradeArray1[1].maxLevel = 3;
+			upgradeArray1[2].maxLevel = 4;
+			upgradeArray1[3].maxLevel = 1000;
+			upgradeArray1[4].maxLevel = 1000;
+			uint num4 = 1;
+			while (num4 <= 5)
+			{
+				Upgrade upgrade7 = new Upgrade();
+				upgrade7.Id = nextId++;
+				upgrade7.Xmlid = localXmlid("item.upgrade.bow.1.sight." + num4.ToString(), "", "");
+				upgrade7.Category = category18;
+				upgrade7.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/sights/SIGHT_upgradeLV" + num4.ToString("00") + "/prefab";
+				upgrade7.level = num4;
+				upgrade7.localExtraIconSubdir = "../";
+				Upgrade upgrade8 = upgrade7;
+				Item.Dictionary[upgrade8.Id] = upgrade8;
+				// Every sight part gets maxLevel 1000.
+				upgrade8.maxLevel = 1000;
+				num4++;
+			}
+			uint num5 = 1;
+			while (num5 <= 5)
+			{
+				Upgrade upgrade9 = new Upgrade();
+				upgrade9.Id = nextId++;
+				upgrade9.Xmlid = localXmlid("item.upgrade.bow.1.stabilizer." + num5.ToString(), "", "");
+				upgrade9.Category = category19;
+				upgrade9.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/stabilizers/STABILIZER_upgradeLV" + num5.ToString("00") + "/prefab";
+				upgrade9.level = num5;
+				upgrade9.localExtraIconSubdir = "../";
+				Upgrade upgrade10 = upgrade9;
+				Item.Dictionary[upgrade10.Id] = upgrade10;
+				// Every stabilizer part gets maxLevel 1000.
+				upgrade10.maxLevel = 1000;
+				num5++;
+			}
+			uint num6 = 1;
+			while (num6 <= 5)
+			{
+				Upgrade upgrade11 = new Upgrade();
+				upgrade11.Id = nextId++;
+				upgrade11.Xmlid = localXmlid("item.upgrade.bow.1.strings." + num6.ToString(), "", "");
+				upgrade11.Category = category20;
+				upgrade11.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/strings/";
+				upgrade11.level = num6;
+				Upgrade upgrade12 = upgrade11;
+				Item.Dictionary[upgrade12.Id] = upgrade12;
+				num6++;
+			}
+		}
+	}
+}

@@ -1,0 +1,214 @@
+using System;
+using System.Collections.Generic;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
+	/// <summary>
+	/// Defines a crossbow entry that creates six rifle-premium categories but lists none of them as
+	/// upgradable.
+	/// </summary>
+	internal class LocalCrossbowPremium : LocalDefinition {
+		public LocalCrossbowPremium() {
+		}
+
+		/// <summary>
+		/// The categories and upgrades below reuse the rifle.premium.2 keys and asset paths,
+		/// registered under new Ids.
+		/// </summary>
+		public override void define() {
+			Items.Category category = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.muzzle", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category.Id] = category;
+
+			Items.Category category2 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.scope", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category2.Id] = category2;
+
+			Items.Category category3 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.barrel", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category3.Id] = category3;
+
+			Items.Category category4 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.magazine", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category4.Id] = category4;
+
+			Items.Category category5 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.lock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category5.Id] = category5;
+
+			Items.Category category6 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.rifle.premium.2.stock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category6.Id] = category6;
+
+			Items.Weapon weapon = new Items.Weapon {
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.north.america.crossbow.premium.1", string.Empty, string.Empty),
+				localPath = "Gfx/Items/Weapons/North_America_weapons/crossbow.premium.1",
+				Loudness = 1000f,
+				AmmoCapacity = 5u,
+				ReloadTimeExtra = 0f,
+				aimingShakeInfo = new Items.Weapon.AimingShakeInfo {
+					speed = 3f,
+					deviation = 0.1f
+				},
+				ShotShakeTime = 0f,
+				ShotShakeHeight = 0f,
+				ShotShakeBackFactor = 0f,
+				showSingle = true,
+				rangeInfo = new Items.Weapon.RangeInfo {
+					range = new MinMax {
+						Min = 50f,
+						Max = 100f
+					},
+					rangeMaxFactor = 0.5f
+				},
+				spreadAngle = 60f,
+				upgradable = new List<Items.Category>(),
+				aimingFieldsOfView = new List<float> {
+					40f
+				},
+				damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEAD,
+						new MinMax {
+							Min = 5000f,
+							Max = 10000f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEART,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.LUNG,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.BODY,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					}
+				},
+				sniper = new Items.Scope {
+					Id = nextId++,
+					localExtraIconSubdir = "../",
+					level = 0u
+				}
+			};
+			Items.Item.Dictionary[weapon.Id] = weapon;
+			// The region key is the current Count, so the crossbow's slot depends on how many
+			// weapons were added before it.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
+			weapon.region = LocalLocations.region;
+
+			Items.Scope[] array = new Items.Scope[5];
+			for (uint num = 1u; num <= 5u; num += 1u) {
+				Items.Scope scope = new Items.Scope {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + num, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + num + "/prefab",
+					localExtraIconSubdir = "../",
+					Category = category2,
+					level = num
+				};
+				Items.Item.Dictionary[scope.Id] = scope;
+				// Level n is stored at index n - 1; the scope array is filled but only read within
+				// this method.
+				array[(int)(num - 1u)] = scope;
+			}
+
+			Items.Ammo ammo = new Items.Ammo {
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.bolt.1", "Bolt", string.Empty),
+				localPath = "Gfx/Items/Weapons/Ammo/crossbowBolt001/prefab",
+				shots = 1u
+			};
+			Items.Item.Dictionary[ammo.Id] = ammo;
+			// One bolt per shot; set as the weapon's infinite ammo.
+			weapon.infiniteAmmo = ammo;
+
+			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+				Items.Upgrade upgrade = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + num2, string.Empty, string.Empty),
+					Category = category,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + num2.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num2
+				};
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+			}
+
+			for (uint num3 = 0u; num3 <= 5u; num3 += 1u) {
+				Items.Upgrade upgrade2 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + num3, string.Empty, string.Empty),
+					Category = category3,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
+					level = num3
+				};
+				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+			}
+
+			for (uint num4 = 0u; num4 <= 5u; num4 += 1u) {
+				Items.Upgrade upgrade3 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + num4, string.Empty, string.Empty),
+					Category = category4,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
+					level = num4
+				};
+				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+			}
+
+			// The lock path is a folder with no prefab file name, unlike the other upgrade paths.
+			for (uint num5 = 0u; num5 <= 5u; num5 += 1u) {
+				Items.Upgrade upgrade4 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + num5, string.Empty, string.Empty),
+					Category = category5,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
+					level = num5
+				};
+				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+			}
+
+			// Stocks are kept by level (0 to 5) so caps can be set after the loop.
+			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			for (uint num6 = 0u; num6 <= 5u; num6 += 1u) {
+				Items.Upgrade upgrade5 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + num6, string.Empty, string.Empty),
+					Category = category6,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num6
+				};
+				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
+				array2[(int)num6] = upgrade5;
+			}
+			// Only stocks at levels 0 and 3 get a cap, 1 and 10000; the rest keep the default.
+			array2[0].maxLevel = 1u;
+			array2[3].maxLevel = 10000u;
+		}
+	}
+}

@@ -1,0 +1,220 @@
+using System;
+using System.Collections.Generic;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
+	/// <summary>
+	/// Defines a machine gun entry with six categories under north.america.rifle.premium.2 keys,
+	/// all listed as upgradable.
+	/// </summary>
+	internal class LocalMachinegun : LocalDefinition {
+		public LocalMachinegun() {
+		}
+
+		/// <summary>
+		/// Category and upgrade keys here carry the north.america prefix, so they differ from the
+		/// crossbow's keys even though the asset paths are the same.
+		/// </summary>
+		public override void define() {
+			Items.Category category = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.muzzle", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category.Id] = category;
+
+			Items.Category category2 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.scope", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category2.Id] = category2;
+
+			Items.Category category3 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.barrel", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category3.Id] = category3;
+
+			Items.Category category4 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.magazine", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category4.Id] = category4;
+
+			Items.Category category5 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.lock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category5.Id] = category5;
+
+			Items.Category category6 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.stock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category6.Id] = category6;
+
+			// The weapon takes its Id after the six categories, so it is the seventh Id drawn in
+			// this method.
+			Items.Weapon weapon = new Items.Weapon {
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.north.america.machinegun.1", string.Empty, string.Empty),
+				localPath = "Gfx/Items/Weapons/North_America_weapons/machinegun.1",
+				Loudness = 1000f,
+				AmmoCapacity = 30u,
+				ReloadTimeExtra = 0.0857f,
+				aimingShakeInfo = new Items.Weapon.AimingShakeInfo {
+					speed = 3f,
+					deviation = 0.1f
+				},
+				ShotShakeTime = 0.1f,
+				ShotShakeHeight = 0.1f,
+				ShotShakeBackFactor = 1f,
+				showSingle = true,
+				rangeInfo = new Items.Weapon.RangeInfo {
+					range = new MinMax {
+						Min = 50f,
+						Max = 100f
+					},
+					rangeMaxFactor = 0.5f
+				},
+				spreadAngle = 60f,
+				upgradable = new List<Items.Category> {
+					category,
+					category2,
+					category3,
+					category4,
+					category5,
+					category6
+				},
+				aimingFieldsOfView = new List<float> {
+					40f
+				},
+				damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEAD,
+						new MinMax {
+							Min = 5000f,
+							Max = 10000f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEART,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.LUNG,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.BODY,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					}
+				}
+			};
+			Items.Item.Dictionary[weapon.Id] = weapon;
+			// The region slot key equals the number of weapons already in the region when this
+			// runs.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
+			weapon.region = LocalLocations.region;
+
+			Items.Scope[] array = new Items.Scope[5];
+			for (uint num = 1u; num <= 5u; num += 1u) {
+				Items.Scope scope = new Items.Scope {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.scope." + num, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + num + "/prefab",
+					localExtraIconSubdir = "../",
+					Category = category2,
+					level = num
+				};
+				Items.Item.Dictionary[scope.Id] = scope;
+				// Level n goes to index n - 1, so the five scopes fill indices 0 to 4.
+				array[(int)(num - 1u)] = scope;
+			}
+
+			Items.Ammo ammo = new Items.Ammo {
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.rifle.premium.bullets", "Rifle premium ammo", string.Empty),
+				localPath = "Gfx/Items/Weapons/Ammo/rifle_bullets01/prefab",
+				shots = 1u
+			};
+			Items.Item.Dictionary[ammo.Id] = ammo;
+			// Set as the weapon's infinite ammo; the same bullet prefab path as the rifle's ammo
+			// but a different Xmlid.
+			weapon.infiniteAmmo = ammo;
+
+			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+				Items.Upgrade upgrade = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.muzzle." + num2, string.Empty, string.Empty),
+					Category = category,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + num2.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num2
+				};
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+			}
+
+			// Barrels and magazines share one prefab path for every level; only level and Xmlid
+			// vary.
+			for (uint num3 = 0u; num3 <= 5u; num3 += 1u) {
+				Items.Upgrade upgrade2 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.barrel." + num3, string.Empty, string.Empty),
+					Category = category3,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
+					level = num3
+				};
+				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+			}
+
+			for (uint num4 = 0u; num4 <= 5u; num4 += 1u) {
+				Items.Upgrade upgrade3 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.magazine." + num4, string.Empty, string.Empty),
+					Category = category4,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
+					level = num4
+				};
+				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+			}
+
+			for (uint num5 = 0u; num5 <= 5u; num5 += 1u) {
+				Items.Upgrade upgrade4 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.lock." + num5, string.Empty, string.Empty),
+					Category = category5,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
+					level = num5
+				};
+				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+			}
+
+			// Stocks indexed by level so that specific levels can be capped below.
+			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			for (uint num6 = 0u; num6 <= 5u; num6 += 1u) {
+				Items.Upgrade upgrade5 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.stock." + num6, string.Empty, string.Empty),
+					Category = category6,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num6
+				};
+				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
+				array2[(int)num6] = upgrade5;
+			}
+			// Stock level 0 is capped at 1 and level 3 at 10000; the other stock levels keep the
+			// default.
+			array2[0].maxLevel = 1u;
+			array2[3].maxLevel = 10000u;
+		}
+	}
+}

@@ -1,0 +1,252 @@
+using System.Collections.Generic;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
+{
+	/// <summary>
+	/// Defines one premium rifle for the shared test region together with its six upgrade
+	/// categories, six scopes, ammunition and upgrade parts, all keyed by ids taken from nextId.
+	/// </summary>
+	internal class LocalRiflePremium : LocalDefinition
+	{
+		/// <summary>
+		/// Depends on LocalLocations.define having run first, because the weapon is added to
+		/// LocalLocations.region and would throw on a null region otherwise.
+		/// </summary>
+		public override void define()
+		{
+			// Every object here takes the next id in creation order, so reordering these blocks
+			// shifts every id that follows, including ids in other definitions that run later.
+			Items.Category category = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.muzzle")
+			};
+			Items.Category.Dictionary[category.Id] = category;
+			Items.Category category2 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.scope")
+			};
+			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category category3 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.barrel")
+			};
+			Items.Category.Dictionary[category3.Id] = category3;
+			Items.Category category4 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.magazine")
+			};
+			Items.Category.Dictionary[category4.Id] = category4;
+			Items.Category category5 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.lock")
+			};
+			Items.Category.Dictionary[category5.Id] = category5;
+			Items.Category category6 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.stock")
+			};
+			Items.Category.Dictionary[category6.Id] = category6;
+			// Upgrade categories go in upgradable in muzzle, scope, barrel, magazine, lock, stock
+			// order, which matches the order the category ids were assigned above.
+			Items.Weapon weapon = new Items.Weapon
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.south.america.rifle.premium.1"),
+				localPath = "Gfx/Items/Weapons/South_America_weapons/rifle.premium.1",
+				Loudness = 1000f,
+				AmmoCapacity = 6u,
+				ReloadTimeExtra = 0f,
+				aimingShakeInfo = new Items.Weapon.AimingShakeInfo
+				{
+					speed = 3f,
+					deviation = 0.1f
+				},
+				ShotShakeTime = 0.1f,
+				ShotShakeHeight = 0.5f,
+				ShotShakeBackFactor = 2f,
+				showSingle = true,
+				rangeInfo = new Items.Weapon.RangeInfo
+				{
+					range = new MinMax
+					{
+						Min = 50f,
+						Max = 100f
+					},
+					rangeMaxFactor = 0.5f
+				},
+				spreadAngle = 60f,
+				upgradable = new List<Items.Category>
+				{
+					category,
+					category2,
+					category3,
+					category4,
+					category5,
+					category6
+				},
+				aimingFieldsOfView = new List<float>
+				{
+					40f
+				},
+				damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax>
+				{
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEAD,
+						new MinMax
+						{
+							Min = 5000f,
+							Max = 10000f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEART,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.LUNG,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.BODY,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					}
+				},
+				sniper = new Items.Scope
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope.0"),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL0/prefab",
+					localExtraIconSubdir = "../",
+					level = 0u
+				}
+			};
+			Items.Weapon weapon2 = weapon;
+			Items.Item.Dictionary[weapon2.Id] = weapon2;
+			// The key is the current count, so weapons are numbered 0, 1, 2 in the order their
+			// definitions run; a key already in use would make Add throw.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
+			// The back-link to the region is set only after the weapon is registered in the
+			// region's table.
+			weapon2.region = LocalLocations.region;
+			// Scope levels 1 to 5 go into slots 0 to 4; level 0 is the sniper scope built inline
+			// with the weapon and has no Category set.
+			Items.Scope[] array = new Items.Scope[5];
+			for (uint num = 1u; num <= 5; num++)
+			{
+				Items.Scope scope = new Items.Scope
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + num),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + num + "/prefab",
+					localExtraIconSubdir = "../",
+					Category = category2,
+					level = num
+				};
+				Items.Scope scope2 = scope;
+				Items.Item.Dictionary[scope2.Id] = scope2;
+				array[num - 1] = scope2;
+			}
+			Items.Ammo ammo = new Items.Ammo
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.rifle.premium.bullets", "Rifle premium ammo"),
+				localPath = "Gfx/Items/Weapons/Ammo/rifle_bullets01/prefab",
+				shots = 1u
+			};
+			Items.Item.Dictionary[ammo.Id] = ammo;
+			// The single ammo item is tied to the weapon as its infinite ammo, with shots = 1 per
+			// round.
+			weapon2.infiniteAmmo = ammo;
+			// Muzzle parts start at level 1, while barrel, magazine, lock and stock parts start at
+			// level 0, so muzzles have five levels and the others six.
+			for (uint num = 1u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + num),
+					Category = category,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + num.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade2 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + num),
+					Category = category3,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade3 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + num),
+					Category = category4,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade4 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + num),
+					Category = category5,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+			}
+			// Stocks are kept in an array indexed by level so single levels can be adjusted after
+			// the loop.
+			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade5 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + num),
+					Category = category6,
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + num.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
+				array2[num] = upgrade5;
+			}
+			// Only stock levels 3 and 4 get a maxLevel; the others keep whatever default Upgrade
+			// has.
+			array2[3].maxLevel = 4u;
+			array2[4].maxLevel = 10000u;
+		}
+	}
+}

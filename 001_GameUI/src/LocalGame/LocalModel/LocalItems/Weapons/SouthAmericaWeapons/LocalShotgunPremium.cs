@@ -1,0 +1,235 @@
+using System.Collections.Generic;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
+{
+	/// <summary>
+	/// Premium shotgun for the region. It follows the rifle layout but takes its assets from the
+	/// Central_Europe_weapons folder, holds 10 rounds, and has no inline sniper scope.
+	/// </summary>
+	internal class LocalShotgunPremium : LocalDefinition
+	{
+		/// <summary>
+		/// Needs LocalLocations.region to exist, so it must run after LocalLocations.define.
+		/// </summary>
+		public override void define()
+		{
+			Items.Category category = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.muzzle")
+			};
+			Items.Category.Dictionary[category.Id] = category;
+			Items.Category category2 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.scope")
+			};
+			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category category3 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.barrel")
+			};
+			Items.Category.Dictionary[category3.Id] = category3;
+			Items.Category category4 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.magazine")
+			};
+			Items.Category.Dictionary[category4.Id] = category4;
+			Items.Category category5 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.lock")
+			};
+			Items.Category.Dictionary[category5.Id] = category5;
+			Items.Category category6 = new Items.Category
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.shotgun.premium.1.stock")
+			};
+			Items.Category.Dictionary[category6.Id] = category6;
+			// No sniper is set, unlike the rifles, so every scope for this weapon is a level 1 to
+			// 5 upgrade in category2.
+			Items.Weapon weapon = new Items.Weapon
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.south.america.shotgun.premium.1"),
+				localPath = "Gfx/Items/Weapons/South_America_weapons/shotgun.premium.1",
+				Loudness = 1000f,
+				AmmoCapacity = 10u,
+				ReloadTimeExtra = 0f,
+				aimingShakeInfo = new Items.Weapon.AimingShakeInfo
+				{
+					speed = 3f,
+					deviation = 0.1f
+				},
+				ShotShakeTime = 0.1f,
+				ShotShakeHeight = 0.5f,
+				ShotShakeBackFactor = 2f,
+				showSingle = true,
+				rangeInfo = new Items.Weapon.RangeInfo
+				{
+					range = new MinMax
+					{
+						Min = 50f,
+						Max = 100f
+					},
+					rangeMaxFactor = 0.5f
+				},
+				spreadAngle = 60f,
+				upgradable = new List<Items.Category>
+				{
+					category,
+					category2,
+					category3,
+					category4,
+					category5,
+					category6
+				},
+				aimingFieldsOfView = new List<float>
+				{
+					40f
+				},
+				damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax>
+				{
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEAD,
+						new MinMax
+						{
+							Min = 5000f,
+							Max = 10000f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEART,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.LUNG,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.BODY,
+						new MinMax
+						{
+							Min = 50f,
+							Max = 100f
+						}
+					}
+				}
+			};
+			Items.Weapon weapon2 = weapon;
+			Items.Item.Dictionary[weapon2.Id] = weapon2;
+			// The weapon's key in the region is the count before insertion, so its index depends
+			// on the order the weapon definitions run.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
+			weapon2.region = LocalLocations.region;
+			Items.Scope[] array = new Items.Scope[5];
+			for (uint num = 1u; num <= 5; num++)
+			{
+				Items.Scope scope = new Items.Scope
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.scope." + num),
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/scopes/premiumSHOTGAN01_scope_LV" + num.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					Category = category2,
+					level = num
+				};
+				Items.Scope scope2 = scope;
+				Items.Item.Dictionary[scope2.Id] = scope2;
+				array[num - 1] = scope2;
+			}
+			// shots = 10 here against 1 for rifle ammo; each shell fires ten.
+			Items.Ammo ammo = new Items.Ammo
+			{
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.shotgun.premium.bullets", "Shotgun premium ammo"),
+				localPath = "Gfx/Items/Weapons/Ammo/shotgun_buckshots01/prefab",
+				shots = 10u
+			};
+			Items.Item.Dictionary[ammo.Id] = ammo;
+			weapon2.infiniteAmmo = ammo;
+			// Muzzle levels format as 01 to 05 in the prefab name through ToString("00").
+			for (uint num = 1u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.muzzle." + num),
+					Category = category,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/muzzles/shotgunPREMIUM_Muzzle" + num.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade2 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.barrel." + num),
+					Category = category3,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/barrels/prefab",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade3 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.magazine." + num),
+					Category = category4,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/magazines/",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+			}
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade4 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.lock." + num),
+					Category = category5,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/locks/",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+			}
+			// Array slot equals stock level, which is what the overrides below depend on.
+			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			for (uint num = 0u; num <= 5; num++)
+			{
+				Items.Upgrade upgrade5 = new Items.Upgrade
+				{
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.stock." + num),
+					Category = category6,
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/stocks/stockUPGRADE" + num.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num
+				};
+				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
+				array2[num] = upgrade5;
+			}
+			// Stock levels 3, 4 and 5 all get maxLevel 10000, unlike the rifles, where only levels
+			// 3 and 4 change and with different caps.
+			array2[3].maxLevel = 10000u;
+			array2[4].maxLevel = 10000u;
+			array2[5].maxLevel = 10000u;
+		}
+	}
+}

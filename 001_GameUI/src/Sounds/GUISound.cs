@@ -1,0 +1,61 @@
+using Valdavio;
+using UnityEngine;
+
+namespace Sounds
+{
+	/// <summary>
+	/// Values follow declaration order from zero, so inserting or reordering members shifts every
+	/// later number; sounds stored as integers, such as Unity-serialized fields, would then map to
+	/// different entries.
+	/// </summary>
+	public enum GUISound
+	{
+		BREATH,
+		EXPLOSION,
+		TICK_TOCK,
+		REWARDS,
+		QUEST_SUCCEED,
+		QUEST_FINAL_SUCCEED,
+		QUEST_FAILED,
+	 	FREEHUNT_EVENT_START,
+		FREEHUNT_EVENT_SUCCEED,
+		FREEHUNT_EVENT_FAILED,
+		WINDOW_ENERGY,
+		BUTTON_DOWN,
+		BUY_ENERGY,
+		USE_SILVER,
+		USE_GOLD,
+		BROWN_FH_EVENT,
+		SILVER_FH_EVENT,
+		GOLD_FH_EVENT,
+		ANIM_EASE_IN,
+		ANIM_EASE_OUT,
+		SLOW_MOTION_BEAT,
+		DAILY_QUEST_CARD,
+		NUMBER_COUNTER,
+		NUMBER_COUNTER_SHORT,
+		GUI_BURNING_OFFERT,
+		GUI_MENU_DOWN_FLASH_AND_GREEN_FLASH,
+		GUI_MENU_WEAPON_FLASH,
+		GUI_BLINK,
+		GUI_SHIELDS,
+		GUI_CHESTS, 
+		GUI_SWIPE,
+		GUI_PERK_EQUIP,
+		GUI_PERK_FLASH,
+		GUI_PERK_SHAKE,
+		GUI_CHALLENGE_AGAIN,
+		GUI_CHALLENGE_CLICK_TAP,
+		GUI_CHALLENGE_CLOCK,
+		GUI_CHALLENGE_GIVE_UP,
+		GUI_CHALLENGE_SUCCESS,
+		GUI_CHALLENGE_ACCEPT,
+		GUI_CHALLENGE_SHIELD_JUMP,
+		GUI_CHALLENGE_WIN,
+		GUI_CHALLENGE_RESTART,
+		GUI_PARTICLE_LOOP_SOUND,
+		GUI_DUEL_SLIDE_IN, 
+		GUI_DUEL_SLIDE_OUT,
+		GUI_DUEL_GLOBUS
+	}
+}

@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+#pragma warning disable 1591, 0612
+#pragma warning disable 618
+public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
+{
+    private static readonly System.Type
+            type_GoldPacks_PC_Model_Reply_GPM_ItemPack = typeof(GoldPacks.PC_Model_Reply.GPM_ItemPack),
+            type_GoldPacks_PC_Model_Reply_GPM_Sub = typeof(GoldPacks.PC_Model_Reply.GPM_Sub);
+    private static readonly Dictionary<System.Type, int> knownTypes
+        = new Dictionary<System.Type, int>(2)
+        {
+            [type_GoldPacks_PC_Model_Reply_GPM_ItemPack] = 1
+           , [type_GoldPacks_PC_Model_Reply_GPM_Sub] = 2
+        };
+    /// <summary>
+    /// Null strings and a zero definedOn are omitted, so after a round trip they keep whatever the
+    /// constructor sets. Field numbers must stay in step with Read.
+    /// </summary>
+    private static void Write(GoldPacks.PC_Model_Reply.GPM_ItemPack obj, ProtoWriter ctx)
+    {
+        { string val = obj.id; if (val != null){ProtoWriter.WriteFieldHeader(1, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { uint val = obj.definedOn; if (val != (uint)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, ctx);ProtoWriter.WriteUInt32(val, ctx);}}
+        { string val = obj.offerpackId; if (val != null){ProtoWriter.WriteFieldHeader(4, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { string val = obj.tag; if (val != null){ProtoWriter.WriteFieldHeader(5, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { string val = obj.icon; if (val != null){ProtoWriter.WriteFieldHeader(6, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { uint val = obj.percentOff; 
+                                        // percentOff is written even when it is zero, unlike
+                                        // definedOn, which is left out at zero. Either way a
+                                        // reader gets 0 back for this field.
+                                        ProtoWriter.WriteFieldHeader(9, WireType.Variant, ctx);
+                                        ProtoWriter.WriteUInt32(val, ctx);
+                                    }
+        { string val = obj.iTunesTier; if (val != null){ProtoWriter.WriteFieldHeader(10, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+    }
+    private static GoldPacks.PC_Model_Reply.GPM_ItemPack Read(GoldPacks.PC_Model_Reply.GPM_ItemPack obj, ProtoReader ctx)
+    {
+        int field;
+        // ReadFieldHeader returns 0 at the end of the message, which ends the loop.
+        while((field = ctx.ReadFieldHeader()) > 0) switch(field)
+        {
+            case 1: 
+                // The instance is created lazily on the first field and registered with the reader
+                // through NoteObject before any field is assigned.
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.id = val; }
+                continue;
+            case 2: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                {uint val = ctx.ReadUInt32(); obj.definedOn = val;} continue;
+            case 4: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.offerpackId = val; }
+                continue;
+            case 5: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.tag = val; }
+                continue;
+            case 6: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.icon = val; }
+                continue;
+            case 9: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                {uint val = ctx.ReadUInt32(); obj.percentOff = val;} continue;
+            case 10: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.iTunesTier = val; }
+                continue;
+            // Field numbers not listed here, including 3, 7 and 8, are skipped so that a message
+            // carrying them still reads.
+            default: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+                ctx.SkipField();
+                continue;
+        }
+        // An empty message has no fields to trigger creation, so a fresh instance is returned
+        // rather than null.
+        if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_ItemPack(), ctx);
+        return obj;
+    }
+    /// <summary>
+    /// The field numbers 1 to 3 must stay in step with the Read method below.
+    /// </summary>
+    private static void Write(GoldPacks.PC_Model_Reply.GPM_Sub obj, ProtoWriter ctx)
+    {
+        { string val = obj.id; if (val != null){ProtoWriter.WriteFieldHeader(1, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { string val = obj.modelId; if (val != null){ProtoWriter.WriteFieldHeader(2, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+        { string val = obj.iTunesTier; if (val != null){ProtoWriter.WriteFieldHeader(3, WireType.String, ctx); ProtoWriter.WriteString(val, ctx);}}
+    }
+    private static GoldPacks.PC_Model_Reply.GPM_Sub Read(GoldPacks.PC_Model_Reply.GPM_Sub obj, ProtoReader ctx)
+    {
+        int field;
+        while((field = ctx.ReadFieldHeader()) > 0) switch(field)
+        {
+            case 1: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_Sub(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.id = val; }
+                continue;
+            case 2: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_Sub(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.modelId = val; }
+                continue;
+            case 3: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_Sub(), ctx);
+                { string val = ctx.ReadString(); if (val != null) obj.iTunesTier = val; }
+                continue;
+            default: 
+                if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_Sub(), ctx);
+                ctx.SkipField();
+                continue;
+        }
+        if (obj == null) ProtoReader.NoteObject(obj = new GoldPacks.PC_Model_Reply.GPM_Sub(), ctx);
+        return obj;
+    }
+    /// <summary>
+    /// Gives -1 for any type other than the two mapped in knownTypes.
+    /// </summary>
+    protected override int GetKeyImpl(Type type)
+        => knownTypes.TryGetValue(type, out var value) ? value : -1;
+}
+#pragma warning restore 618
+#pragma warning restore 1591, 0612
