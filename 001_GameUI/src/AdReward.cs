@@ -1,6 +1,4 @@
 using ClientConnection;
-using Extensions;
-using GameplayEntities;
 using Items;
 using System.Collections.Generic;
 

@@ -5,6 +5,9 @@ using UnityEngine;
 using Animals;
 using Locations;
 using EnumTypes = ClientConnection.EnumTypes;
+using Animal = Animals.Animal;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
 
 public class AnimalBehaviour : MonoBehaviour
 {
@@ -122,6 +125,8 @@ public class AnimalBehaviour : MonoBehaviour
 	List<Items.ItemRef> m_rewards=new List<Items.ItemRef>();
 
 	public string waypointsSplineName=string.Empty;
+	public FlyHorizontalParamsList flyHorizontalParams=new FlyHorizontalParamsList();
+	public MinMax flyStartAngle;
 
 	public Animal Animal {
 		get {
@@ -487,6 +492,8 @@ public class AnimalBehaviour : MonoBehaviour
 		ab.ai=parameters.ai;
 		ab.m_gabrielGraphName=parameters.gabrielGraphName;
 		ab.waypointsSplineName=parameters.waypointsSplineName;
+		ab.flyHorizontalParams=parameters.flyHorizontalParams;
+		if(parameters.flyStartAngle.HasValue)ab.flyStartAngle=parameters.flyStartAngle.Value;
 		ab.m_aiTree=AI.create(parameters,ab.m_settings);
 		ab.m_weight=spawnedAnimal.weight;
 		ab.m_pts=spawnedAnimal.pts;

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Model;
 using SimpleGraphics;
-using Core;
 using GameUI;
 using UGUI;
 

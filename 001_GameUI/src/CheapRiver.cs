@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Locations;
-using Atmosphere;
 
 /// <summary>
 /// Gives the river material the location's environment cube map and a specular cube map built from

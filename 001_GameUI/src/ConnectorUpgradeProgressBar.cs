@@ -1,7 +1,6 @@
 using Gui;
 using UnityEngine;
 using UnityEngine.UI;
-using FunctionsHub;
 
 /// <summary>
 /// One stat bar: name, points, green/orange/red fills, a stat icon and a state icon.

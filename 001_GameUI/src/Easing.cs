@@ -11,6 +11,8 @@ public static class Easing
         EASE_IN_OUT,
         EASE_IN_EXPO,
         EASE_OUT_EXPO,
+        BACK_IN,
+        BACK_OUT,
     }
 
     delegate float EaseFunction(float current, float length);
@@ -24,6 +26,8 @@ public static class Easing
         { EasingType.EASE_IN_OUT, easeInOut },
         { EasingType.EASE_IN_EXPO, easeInExpo },
         { EasingType.EASE_OUT_EXPO, easeOutExpo },
+        { EasingType.BACK_IN, easeBackIn },
+        { EasingType.BACK_OUT, easeBackOut },
     };
 
     /// <summary>
@@ -98,5 +102,28 @@ public static class Easing
 
         // Never exactly 1 at the end: x=1 gives about 0.999.
         return -UnityEngine.Mathf.Pow(2, -10 * x) + 1;
+    }
+
+    /// <summary>
+    /// Overshoot of the back curves: about 10% past the ends.
+    /// </summary>
+    const float BACK_OVERSHOOT = 1.70158f;
+
+    /// <summary>
+    /// Cubic ease-in that first dips below 0 (to about -0.1) before rising to 1.
+    /// </summary>
+    static float easeBackIn(float current, float length)
+    {
+        float x = current / length;
+        return x * x * ((BACK_OVERSHOOT + 1.0f) * x - BACK_OVERSHOOT);
+    }
+
+    /// <summary>
+    /// Mirror of easeBackIn: rises past 1 (to about 1.1) and settles back to 1 at the end.
+    /// </summary>
+    static float easeBackOut(float current, float length)
+    {
+        float x = current / length - 1.0f;
+        return x * x * ((BACK_OVERSHOOT + 1.0f) * x + BACK_OVERSHOOT) + 1.0f;
     }
 }

@@ -167,6 +167,18 @@ public static partial class Extensions
         }
         return null;
     }
+    /// <summary>
+    /// The bundle's asset of that name and type; a missing one is warned of unless nullWhenMissing.
+    /// </summary>
+    public static T Load<T>(this AssetBundle assetBundle, string path, bool nullWhenMissing = false) where T : UnityEngine.Object
+    {
+        T asset = assetBundle.LoadAsset(path, typeof(T)) as T;
+        if (asset == null && !nullWhenMissing)
+        {
+            Log.Warning("Asset bundle " + assetBundle.name + " has no " + typeof(T).Name + " " + path);
+        }
+        return asset;
+    }
     public static GameObject LoadGameObject(this AssetBundle assetBundle, string path, bool nullWhenMissing = false)
     {
         return Load<GameObject>(assetBundle, path, nullWhenMissing);

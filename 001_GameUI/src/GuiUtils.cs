@@ -12,6 +12,11 @@ public static class GuiUtils
 	private static Canvas m_canvas;
 	private static RectTransform m_canvasRectTransform;
 
+	/// <summary>
+	/// Whether the old immediate-mode GUI is in use; the states switch it.
+	/// </summary>
+	public static bool oldGuiActive = false;
+
 
 	/// <summary>
 	/// Values are compared numerically to order siblings, so a new layer needs a value between its

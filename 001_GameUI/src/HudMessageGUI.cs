@@ -1,6 +1,5 @@
 using UGUI;
 using UnityEngine;
-using Cloud;
 
 /// <summary>
 /// Fades one message out over MESSAGE_DURATION; a new Flash replaces the current one at once.

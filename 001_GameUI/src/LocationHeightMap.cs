@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using M2H;
 
 /// <summary>
 /// Heights are stored row-major with X fastest: index = x + z * width, e.g. with width 4 the cell

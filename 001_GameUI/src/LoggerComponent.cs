@@ -133,16 +133,16 @@ public class LoggerComponent
         {
             bool isError = item.type == LogType.Error || item.type == LogType.Exception ||item.type == LogType.Assert;
             // Errors, exceptions and asserts are always included; other types need the LOGS flag.
-            if (isError || (displayOptions & LogDisplayOptions.LOGS) != 0)
+            if (isError || (displayOptions & LogDisplayOptions.AllLogs) != 0)
             {
                 sb.AppendLine(item.ToString(
-                    (displayOptions & LogDisplayOptions.COMPLETE_TEXT) != 0, 
-                    (displayOptions & LogDisplayOptions.STACKTRACE) != 0));
+                    (displayOptions & LogDisplayOptions.CompleteText) != 0, 
+                    (displayOptions & LogDisplayOptions.Stacktrace) != 0));
             }
         }
 
         var completeText = sb.ToString();
-        if ((displayOptions & LogDisplayOptions.MAX_2048_CHARS) != 0 && completeText.Length > 1024)
+        if ((displayOptions & LogDisplayOptions.FitInTextUI) != 0 && completeText.Length > 1024)
             completeText = completeText.Substring(completeText.Length - 1024, 1024);
 
         return completeText;
@@ -150,7 +150,7 @@ public class LoggerComponent
 
 	private void copyAll()
 	{
-        Clipboard.Text = completeLog(LogDisplayOptions.ALL);
+        Clipboard.Text = completeLog(LogDisplayOptions.CompleteText | LogDisplayOptions.AllLogs | LogDisplayOptions.Stacktrace);
 	}
 
 }

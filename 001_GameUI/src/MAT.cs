@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using TuneSDK;
-using Log = Logger.LogWrapper;
 
 public class MAT : MonoBehaviour
 {

@@ -1,12 +1,7 @@
 using System;
 using UnityEngine;
 using Animals;
-using Extensions;
-using GameplayEntities;
-using GameProgress;
 using Locations;
-using Hunter;
-using Log = Logger.LogWrapper;
 
 public class MatrixBehaviour : MonoBehaviour
 {

@@ -5,7 +5,7 @@ using Model;
 using Items;
 using Locations;
 using LHNetwork;
-using Utils;
+using static Utils;
 using Animals;
 
 /// <summary>

@@ -294,7 +294,7 @@ public class Player : MonoBehaviour
 			// Opens a spawn group of exactly one animal; groupsEnd below always closes it, whether
 			// or not spawnTransform succeeds.
 			spawner.groupsBegin(new MinMaxUInt { Min = 1, Max = 1 }, new MinMax { Min = 10.0f, Max = 10.0f });
-			if (!spawner.spawnTransform(ref startPos, ref startRot, destPos, debugSpawnAI, Locations.ActiveLocation.Get.initialPosition))
+			if (!spawner.spawnTransform(ref startPos, ref startRot, destPos, debugSpawnAI, Locations.ActiveLocation.Get.initialPosition, null, null))
 			{
 				Log.Warning("Cannot spawn on non-sensible position " + animal.Name);
 			}
@@ -372,7 +372,7 @@ public class Player : MonoBehaviour
 		{
 			if (equipped != null)
 			{
-				bool actualShot = equipped.Shoot(debugShoot: debugKillAnimal);
+				bool actualShot = equipped.Shoot(debugShot: debugKillAnimal);
 				if (actualShot)
 				{
 					// Assumes any item that fires is an EquipWeapon; it reads the weapon's
@@ -385,7 +385,7 @@ public class Player : MonoBehaviour
 
 		// Shoot runs only when the button is pressed and something is equipped, because of
 		// short-circuit evaluation.
-		if (InputManager.instance.getButtonDown(Inputs.Buttons.DEBUG_BULLET_TIME_SHOT) && equipped != null && equipped.Shoot(debugShoot: false))
+		if (InputManager.instance.getButtonDown(Inputs.Buttons.DEBUG_BULLET_TIME_SHOT) && equipped != null && equipped.Shoot(debugShot: false))
 		{
 			var hitInfo = hit.RaycastHit;
 			if (hitInfo.collider != null)
@@ -401,7 +401,7 @@ public class Player : MonoBehaviour
 					};
 				}
 				
-				if (BulletTimeRun.Get.tryStart(transform.position, transform.forward, hit.RaycastHit.point))
+				if (BulletTimeRun.Get.tryStart(transform.position, transform.forward, hit.RaycastHit.point, null, hit.RaycastHit.distance))
 				{
 					BulletTimeRun.Get.addHitEffect(hitEffect);
 					Locations.ActiveLocation.Get.allowPlayerShooting = true;
@@ -454,7 +454,7 @@ public class Player : MonoBehaviour
 		{
 			if (InputManager.instance.getButtonDown(Inputs.Buttons.RELOAD))
 			{
-				equipped.reloadAmmo(showEffects: true);
+				equipped.reloadAmmo(animate: true);
 			}
 
 			if (InputManager.instance.getButtonDown(Inputs.Buttons.TOGGLE_AIMING))
@@ -572,7 +572,7 @@ public class Player : MonoBehaviour
 	{
 		get
 		{
-			return transform.toTransformString(globalCoords : false, newLineSeparator : false);
+			return transform.toTransformString(rotationAsQuaternion : false, scale : false);
 		}
 		set
 		{
@@ -580,7 +580,7 @@ public class Player : MonoBehaviour
 			Vector3 rotation = new Vector3();
 
 			// A string that fails to parse leaves the transform unchanged.
-			if (Extensions.toTransform(str : value, position : out position, rotation : out rotation))
+			if (Extensions.toTransform(s : value, position : out position, rotation : out rotation))
 			{
 				setPositionRotation(position, rotation);
 			}
@@ -724,6 +724,6 @@ public class Player : MonoBehaviour
 
 	void OnDrawGizmos()
 	{
-		transform.drawGizmoIndicator(color: Color.grey);
+		transform.drawGizmoIndicator(objectColor: Color.grey);
 	}
 }

@@ -2,6 +2,7 @@ using Animals;
 using ClientConnection;
 using Locations;
 using System.Collections.Generic;
+using Species = Animals.Species;
 
 /// <summary>
 /// Builds the album request covering every region's non-boss species.

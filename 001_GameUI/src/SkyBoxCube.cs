@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Atmosphere;
 
 /// <summary>
 /// Builds a cube-shaped sky mesh with one submesh and one material per side; sides can end below

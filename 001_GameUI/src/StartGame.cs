@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Model;
 using UnityEngine;
-using Network;
-using LHNetworkMessages;
-using FyberPlugin;
 using Items;
 using LHNetwork;
 using Locations;
@@ -15,15 +12,12 @@ using SocialConnection;
 using GameStates;
 using Sounds;
 using BasicTypes;
-using Server;
 using PeriodicJobs;
 using PlayerProfile;
-using MessageBox;
 using Gifts;
 using GameInput;
 using InvasiveNotifications;
 using LocalGame.LocalModel;
-using NetworkDebug;
 
 /// <summary>
 /// Start-up and per-frame driver for the client. One instance is expected; the constructor
@@ -58,6 +52,10 @@ public class StartGame : MonoBehaviour
 	private static string m_crashMessage;
 
 	private bool m_playerPermissionToReconnect = false;
+	/// <summary>
+	/// Set by the connection when a query times out while the network is still reachable.
+	/// </summary>
+	public bool reconnecting = false;
 
     public static float pingExpireTs;
     public bool playerPermissionToReconnect
@@ -256,7 +254,7 @@ public class StartGame : MonoBehaviour
     [ContextMenu("ad attempt")]
     public void test()
     {
-        Network.Network.AskQuery(new ClientConnection.MessageAdAttempt("hud_icon", false));
+        Network.AskQuery(new ClientConnection.MessageAdAttempt("hud_icon", false));
     }
 
     /// <summary>
@@ -272,7 +270,7 @@ public class StartGame : MonoBehaviour
         
         if (!Get.disableServer)
         {
-            Network.Network.createNetwork(startupInfo);
+            Network.createNetwork(startupInfo);
             m_watchdog = new NetworkWatchdog();
             ProfileManager.Instance.requestSocialFriends();
         }
@@ -295,7 +293,7 @@ public class StartGame : MonoBehaviour
 	{
 		m_gameFlow.gameStateMachine.dispatchPermanentTransition(null, StateMachine.ECommandMode.POP, null);
 		m_gameFlow.gameStateMachine.dispatchPermanentTransition(typeof(LoadMiniGame), StateMachine.ECommandMode.PUSH, 
-		                                                      new LoadMiniGame.CustomStartParameters(location, ClientConnection.EnumTypes.GameMode.FREEHUNT, weapon, ammo));
+		                                                      new LoadMiniGame.CustomStartParameters(location, ClientConnection.EnumTypes.GameMode.FREEHUNT, weapon, ammo, null, -1));
 	}
 	
 	public void enterBulletTime(Task task)
@@ -391,9 +389,9 @@ public class StartGame : MonoBehaviour
                 return;
         }
 
-        if (Network.Network.instance != null)
+        if (Network.instance != null)
         {
-            Network.Network.instance.update();
+            Network.instance.update();
             m_watchdog.update();
         }
 
@@ -501,7 +499,7 @@ public class StartGame : MonoBehaviour
 
         HttpMessenger.reset ();
         
-        Network.Network.disposeNetwork();
+        Network.disposeNetwork();
         InvasiveNotificationsQueue.Get.dispose();
         GameContext.Get.dispose();
         PlayerInfo.dispose();

@@ -9,7 +9,9 @@ using System;
 using System.Linq;
 using LocalGame.LocalModel;
 using ClientConnection;
-using ClientModels;
+using Animal = Animals.Animal;
+using Species = Animals.Species;
+using Vector3 = UnityEngine.Vector3;
 
 /// <summary>
 /// Scene component holding the test-mode spawn filters and start settings. Get returns the instance

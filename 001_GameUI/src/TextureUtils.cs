@@ -177,4 +177,35 @@ public static class TextureUtils
 
         return res;
     }
+
+    /// <summary>
+    /// A size x size cube map from the six face textures (each read nearest-pixel at the cube's
+    /// size; a missing face stays black), every face flipped vertically when flip is set. The
+    /// faces must be readable.
+    /// </summary>
+    public static Cubemap buildCubeMap(System.Collections.Generic.Dictionary<CubemapFace, Texture2D> faces, bool flip, int size)
+    {
+        Cubemap cubemap = new Cubemap(size, TextureFormat.RGBA32, false);
+        foreach (var face in faces)
+        {
+            if (face.Value == null)
+            {
+                continue;
+            }
+            Color[] source = face.Value.GetPixels();
+            Color[] colors = new Color[size * size];
+            for (int y = 0; y < size; ++y)
+                for (int x = 0; x < size; ++x)
+                {
+                    colors[x + y * size] = source[(x * face.Value.width / size) + (y * face.Value.height / size) * face.Value.width];
+                }
+            if (flip)
+            {
+                flipVertical(ref colors, size, size);
+            }
+            cubemap.SetPixels(colors, face.Key);
+        }
+        cubemap.Apply();
+        return cubemap;
+    }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameplayEntities;
 
 public class TrivialMouseLookBehaviour : MonoBehaviour
 {

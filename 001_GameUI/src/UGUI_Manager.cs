@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UGUI;
-using UI_TextureData;
 using UnityEngine;
 
 public class UGUI_Manager {

@@ -3,10 +3,8 @@ using UnityEngine.UI;
 using UnityEngine.EventSystems;
 
 using Model;
-using Network;
-using Mechanics;
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 
 public class ViewConnectorDebugWindow : ViewConnectorBase
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using Gui;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Britelin;
 
 /// <summary>
 /// Popup whose tabs each swap the title and description shown; the close button just calls onClick,

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 using TrafficLoggers;
 
 /// <summary>

@@ -5,9 +5,8 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 using Model;
-using Network;
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 using Heyzap;
 using GameStates;
 

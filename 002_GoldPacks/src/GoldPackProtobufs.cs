@@ -54,7 +54,7 @@ public sealed class PC_Model_Reply
 		[ProtoMember(2,IsRequired=false)]
 		public uint definedOn;
 		[ProtoMember(4,IsRequired=true)]
-		public string itemId;
+		public string offerpackId;
 		[ProtoMember(5,IsRequired=false)]
 		public string tag;
 		[ProtoMember(6,IsRequired=true)]

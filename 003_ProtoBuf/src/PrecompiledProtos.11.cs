@@ -201,11 +201,11 @@ public sealed partial class PrecompiledProtos : TypeModel
     {
         global::System.Nullable<int> order = value.order;
         global::System.Nullable<int> nullable = order;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
         global::System.Nullable<int> points = value.points;
         nullable = points;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
         global::ClientConnection.ItemRef[] rewards = value.rewards;
         // A null rewards array writes nothing. Null entries are skipped individually, so a reader
@@ -346,19 +346,19 @@ public sealed partial class PrecompiledProtos : TypeModel
         global::System.Nullable<int> gold = value.gold;
         global::System.Nullable<int> nullable = gold;
         // Negative int32 values written as varints take ten bytes on the wire.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
         global::System.Nullable<int> payouts = value.payouts;
         nullable = payouts;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
         global::System.Nullable<int> interval = value.interval;
         nullable = interval;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
         global::System.Nullable<int> oldGold = value.oldGold;
         nullable = oldGold;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable.Value, dest);
     }
 
@@ -469,11 +469,11 @@ public sealed partial class PrecompiledProtos : TypeModel
     {
         global::System.Nullable<bool> rankings = value.rankings;
         global::System.Nullable<bool> nullable = rankings;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(nullable.Value, dest);
         global::System.Nullable<bool> missions = value.missions;
         nullable = missions;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(nullable.Value, dest);
     }
 
@@ -861,7 +861,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         }
         global::System.Nullable<bool> allowDebugging = value.allowDebugging;
         global::System.Nullable<bool> nullable = allowDebugging;
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(nullable.Value, dest);
         global::ClientConnection.LastPlayedInfoMessage lastPlayedInfoMessage = value.lastPlayedInfoMessage;
         if (!object.ReferenceEquals(lastPlayedInfoMessage, null))
@@ -879,7 +879,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         }
         global::System.Nullable<int> paymentsSum = value.paymentsSum;
         global::System.Nullable<int> nullable2 = paymentsSum;
-        ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nullable2.Value, dest);
         global::System.Nullable<int> achievementRewardsNum = value.achievementRewardsNum;
         // Unlike paymentsSum, this count is optional: an unset value is left off the wire instead
@@ -888,7 +888,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         {
             global::System.Nullable<int> val3 = achievementRewardsNum;
             global::System.Nullable<int> nullable3 = val3;
-            ProtoWriter.WriteFieldHeader(14, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(14, WireType.Variant, dest);
             ProtoWriter.WriteInt32(nullable3.Value, dest);
         }
         global::System.Nullable<int> extEventRewardsNum = value.extEventRewardsNum;
@@ -896,7 +896,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         {
             global::System.Nullable<int> val4 = extEventRewardsNum;
             global::System.Nullable<int> nullable4 = val4;
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
             ProtoWriter.WriteInt32(nullable4.Value, dest);
         }
         // Each non-null ad limit becomes its own field-16 entry.

@@ -25,7 +25,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize weather
 		var __weather = obj.weather;
 		
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__weather, writer);
 		// serialize unlockedAnimalsForCurrentQuest
 		var __last_unlockedAnimalsForCurrentQuest = obj.unlockedAnimalsForCurrentQuest;
@@ -35,7 +35,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		{
 		var __item = __last_unlockedAnimalsForCurrentQuest[__i];
 		
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__item, writer);
 		}
 		}
@@ -44,7 +44,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize drawnQuestId
 		var __drawnQuestId = obj.drawnQuestId.GetValueOrDefault();
 		
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__drawnQuestId, writer);
 		}
 		// serialize drawnTasksIds
@@ -55,7 +55,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		{
 		var __item = __last_drawnTasksIds[__i];
 		
-		ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__item, writer);
 		}
 		}
@@ -126,7 +126,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				else
 				{
 				var token = ProtoReader.StartSubItem(reader);
-				while(ProtoReader.HasSubValue(WireType.Varint, reader))
+				while(ProtoReader.HasSubValue(WireType.Variant, reader))
 				{
 				lst.Add(reader.ReadUInt32());
 				}
@@ -161,7 +161,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				else
 				{
 				var token = ProtoReader.StartSubItem(reader);
-				while(ProtoReader.HasSubValue(WireType.Varint, reader))
+				while(ProtoReader.HasSubValue(WireType.Variant, reader))
 				{
 				lst.Add(reader.ReadUInt32());
 				}
@@ -214,7 +214,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize spawnpointId
 		var __field = obj.spawnpointId.GetValueOrDefault();
 		
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(__field, writer);
 		}
 	}
@@ -283,7 +283,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		{
 		var __item = __last_nowActiveSpawnPointsIds[__i];
 		
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(__item, writer);
 		}
 		}
@@ -327,7 +327,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				else
 				{
 				var token = ProtoReader.StartSubItem(reader);
-				while(ProtoReader.HasSubValue(WireType.Varint, reader))
+				while(ProtoReader.HasSubValue(WireType.Variant, reader))
 				{
 				lst.Add(reader.ReadInt32());
 				}
@@ -352,12 +352,12 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize id
 		var __id = obj.id;
 		
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(__id, writer);
 		// serialize idAnimal
 		var __idAnimal = obj.idAnimal;
 		
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(__idAnimal, writer);
 		// serialize rewards
 		var __currentrewards = obj.rewards;
@@ -388,7 +388,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize maxTimeOnLocation
 		var __maxTimeOnLocation = obj.maxTimeOnLocation.GetValueOrDefault();
 		
-		ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__maxTimeOnLocation, writer);
 		}
 		// serialize glowColor
@@ -480,7 +480,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize gold
 		var __field = obj.gold;
 		
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__field, writer);
 	}
 	private static global::ClientConnection.GoldResponse Read(global::ClientConnection.GoldResponse obj, ProtoReader reader)
@@ -568,17 +568,17 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		// serialize type
 		var __type = obj.type;
 		
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__type, writer);
 		// serialize idSpecies
 		var __idSpecies = obj.idSpecies;
 		
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(__idSpecies, writer);
 		// serialize maxLimit
 		var __maxLimit = obj.maxLimit;
 		
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(__maxLimit, writer);
 		// serialize cRanking
 		var __currentcRanking = obj.cRanking;

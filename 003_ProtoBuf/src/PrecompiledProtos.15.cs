@@ -10,7 +10,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.RankingsResponse.Ranking.CustomizedRanking obj, ProtoWriter writer) {
         var __key = obj.stars;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__key, writer);
         // gender is nullable. When it has no value, field 2 is omitted entirely, which lets the
         // reader tell "not sent" from 0.
@@ -18,20 +18,20 @@ public sealed partial class PrecompiledProtos : TypeModel {
         if (__val != null)
         {
             int __pick = __val.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             // WriteInt32 on a negative value emits a ten-byte varint, because negatives are
             // sign-extended to 64 bits rather than zigzag encoded. For example, -1 becomes 0xFF x9
             // then 0x01.
             ProtoWriter.WriteInt32(__pick, writer);
         }
         var __val1 = obj.secTillStart;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__val1, writer);
         var __val2 = obj.duration;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__val2, writer);
         var __val3 = obj.previous;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(__val3, writer);
         // Each reward is its own length-prefixed field 6. A null or empty array writes nothing, so
         // the reader cannot tell null from empty.
@@ -347,7 +347,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.LocationMissionStateMessage obj, ProtoWriter writer) {
         var __key = obj.locationId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__key, writer);
         var __ival = obj.locationMission;
         if (__ival != null)
@@ -369,7 +369,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
         var __arrVal = obj.nowActiveSpawnPointsIds;
         if (__arrVal != null) foreach (var __item in __arrVal)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             // Negative ids take ten bytes each, as with any Int32 varint.
             ProtoWriter.WriteInt32(__item, writer);
         }
@@ -414,7 +414,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     // block's declared length is used up.
                     if(reader.WireType == ProtoBuf.WireType.String) {
                         var __packedToken = ProtoReader.StartSubItem(reader);
-                        while(ProtoReader.HasSubValue(WireType.Varint, reader)) builder.Add(reader.ReadInt32());
+                        while(ProtoReader.HasSubValue(WireType.Variant, reader)) builder.Add(reader.ReadInt32());
                         ProtoReader.EndSubItem(__packedToken, reader);
                     } else {
                         // Unpacked ids arrive one varint per header. All adjacent repeats are
@@ -450,13 +450,13 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.MissionStateMessage obj, ProtoWriter writer) {
         var __key = obj.idMission;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__key, writer);
         var __val = obj.state;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__val, writer);
         var __val1 = obj.questsAccomplished;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__val1, writer);
         // currentQuest is written only when non-null, so a reader that finds no field 4 leaves it
         // unchanged.
@@ -516,10 +516,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.QuestStateMessage obj, ProtoWriter writer) {
         var __key = obj.idQuest;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(__key, writer);
         var __val = obj.state;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(__val, writer);
         var __arrVal = obj.tasks;
         if (__arrVal != null) foreach (var __item in __arrVal)

@@ -14,10 +14,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
   {
 
     int num = obj.idAchievement;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(num, writer);
     uint num2 = obj.state;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteUInt32(num2, writer);
     // A null array writes nothing, which the reader cannot tell apart from an empty array.
     if(obj.tasks != null)
@@ -217,15 +217,15 @@ public sealed partial class PrecompiledProtos : TypeModel {
   {
 
     int num = obj.idAchievement;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(num, writer);
     // The timestamp is carried as a signed 32-bit varint. A negative value encodes to ten bytes
     // under the protobuf varint rules.
     int num2 = obj.timestamp;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
     ProtoWriter.WriteInt32(num2, writer);
     bool flag = obj.rewardClaimed;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
     ProtoWriter.WriteBoolean(flag, writer);
   }
 
@@ -304,7 +304,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
   {
 
     int num = obj.idTask;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(num, writer);
   }
 
@@ -360,7 +360,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
   {
 
     int num = obj.idTask;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     ProtoWriter.WriteInt32(num, writer);
     if(obj.xmlId != null)
     {
@@ -837,7 +837,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     {
       foreach(var locationId in obj.locationIds)
       {
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(locationId, writer);
       }
     }

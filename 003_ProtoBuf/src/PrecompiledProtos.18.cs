@@ -286,7 +286,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
                         // Each element is read with a null target, so every entry gets its own new
                         // OwnedCup and nothing is merged into an existing element.
-                        lst2.Add(Read(null, reader));
+                        lst2.Add(Read((global::ClientConnection.OwnedCup)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     } while (reader.TryReadFieldHeader(num));
                     var arr2 = arr4;
@@ -405,7 +405,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     num = reader.FieldNumber;
                     do {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        lst1.Add(Read(null, reader));
+                        lst1.Add(Read((global::ClientConnection.ChatTokenResponse.ChatToken)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     } while (reader.TryReadFieldHeader(num));
                     var arr2 = arr1;
@@ -569,7 +569,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     // separate entries.
                     do {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        lst1.Add(Read(null, reader));
+                        lst1.Add(Read((global::ClientConnection.AchievementCategoryStateMessage)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     } while (reader.TryReadFieldHeader(num));
                     var arr2 = arr1;
@@ -639,7 +639,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     num = reader.FieldNumber;
                     do {
                         SubItemToken token = ProtoReader.StartSubItem(reader);
-                        lst1.Add(Read(null, reader));
+                        lst1.Add(Read((global::ClientConnection.SocialProfileResponse.SocialProfile)null, reader));
                         ProtoReader.EndSubItem(token, reader);
                     } while (reader.TryReadFieldHeader(num));
                     var arr2 = arr1;

@@ -261,7 +261,7 @@ if(var_value !=null)
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
 ProtoWriter.WriteString(var_value, dest);
 }
-MinMax var_value2 = value.value;
+ClientConnection.MinMax var_value2 = value.value;
 if((object)var_value2 !=null)
 {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
@@ -284,9 +284,9 @@ continue;
 if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 // Reads into the existing MinMax, if any, so values it already holds survive unless overwritten. A
 // null result keeps the old value.
-MinMax orig = value.value;
+ClientConnection.MinMax orig = value.value;
 ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-MinMax x = Read(orig, source);
+ClientConnection.MinMax x = Read(orig, source);
 ProtoReader.EndSubItem(sitk, source);
 if((object)x!=null)value.value = x;
 continue;

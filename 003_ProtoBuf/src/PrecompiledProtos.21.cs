@@ -295,10 +295,10 @@ public sealed partial class PrecompiledProtos : TypeModel
     /// </summary>
     static void Write(ClientConnection.MinMaxUInt instance, ProtoWriter dest) {
         uint value39 = instance.min;
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteUInt32(value39, dest);
         uint value40 = instance.max;
-        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteUInt32(value40, dest);
     }
     static ClientConnection.MinMaxUInt Read(ClientConnection.MinMaxUInt instance, ProtoReader source) {
@@ -543,7 +543,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         } else {
             foreach (int x66 in arr66)
             {
-                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
                 ProtoWriter.WriteInt32(x66, dest);
             }
         }
@@ -559,7 +559,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         // order is always written, zero included. A negative order costs a 10-byte varint, as
         // protobuf encodes every negative int32.
         int value69 = instance.order;
-        ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteInt32(value69, dest);
         string value70 = instance.shareIcon;
         if (value70 == null)
@@ -625,7 +625,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                         // once the block is used up, and EndSubItem then checks that the reader
                         // stopped exactly at the block's end.
                         SubItemToken token79 = ProtoReader.StartSubItem(source);
-                        while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+                        while (ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
                         {
                             list79.Add(source.ReadInt32());
                         }
@@ -823,7 +823,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             ProtoWriter.WriteString(value106, dest);
         }
         uint value107 = instance.level;
-        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
         ProtoWriter.WriteUInt32(value107, dest);
         string value108 = instance.country;
         if (value108 == null)

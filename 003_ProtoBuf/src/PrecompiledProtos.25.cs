@@ -10,19 +10,19 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     {
         var tmp = obj.silver;
         // Varint suits these uint32 values. Small numbers take fewer bytes.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(tmp, writer);
         tmp = obj.percent;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(tmp, writer);
         tmp = obj.oldPrice;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(tmp, writer);
         var tmp2 = obj.best;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(tmp2, writer);
         tmp2 = obj.popular;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(tmp2, writer);
     }
 
@@ -110,10 +110,10 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     private static void Write(ClientConnection.Item.PerkItem obj, ProtoBuf.ProtoWriter writer)
     {
         var tmp = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         tmp = obj.idRegion;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp, writer);
         // A null string is omitted entirely. An empty string is written as a zero-length field and
         // reads back as empty, not null.
@@ -138,7 +138,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
         {
             foreach (var x in tmp4)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
                 ProtoBuf.ProtoWriter.WriteInt32(x, writer);
             }
         }
@@ -250,7 +250,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                         if (reader.WireType == ProtoBuf.WireType.String) // packed
                         {
                             var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader))
+                            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
                             {
                                 lst.Add(reader.ReadInt32());
                             }
@@ -435,10 +435,10 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     private static void Write(ClientConnection.Item.LicenceItem obj, ProtoBuf.ProtoWriter writer)
     {
         var tmp = obj.point;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(tmp, writer);
         var tmp2 = obj.idUnlock;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp2, writer);
     }
 
@@ -818,7 +818,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
         }
         // order and licenceId are ints and are always written, even when zero.
         var tmp6 = obj.order;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp6, writer);
         var tmp7 = obj.airport;
         if (tmp7 != null)
@@ -870,7 +870,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
         }
         var tmp13 = obj.licenceId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp13, writer);
     }
 }

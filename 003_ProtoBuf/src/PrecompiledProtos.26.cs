@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ClientConnection;
-using ClientConnection.GameMap;
-using ClientConnection.ItemUpgradeProject;
 using ProtoBuf;
 using ProtoBuf.Meta;
 #pragma warning disable 1591 // no XML

@@ -1,6 +1,4 @@
 using System;
-using ClientConnection.GameMap;
-using ClientConnection.GameMap.Region.Location;
 using ClientConnection;
 using ProtoBuf.Meta;
 using System.Collections.Generic;

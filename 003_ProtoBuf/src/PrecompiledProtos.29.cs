@@ -19,14 +19,14 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (idItem != null)
 		{
 			var value = idItem.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(value, writer);
 		}
 		int? idCategory = obj.idCategory;
 		if (idCategory != null)
 		{
 			var value2 = idCategory.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(value2, writer);
 		}
 		Requirements.ReqField weaponDamage = obj.weaponDamage;
@@ -261,7 +261,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 	private static void Write(Requirements.ReqField obj, ProtoWriter writer)
 	{
 		uint value = obj.field;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(value, writer);
 		MinMaxOptionals condition = obj.condition;
 		if (condition == null)
@@ -340,10 +340,10 @@ public sealed partial class PrecompiledProtos : TypeModel
 	private static void Write(Requirements.ReqLicence obj, ProtoWriter writer)
 	{
 		uint id = obj.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(id, writer);
 		uint level = obj.level;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(level, writer);
 	}
 
@@ -448,7 +448,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		var value = idLocation.GetValueOrDefault();
 		// Field 4 is not used by Mission; the location id goes under field 5 and must keep that
 		// number to stay compatible with existing data.
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(value, writer);
 	}
 
@@ -590,7 +590,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		return obj;
 	}
 
-	private static void Write(DailyQuest obj, ProtoWriter writer)
+	private static void Write(ClientConnection.DailyQuest obj, ProtoWriter writer)
 	{
 		// Tasks and reward sets are repeated fields; null elements are skipped, so they do not
 		// survive a round trip.
@@ -627,7 +627,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		}
 	}
 
-	private static DailyQuest Read(DailyQuest obj, ProtoReader reader)
+	private static ClientConnection.DailyQuest Read(ClientConnection.DailyQuest obj, ProtoReader reader)
 	{
 
 		while (true)
@@ -641,7 +641,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			{
 				if (obj == null)
 				{
-					var item = new DailyQuest();
+					var item = new ClientConnection.DailyQuest();
 					ProtoReader.NoteObject(item, reader);
 					obj = item;
 				}
@@ -688,7 +688,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					if (obj == null)
 					{
-						var item3 = new DailyQuest();
+						var item3 = new ClientConnection.DailyQuest();
 						ProtoReader.NoteObject(item3, reader);
 						obj = item3;
 					}
@@ -733,7 +733,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					if (obj == null)
 					{
-						var item5 = new DailyQuest();
+						var item5 = new ClientConnection.DailyQuest();
 						ProtoReader.NoteObject(item5, reader);
 						obj = item5;
 					}
@@ -743,7 +743,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		}
 		if (obj == null)
 		{
-			var item6 = new DailyQuest();
+			var item6 = new ClientConnection.DailyQuest();
 			ProtoReader.NoteObject(item6, reader);
 			obj = item6;
 		}
@@ -765,10 +765,10 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ProtoWriter.EndSubItem(token, writer);
 		}
 		uint type = obj.type;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(type, writer);
 		uint actionsRequired = obj.actionsRequired;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(actionsRequired, writer);
 		Task.TaskAnimal animal = obj.animal;
 		if (animal != null)
@@ -806,7 +806,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value, writer);
 		}
 		// timeLimit is reused as a scratch variable for every later uint? field; it no longer
@@ -815,7 +815,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value2 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value2, writer);
 		}
 		string icon = obj.icon;
@@ -828,7 +828,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value3 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value3, writer);
 		}
 		Rewards rewards = obj.rewards;
@@ -851,7 +851,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value4 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value4, writer);
 		}
 		AssetBundle bundle = obj.bundle;
@@ -868,35 +868,35 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (sessionOnly != null)
 		{
 			bool value5 = sessionOnly.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(value5, writer);
 		}
 		sessionOnly = obj.showRankingOnFinish;
 		if (sessionOnly != null)
 		{
 			bool value6 = sessionOnly.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(value6, writer);
 		}
 		sessionOnly = obj.uninterrupted;
 		if (sessionOnly != null)
 		{
 			bool value7 = sessionOnly.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(value7, writer);
 		}
 		timeLimit = obj.order;
 		if (timeLimit != null)
 		{
 			var value8 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value8, writer);
 		}
 		sessionOnly = obj.duel;
 		if (sessionOnly != null)
 		{
 			bool value9 = sessionOnly.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(value9, writer);
 		}
 		Task.TaskDuel taskDuel = obj.taskDuel;
@@ -911,7 +911,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value10 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value10, writer);
 		}
 		string regionXmlId = obj.regionXmlId;
@@ -948,7 +948,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		if (timeLimit != null)
 		{
 			var value11 = timeLimit.GetValueOrDefault();
-			ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(value11, writer);
 		}
 		sessionOnly = obj.ptsFromAnimalScore;
@@ -959,7 +959,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			return;
 		}
 		bool value12 = sessionOnly.GetValueOrDefault();
-		ProtoWriter.WriteFieldHeader(27, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(27, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(value12, writer);
 	}
 }

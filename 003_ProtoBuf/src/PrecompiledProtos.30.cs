@@ -109,14 +109,14 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		if(tmp3!=null)
 		foreach (int tmp4 in tmp3)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp4, writer);
 		}
 		uint[] tmp1 = obj.colors;
 		if(tmp1!=null)
 		foreach (uint tmp2 in tmp1)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(tmp2, writer);
 		}
 		{
@@ -126,7 +126,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if(tmp5 != null)
 			{
 				int value6 = tmp5.GetValueOrDefault();
-				ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(value6, writer);
 			}
 			
@@ -161,7 +161,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if(tmp10!=null)
 			foreach (int tmp11 in tmp10)
 			{
-				ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(tmp11, writer);
 			}
 		}
@@ -178,9 +178,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			switch (fieldNumber)
 			{
 				case 1:
-					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} int[] tmp20 = obj.speciesIds; int len = (tmp20==null) ? 0 : tmp20.Length; List<int> list = new List<int>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Varint, reader)) { list.Add(reader.ReadInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadInt32());} while (reader.TryReadFieldHeader(field));}int[] tmp21 = new int[len + list.Count]; if(len!=0)tmp20.CopyTo(tmp21, 0); list.CopyTo(tmp21, len); obj.speciesIds=tmp21; continue;}
+					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} int[] tmp20 = obj.speciesIds; int len = (tmp20==null) ? 0 : tmp20.Length; List<int> list = new List<int>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Variant, reader)) { list.Add(reader.ReadInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadInt32());} while (reader.TryReadFieldHeader(field));}int[] tmp21 = new int[len + list.Count]; if(len!=0)tmp20.CopyTo(tmp21, 0); list.CopyTo(tmp21, len); obj.speciesIds=tmp21; continue;}
 				case 2:
-					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} uint[] tmp26 = obj.colors; int len = (tmp26==null) ? 0 : tmp26.Length; List<uint> list = new List<uint>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Varint, reader)) { list.Add(reader.ReadUInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadUInt32());} while (reader.TryReadFieldHeader(field));}uint[] tmp27 = new uint[len + list.Count]; if(len!=0)tmp26.CopyTo(tmp27, 0); list.CopyTo(tmp27, len); obj.colors=tmp27; continue;}
+					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} uint[] tmp26 = obj.colors; int len = (tmp26==null) ? 0 : tmp26.Length; List<uint> list = new List<uint>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Variant, reader)) { list.Add(reader.ReadUInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadUInt32());} while (reader.TryReadFieldHeader(field));}uint[] tmp27 = new uint[len + list.Count]; if(len!=0)tmp26.CopyTo(tmp27, 0); list.CopyTo(tmp27, len); obj.colors=tmp27; continue;}
 				case 3:
 					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} obj.gender = reader.ReadInt32();}
 					break;
@@ -191,7 +191,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				case 6:
 					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} SubItemToken token = ProtoReader.StartSubItem(reader); global::ClientConnection.MinMax tmp39 = Read(obj.pts, reader); ProtoReader.EndSubItem(token, reader); if (tmp39 != null) obj.pts=tmp39; continue;}
 				case 7:
-					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} int[] tmp47 = obj.animalIds; int len = (tmp47==null) ? 0 : tmp47.Length; List<int> list = new List<int>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Varint, reader)) { list.Add(reader.ReadInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadInt32());} while (reader.TryReadFieldHeader(field));}int[] tmp48 = new int[len + list.Count]; if(len!=0)tmp47.CopyTo(tmp48, 0); list.CopyTo(tmp48, len); obj.animalIds=tmp48; continue;}
+					{if(obj==null){obj=new global::ClientConnection.Task.TaskAnimal();ProtoReader.NoteObject(obj, reader);} int[] tmp47 = obj.animalIds; int len = (tmp47==null) ? 0 : tmp47.Length; List<int> list = new List<int>(); if (reader.WireType == WireType.String) {SubItemToken token = ProtoReader.StartSubItem(reader); while (ProtoReader.HasSubValue(WireType.Variant, reader)) { list.Add(reader.ReadInt32());} ProtoReader.EndSubItem(token, reader);} else { int field = reader.FieldNumber;do {list.Add(reader.ReadInt32());} while (reader.TryReadFieldHeader(field));}int[] tmp48 = new int[len + list.Count]; if(len!=0)tmp47.CopyTo(tmp48, 0); list.CopyTo(tmp48, len); obj.animalIds=tmp48; continue;}
 				default:
 					if(obj == null) { obj = new global::ClientConnection.Task.TaskAnimal(); ProtoReader.NoteObject(obj, reader); }
 					reader.SkipField();
@@ -209,27 +209,27 @@ public sealed partial class PrecompiledProtos : TypeModel {
 	private static void Write(global::ClientConnection.Task.TaskGeneral obj, ProtoWriter writer)
 	{
 		uint tmp1 = obj.mode;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(tmp1, writer);
 		int[] tmp2 = obj.locationIds;
 		if(tmp2!=null)
 		foreach (int tmp3 in tmp2)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp3, writer);
 		}
 		int[] tmp4 = obj.usedItemCategoryIds;
 		if(tmp4!=null)
 		foreach (int tmp5 in tmp4)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp5, writer);
 		}
 		int[] tmp6 = obj.usedItemIds;
 		if(tmp6!=null)
 		foreach (int tmp7 in tmp6)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp7, writer);
 		}
 		string tmp8 = obj.perkColor;
@@ -247,7 +247,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if(tmp9 != null)
 			{
 				bool value10 = tmp9.GetValueOrDefault();
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 				ProtoWriter.WriteBoolean(value10, writer);
 			}
 			
@@ -277,21 +277,21 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if(tmp14 != null)
 			{
 				bool value15 = tmp14.GetValueOrDefault();
-				ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 				ProtoWriter.WriteBoolean(value15, writer);
 			}
 			bool? tmp16 = obj.preChallenge;
 			if(tmp16 != null)
 			{
 				bool value17 = tmp16.GetValueOrDefault();
-				ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 				ProtoWriter.WriteBoolean(value17, writer);
 			}
 			bool? tmp18 = obj.challenge;
 			if(tmp18 != null)
 			{
 				bool value19 = tmp18.GetValueOrDefault();
-				ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 				ProtoWriter.WriteBoolean(value19, writer);
 			}
 			
@@ -300,7 +300,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				if(tmp20 != null)
 				{
 					int value21 = tmp20.GetValueOrDefault();
-					ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(value21, writer);
 				}
 			}

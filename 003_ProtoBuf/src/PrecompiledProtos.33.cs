@@ -193,7 +193,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     // Each element is decoded from null and is never merged into an existing
                     // element. Repeated message fields append, so every occurrence on the wire
                     // becomes a new array entry.
-                    ClientConnection.ItemRef tmp = Read(null, source);
+                    ClientConnection.ItemRef tmp = Read((ClientConnection.ItemRef)null, source);
                     ProtoReader.EndSubItem(token, source);
                     lst4.Add(tmp);
                 } while(source.TryReadFieldHeader(field));
@@ -292,7 +292,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 field = source.FieldNumber;
                 do {
                     SubItemToken token = ProtoReader.StartSubItem(source);
-                    ClientConnection.ItemRef tmp = Read(null, source);
+                    ClientConnection.ItemRef tmp = Read((ClientConnection.ItemRef)null, source);
                     ProtoReader.EndSubItem(token, source);
                     lst81.Add(tmp);
                 } while(source.TryReadFieldHeader(field));
@@ -336,7 +336,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     SubItemToken token = ProtoReader.StartSubItem(source);
                     // Random rewards are decoded fresh per element, as with items, and appended
                     // after existing entries.
-                    ClientConnection.RandomReward tmp = Read(null, source);
+                    ClientConnection.RandomReward tmp = Read((ClientConnection.RandomReward)null, source);
                     ProtoReader.EndSubItem(token, source);
                     lst105.Add(tmp);
                 } while(source.TryReadFieldHeader(field));

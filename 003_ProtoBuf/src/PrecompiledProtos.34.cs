@@ -53,7 +53,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.LocationRef obj, ProtoWriter writer) {
         var tmp = obj.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp, writer);
     }
 
@@ -76,7 +76,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 
     private static void Write(global::ClientConnection.AnimalRef obj, ProtoWriter writer) {
         var tmp = obj.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp, writer);
     }
 
@@ -103,7 +103,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.PAnimalRef obj, ProtoWriter writer) {
         var tmp = obj.idAnimal;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp, writer);
         var tmp0 = obj.p;
         // Fixed32 must match the ReadSingle on the read side; changing the wire type here breaks
@@ -139,7 +139,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.PStarsRef obj, ProtoWriter writer) {
         var tmp = obj.stars;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp, writer);
         var tmp0 = obj.p;
         ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
@@ -183,7 +183,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             ProtoWriter.EndSubItem(tok, writer);
         }
         var tmp0 = obj.unlocked;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(tmp0, writer);
     }
 
@@ -219,26 +219,26 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// </summary>
     private static void Write(global::ClientConnection.SpeciesRef obj, ProtoWriter writer) {
         var tmp = obj.id;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(tmp, writer);
         uint? tmp0 = obj.stars;
         if (tmp0 != null) {
             // The value is known to be present here, so GetValueOrDefault simply unwraps it
             // without a second null check.
             uint tmp1 = tmp0.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(tmp1, writer);
         }
         uint? tmp2 = obj.color;
         if (tmp2 != null) {
             uint tmp3 = tmp2.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(tmp3, writer);
         }
         uint? tmp4 = obj.gender;
         if (tmp4 != null) {
             uint tmp5 = tmp4.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(tmp5, writer);
         }
     }
@@ -605,7 +605,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             ProtoWriter.EndSubItem(tok, writer);
         }
         var tmp0 = obj.field;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteUInt32(tmp0, writer);
     }
 }

@@ -209,10 +209,10 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
         int tmp117 = obj.taskNumber;
         // taskNumber and extra are always written, including 0 and false, so the reader always
         // receives both fields.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp117, writer);
         bool tmp118 = obj.extra;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(tmp118, writer);
         global::ClientConnection.ItemRef[] tmp119 = obj.rewards;
         if (tmp119 != null) {
@@ -300,10 +300,10 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 
     private static void Write(global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AchievementsReward obj, ProtoBuf.ProtoWriter writer) {
         int tmp149 = obj.categoryId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp149, writer);
         int tmp150 = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp150, writer);
         global::ClientConnection.ItemRef[] tmp151 = obj.rewards;
         if (tmp151 != null) {
@@ -495,7 +495,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     private static void Write(global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChestOpened obj, ProtoBuf.ProtoWriter writer) {
         // chestId is always written, so 0 is written explicitly rather than omitted.
         int tmp212 = obj.chestId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp212, writer);
         global::ClientConnection.ItemRef[] tmp213 = obj.items;
         if (tmp213 != null) {
@@ -567,16 +567,16 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
         // The four scalar fields are always written, so 0 values appear on the wire. The float at
         // field 3 is 4 bytes of Fixed32.
         int tmp234 = obj.startTimestamp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp234, writer);
         int tmp235 = obj.idDuel;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp235, writer);
         float tmp236 = obj.resultForPlayerZero;
         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Fixed32, writer);
         ProtoBuf.ProtoWriter.WriteSingle(tmp236, writer);
         int tmp237 = obj.idLocation;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(tmp237, writer);
         // Players are written last as repeated field-5 sub-messages, one header per non-null
         // player.

@@ -151,7 +151,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 					List<ClientConnection.ResponseDuelsRange.ShortDuelInfo> list3 = list2;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Null is passed so each entry is decoded into a new instance of its own.
-					ClientConnection.ResponseDuelsRange.ShortDuelInfo shortDuelInfo = Read(null, reader);
+					ClientConnection.ResponseDuelsRange.ShortDuelInfo shortDuelInfo = Read((ClientConnection.ResponseDuelsRange.ShortDuelInfo)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list3.Add(shortDuelInfo);
 				}
@@ -285,7 +285,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					List<ClientConnection.Profile> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					ClientConnection.Profile profile = Read(null, reader);
+					ClientConnection.Profile profile = Read((ClientConnection.Profile)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list2.Add(profile);
 				}
@@ -436,7 +436,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					List<GoldPacks.PC_Model_Reply.GPM_Goldpack> list2 = list;
 					token = ProtoReader.StartSubItem(reader);
-					GoldPacks.PC_Model_Reply.GPM_Goldpack gPM_Goldpack = Read(null, reader);
+					GoldPacks.PC_Model_Reply.GPM_Goldpack gPM_Goldpack = Read((GoldPacks.PC_Model_Reply.GPM_Goldpack)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list2.Add(gPM_Goldpack);
 				}
@@ -494,7 +494,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					List<GoldPacks.PC_Model_Reply.GPM_ItemPack> list4 = list3;
 					token = ProtoReader.StartSubItem(reader);
-					GoldPacks.PC_Model_Reply.GPM_ItemPack gPM_ItemPack = Read(null, reader);
+					GoldPacks.PC_Model_Reply.GPM_ItemPack gPM_ItemPack = Read((GoldPacks.PC_Model_Reply.GPM_ItemPack)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list4.Add(gPM_ItemPack);
 				}
@@ -539,7 +539,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					List<GoldPacks.PC_Model_Reply.GPM_Sub> list6 = list5;
 					token = ProtoReader.StartSubItem(reader);
-					GoldPacks.PC_Model_Reply.GPM_Sub gPM_Sub = Read(null, reader);
+					GoldPacks.PC_Model_Reply.GPM_Sub gPM_Sub = Read((GoldPacks.PC_Model_Reply.GPM_Sub)null, reader);
 					ProtoReader.EndSubItem(token, reader);
 					list6.Add(gPM_Sub);
 				}

@@ -7,15 +7,6 @@ using ProtoBuf.Meta;
 #pragma warning disable 618
 public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 {
-    private static readonly System.Type
-            type_GoldPacks_PC_Model_Reply_GPM_ItemPack = typeof(GoldPacks.PC_Model_Reply.GPM_ItemPack),
-            type_GoldPacks_PC_Model_Reply_GPM_Sub = typeof(GoldPacks.PC_Model_Reply.GPM_Sub);
-    private static readonly Dictionary<System.Type, int> knownTypes
-        = new Dictionary<System.Type, int>(2)
-        {
-            [type_GoldPacks_PC_Model_Reply_GPM_ItemPack] = 1
-           , [type_GoldPacks_PC_Model_Reply_GPM_Sub] = 2
-        };
     /// <summary>
     /// Null strings and a zero definedOn are omitted, so after a round trip they keep whatever the
     /// constructor sets. Field numbers must stay in step with Read.
@@ -117,7 +108,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
         return obj;
     }
     /// <summary>
-    /// Gives -1 for any type other than the two mapped in knownTypes.
+    /// Gives -1 for any type not mapped in knownTypes.
     /// </summary>
     protected override int GetKeyImpl(Type type)
         => knownTypes.TryGetValue(type, out var value) ? value : -1;

@@ -10,7 +10,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 	/// runs. Changing a key here without changing how that type's key is chosen sends its values to
 	/// the wrong cast.
 	/// </summary>
-	protected internal override void Serialize(int key, object value, ProtoWriter writer) {
+	protected override void Serialize(int key, object value, ProtoWriter writer) {
 		// A key with no case (below 0 or above 365) matches nothing, and the method returns
 		// without writing anything. Every case returns right after its Write call, so at most one
 		// writer runs per call.

@@ -47,7 +47,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
             // rather than an empty one.
             if (obj.eventId != null)
               foreach (int oldevent in obj.eventId)
-                {ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(oldevent, writer);}}
+                {ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(oldevent, writer);}}
     private static ClientConnection.ExtEventSeen Read(ClientConnection.ExtEventSeen obj, ProtoBuf.ProtoReader reader)
           {while (reader.ReadFieldHeader() > 0)
             switch (reader.FieldNumber)
@@ -56,7 +56,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
               // Accepts both encodings of a repeated int: unpacked, where each value has its own
               // field-1 header, and packed, where one length-delimited block holds many varints.
               // Keep both branches so either form from the server reads the same.
-              var neweventId = new System.Collections.Generic.List<int>();if (reader.WireType != ProtoBuf.WireType.String) do { neweventId.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(neweventIdfieldNum = reader.FieldNumber));else { ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(reader); while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) neweventId.Add(reader.ReadInt32()); ProtoBuf.ProtoReader.EndSubItem(token3, reader); }
+              var neweventId = new System.Collections.Generic.List<int>();if (reader.WireType != ProtoBuf.WireType.String) do { neweventId.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(neweventIdfieldNum = reader.FieldNumber));else { ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(reader); while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) neweventId.Add(reader.ReadInt32()); ProtoBuf.ProtoReader.EndSubItem(token3, reader); }
  // New values are appended after any existing eventId entries, never replacing them; an empty
  // packed block still reallocates the array with the old contents only.
  int[] arroldeventId = oldeventId; int oldeventIdlength; if (oldeventId == null) oldeventIdlength = 0; else oldeventIdlength = arroldeventId.Length; int[] oldeventId2 = obj.eventId = new int[oldeventIdlength + neweventId.Count]; if (oldeventIdlength > 0) System.Array.Copy(oldeventId, 0, oldeventId2, 0, oldeventIdlength); neweventId.CopyTo(oldeventId2, oldeventIdlength); break;
@@ -86,18 +86,18 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
           {
             // Fields 1, 4 and 5 are written unconditionally, even when zero or false, so the
             // receiver always sees them.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, writer);
             if (obj.receivedRewards != null)
               foreach (int oldreceivedReward in obj.receivedRewards)
-                {ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32(oldreceivedReward, writer);}
+                {ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32(oldreceivedReward, writer);}
               // startTime is optional: field 3 is emitted only when it has a value, so an absent
               // field reads back as null rather than zero.
               if (obj.startTime != null)
-                { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer); ProtoBuf.ProtoWriter.WriteInt32((int) obj.startTime, writer); }
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+                { ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer); ProtoBuf.ProtoWriter.WriteInt32((int) obj.startTime, writer); }
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteUInt32(obj.score, writer);
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(obj.highlighted, writer);
             // Null pair entries are skipped, so the written count can be lower than the array
             // length.
@@ -113,7 +113,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
               {case 1: if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.ExtEventState(), reader); int neweventId = reader.ReadInt32(); obj.eventId = neweventId; break;
               // Like eventId in ExtEventSeen, receivedRewards is read in both packed and unpacked
               // form, so the writer's unpacked output and a packed stream both decode.
-              case 2: if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.ExtEventState(), reader); int[] oldreceivedRewards = obj.receivedRewards; int newreceivedRewardsfieldNum; var newreceivedRewards = new System.Collections.Generic.List<int>();if (reader.WireType != ProtoBuf.WireType.String) do { newreceivedRewards.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(newreceivedRewardsfieldNum = reader.FieldNumber));else { ProtoBuf.SubItemToken token10 = ProtoBuf.ProtoReader.StartSubItem(reader); while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader)) newreceivedRewards.Add(reader.ReadInt32()); ProtoBuf.ProtoReader.EndSubItem(token10, reader); }
+              case 2: if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.ExtEventState(), reader); int[] oldreceivedRewards = obj.receivedRewards; int newreceivedRewardsfieldNum; var newreceivedRewards = new System.Collections.Generic.List<int>();if (reader.WireType != ProtoBuf.WireType.String) do { newreceivedRewards.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(newreceivedRewardsfieldNum = reader.FieldNumber));else { ProtoBuf.SubItemToken token10 = ProtoBuf.ProtoReader.StartSubItem(reader); while(ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader)) newreceivedRewards.Add(reader.ReadInt32()); ProtoBuf.ProtoReader.EndSubItem(token10, reader); }
  // Appends to existing receivedRewards in stream order; earlier runs of field 2 stay at the front.
  int[] arroldreceivedRewards = oldreceivedRewards; int oldreceivedRewardslength; if (oldreceivedRewards == null) oldreceivedRewardslength = 0; else oldreceivedRewardslength = arroldreceivedRewards.Length; int[] oldreceivedRewards2 = obj.receivedRewards = new int[oldreceivedRewardslength + newreceivedRewards.Count]; if (oldreceivedRewardslength > 0) System.Array.Copy(oldreceivedRewards, 0, oldreceivedRewards2, 0, oldreceivedRewardslength); newreceivedRewards.CopyTo(oldreceivedRewards2, oldreceivedRewardslength); break;
               // A present field 3 always yields a value here, even zero, which keeps "set to 0"
@@ -133,9 +133,9 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(ClientConnection.ExtEventState.Pair obj, ProtoBuf.ProtoWriter writer)
           {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.taskId, writer);
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteUInt32(obj.value, writer);
             }
     private static ClientConnection.ExtEventState.Pair Read(ClientConnection.ExtEventState.Pair obj, ProtoBuf.ProtoReader reader)
@@ -152,11 +152,11 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(ClientConnection.ExtEventUnlocked obj, ProtoBuf.ProtoWriter writer)
           {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, writer);
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(obj.unlocked, writer);
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.timeToVisible, writer);
             }
     /// <summary>
@@ -172,7 +172,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
               if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.ExtEventUnlocked(), reader); return obj;}
     private static void Write(ClientConnection.ExtEventsRankingRequest obj, ProtoBuf.ProtoWriter writer)
           {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, writer);
             }
     private static ClientConnection.ExtEventsRankingRequest Read(ClientConnection.ExtEventsRankingRequest obj, ProtoBuf.ProtoReader reader)
@@ -186,7 +186,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(ClientConnection.ExtEventsRankingResponse obj, ProtoBuf.ProtoWriter writer)
           {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, writer);
             if (obj.scores != null)
               foreach (ClientConnection.PositionScore oldscore in obj.scores)
@@ -202,7 +202,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
               if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.ExtEventsRankingResponse(), reader); return obj;}
     private static void Write(ClientConnection.ExtEventJoin obj, ProtoBuf.ProtoWriter writer)
           {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(obj.eventId, writer);
             }
     /// <summary>

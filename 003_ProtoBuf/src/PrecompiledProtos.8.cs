@@ -11,10 +11,10 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.ExtEventClaimReward obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.rewardPts;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 		int num2 = obj.eventId;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num2, writer);
 	}
 	/// <summary>
@@ -72,22 +72,22 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.OfferpackState obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.offerpackId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 		int num2 = obj.secondsToActive;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num2, writer);
 		int num3 = obj.secondsToClose;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num3, writer);
 		int num4 = obj.state;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num4, writer);
 		bool flag = obj.notifyPlayer;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(flag, writer);
 		bool flag2 = obj.lastChanceNotPossible;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(flag2, writer);
 	}
 	/// <summary>
@@ -173,7 +173,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.OfferpackIgnoreLastChance obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.offerpackId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 	}
 	private static global::ClientConnection.OfferpackIgnoreLastChance Read(global::ClientConnection.OfferpackIgnoreLastChance obj, ProtoBuf.ProtoReader reader)
@@ -333,7 +333,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.OfferpackBuy obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.offerpackId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 	}
 	private static global::ClientConnection.OfferpackBuy Read(global::ClientConnection.OfferpackBuy obj, ProtoBuf.ProtoReader reader)
@@ -369,7 +369,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.OfferpackSeen obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.offerpackId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 	}
 	private static global::ClientConnection.OfferpackSeen Read(global::ClientConnection.OfferpackSeen obj, ProtoBuf.ProtoReader reader)
@@ -405,7 +405,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	private static void Write(global::ClientConnection.OfferpackOffered obj, ProtoBuf.ProtoWriter writer)
 	{
 		int num = obj.offerpackId;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(num, writer);
 	}
 	private static global::ClientConnection.OfferpackOffered Read(global::ClientConnection.OfferpackOffered obj, ProtoBuf.ProtoReader reader)
@@ -446,7 +446,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 	{
 		// The timestamp is always written, as an unsigned varint, even when zero.
 		uint num = obj.timestamp;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(num, writer);
 		global::ClientConnection.Settings settings = obj.settings;
 		if (settings != null)

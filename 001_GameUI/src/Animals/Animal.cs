@@ -1,10 +1,13 @@
 namespace Animals {
     using ClientConnection;
+    using EnumTypes = ClientConnection.EnumTypes;
     using Model;
     using System;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
     using UnityEngine;
+    using AssetBundle = UnityEngine.AssetBundle;
+    using Common = Model.Common;
 
     public class Animal : CommonBundle
     {
@@ -29,7 +32,7 @@ namespace Animals {
         /// The isBoss argument does not change the path; every portrait uses the same asset name
         /// with no local fallback.
         /// </summary>
-        public PathInAssetBundle getPathToIconPortrait(bool isBoss)
+        public PathInAssetBundle getPathToIconPortrait(bool isBoss = false)
         {
             return new PathInAssetBundle { m_bundle = this.iconBundleName, 
                 m_asset = "IconPortrait", 

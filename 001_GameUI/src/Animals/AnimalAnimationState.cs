@@ -22,6 +22,8 @@ namespace Animals
 		DIVE,
 		EMERGE,
 
-		SUBMERGE
+		SUBMERGE,
+
+		NONE
 	};
 }

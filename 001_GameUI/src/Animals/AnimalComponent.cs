@@ -1,5 +1,4 @@
 using UnityEngine;
-using Extensions;
 using Model;
 using Sounds;
 using Locations;

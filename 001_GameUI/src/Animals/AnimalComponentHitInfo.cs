@@ -1,9 +1,11 @@
 using UnityEngine;
 using Model;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 using Gui;
-using Extensions;
 using Animals;
+using Common = Model.Common;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Animals
 {

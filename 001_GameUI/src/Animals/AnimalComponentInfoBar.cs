@@ -1,5 +1,4 @@
 using UnityEngine;
-using Extensions;
 using Model;
 using System;
 

@@ -1,10 +1,11 @@
 using UnityEngine;
 using Model;
 using System;
-using Extensions;
 using System.Collections.Generic;
 using ClientConnection;
 using Sounds;
+using Vector3 = UnityEngine.Vector3;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Animals
 {

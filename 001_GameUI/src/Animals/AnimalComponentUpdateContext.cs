@@ -1,7 +1,7 @@
 using UnityEngine;
 using Model;
 using ClientConnection;
-using Extensions;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Animals
 {

@@ -3,11 +3,15 @@ using System.Collections.Generic;
 
 using System.Linq;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 using Items;
 
 using UnityEngine;
 
 using Model;
+using Common = Model.Common;
+using ItemRef = Items.ItemRef;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Animals
 {
@@ -393,7 +397,7 @@ namespace Animals
                 case EnumTypes.AnimalAI.WALK_AND_WILD_TERRIFIED: animAI = wildTerrified(runTarget); break;
                 case EnumTypes.AnimalAI.STAY: animAI = stay(runTarget); break;
                 case EnumTypes.AnimalAI.RUN_TERRIFIED: animAI = runTerrified(runTarget); break;
-                case EnumTypes.AnimalAI.RUN_DIRECTION: animAI = runDirection(position, runDirection); break;
+                case EnumTypes.AnimalAI.RUN_DIRECTION: animAI = AI.runDirection(position, runDirection); break;
                 // The obsolete flying modes leave a null child inside the root selector.
                 case EnumTypes.AnimalAI.FLYING:
                     Debug.LogError("Obsolete AnimalAI.FLYING node!");

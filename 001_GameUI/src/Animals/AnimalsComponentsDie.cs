@@ -1,5 +1,4 @@
 using UnityEngine;
-using Gui.FieldOfView;
 using System.Linq;
 
 namespace Animals

@@ -2,11 +2,9 @@ using UnityEngine;
 using Model;
 using ClientConnection;
 using System;
-using Gui.FieldOfView;
 using Sounds;
-using Extensions;
 using Locations;
-using Gui.Icons;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Animals
 {

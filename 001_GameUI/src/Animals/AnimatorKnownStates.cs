@@ -110,7 +110,7 @@ namespace Animals
 			return result;
 		}
 
-		public static string HashToName(int hash, string layerName)
+		public static string HashToName(this int hash, string layerName)
 		{
 			string name;
 			// Removes "layer." from a known name, so "Base Layer.Run" with layer "Base Layer"

@@ -19,7 +19,7 @@ namespace Animals
 			owner.AnimalAnimator.State = AnimalAnimationState.DIE;
 			// The animal's own position and death are used as the scare for others, and the animal
 			// itself is passed in.
-			Model.Locations.ActiveLocation.Get.terrifyAnimals (owner.Position, ScareReason.Death, owner);
+			Locations.ActiveLocation.Get.terrifyAnimals (owner.Position, ScareReason.Death, owner);
 		}
 	}
 }

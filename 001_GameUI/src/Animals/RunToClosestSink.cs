@@ -25,8 +25,8 @@ namespace Animals
 			base.Start ();
 			// With the default true the search looks for a distant sink rather than the nearest
 			// one.
-			Vector3 sinkPoint = Model.Locations.ActiveLocation.Get.closestSinkPoint (owner.transform.position, m_findDistantSink);
-			m_desiredDestination = Model.Locations.ActiveLocation.Get.closestValidPoint (sinkPoint);
+			Vector3 sinkPoint = Locations.ActiveLocation.Get.closestSinkPoint (owner.transform.position, m_findDistantSink);
+			m_desiredDestination = Locations.ActiveLocation.Get.closestValidPoint (sinkPoint);
 		}
 
 		private bool m_findDistantSink;

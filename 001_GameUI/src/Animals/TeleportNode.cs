@@ -15,7 +15,7 @@ namespace Animals
 		{
 			// The stored target is snapped to the ground in place, so later runs start from that
 			// snapped point.
-			owner.fixPositionOnGround (ref m_target);
+			owner.fixPositionOnGround (ref m_target, false);
 			owner.Position = m_target;
 			// Healing happens on every teleport, together with the move.
 			owner.wounds.heal ();

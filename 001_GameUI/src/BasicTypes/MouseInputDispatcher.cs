@@ -1,4 +1,3 @@
-using DataProviders;
 using UnityEngine;
 
 namespace BasicTypes

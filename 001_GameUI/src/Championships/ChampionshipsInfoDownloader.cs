@@ -1,6 +1,5 @@
 using UnityEngine;
 using BasicTypes;
-using Common;
 
 namespace Championships
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Common;
 using Items;
 using Missions;
 using HuntingInfo;

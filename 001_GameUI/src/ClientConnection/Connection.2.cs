@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 using BasicTypes;
 using ClientConnection;
+using TrafficLoggers;
 
 using UnityEngine;
 

@@ -22,7 +22,7 @@ namespace ClientConnection
 
         protected OnConnectionBroken m_onConnectionBroken;
 
-        protected ConnectionStatus m_status = ConnectionStatus.TRYING;
+        protected ConnectionStatus m_status = ConnectionStatus.WAITING;
         private string m_private_error_message = string.Empty;
 
         protected byte[] m_to_send_first = null;
@@ -43,7 +43,7 @@ namespace ClientConnection
                 m_private_error_message = value;
                 if (!string.IsNullOrEmpty(value))
                 {
-                    Log.Info("error message: " + m_private_error_message, Log.Category.DEFAULT);
+                    Log.Info("error message: " + m_private_error_message, Log.ECategory.DEFAULT);
                 }
             }
         }

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Network;
 namespace ClientConnection
 {
 public class MessageAttachPerk:MessageQuery<AttachPerk,AttachedPerksUpdate>

@@ -1,4 +1,3 @@
-using Network;
 using Model;
 
 namespace ClientConnection

@@ -1,4 +1,3 @@
-using Network;
 using Items;
 
 namespace ClientConnection
@@ -10,7 +9,7 @@ namespace ClientConnection
 		/// Buys an item with the given currency; the listener gets the reply, which is null when
 		/// offline.
 		/// </summary>
-		public MessageBuyItem(Item itemToBuy, Item currency, MessagePlayer.OnResponse listenerOnSuccess = null) : base(EnumTypes.EMessageCode.BuyItemRequest, EnumTypes.EMessageCode.PlayerResponse)
+		public MessageBuyItem(Items.Item itemToBuy, Items.Item currency, MessagePlayer.OnResponse listenerOnSuccess = null) : base(EnumTypes.EMessageCode.BuyItemRequest, EnumTypes.EMessageCode.PlayerResponse)
 		{
 			this.listenerOnSuccess = listenerOnSuccess;
 			m_data = new BuyItemRequest ();

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Network;
 namespace ClientConnection
 {
 public class MessageChallengeGetTaskRewards:MessageQuery<ChallengeGetTaskRewards,ChallengeRefreshResponse>

@@ -1,4 +1,3 @@
-using Network;
 namespace ClientConnection
 {
 public class MessageChallengeReactivateChallenge:MessageQuery<ChallengeReactivateChallenge,ChallengeRefreshResponse>

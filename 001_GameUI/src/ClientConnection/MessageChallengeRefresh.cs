@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Network;
 namespace ClientConnection
 {
 	public class MessageChallengeRefresh:MessageQuery<ChallengeRefresh,ChallengeRefreshResponse>

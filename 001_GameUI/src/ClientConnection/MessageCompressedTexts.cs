@@ -1,5 +1,3 @@
-using Network;
-using SqlitePlatform;
 using Model;
 
 namespace ClientConnection

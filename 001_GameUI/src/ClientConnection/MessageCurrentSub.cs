@@ -1,5 +1,4 @@
 using System;
-using Network;
 
 namespace ClientConnection
 {
@@ -14,7 +13,7 @@ public class MessageCurrentSub:MessageQuery<CurrentSubRequest,CurrentSubResponse
     /// <summary>
     /// Fetches the active subscription; the handler is the same as in MessageCollectSub.
     /// </summary>
-    public MessageCurrentSub(OnSuccess successListener):base(EnumTypes.EMessageCode.CurrentSubRequest,EnumTypes.EMessageCode.CurrentSubResponse)
+    public MessageCurrentSub(OnSuccess successListener = null):base(EnumTypes.EMessageCode.CurrentSubRequest,EnumTypes.EMessageCode.CurrentSubResponse)
     {
         m_successListener = successListener;
         m_data = new CurrentSubRequest ();

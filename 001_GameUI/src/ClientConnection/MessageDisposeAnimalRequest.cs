@@ -1,4 +1,3 @@
-using Network;
 namespace ClientConnection
 {
 public class MessageDisposeAnimalRequest:MessageQuery<ClientConnection.DisposeAnimalRequest, MissionsStateMessage>

@@ -1,4 +1,3 @@
-using Network;
 using Missions;
 using ClientConnection.Extensions;
 
@@ -23,7 +22,7 @@ public class MessageEvent:MessageQuery<EventRequest, PlayerResponse>
     /// Each Initialize method sets the action code and its payload; the instance is returned for
     /// chaining.
     /// </summary>
-    public MessageEvent InitializeNotice(AnimalBehaviour animal, MinMax distance)
+    public MessageEvent InitializeNotice(AnimalBehaviour animal, global::MinMax distance)
     {
         m_recent_animal = animal;
         m_data.action = 3;
@@ -40,7 +39,7 @@ public class MessageEvent:MessageQuery<EventRequest, PlayerResponse>
         return this;
     }
 
-    public MessageEvent InitializeUseFromStorage(Items.Item item, Quest quest)
+    public MessageEvent InitializeUseFromStorage(Items.Item item, Missions.Quest quest)
     {
         // m_recent_animal is left unchanged here, so the callback gets null.
         m_data.action = 7;

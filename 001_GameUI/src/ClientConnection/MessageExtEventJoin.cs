@@ -1,5 +1,4 @@
 using System;
-using Network;
 namespace ClientConnection
 {
 	public class MessageExtEventJoin:MessageQuery<ExtEventJoin, ExtEventState>

@@ -1,5 +1,4 @@
 using System;
-using Network;
 namespace ClientConnection
 {
 	internal class MessageExtEventsRanking:MessageQuery<ExtEventsRankingRequest,ExtEventsRankingResponse>

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Root;
-using Core;
-using WeaponSync;
 using Model;
 using ClientConnection.Extensions;
 

@@ -1,8 +1,6 @@
 using UnityEngine;
 using ProtoBuf;
-using Root;
 using ClientConnection;
-using Core;
 
 namespace ClientConnection
 {

@@ -1,8 +1,5 @@
 using ProtoBuf;
-using Root;
 using ClientConnection;
-using Core;
-using Root.Gui;
 
 namespace ClientConnection
 {

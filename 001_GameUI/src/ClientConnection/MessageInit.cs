@@ -1,12 +1,7 @@
 using ProtoBuf;
 using System;
-using Root;
-using Core;
-using WeaponSync;
 using Model;
-using Root.Gui;
 using UnityEngine;
-using Model.Stats;
 
 namespace ClientConnection
 {

@@ -1,5 +1,3 @@
-using Root;
-using Core;
 using Model;
 using ClientConnection.Extensions;
 

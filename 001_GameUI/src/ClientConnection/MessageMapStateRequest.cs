@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Root;
 using ClientConnection;
 using ProtoBuf;
-using Core;
 using Model;
 using ClientConnection.Extensions;
 

@@ -1,12 +1,9 @@
-using Root;
 using ProtoBuf;
-using Core;
 using Model;
 
 
 namespace ClientConnection
 {
-	using Model.Stats;
 
 	/// <summary>
 	/// Reports that a pack was offered; the server only answers okay.

@@ -1,13 +1,10 @@
 using System;
-using Root;
 using ProtoBuf;
-using Core;
 using Model;
 
 
 namespace ClientConnection
 {
-	using Model.Stats;
 
 	/// <summary>
 	/// Marks a pack as seen and stops local player notifications for it.

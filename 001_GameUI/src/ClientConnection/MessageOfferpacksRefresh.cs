@@ -1,7 +1,5 @@
 using System;
-using Root;
 using ProtoBuf;
-using Core;
 using Model;
 
 

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using Core;
 using ProtoBuf;
-using Root;
-using Root.Gui;
 using UnityEngine;
 using Inbox;
 

@@ -1,6 +1,4 @@
 using ProtoBuf;
-using Root;
-using Root.Gui;
 
 namespace ClientConnection
 {

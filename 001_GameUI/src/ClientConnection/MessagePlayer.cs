@@ -1,5 +1,3 @@
-using Root;
-using Core;
 using Model;
 
 namespace ClientConnection
@@ -15,7 +13,7 @@ namespace ClientConnection
 
         private OnResponse m_onResponse;
 
-        public MessagePlayer(OnResponse onResponse)
+        public MessagePlayer(OnResponse onResponse = null)
             : base(EnumTypes.EMessageCode.PlayerRequest, EnumTypes.EMessageCode.PlayerResponse)
         {
             m_onResponse = onResponse;

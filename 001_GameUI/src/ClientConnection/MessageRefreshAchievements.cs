@@ -1,6 +1,4 @@
-using Root;
 using ProtoBuf;
-using Core;
 using Model;
 using Achievements;
 

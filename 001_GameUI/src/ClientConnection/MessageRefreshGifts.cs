@@ -1,8 +1,6 @@
 using UnityEngine;
-using Root;
 using ClientConnection;
 using ProtoBuf;
-using Core;
 using Model;
 using ClientConnection.Extensions;
 

@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Root;
 using ClientConnection;
 using ProtoBuf;
-using Core;
 using ClientConnection.Extensions;
+using Model;
 
 namespace ClientConnection
 {

@@ -19,7 +19,7 @@ namespace ClientConnection
         /// </summary>
         public static OnSuccess m_successListener = null;
 
-        public MessageRequestStartAdventureTask(Location location, Task task, OnSuccess successListener) : base(EMessageCode.StartAdventureTaskRequest, EMessageCode.StartAdventureTaskResponse)
+        public MessageRequestStartAdventureTask(Location location, Missions.Task task, OnSuccess successListener) : base(EMessageCode.StartAdventureTaskRequest, EMessageCode.StartAdventureTaskResponse)
         {
             m_successListener = successListener;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using ClientConnection;
 using ClientConnection.EnumTypes;
-using WeaponManager;
 
 namespace ClientConnection
 {

@@ -19,11 +19,11 @@ namespace ClientConnection
         /// </summary>
         private bool m_holdSpawnedAnimal;
 
-        public MessageSpawnAnimal(Animal animal, SpawnParameters parameters, OnSpawnAnimalSuccess callback_on_success = null, bool holdSpawnedAnimal = false) : base(EMessageCode.SpawnAnimalRequest, EMessageCode.SpawnAnimalResponse)
+        public MessageSpawnAnimal(Animals.Animal animal, SpawnParameters parameters, OnSpawnAnimalSuccess callback_on_success = null, bool holdAnimal = false) : base(EMessageCode.SpawnAnimalRequest, EMessageCode.SpawnAnimalResponse)
         {
             m_spawnParameters = parameters;
             m_callback_on_success = callback_on_success;
-            m_holdSpawnedAnimal = holdSpawnedAnimal;
+            m_holdSpawnedAnimal = holdAnimal;
 
             m_data = new SpawnAnimalRequest
             {

@@ -20,13 +20,13 @@ namespace ClientConnection
         {
             ObjectDumper.log(msg);
             // Cleared even when the reply has no texts, which leaves the table empty.
-            Common.Texts.Clear();
+            Model.Common.Texts.Clear();
             if (msg.texts != null)
             {
                 foreach (TextsResponse.Text text in msg.texts)
                 {
                     // A duplicate id keeps the later value.
-                    Common.Texts[text.id] = text.value;
+                    Model.Common.Texts[text.id] = text.value;
                     checkTextCorrectness(text.id, text.value);
                 }
             }

@@ -1,5 +1,4 @@
 using ClientConnection.EnumTypes;
-using Loading;
 
 namespace ClientConnection
 {

@@ -5,7 +5,6 @@ using Items;
 namespace ClientConnection
 {
     using Decimal = System.Decimal;
-    using Extensions = Extensions.Extensions;
 
     /// <summary>
     /// Applies a PlayerResponse from the server to the local player model and game context.
@@ -79,7 +78,7 @@ namespace ClientConnection
                 // Update missions !
                 if (msg.missions != null)
                 {
-                    Extensions.ToModel(msg.missions);
+                    Extensions.Extensions.ToModel(msg.missions);
                     Model.GameContext.Get.localGameEvents.dispatchEvent(new Model.GameEvent_LocationStateChanged());
                 }
 

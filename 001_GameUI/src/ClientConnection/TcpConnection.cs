@@ -164,14 +164,14 @@ namespace ClientConnection
 
 		private String Resolve(String hostName)
 		{
-			Log.Info("DNS resolving " + hostName, Log.Category.DEFAULT);
+			Log.Info("DNS resolving " + hostName, Log.ECategory.DEFAULT);
 
 			IPHostEntry iphe = Dns.GetHostEntry(hostName);
 
 			Array AddrList = iphe.AddressList;
 
 			String resolvedIP = AddrList.GetValue(0).ToString();
-			Log.Info("Name resolved to " + resolvedIP, Log.Category.DEFAULT);
+			Log.Info("Name resolved to " + resolvedIP, Log.ECategory.DEFAULT);
 
 			return resolvedIP;
 		}

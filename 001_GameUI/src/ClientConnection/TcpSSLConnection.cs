@@ -100,7 +100,7 @@ namespace ClientConnection
 				}
 				else
 				{
-					Log.Info("stream authentication failed, breaking connection!", Log.Category.DEFAULT);
+					Log.Info("stream authentication failed, breaking connection!", Log.ECategory.DEFAULT);
 					changeStatus(ConnectionStatus.BROKEN);
 				}
 			}

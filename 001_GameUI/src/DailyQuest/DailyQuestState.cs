@@ -1,10 +1,11 @@
 using System.Collections.Generic;
 using ClientConnection;
 using ClientConnection.EnumTypes;
-using Common;
 using BasicTypes;
 using Missions;
 using Items;
+using RewardSet = Items.RewardSet;
+using Task = Missions.Task;
 
 namespace DailyQuest
 {

@@ -4,6 +4,7 @@ using ClientConnection.Extensions;
 using Model;
 using UnityEngine;
 using Missions;
+using Task = Missions.Task;
 
 namespace Duels
 {

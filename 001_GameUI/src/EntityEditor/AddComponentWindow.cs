@@ -59,7 +59,7 @@ namespace EntityEditor
 			m_vbox = new UGUI_VBox() { percent_width = 100.0f, height_mode = ESizeMode.eWrap };
 			m_scroll_view.getClientArea().addChild(m_vbox);
 
-			m_commit_button = new UGUI_ActionButton() { text = "commit" };
+			m_commit_button = new UGUI_EditorActionButton() { text = "commit" };
 			m_vbox.addChild(m_commit_button);
 			// The button is added before the dropdown, so it stays at the top while the inspector
 			// is appended below.

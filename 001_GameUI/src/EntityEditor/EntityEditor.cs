@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EntitySystem;
 using UnityEngine;
-using Synchronization;
 using UGUI;
 
 namespace EntityEditor

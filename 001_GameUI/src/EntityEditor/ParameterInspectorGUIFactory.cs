@@ -12,7 +12,7 @@ namespace EntityEditor
 	public class ParameterInspectorGUIFactory
     {
 		BasicTypes.Pair<Type, Type>[] m_defined_types;
-		public ParameterInspectorGUIFactory(BasicTypes.Pair<Type, Type>[] type_inspector)
+		public ParameterInspectorGUIFactory(BasicTypes.Pair<Type, Type>[] type_inspector = null)
 		{
 			m_defined_types = type_inspector;
 		}

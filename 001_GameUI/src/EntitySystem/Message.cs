@@ -163,6 +163,16 @@ namespace EntitySystem
             m_handlers.Add(findMessageHandlers(system));
         }
 
+        internal void unregisterSystem(SystemBase system)
+        {
+            int index = m_systems.IndexOf(system);
+            if (index >= 0)
+            {
+                m_systems.RemoveAt(index);
+                m_handlers.RemoveAt(index);
+            }
+        }
+
 
         internal void addMessage(Message msg, Entity[] entities)
         {

@@ -1,4 +1,5 @@
 using EntitySystem;
+using Component = EntitySystem.Component;
 using UGUI;
 using UnityEngine;
 using Object = UnityEngine.Object;

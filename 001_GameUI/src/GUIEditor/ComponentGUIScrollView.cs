@@ -1,8 +1,8 @@
 using System;
 using EntitySystem;
+using Component = EntitySystem.Component;
 using UGUI;
 using UnityEngine;
-using GameUI.KeyboardController;
 
 namespace GUIEditor
 {

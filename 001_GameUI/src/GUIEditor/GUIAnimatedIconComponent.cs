@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EntitySystem;
+using Component = EntitySystem.Component;
 using GameUI;
 using UGUI;
 using UnityEngine;

@@ -7,7 +7,6 @@ using EntitySystem;
 
 using SimpleGraphics;
 
-using UnityEditor;
 
 using UnityEngine;
 
@@ -754,7 +753,7 @@ namespace GUIEditor
 				appendLine( "rule_h = EPositioning." + component_tooltip.rule_h.ToString() + "," );
 				appendLine( "offset_h = " + floatToString( component_tooltip.offset_h ) + "," );
 				appendLine( "rule_v = EPositioning." + component_tooltip.rule_v.ToString() + "," );
-				appendLine( "offset_v = " + floatToString( component_tooltip.offset_h ) + "," );
+				appendLine( "offset_v = " + floatToString( component_tooltip.offset_v ) + "," );
 				m_indentation--;
 				appendLine( "};" );
 			}

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using EntitySystem;
+using Component = EntitySystem.Component;
 using GameUI;
 using UGUI;
 using UnityEngine;

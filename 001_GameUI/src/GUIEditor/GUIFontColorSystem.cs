@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using EntitySystem;
 
 using UnityEngine;
-using EntitySystem.Util;
 using UGUI;
 using SimpleGraphics;
 using System.Xml.Serialization;

@@ -2,7 +2,6 @@ using System;
 using EntitySystem;
 
 using UnityEngine;
-using EntitySystem.Util;
 using UGUI;
 using EntityEditor;
 

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using EntitySystem;
+using Component = EntitySystem.Component;
 
 using UnityEngine;
-using EntitySystem.Util;
 using UGUI;
 using SimpleGraphics;
 using System.Xml.Serialization;

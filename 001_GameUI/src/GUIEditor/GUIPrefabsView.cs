@@ -1,6 +1,5 @@
 using UGUI;
 using UnityEngine;
-using Utils = GUIEditor.Utils;
 
 namespace GUIEditor
 {

@@ -1,6 +1,7 @@
 namespace GUIEditor
 {
     using EntitySystem;
+    using Component = EntitySystem.Component;
     using UGUI;
     using UnityEngine;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using EntitySystem;
-using ComponentLookup;
+using Component = EntitySystem.Component;
 using UGUI;
 using BasicTypes;
 

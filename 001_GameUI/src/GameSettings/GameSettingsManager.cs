@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using GameInput;
 using Gui;
-using GameResources;
 using Sounds;
 using Locations;
 

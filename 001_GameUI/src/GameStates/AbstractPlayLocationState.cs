@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Features;
 using GameStates;
 using Model;
 using GameInput;
-using GoogleGameServices;
 using Locations;
 using Gui;
 using Items;
@@ -90,7 +88,7 @@ namespace GameStates
             m_startParameter = parameter as StartParameterPlayLocation;
 			m_finishedMode = false;
 
-            ViewFallbackBackground.Get.hideBackground();
+            ViewFallbackBackground.get.hideBackground();
 			//load mission
 			m_taskStateObserver = new TaskStateObserver(m_startParameter.enterLocationResponse.drawnTasksIds);
 			// Notifications left over from earlier play must not fire at the start of this hunt.
@@ -351,7 +349,7 @@ namespace GameStates
             createPerks();
 
             // The countdown view falls back to 20 when the setting is missing.
-            m_viewTimer = new ViewTimeProgress(viewGameHud, ModelSettings.Get.getInt("miniGameCountdownToEnd", 20));
+            m_viewTimer = new ViewTimeProgress(viewGameHud, ModelSettings.get.getInt("miniGameCountdownToEnd", 20));
         }
 
         private void createPerks()

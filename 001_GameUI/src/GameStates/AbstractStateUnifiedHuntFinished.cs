@@ -233,7 +233,7 @@ namespace GameStates
             if (ShouldAcceptInput() && m_state_machine.getCurrentState().GetType() != typeof(DisplayMiniGameOptions)) {
                 UpdateLastInputTimestamp();
 				
-				if (action.action == ViewFHFinished.UserAction.EAction.CLICK_ANIMAL)
+				if (action.action == ViewFHFinished.UserAction.EAction.CLICK_SPECIES)
 				{
 					// Only the clicked species is passed to the detail state. ToList takes the
 					// filtered list at click time.

@@ -4,7 +4,6 @@ namespace GameStates
   using System.Linq;
   using Locations;
   using Model;
-  using Rendering;
   using RegionMap;
 
   public static class AnimalsDescriptionsHelper

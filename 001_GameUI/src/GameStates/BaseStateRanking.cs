@@ -4,10 +4,8 @@ using Mailbox;
 using Model;
 
 using ClientConnection;
-using Location;
 using Rankings;
 using PlayerProfile;
-using Resource;
 using Locations;
 using UnityEngine.Events;
 using SimpleStateMachine;

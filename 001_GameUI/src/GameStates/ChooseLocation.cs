@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Security.Policy;
-using Avatar;
 using LHNetwork.DownloadBundlesOnDemand;
 using Gui;
 using ClientConnection;
@@ -11,8 +10,6 @@ using Missions;
 using Locations;
 using Items;
 using Inbox;
-using Device;
-using Economy;
 using Model;
 
 namespace GameStates

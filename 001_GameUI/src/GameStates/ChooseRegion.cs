@@ -11,10 +11,6 @@ using Locations;
 using Inbox;
 using Items;
 using Gui;
-using Avatar;
-using Invites;
-using Economy;
-using Monetization.Offerpacks;
 
 namespace GameStates
 {

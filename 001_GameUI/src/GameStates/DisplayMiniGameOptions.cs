@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using Gui;
 using GameInput;
-using GameStates.LootyCrates;
 
 namespace GameStates
 {

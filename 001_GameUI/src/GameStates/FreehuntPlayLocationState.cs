@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using ClientConnection;
-using DG.Tweening;
 using Duels;
 using Gui;
 using HuntingInfo;
@@ -272,7 +271,7 @@ namespace GameStates
 				Log.Warning("viewGameHud not initialized while trying to initialize m_viewFHProgress");
 			}
 
-			m_viewScoreCounter = new ViewScoreCounter(viewGameHud.scoreCounterPrefab);
+			m_viewScoreCounter = new ViewScoreCounter(viewGameHud.scoreCounterPrefab, false);
 			m_viewFHProgress = new ViewFreeHuntEventProgress(viewGameHud, onEventProgressStartAnimEnd);
 			m_viewFHNewTask = new ViewFHTask(onNewFHTaskAnimEnd);
 

@@ -53,7 +53,7 @@ public class GameFlow
             throw new Exception("Can not start Initial state with state on stack!!");
         }
 
-        m_gameStateMachine.setState(typeof(Initial));
+        m_gameStateMachine.setState(typeof(Initial), null);
     }
 
     private void createStateMachineDebugView()

@@ -308,7 +308,7 @@ namespace GameStates
 						break;
 				    case Gui.ViewTopBar.Action.EAction.FULLSCREEN:
 				    	// Toggling fullscreen sends no click event, unlike the other actions.
-				    	GameStates.LetsHuntGUI.fullScreen = !GameStates.LetsHuntGUI.fullScreen;
+				    	LetsHuntGUI.fullScreen = !LetsHuntGUI.fullScreen;
 				    	break;
 					case Gui.ViewTopBar.Action.EAction.OPTIONS:
 						Model.GameContext.Get.localGameEvents.dispatchEvent(new Model.GameEvent_TopBarClick());

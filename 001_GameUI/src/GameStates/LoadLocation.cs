@@ -1,4 +1,3 @@
-using Library;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
@@ -22,6 +21,7 @@ namespace GameStates
 		public bool useTicket;
 
 		public Items.FreeHuntBuff freeHuntBuff;
+		public EnumTypes.ETaskSource taskSource;
 
 		public LoadLocationParameter(Locations.Location location, EnumTypes.GameMode gameMode,
 		                             Items.Weapon weapon, Items.Ammo ammo, Items.FreeHuntBuff freeHuntBuff)
@@ -64,7 +64,7 @@ namespace GameStates
 			// show old gui
 			GuiUtils.oldGuiActive = true;
 
-			Gui.HandleToCurrentLocationGUIBackground.hideBackground();    // removing the old background from the current location		
+			Gui.HandleToCurrentLocationGUIBackground.disposeBackground();    // removing the old background from the current location		
 
 			ViewFallbackBackground.get.showBackground(false);
 			
@@ -103,7 +103,7 @@ namespace GameStates
             // Assets are queued only when the response arrives; until then update() does nothing,
             // because m_enteringLocation is still null.
             Network.AskQuery(new ClientConnection.MessageEnterLocation(m_startParameter.location,
-				m_startParameter.gameMode, m_startParameter.weapon, m_startParameter.ammo, m_startParameter.freeHuntBuff,
+				m_startParameter.gameMode, m_startParameter.weapon, m_startParameter.ammo, m_startParameter.freeHuntBuff, m_startParameter.taskSource,
                 onEnterLocationResponse));
 		}
 

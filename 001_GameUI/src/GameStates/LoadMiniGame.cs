@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Animals;
 using Locations;
-using Errors;
 using Missions;
 using ClientConnection.Extensions;
 

@@ -1,6 +1,4 @@
 using Gui;
-using Profile;
-using UI;
 using Items;
 
 namespace GameStates

@@ -7,17 +7,12 @@ using Missions;
 
 namespace GameStates
 {
-    using Gui.FreeArea;
     using global::Animals;
     using global::Locations;
     using HuntingInfo;
     using Items;
-    using Profile;
     using ClientConnection;
-    using Fyber;
     using UnityEngine;
-    using Environment;
-    using Mission;
 
     /// <summary>
     /// Timed hunt state that counts hunted animals on a HUD counter and ends with a unified summary

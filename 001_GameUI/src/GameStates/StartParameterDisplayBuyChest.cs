@@ -1,5 +1,4 @@
 using ClientConnection;
-using Economy;
 using Gui;
 using GameInput;
 using Items;

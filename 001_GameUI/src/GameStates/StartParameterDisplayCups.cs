@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Model;
-using Profile;
 using PlayerProfile;
 using ClientConnection;
 

@@ -1,4 +1,3 @@
-using Library;
 using UnityEngine;
 
 namespace GameStates

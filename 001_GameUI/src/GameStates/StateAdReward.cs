@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using GameStates.Rewards;
 using Gui;
 using Locations;
 using Model;

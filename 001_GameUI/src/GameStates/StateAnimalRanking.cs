@@ -3,16 +3,12 @@ using Animals;
 using ClientConnection;
 using Items;
 using UnityEngine;
-using UI;
-using Profile;
 using Gui;
 using Rankings;
 
 
 namespace GameStates
 {
-    using GameStates.Rankings;
-    using global::Animals.Family;
 
 
     /// <summary>

@@ -1,8 +1,6 @@
 using Mailbox;
-using Bag;
 using Gui;
 using UnityEngine;
-using GameStates.Iaps;
 using Model;
 
 namespace GameStates

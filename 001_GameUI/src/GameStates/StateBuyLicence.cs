@@ -1,8 +1,6 @@
 using UnityEngine;
 using WeaponUpgrades;
 using System.Collections.Generic;
-using LegacyUtils;
-using BundlesManager;
 
 namespace GameStates {
 	public class StartParameterDisplayBuyLicence : SimpleStateMachine.StartParameter {
@@ -36,7 +34,7 @@ namespace GameStates {
 			m_startParameter = parameter as StartParameterDisplayBuyLicence;
 
 			// The background for the view is not loaded. Let's wait for it.
-			BundlesManager.Background backgroundBundle = m_startParameter.region.licenceState.licence.backgroundBundle;
+			Model.CommonBundle backgroundBundle = m_startParameter.region.licenceState.licence.backgroundBundle;
 			string bundleName = backgroundBundle.iconBundleName;
 
             Log.Info("Checking if background bundle is loaded", Log.ECategory.DEFAULT);

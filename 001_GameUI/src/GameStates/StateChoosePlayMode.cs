@@ -518,7 +518,7 @@ namespace GameStates
 					bool isBoss = action.clickedSpecies.hasBosses(); 
 
 					StartParameterBaseStateRanking param = new StartParameterBaseStateRanking();
-					param.eTab = isBoss ? ViewRanking.ETab.BOSSES : ViewRanking.ETab.SPECIMENS;
+					param.eTab = isBoss ? ViewRanking.ETab.BOSS : ViewRanking.ETab.ANIMALS;
 					param.filterRank = PlayerInfo.Get.rank;
 					param.filterCountry = false;
 					param.filterTime = 0;

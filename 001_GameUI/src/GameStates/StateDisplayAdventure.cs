@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Fabric;
 using System.Linq;
 using System.Collections.Generic;
 
@@ -10,8 +9,6 @@ using Model;
 using Locations;
 using ClientConnection;
 using Gui;
-using Labels;
-using Service;
 using Missions;
 
 using SimpleStateMachine;

@@ -1,11 +1,9 @@
 using System.Collections.Generic;
 using ClientConnection;
-using ClientConnectionInterface;
 using Gui;
 using Items;
 using Locations;
 using Model;
-using Rules;
 using SimpleStateMachine;
 using UnityEngine;
 

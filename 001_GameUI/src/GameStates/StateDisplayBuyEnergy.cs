@@ -151,7 +151,7 @@ namespace GameStates {
             UpdateLastInputTimestamp();
 
             switch(action) {
-                case Gui.ViewEnergyPack.EAction.BUY: {
+                case Gui.ViewEnergyPack.EAction.BUY_PACK: {
                     Items.Item currency = getItemCurrency(m_energyShopItem);
                     if(Model.PlayerInfo.Get.ownedCount(currency) >= m_energyShopItem.Prices[0].Amount) {
 						Network.AskQuery(new ClientConnection.MessageBuyItem(m_energyShopItem.Item, getItemCurrency(m_energyShopItem)));

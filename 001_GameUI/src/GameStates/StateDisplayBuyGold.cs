@@ -4,10 +4,7 @@ using Payments;
 using System.Collections.Generic;
 using Model;
 using ClientConnection;
-using Rewards;
 
-using Fabric;
-using Labels;
 using System;
 
 using GoldPacks;

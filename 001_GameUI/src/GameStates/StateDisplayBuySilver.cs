@@ -3,9 +3,6 @@ using Gui;
 using System.Collections.Generic;
 using Model;
 using ClientConnection;
-using Rewards;
-using Fabric;
-using Labels;
 using System;
 
 using Items;

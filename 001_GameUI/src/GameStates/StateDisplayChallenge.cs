@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 using Gui;
 
-using ChooseRegion;
+using static GameStates.ChooseRegion;
 
 using EChallengeState = ClientConnection.EnumTypes.EChallengeState;
 using ETaskMode = ClientConnection.EnumTypes.ETaskMode;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Gui;
 using ClientConnection;
 using Model;
-using Wallet;
 
 
 namespace GameStates

@@ -332,7 +332,7 @@ namespace GameStates
 		{
 			// The response can arrive after the state has finished and its views are disposed. In
 			// that case it is dropped.
-			if (internalState == EStateState.FINISHED) {
+			if (internalState == EInternalState.FINISHED) {
 				Debug.Log ("state is finished?");
 				return;
 			}
@@ -505,7 +505,7 @@ namespace GameStates
 					Locations.Region regionToEnter = RegionMap.AnimalsListUtils.findRegionOfSpecies (action.clickedSpecies);
 				
 					StartParameterBaseStateRanking param = new StartParameterBaseStateRanking() {
-							eTab = action.clickedSpecies.hasBosses() ? Gui.ViewRanking.ETab.BOSS : Gui.ViewRanking.ETab.ANIMAL,
+							eTab = action.clickedSpecies.hasBosses() ? Gui.ViewRanking.ETab.BOSS : Gui.ViewRanking.ETab.ANIMALS,
 							filterRank = Model.PlayerInfo.Get.rank,
 							filterCountry = false,
 							filterTime = 0,

@@ -22,7 +22,7 @@ namespace GameStates
 			this.background = EGuiBackground.FALLBACK;
 		}
 
-		public override void start(StartParameter parameter)
+		public override void start(SimpleStateMachine.StartParameter parameter)
 		{
 			base.start(parameter);
 

@@ -1,7 +1,6 @@
 using Locations;
 using ProtoBuf;
 using Animals;
-using Backpacks;
 using Items;
 using Model;
 using Tutorials;
@@ -17,7 +16,7 @@ namespace GameStates
         {
         }
 
-        public override void start(StartParameter parameter)
+        public override void start(SimpleStateMachine.StartParameter parameter)
         {
             createUI();
             showUI();

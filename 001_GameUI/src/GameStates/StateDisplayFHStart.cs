@@ -37,7 +37,7 @@ namespace GameStates
 			return currentFreeHuntBuff;
 		}
 
-		public override void start(StartParameter parameter)
+		public override void start(SimpleStateMachine.StartParameter parameter)
 		{
 			localizedPhraseForReturnButton = "top.bar.button.return.map";
 			m_postponedUserAction = null;

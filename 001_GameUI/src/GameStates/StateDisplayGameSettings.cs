@@ -1,8 +1,6 @@
 using Animals;
 using ClientConnection;
-using Common;
 using GameSettings;
-using GameVersion;
 using Gui;
 using Items;
 using Locations;
@@ -22,7 +20,7 @@ namespace GameStates
 		{
 		}
 
-		public override void start(StartParameter parameter)
+		public override void start(SimpleStateMachine.StartParameter parameter)
 		{
 			base.start(parameter);
 

@@ -444,7 +444,9 @@ namespace GameStates
                 location: m_startParameter.mission.location,
                 gameMode: EnumTypes.GameMode.MISSION,
                 weapon: m_currentWeapon,
-                ammoForWeapon: currentAmmo);
+                ammo: currentAmmo,
+                freeHuntBuff: null,
+                duelId: -1);
             // A restarted quest does not use a ticket.
             param.useTicket = !m_startParameter.questRestart;
             pushState<LoadMiniGame>(param, true);

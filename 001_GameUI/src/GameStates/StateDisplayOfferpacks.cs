@@ -190,7 +190,7 @@ namespace GameStates
 
         private void onOfferpackBought()
         {
-            checkMail(onMailReceived: (PlayerMailbox m) =>
+            checkMail(onReceived: (PlayerMailbox m) =>
             {
                 respondToMail();
             });

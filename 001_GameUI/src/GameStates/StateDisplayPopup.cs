@@ -1,6 +1,4 @@
 using Model;
-using Localization;
-using UI.GeneratedCode;
 using Gui;
 using ClientConnection;
 using UnityEngine;

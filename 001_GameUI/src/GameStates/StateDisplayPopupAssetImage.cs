@@ -1,14 +1,11 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UI.GeneratedCode;
 using Gui;
 using Inbox;
 using ClientConnection;
 using Missions;
 using Locations;
 using SimpleStateMachine;
-using Common.Unity;
-using Localization;
 
 namespace GameStates
 {

@@ -1,6 +1,5 @@
 using Model;
 using Inbox;
-using UI.GeneratedCode;
 using Gui;
 using ClientConnection;
 using SimpleStateMachine;
@@ -8,8 +7,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using HuntingInfo;
 using Locations;
-using Localization;
-using Common.Unity;
 
 namespace GameStates
 {

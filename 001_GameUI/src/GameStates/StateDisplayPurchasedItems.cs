@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UI.GeneratedCode;
 using System.Collections.Generic;
 using Gui;
 using Inbox;

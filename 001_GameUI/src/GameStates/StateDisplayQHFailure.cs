@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using UI.GeneratedCode;
 using Gui;
 using Inbox;
 using ClientConnection;
@@ -8,7 +7,6 @@ using Missions;
 using Locations;
 using SimpleStateMachine;
 using Model;
-using Telemetric;
 
 namespace GameStates
 {

@@ -1,8 +1,6 @@
 using Gui;
-using Localization;
 using Model;
 using SimpleStateMachine;
-using Telemetric;
 using HuntingInfo;
 
 namespace GameStates

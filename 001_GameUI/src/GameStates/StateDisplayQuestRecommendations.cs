@@ -1,4 +1,3 @@
-using UI.GeneratedCode;
 using Gui;
 using Model;
 using Missions;
@@ -153,7 +152,7 @@ namespace GameStates
                 // Unwinds to ChooseLocation and loads the mission minigame with the current weapon
                 // and ammo.
                 popStatesUntil<ChooseLocation>();
-                pushState<LoadMiniGame>(new LoadMiniGame.CustomStartParameters(m_startParameter.mission.location, ClientConnection.EnumTypes.GameMode.MISSION, m_weaponForQuest, m_ammoForQuest), false);
+                pushState<LoadMiniGame>(new LoadMiniGame.CustomStartParameters(m_startParameter.mission.location, ClientConnection.EnumTypes.GameMode.MISSION, m_weaponForQuest, m_ammoForQuest, null, -1), false);
             }
         }
         #region CALLBACKS

@@ -218,7 +218,7 @@ namespace GameStates
 				{
 					switch (action.action)
 					{
-					case Gui.ViewDownloadLocation.UserAction.EAction.CLICK_LOAD:
+					case Gui.ViewDownloadLocation.UserAction.EAction.START_DOWNLOAD:
 						startDownloading();
 						break;
 					}

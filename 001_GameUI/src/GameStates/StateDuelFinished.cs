@@ -1,22 +1,15 @@
 using System;
 using System.Collections.Generic;
 using BasicTypes;
-using Downloading;
 using Duels;
-using DynamicBackgrounds;
 using Gui;
 using HuntingInfo;
 using Items;
-using Loading;
 using Locations;
 using Mailbox;
-using Messages.Client;
 using Model;
-using Session;
 using Sounds;
-using ModelRefresh;
 using UnityEngine;
-using Weapons;
 
 namespace GameStates
 {
@@ -167,7 +160,7 @@ namespace GameStates
 			// the realtimeSinceStartup clock.
 			float flDiff = flNow - m_startParameters.finishTime;
 			
-			int flMaxSegs = ModelSettings.Get.getInt("miniGameCountdownToEnd", 20);
+			int flMaxSegs = ModelSettings.get.getInt("miniGameCountdownToEnd", 20);
 				
 			// The seconds left before the wait spinner replaces the number. With the default of
 			// 20, a 7.6 s gap truncates to 7 and shows 13. After 21 s it goes negative and the
@@ -486,7 +479,7 @@ namespace GameStates
 				
 				m_view.connector.spriteLeftAmmo.GetComponent<TooltipOwner>().createTooltip = () =>
 				{
-					ViewTooltip.Model viewTooltipModel = new ViewTooltipWithDescription(ammo.Name, ammo.Description, GuiUtils.SortLayer.TOOLTIP);
+					ITooltip viewTooltipModel = new ViewTooltipWithDescription(ammo.Name, ammo.Description, GuiUtils.SortLayer.TOOLTIP);
                     return viewTooltipModel;
 				};
 			}
@@ -500,7 +493,7 @@ namespace GameStates
 				
 				m_view.connector.spriteLeftBait.GetComponent<TooltipOwner>().createTooltip = () =>
 				{
-					ViewTooltip.Model viewTooltipModel = new ViewTooltipWithDescription(bait.Name, bait.Description, GuiUtils.SortLayer.TOOLTIP);
+					ITooltip viewTooltipModel = new ViewTooltipWithDescription(bait.Name, bait.Description, GuiUtils.SortLayer.TOOLTIP);
                     return viewTooltipModel;
 				};
 			}
@@ -544,7 +537,7 @@ namespace GameStates
 				
 				m_view.connector.spriteRightAmmo.GetComponent<TooltipOwner>().createTooltip = () =>
 				{
-					ViewTooltip.Model viewTooltipModel = new ViewTooltipWithDescription(ammo.Name, ammo.Description, GuiUtils.SortLayer.TOOLTIP);
+					ITooltip viewTooltipModel = new ViewTooltipWithDescription(ammo.Name, ammo.Description, GuiUtils.SortLayer.TOOLTIP);
                     return viewTooltipModel;
 				};
 			}
@@ -558,7 +551,7 @@ namespace GameStates
 				
 				m_view.connector.spriteRightBait.GetComponent<TooltipOwner>().createTooltip = () =>
 				{
-					ViewTooltip.Model viewTooltipModel = new ViewTooltipWithDescription(bait.Name, bait.Description, GuiUtils.SortLayer.TOOLTIP);
+					ITooltip viewTooltipModel = new ViewTooltipWithDescription(bait.Name, bait.Description, GuiUtils.SortLayer.TOOLTIP);
                     return viewTooltipModel;
 				};
 			}

@@ -4,9 +4,8 @@ using Gui;
 using Items;
 using ClientConnection;
 using Model;
-using GuiUtils;
+using static GuiUtils;
 using System;
-using Utils;
 
 namespace GameStates
 {

@@ -4,7 +4,6 @@ using ClientConnection;
 using Gui;
 using ExtEvents;
 using System.Linq;
-using Utils;
 
 namespace GameStates
 {
@@ -39,7 +38,7 @@ namespace GameStates
 			// Only DETAILS is handled; other actions are ignored.
 			switch (action.action)
 			{
-				case ViewExtEventsList.UserAction.EAction.DETAILS:
+				case ViewExtEventsList.UserAction.EAction.OPEN_EVENT:
 					openEventWindow(action.eventId);
 					break;
 			}

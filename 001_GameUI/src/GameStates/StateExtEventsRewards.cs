@@ -96,7 +96,7 @@ namespace GameStates
 		{
 			switch (action.action)
 			{
-			case ViewExtEventRewards.UserAction.EAction.OPEN_INFO:
+			case ViewExtEventRewards.UserAction.EAction.CLICK_INFO:
 				// Only OPEN_INFO is handled; any other action from the view is ignored.
 				pushState<StateGenericInfo>(new GenericInfoParameters
 				{

@@ -122,7 +122,7 @@ namespace GameStates
 			UpdateLastInputTimestamp();
 			switch (action.action)
 			{
-			case ViewHuntedAnimal.UserAction.EAction.SHOW_RANKING:
+			case ViewHuntedAnimal.UserAction.EAction.INFO:
 			{
 				// The ranking opens with no country filter and time filter 0; both are captured by
 				// the delegates below.
@@ -143,7 +143,7 @@ namespace GameStates
 					{
 						pushState<StateAnimalRanking>(new StartParameterBaseStateRanking
 						{
-							eTab = ((!action.description.animal.isBoss) ? ViewRanking.ETab.CURRENT_MONTH : ViewRanking.ETab.ALL_TIME),
+							eTab = ((!action.description.animal.isBoss) ? ViewRanking.ETab.ANIMALS : ViewRanking.ETab.BOSS),
 							filterRank = PlayerInfo.Get.rank,
 							filterCountry = showFriends,
 							filterTime = filterTime,

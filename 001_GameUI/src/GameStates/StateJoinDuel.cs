@@ -127,7 +127,7 @@ namespace GameStates
                                 // A leftover duel that is still recruiting or loading assets, or
                                 // that lacks a second player, is abandoned so the join starts from
                                 // nothing.
-                                Model.GameContext.Get.duelManager.quit();
+                                Model.GameContext.Get.duelManager.quit(null);
                             }
                         }
 
@@ -404,7 +404,7 @@ namespace GameStates
         {
             switch (action.action)
             {
-                case ViewJoinDuel.UserAction.EAction.RETURN:
+                case ViewJoinDuel.UserAction.EAction.CLICK_QUIT:
                     // Return is ignored once a match is shown. This matches the hidden quit
                     // button.
                     if (!ViewDuelAccepted.isWindowVisible())
@@ -419,7 +419,7 @@ namespace GameStates
         {
             // The duel is quit before the query mode returns to READ. The globe loop is then
             // stopped and music resumed.
-            Model.GameContext.Get.duelManager.quit();
+            Model.GameContext.Get.duelManager.quit(null);
             Model.GameContext.Get.duelManager.queryMode = Duels.DuelManager.EQueryMode.READ;
 
             ViewDuelAccepted.destroyWindow();

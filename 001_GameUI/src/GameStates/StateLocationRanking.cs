@@ -1,6 +1,6 @@
 using SimpleStateMachine;
 using UnityEngine.Events;
-using Gui.ViewRanking;
+using static Gui.ViewRanking;
 using System.Collections.Generic;
 
 using ClientConnection;
@@ -61,12 +61,12 @@ namespace GameStates
                 length = (uint)numberOfRecordsToQuery
             };
 
-            ClientConnection.Network.AskQuery( new ClientConnection.MessageRankingScoresRequest( request, onReceiveRanking ) );
+            Network.AskQuery( new ClientConnection.MessageRankingScoresRequest( request, onReceiveRanking ) );
             pushState<StateWait>(null, false);
 
             // The wait state is popped before the response is handed on, so the ranking update
             // happens with this state on top.
-            ClientConnection.Network.AskQuery(new ClientConnection.MessageRankingScoresRequest(request, (ClientConnection.RankingScoresResponse ranking) => {
+            Network.AskQuery(new ClientConnection.MessageRankingScoresRequest(request, (ClientConnection.RankingScoresResponse ranking) => {
                 popCurrentState(false);
                 onReceiveRanking(ranking);
             }));
@@ -104,7 +104,7 @@ namespace GameStates
                     case UserAction.EAction.CLICK_PLAYER:
                         // The wait state blocks the screen until the profile reply arrives.
                         pushState<StateWait>(null, false);
-                        ClientConnection.Network.AskQuery(new ClientConnection.MessageRequestPlayerProfile( action.playerId, onReceivePlayerProfile));
+                        Network.AskQuery(new ClientConnection.MessageRequestPlayerProfile( action.playerId, onReceivePlayerProfile));
                         break;
                 }
             }

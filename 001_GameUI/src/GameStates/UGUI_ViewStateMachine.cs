@@ -1,4 +1,3 @@
-using Library;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;

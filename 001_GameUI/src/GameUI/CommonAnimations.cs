@@ -1,4 +1,4 @@
-using Easing;
+using static Easing;
 using UGUI;
 using UGUI.Animations;
 using UnityEngine;

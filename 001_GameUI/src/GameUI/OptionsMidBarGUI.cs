@@ -1,4 +1,3 @@
-using AssetsManagement;
 using GenUI;
 using UnityEngine;
 

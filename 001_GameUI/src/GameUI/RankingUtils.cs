@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Locations;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 using Model;
 using GameUI;
 

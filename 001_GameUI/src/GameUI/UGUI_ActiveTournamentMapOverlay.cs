@@ -1,11 +1,7 @@
 using Model;
-using SimpleGUI.Animations;
 using SimpleGraphics;
 using UGUI;
 using UnityEngine;
-using Core;
-using Game;
-using Trackers;
 
 namespace GameUI
 {

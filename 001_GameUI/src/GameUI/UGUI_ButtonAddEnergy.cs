@@ -1,5 +1,3 @@
-using Core;
-using Core.Math;
 using UnityEngine;
 using Model;
 using GameUI;

@@ -1,8 +1,6 @@
-using Common;
 using UGUI;
 using UnityEngine;
 using Model;
-using GameMechanics.Missions;
 
 namespace GameUI
 {

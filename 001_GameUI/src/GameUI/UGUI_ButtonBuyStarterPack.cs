@@ -1,6 +1,5 @@
 using UnityEngine;
 using UGUI;
-using GUI.Windows;
 using Model;
 
 namespace GameUI

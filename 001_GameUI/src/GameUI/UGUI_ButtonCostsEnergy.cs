@@ -1,5 +1,3 @@
-using Common;
-using GameMechanics.Missions.SingleMissions;
 using Model;
 using UGUI;
 using UnityEngine;

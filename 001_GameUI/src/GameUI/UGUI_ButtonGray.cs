@@ -1,7 +1,6 @@
 namespace GameUI
 {
-	using DecalSystem;
-	using GameUI.UGUI;
+	using UGUI;
 	using Model;
 	using UnityEngine;
 	
@@ -18,7 +17,7 @@ namespace GameUI
 			this.height = 58f;
 			
 			this.text = "ANULUJ";
-			this.text_horizontal_alignment = GameUI.UGUI.UGUI_Component.EPositioning.eCenter;
+			this.text_horizontal_alignment = UGUI.UGUI_Component.EPositioning.eCenter;
 			this.rich_text = false;
 			this.font_name = "bebasneue";
 			this.font_size = 36;

@@ -1,7 +1,6 @@
 namespace GameUI
 {
-	using DecalSystem;
-	using GameUI.UGUI;
+	using UGUI;
 	using UnityEngine;
 	
 	// Button, open help
@@ -24,7 +23,7 @@ namespace GameUI
 			this.padding_bottom = 0f;
 			
 			this.text = Model.Common.GetText("invasive.quest.failed.button.use.help", null);
-			this.text_horizontal_alignment = GameUI.UGUI.UGUI_Component.EPositioning.eCenter;
+			this.text_horizontal_alignment = UGUI.UGUI_Component.EPositioning.eCenter;
 			this.rich_text = false;
 			this.font_name = "bebasneue";
 			this.font_size = 36;

@@ -2,7 +2,6 @@ using SimpleGraphics;
 using UnityEngine;
 using UGUI;
 using Items;
-using GameAssets;
 
 namespace GameUI {
     /// <summary>

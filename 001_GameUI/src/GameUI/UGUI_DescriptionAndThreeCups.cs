@@ -2,7 +2,6 @@ using UnityEngine;
 using SimpleGraphics;
 using UGUI;
 using GameUI;
-using Localization;
 
 namespace GameUI
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 
 namespace GameUI
 {
-    using GameUI.RegionMap;
+    using RegionMap;
     using Model;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using UGUI;
-using Prebuild;
 using SimpleGraphics;
 using UnityEngine;
 using Model;

@@ -3,7 +3,6 @@ using Model;
 using UnityEngine;
 using SocialConnection;
 using GameUI;
-using Core;
 
 namespace GameUI
 {

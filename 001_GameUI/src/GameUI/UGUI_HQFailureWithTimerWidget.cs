@@ -1,6 +1,6 @@
 namespace GameUI
 {
-	using GameUI.UGUI;
+	using UGUI;
 	using Model;
 	using UnityEngine;
 	
@@ -35,21 +35,21 @@ namespace GameUI
 			this.m_wrapper.width = 450f;
 			// Wrap height makes the wrapper as tall as its tallest button, so it stays flush with
 			// the bottom edge whatever button art is used.
-			this.m_wrapper.height_mode = GameUI.UGUI.UGUI_Component.ESizeMode.eWrap;
+			this.m_wrapper.height_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
 			
-			this.addRule(this.m_wrapper, new GameUI.UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, v_rule=GameUI.UGUI.UGUI_Component.EPositioning.eBottom, h_param=0f, v_param=0f});
+			this.addRule(this.m_wrapper, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eCenter, v_rule=UGUI.UGUI_Component.EPositioning.eBottom, h_param=0f, v_param=0f});
 			
 			m_skip_button = new UGUI_ButtonGreySkip();
 			m_wrapper.addChild(m_skip_button);
 			m_skip_button.m_name = "m_skip_button";
 			
-			m_wrapper.addRule(m_skip_button, new GameUI.UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=GameUI.UGUI.UGUI_Component.EPositioning.eLeft, v_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
+			m_wrapper.addRule(m_skip_button, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eLeft, v_rule=UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
 			
 			m_use_timer_button = new UGUI_ButtonUseTimer();
 			m_wrapper.addChild(m_use_timer_button);
 			m_use_timer_button.m_name = "m_use_timer_button";
 			
-			m_wrapper.addRule(m_use_timer_button, new GameUI.UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=GameUI.UGUI.UGUI_Component.EPositioning.eRight, v_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
+			m_wrapper.addRule(m_use_timer_button, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eRight, v_rule=UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
 			
 			
 			this.m_info_label = new UGUI_Label();
@@ -60,9 +60,9 @@ namespace GameUI
 			this.m_info_label.percent_width = 100f;
 			// Full width with wrap height lets the long help text grow downward from the top; a
 			// long translation can run into the buttons since nothing reserves space between them.
-			this.m_info_label.height_mode = GameUI.UGUI.UGUI_Component.ESizeMode.eWrap;
+			this.m_info_label.height_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
 			this.m_info_label.text = Model.Common.GetText("quest.hunt.finished.label.long.helper", null);
-			this.m_info_label.text_horizontal_alignment = GameUI.UGUI.UGUI_Component.EPositioning.eCenter;
+			this.m_info_label.text_horizontal_alignment = UGUI.UGUI_Component.EPositioning.eCenter;
 			this.m_info_label.rich_text = false;
 			this.m_info_label.font_name = "Arial";
 			this.m_info_label.font_size = 14;
@@ -73,7 +73,7 @@ namespace GameUI
 			this.m_info_label.shadow_offset = new Vector2(0f, 0f);
 			this.m_info_label.show_text_outline = false;
 			
-			this.addRule(this.m_info_label, new GameUI.UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, v_rule=GameUI.UGUI.UGUI_Component.EPositioning.eTop, h_param=0f, v_param=0f});
+			this.addRule(this.m_info_label, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eCenter, v_rule=UGUI.UGUI_Component.EPositioning.eTop, h_param=0f, v_param=0f});
 		}
 
 		private void decorateMe()

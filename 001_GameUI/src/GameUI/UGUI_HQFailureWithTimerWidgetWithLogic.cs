@@ -1,6 +1,6 @@
 namespace GameUI
 {
-	using GameUI.UGUI;
+	using UGUI;
 	using Model;
 	using UnityEngine;
 	
@@ -22,10 +22,10 @@ namespace GameUI
 			base.createChildren();
 			
 			this.m_skip_button.text = Model.Common.GetText("invasive.quest.failed.button.cancel", null);
-			this.m_skip_button.addEventListener(GameUI.UGUI.UGUI_Event.EType.eClick, new UGUI_OnEvent(onClickCancel));
+			this.m_skip_button.addEventListener(UGUI.UGUI_Event.EType.eClick, new UGUI_OnEvent(onClickCancel));
 			
 			this.m_use_timer_button.text = Model.Common.GetText("quest.hunt.finished.use.timer.button", null);
-			this.m_use_timer_button.addEventListener(GameUI.UGUI.UGUI_Event.EType.eClick, new UGUI_OnEvent(onClickHelper));
+			this.m_use_timer_button.addEventListener(UGUI.UGUI_Event.EType.eClick, new UGUI_OnEvent(onClickHelper));
 		}
 		
 		private void onClickCancel(UGUI_Event ev)

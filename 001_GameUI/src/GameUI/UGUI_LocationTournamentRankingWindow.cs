@@ -2,7 +2,6 @@ using Model;
 using SimpleGraphics;
 using UGUI;
 using UnityEngine;
-using Game;
 
 namespace GameUI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UGUI;
-using Model.GameTasks;
 
 namespace GameUI
 {

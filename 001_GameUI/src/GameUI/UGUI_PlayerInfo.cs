@@ -2,11 +2,6 @@ using UnityEngine;
 using UGUI;
 using GameUI;
 using SimpleGraphics;
-using LayoutEditor.Skin;
-using LayoutEditor;
-using LayoutEditor.Style;
-using LayoutEditor.VisualComponents;
-using LayoutEditor.Attributes;
 namespace GameUI {
 /// <summary>
 /// Profile header: avatar on the left, name and experience bar beside it, rank labels and the gift

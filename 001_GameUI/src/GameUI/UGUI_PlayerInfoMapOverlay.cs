@@ -2,11 +2,6 @@ using UnityEngine;
 using UGUI;
 using GameUI;
 using SimpleGraphics;
-using LayoutEditor.Skin;
-using LayoutEditor;
-using LayoutEditor.Style;
-using LayoutEditor.VisualComponents;
-using LayoutEditor.Attributes;
 namespace GameUI {
 /// <summary>
 /// Compact header for the map overlay: avatar, one-line name and an experience bar inside a white

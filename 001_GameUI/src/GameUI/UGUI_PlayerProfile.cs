@@ -2,10 +2,6 @@ using UnityEngine;
 using GameUI;
 using UGUI;
 using SimpleGraphics;
-using LayoutEditor.Skin;
-using LayoutEditor;
-using LayoutEditor.VisualComponents;
-using LayoutEditor.Attributes;
 namespace GameUI {
 /// <summary>
 /// Profile window: the player header at top left, a strip of four tab checkboxes at top right, and

@@ -1,6 +1,5 @@
 using UGUI;
 using Model;
-using Prebuild;
 using UnityEngine;
 using SimpleGraphics;
 

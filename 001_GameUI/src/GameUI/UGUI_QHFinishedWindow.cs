@@ -1,7 +1,6 @@
 namespace GameUI
 {
-	using DecalSystem;
-	using GameUI.UGUI;
+	using UGUI;
 	using Model;
 	using UnityEngine;
 	
@@ -49,7 +48,7 @@ namespace GameUI
 			// These text keys are plain phrases rather than dotted keys, so whatever GetText
 			// returns for an unknown key is what appears.
 			this.m_result_label.text = Model.Common.GetText("zly napis", null);
-			this.m_result_label.text_horizontal_alignment = GameUI.UGUI.UGUI_Component.EPositioning.eCenter;
+			this.m_result_label.text_horizontal_alignment = UGUI.UGUI_Component.EPositioning.eCenter;
 			this.m_result_label.rich_text = false;
 			this.m_result_label.font_name = "bebasneue";
 			// At size 120 the caption needs the 160 fixed height; lowering the height clips the
@@ -74,7 +73,7 @@ namespace GameUI
 			this.m_info_label.padding_top = 3f;
 			this.m_info_label.padding_bottom = 0f;
 			this.m_info_label.text = Model.Common.GetText("możesz łaskawie zachować postęp", null);
-			this.m_info_label.text_horizontal_alignment = GameUI.UGUI.UGUI_Component.EPositioning.eCenter;
+			this.m_info_label.text_horizontal_alignment = UGUI.UGUI_Component.EPositioning.eCenter;
 			this.m_info_label.rich_text = false;
 			this.m_info_label.font_name = "bebasneue";
 			this.m_info_label.font_size = 26;
@@ -128,9 +127,9 @@ namespace GameUI
 			this.m_rewards_box.m_name = "m_rewards_box";
 			this.m_rewards_box.x = 0f;
 			this.m_rewards_box.y = 0f;
-			this.m_rewards_box.width_mode = GameUI.UGUI.UGUI_Component.ESizeMode.eWrap;
-			this.m_rewards_box.height_mode = GameUI.UGUI.UGUI_Component.ESizeMode.eWrap;
-			this.m_rewards_meta_box.addRule(this.m_rewards_box, new GameUI.UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, v_rule=GameUI.UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
+			this.m_rewards_box.width_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
+			this.m_rewards_box.height_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
+			this.m_rewards_meta_box.addRule(this.m_rewards_box, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eCenter, v_rule=UGUI.UGUI_Component.EPositioning.eCenter, h_param=0f, v_param=0f});
 			
 		}
 

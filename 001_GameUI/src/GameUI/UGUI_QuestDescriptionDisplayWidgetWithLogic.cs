@@ -5,6 +5,9 @@ using SimpleGraphics;
 using Missions;
 using Locations;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Quest = Missions.Quest;
+using Task = Missions.Task;
 
 namespace GameUI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UGUI;
-using MVC;
 
 namespace GameUI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UGUI;
-using SimpleGUI;
 using SimpleGraphics;
 using GameUI;
 using Model;

@@ -2,7 +2,6 @@ using UnityEngine;
 using UGUI;
 using SimpleGraphics;
 using Model;
-using Cutscenes;
 
 namespace GameUI {
 	/// <summary>

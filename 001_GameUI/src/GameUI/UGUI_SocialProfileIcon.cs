@@ -2,9 +2,7 @@ using System;
 using UnityEngine;
 using UGUI;
 using SimpleGraphics;
-using DecalSystem;
 using SocialConnection;
-using Prime31;
 
 /**
  * @brief Icon for social profiles. While loading is performed, a wait icon is displayed until the icon gets loaded.

@@ -1,9 +1,5 @@
-using Common;
-using Events;
 using Model;
 using SimpleGraphics;
-using TouchScript.Hit;
-using UDB;
 using UGUI;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,6 +1,6 @@
 using UGUI;
 using SimpleGraphics;
-using Easing;
+using static Easing;
 using UnityEngine;
 
 namespace GameUI

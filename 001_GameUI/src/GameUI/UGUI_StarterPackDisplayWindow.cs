@@ -1,6 +1,5 @@
 using SimpleGraphics;
 using UnityEngine;
-using GUIFramework;
 using UGUI;
 using Model;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SimpleGraphics;
-using GUIFramework;
 using UGUI;
 using Model;
 

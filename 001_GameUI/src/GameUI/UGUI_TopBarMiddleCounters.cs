@@ -2,7 +2,6 @@ using SimpleGraphics;
 using UGUI;
 using UnityEngine;
 using Model;
-using AssetsManagement;
 
 namespace GameUI
 {

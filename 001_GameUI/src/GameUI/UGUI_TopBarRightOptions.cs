@@ -1,7 +1,6 @@
 using SimpleGraphics;
 using UGUI;
 using UnityEngine;
-using AssetsManagement;
 
 namespace GameUI
 {

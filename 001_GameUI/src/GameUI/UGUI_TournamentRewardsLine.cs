@@ -1,6 +1,4 @@
 using UnityEngine;
-using VELBEVEX.Services;
-using GameController;
 using Model;
 using GameUI;
 

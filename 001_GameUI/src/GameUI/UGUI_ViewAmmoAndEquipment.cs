@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameHud;
 using Items;
 using UGUI;
 using UnityEngine;

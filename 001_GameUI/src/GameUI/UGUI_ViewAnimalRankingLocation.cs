@@ -1,5 +1,4 @@
 using UnityEngine;
-using Engine.Utils;
 using System.Collections.Generic;
 using UGUI;
 

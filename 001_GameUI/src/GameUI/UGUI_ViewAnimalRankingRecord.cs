@@ -1,4 +1,3 @@
-using Engine.Utils;
 using UnityEngine;
 using UGUI;
 

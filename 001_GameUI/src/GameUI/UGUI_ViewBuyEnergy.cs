@@ -1,5 +1,3 @@
-using Core;
-using Core.Math;
 using Model;
 using UnityEngine;
 using GameUI;

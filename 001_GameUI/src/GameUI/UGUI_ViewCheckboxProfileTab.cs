@@ -1,5 +1,4 @@
 using UGUI;
-using vp_AdvancedCoroutines;
 using UnityEngine;
 
 namespace GameUI

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 using UnityEngine;
 using UGUI;
 

@@ -4,7 +4,6 @@ using Animals;
 using Items;
 using UGUI;
 using UGUI.Animations;
-using Economy;
 using Model;
 
 namespace GameUI

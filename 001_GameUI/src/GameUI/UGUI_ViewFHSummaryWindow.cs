@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UGUI;
-using Economy;
 using Model;
 using GameUI;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GameHud;
-using Hud;
 using Items;
 using UGUI;
-using UGUI_Settings;
 using UnityEngine;
 
 namespace GameUI

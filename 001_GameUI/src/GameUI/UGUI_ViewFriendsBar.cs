@@ -3,7 +3,7 @@ using UGUI;
 using SocialConnection;
 using System;
 using System.Collections.Generic;
-using Easing;
+using static Easing;
 using UGUI.Animations;
 
 namespace GameUI

@@ -3,9 +3,7 @@ using UnityEngine;
 using UGUI;
 
 using Model;
-using Controller;
 using GameUI;
-using GameUI.Settings;
 using HuntingInfo;
 using Animals;
 

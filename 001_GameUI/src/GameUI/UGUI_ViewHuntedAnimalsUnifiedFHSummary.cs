@@ -5,12 +5,10 @@ using UnityEngine;
 using UGUI;
 
 using Model;
-using Controller;
-using GameUI.Settings;
 using Animals;
 using ClientConnection;
-using CommonTypes;
-using Sound;
+using EnumTypes = ClientConnection.EnumTypes;
+using Animal = Animals.Animal;
 
 namespace GameUI
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using GameUI;
 using Model;
 using DailyQuest;
-using GUIFramework;
 
 namespace GameUI
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using SocialConnection;
 using UGUI;
-using Common;
 using ClientConnection.Extensions;
 
 namespace GameUI

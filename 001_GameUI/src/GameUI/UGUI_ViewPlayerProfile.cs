@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UGUI;
 using UnityEngine;
-using vp_AdvancedCoroutines;
 
 namespace GameUI
 {

@@ -1,8 +1,5 @@
 using ClientConnection;
-using ContextUtils;
-using ContextUtils.Statistics;
 using GameUI;
-using Journal;
 using Model;
 using UGUI;
 

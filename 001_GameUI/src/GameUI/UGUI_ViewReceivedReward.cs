@@ -1,7 +1,5 @@
 using UnityEngine;
 using UGUI;
-using SimpleGUI;
-using Net;
 
 namespace GameUI
 {

@@ -1,9 +1,8 @@
 using UGUI;
 using SimpleGraphics;
-using Easing;
+using static Easing;
 using UnityEngine;
 using GameUI;
-using GameUI.Animations;
 using UGUI.Animations;
 
 namespace GameUI

@@ -1,6 +1,6 @@
 namespace GameUI
 {
-	using GameUI.UGUI;
+	using UGUI;
 	
 	/// <summary>
 	/// Tooltip whose only content is one name/description pair, weighted to fill the whole tooltip;

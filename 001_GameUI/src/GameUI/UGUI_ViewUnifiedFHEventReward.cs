@@ -4,10 +4,11 @@ using Animals;
 using Items;
 using Model;
 using Missions;
-using GameUI.Settings;
 using UnityEngine;
 using UGUI;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Item = Items.Item;
 namespace GameUI
 {
 	/// <summary>

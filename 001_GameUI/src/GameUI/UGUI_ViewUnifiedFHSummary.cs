@@ -1,15 +1,12 @@
 using System;
 using System.Collections.Generic;
 using Animals;
-using Sound;
 using Locations;
 using UnityEngine;
 using UGUI;
 using ClientConnection;
-using CommonTypes;
-using Controller;
-using GameUI.Settings;
-using Hunting;
+using EnumTypes = ClientConnection.EnumTypes;
+using Species = Animals.Species;
 using Items;
 using Model;
 using Missions;

@@ -4,7 +4,6 @@ using System.Linq;
 using UnityEngine;
 using Model;
 using UGUI;
-using GUIFramework;
 using ClientConnection.EnumTypes;
 using DailyQuest;
 using Items;

@@ -1,7 +1,6 @@
 using UGUI;
 using System.Collections.Generic;
 using Locations;
-using GameLocalization;
 using Model;
 
 namespace GameUI {

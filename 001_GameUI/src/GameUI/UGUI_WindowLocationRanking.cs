@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using UGUI;
 using Model;
-using Communication;
-using SimpleGUI;
 using SimpleGraphics;
 
 namespace GameUI

@@ -84,6 +84,8 @@ namespace GoldPacks
 	{
 		public delegate void OnRefreshGoldpacks(GoldPacksModel model);
 		
+		public static GoldPacksModel Get { get { return GameContext.Get.goldpacksModel; } }
+		
 		public List<GoldPack> goldPacks = new List<GoldPack>();
 		public List<ItemPack> itemPacks = new List<ItemPack>();
 		public List<Sub> subs = new List<Sub>();
@@ -270,16 +272,16 @@ namespace GoldPacks
 			return null;
 		}
 		
-		public static ShopItem findShopItemFromXmlId(string xmlId)
+		public static Items.ShopItem findShopItemFromXmlId(string xmlId)
 		{
-			Item iitem = Item.findItemByXmlid(xmlId);
+			Items.Item iitem = Items.Item.findItemByXmlid(xmlId);
 			if (iitem == null)
 			{
 				Log.Error("can not find item of such id: " + xmlId);
 				return null;
 			}
 			
-			var sitem = ShopItem.findByItem(iitem);
+			var sitem = Items.ShopItem.findByItem(iitem);
 			return sitem;
 		}
 	}

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using ClientConnection;
-using DradaTor;
+using LHNetwork;
 using SocialConnection;
 using UnityEngine;
 

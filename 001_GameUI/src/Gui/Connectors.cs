@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using Model;
-using GuiUtils;
+using static GuiUtils;
 using UnityEngine.UI;
 
 namespace Gui

@@ -1,5 +1,4 @@
 using Animals;
-using Log;
 
 namespace Gui
 {

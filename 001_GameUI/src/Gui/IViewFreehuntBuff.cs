@@ -1,6 +1,3 @@
-using DarkTonic.MasterAudio;
-using Deploy;
-using Floating;
 using UnityEngine;
 
 namespace Gui

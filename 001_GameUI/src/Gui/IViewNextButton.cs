@@ -1,4 +1,3 @@
-using Valdavio;
 using UnityEngine;
 
 namespace Gui

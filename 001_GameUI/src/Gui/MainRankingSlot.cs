@@ -1,11 +1,8 @@
-using Drasazo.UnityClasses;
 using Model;
-using Model.Sorting;
 using Rankings;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Weapons;
 
 namespace Gui
 {

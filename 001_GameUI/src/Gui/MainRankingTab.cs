@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace Gui
 {
-	using Events;
 
 	public class MainRankingTab : RankingTab
 	{

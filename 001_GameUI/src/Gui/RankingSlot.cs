@@ -34,7 +34,7 @@ namespace Gui
 		{
 			if( m_weapon != null )
 			{
-				return new ViewTooltipWithDescription( m_weapon.Name, m_weapon.Description, GuiUtils.SortLayer.TOOLTIP, isDynamic: true );
+				return new ViewTooltipWithDescription( m_weapon.Name, m_weapon.Description, GuiUtils.SortLayer.TOOLTIP, disposeOnClick: true );
 			}
 			return null;
 		}
@@ -52,7 +52,7 @@ namespace Gui
 		{
 			if( m_hunted != null )
 			{
-				return new ViewTooltipHuntedPoints( m_hunted, GuiUtils.SortLayer.TOOLTIP, isDynamic: true );
+				return new ViewTooltipHuntedPoints( m_hunted, GuiUtils.SortLayer.TOOLTIP, disposeOnClick: true );
 			}
 			return null;
 		}

@@ -1,6 +1,4 @@
 using Animals;
-using Log;
-using UI.ImageGrayscaleControler;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,5 +1,4 @@
 using System;
-using UI.ImageGrayscaleControler;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -2,7 +2,7 @@ using Items;
 using Gui;
 using UnityEngine;
 using UnityEngine.UI;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Gui {
     /// <summary>

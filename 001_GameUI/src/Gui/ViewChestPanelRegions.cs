@@ -5,7 +5,7 @@ using Locations;
 using Model;
 using Mailbox;
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Gui
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Items;
 using Model;
-using GuiUtils;
+using static GuiUtils;
 using WeaponUpgrades;
 using System;
 

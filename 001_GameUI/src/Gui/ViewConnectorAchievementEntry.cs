@@ -1,4 +1,3 @@
-using UI.ImageGrayscaleControler;
 using UnityEngine;
 using UnityEngine.UI;
 

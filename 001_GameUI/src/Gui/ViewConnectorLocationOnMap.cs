@@ -1,4 +1,3 @@
-using Events;
 using UnityEngine.UI;
 using UnityEngine;
 

@@ -1,9 +1,5 @@
 using UnityEngine;
-using Events;
-using Persistence;
-using Services;
 using UnityEngine.UI;
-using Game;
 using Locations;
 
 

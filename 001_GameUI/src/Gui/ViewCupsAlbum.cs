@@ -3,7 +3,7 @@ using System;
 using Gui;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Gui {
 

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Gui {
 

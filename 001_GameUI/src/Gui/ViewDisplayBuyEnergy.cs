@@ -1,4 +1,3 @@
-using GuiUtils;
 using Items;
 
 namespace Gui

@@ -1,4 +1,4 @@
-using GuiUtils;
+using static GuiUtils;
 using UnityEngine;
 using UnityEngine.UI;
 using Animals;
@@ -139,7 +139,7 @@ namespace Gui
         {
             connector.textAnimal.text = m_huntedAnimalInfo.animal.Species.Name;
 
-            if (m_huntedAnimalInfo.animal.Gender == EGender.MALE)
+            if (m_huntedAnimalInfo.animal.Gender == ClientConnection.EnumTypes.Gender.MALE)
             {
                 connector.textGender.text = Model.Common.GetText("male");
                 connector.imageMars.gameObject.SetActive(true);

@@ -4,7 +4,6 @@ using Items;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using JalvemexHelpers;
 using GameStates;
 
 namespace Gui

@@ -6,7 +6,6 @@ using RegionMap;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
-using Privilia;
 using GameMode = ClientConnection.EnumTypes.GameMode;
 
 namespace Gui

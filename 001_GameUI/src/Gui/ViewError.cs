@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Model;
-using GuiUtils;
+using static GuiUtils;
 using UnityEngine.UI;
 using UnityEngine.Events;
 

@@ -1,5 +1,5 @@
 using UnityEngine;
-using GuiUtils;
+using static GuiUtils;
 using System.Collections.Generic;
 using UnityEngine.UI;
 using Model;

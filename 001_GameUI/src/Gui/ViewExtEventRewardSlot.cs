@@ -35,7 +35,7 @@ namespace Gui
 			for (int i = 0; i < reward.items.Length && j < connector.slots.Length; i++)
 			{
 				var slot = connector.slots[j++];
-				slot.setItemRef(reward.items[i]);
+				slot.setItemRef(reward.items[i], false);
 				slot.gameObject.SetActive(true);
 			}
 

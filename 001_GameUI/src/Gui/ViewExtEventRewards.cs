@@ -42,7 +42,7 @@ namespace Gui
 			// Switch button and bottom bar are hidden because this screen reuses the championship
 			// layout without them.
 			m_commonView.switchButton.gameObject.SetActive(false);
-			m_commonView.setBottomBar(hasBar: false);
+			m_commonView.setBottomBar(isVisible: false);
 
 			m_commonView.setTournamentsIcon ();
 			var rankingRewards = ev.sortedRankingRewards();

@@ -2,7 +2,6 @@ using Model;
 using Missions;
 using UnityEngine;
 using UnityEngine.UI;
-using UI;
 using ExtEvents;
 
 #pragma warning disable 109

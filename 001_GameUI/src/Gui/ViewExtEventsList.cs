@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Model;
-using UI;
 using UnityEngine.UI;
 using ExtEvents;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using Model;
 using UnityEngine;
 using UnityEngine.UI;
-using Utils;
 
 #pragma warning disable 109
 namespace Gui

@@ -19,7 +19,7 @@ namespace Gui
 			connector.bgButton.onClick.AddListener(onClickBg);
 		}
 
-		public FreeHuntBuff getBuff()
+		public Items.FreeHuntBuff getBuff()
 		{
 			return null;
 		}

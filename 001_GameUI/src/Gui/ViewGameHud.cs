@@ -6,19 +6,16 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using Utils;
+using static Utils;
 using Items;
 using GameInput;
 using Locations;
 using Missions;
 using ClientConnection;
-using GuiParams;
 using BasicTypes;
 using Animals;
-using GuiUtils;
-using Model.Configs;
+using static GuiUtils;
 using Items.Equipped;
-using Events;
 
 namespace Gui
 {
@@ -307,7 +304,7 @@ namespace Gui
 				// Maps pointer y between the line's bottom (corner 0) and top (corner 2) in screen
 				// space to 0..1, clamped. Example: line from y=100 to y=300, pointer at 250, gives
 				// 0.75.
-				float val = Utils.Utils.MapRangeClamp(
+				float val = Utils.MapRangeClamp(
 					newPos.y,
 					RectTransformUtility.WorldToScreenPoint(StartGame.Get.UICamera, corners[0]).y,
 					RectTransformUtility.WorldToScreenPoint(StartGame.Get.UICamera, corners[2]).y,

@@ -1,5 +1,4 @@
 using Model;
-using Privilia;
 using ClientConnection;
 using UnityEngine.EventSystems;
 using UnityEngine;

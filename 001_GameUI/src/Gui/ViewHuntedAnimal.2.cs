@@ -1,6 +1,5 @@
 using ClientConnection;
 using ClientConnection.EnumTypes;
-using GeneratedProtos;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -34,7 +33,7 @@ namespace Gui
 			public ShootingTarget target;
 			public EBadge? badge;
 			public uint recordMonth;
-			public GeneratedProtos.HuntingInfo.HuntedAnimalInfo hunted;
+			public HuntingInfo.HuntedAnimalInfo hunted;
 			public ConnectorHuntedAnimalSlot slot;
 		}
 

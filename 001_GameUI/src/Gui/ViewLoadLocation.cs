@@ -3,7 +3,6 @@ using Gui;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using ClientConnection.EnumTypes;
-using DecalSystem;
 
 namespace Gui
 {

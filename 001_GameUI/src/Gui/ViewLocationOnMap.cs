@@ -1,7 +1,5 @@
 namespace Gui
 {
-	using gui;
-	using gui.tooltip;
 	using Locations;
 	using System;
 	using System.Collections.Generic;
@@ -142,7 +140,7 @@ namespace Gui
 
 			connector.locationName1.text =
 				connector.locationName2.text =
-					Gui.Model.Common.GetText(location.Xmlid + ".name.on.map");
+					Model.Common.GetText(location.Xmlid + ".name.on.map");
 			connector.tooltip.createTooltip = createTooltip;
 			connector.tooltip.onClick.AddListener(onClick);
 			connector.namedUI.customName = location.Xmlid;
@@ -315,26 +313,26 @@ namespace Gui
 		/// </summary>
 		private string getLockReason()
 		{
-			if(location.requirements.level != null && location.requirements.level.Value > Gui.Model.PlayerInfo.Get.expLevel.Num)
+			if(location.requirements.level != null && location.requirements.level.Value > Model.PlayerInfo.Get.expLevel.Num)
 			{
-				return Gui.Model.Common.GetText("location.locked.because.low.level")
+				return Model.Common.GetText("location.locked.because.low.level")
 					.Replace("{level}", location.requirements.level.Value.ToString())
 					;
 			}
 
-			if(location.requirements.friends != null && location.requirements.friends.Value > Gui.Model.Profile.Friends.Count)
+			if(location.requirements.friends != null && location.requirements.friends.Value > Model.Profile.Friends.Count)
 			{
-				return Gui.Model.Common.GetText("location.locked.because.few.friends")
+				return Model.Common.GetText("location.locked.because.few.friends")
 					.Replace("{friends}", location.requirements.friends.Value.ToString())
 					;
 			}
 
 			if(location.requirements.items!= null && !playerHasItems(location.requirements.items))
 			{
-				return Gui.Model.Common.GetText("location.locked.because.no.items");
+				return Model.Common.GetText("location.locked.because.no.items");
 			}
 
-			return Gui.Model.Common.GetText("location.locked.because.previous.location");
+			return Model.Common.GetText("location.locked.because.previous.location");
 		}
 
 		/// <summary>
@@ -344,7 +342,7 @@ namespace Gui
 		{
 			for(int i = 0; i < items.Count; i++)
 			{
-				if(items[i].requiredItem != null && Gui.Model.PlayerInfo.Get.ownedCount(items[i].requiredItem) == 0)
+				if(items[i].requiredItem != null && Model.PlayerInfo.Get.ownedCount(items[i].requiredItem) == 0)
 				{
 					return false;
 				}

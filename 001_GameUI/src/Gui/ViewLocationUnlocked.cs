@@ -1,5 +1,5 @@
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 using Items;
 using Locations;
 using Model;

@@ -146,7 +146,7 @@ namespace Gui
             {
                 Items.WeaponPart part = item.Item as Items.WeaponPart;
                 connector.weaponPart.gameObject.SetActive(true);
-                connector.weaponPart.getComponentFromInstance<ConnectorWeaponPart>().fill(part);
+                connector.weaponPart.getComponentFromInstance<ConnectorWeaponPart>().fill(part, null);
                 connector.perk.gameObject.SetActive(false);
                 connector.itemIcon.gameObject.SetActive(false);
                 connector.itemName.text = Model.Common.GetText("part.upgrade." + part.type);

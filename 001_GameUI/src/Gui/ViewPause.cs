@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using GeneratedProtos;
 using System.Collections.Generic;
 
 namespace Gui
@@ -228,6 +227,36 @@ namespace Gui
 			}
 
 			m_singleton = null;
+		}
+	}
+
+	/// <summary>
+	/// Pause menu: the settings form over a blurred, greyed snapshot of the game, and a button
+	/// back to the game.
+	/// </summary>
+	public class ViewPause : ViewBase<ViewConnectorPause>
+	{
+		private PauseTexture m_bgTexture;
+		protected ViewSettingsForm m_settingsForm;
+
+		public ViewPause() : base("GUI/Pause/Pause", GuiUtils.SortLayer.MAIN, null)
+		{
+			m_settingsForm = new ViewSettingsForm(connector.form.injectedInstance);
+
+			m_bgTexture = new PauseTexture();
+			m_bgTexture.refresh();
+			connector.background.texture = m_bgTexture.texture;
+		}
+
+		public void addBackToGameClickListener(UnityAction listener)
+		{
+			connector.button.onClick.AddListener(listener);
+		}
+
+		public override void dispose()
+		{
+			m_bgTexture.dispose();
+			base.dispose();
 		}
 	}
 

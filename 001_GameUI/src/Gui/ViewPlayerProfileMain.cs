@@ -79,19 +79,19 @@ namespace Gui
       // Row order here is the on-screen order; each pair names a row, then post-increments to the
       // next.
       int index = 0;
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.duels.won", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.duels.won");
       this.stats[index++].statValue = this.m_playerProfile.duels_won.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.tournaments", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.tournaments");
       this.stats[index++].statValue = this.m_playerProfile.first_in_tournaments.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.hunted.animals", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.hunted.animals");
       this.stats[index++].statValue = this.m_playerProfile.hunted_animals.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.heart.shots", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.heart.shots");
       this.stats[index++].statValue = this.m_playerProfile.hearth_shots.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.free.hunts", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.free.hunts");
       this.stats[index++].statValue = this.m_playerProfile.free_hunts.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.run.hunts", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.run.hunts");
       this.stats[index++].statValue = this.m_playerProfile.run_hunts.ToString();
-      this.stats[index].statName = Common.GetText("window.profile.stat.name.accuracy", (string[]) null);
+      this.stats[index].statName = Common.GetText("window.profile.stat.name.accuracy");
       this.stats[index++].statValue = this.m_playerProfile.accuracy_percent.ToString() + "%";
     }
 

@@ -80,7 +80,7 @@ namespace Gui
 
     private ITooltip createTooltip()
     {
-      return (ITooltip) new ViewTooltipWithDescription(Common.GetText("level.tooltip.title", (string[]) null), Common.GetText("level.tooltip.desc", (string[]) null), GuiUtils.SortLayer.TOOLTIP, true);
+      return (ITooltip) new ViewTooltipWithDescription(Common.GetText("level.tooltip.title"), Common.GetText("level.tooltip.desc"), GuiUtils.SortLayer.TOOLTIP, true);
     }
 
     private void playProfileAnimation()

@@ -109,13 +109,13 @@ namespace Gui
             view = this.m_viewPlayerProfileAchievements,
             button = new ViewNavigationButton(this.connector.navigationButtons[3].getComponentFromInstance<ViewConnectorNavigationButton>())
           });
-      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.PROFILE].button.setText(Common.GetText("window.player.profile.tab.profile", (string[]) null));
+      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.PROFILE].button.setText(Common.GetText("window.player.profile.tab.profile"));
       this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.PROFILE].button.onClickAction = new ViewNavigationButton.OnClickAction(this.showProfile);
-      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ALBUM].button.setText(Common.GetText("window.player.profile.tab.album", (string[]) null));
+      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ALBUM].button.setText(Common.GetText("window.player.profile.tab.album"));
       this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ALBUM].button.onClickAction = new ViewNavigationButton.OnClickAction(this.showAlbum);
-      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.CAREER].button.setText(Common.GetText("window.player.profile.tab.career", (string[]) null));
+      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.CAREER].button.setText(Common.GetText("window.player.profile.tab.career"));
       this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.CAREER].button.onClickAction = new ViewNavigationButton.OnClickAction(this.showCareer);
-      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ACHIEVEMENTS].button.setText(Common.GetText("window.player.profile.tab.achievements", (string[]) null));
+      this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ACHIEVEMENTS].button.setText(Common.GetText("window.player.profile.tab.achievements"));
       this.navigationButtons[ViewPlayerProfileWindow.EActiveTab.ACHIEVEMENTS].button.onClickAction = new ViewNavigationButton.OnClickAction(this.showAchievements);
     }
 

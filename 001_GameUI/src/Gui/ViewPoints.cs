@@ -1,7 +1,7 @@
 namespace Gui {
 	using UnityEngine;
 	using UnityEngine.UI;
-	using GuiUtils;
+	using static GuiUtils;
 	using System;
 	using Model;
 	using ClientConnection.EnumTypes;

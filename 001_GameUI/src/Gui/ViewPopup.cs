@@ -1,6 +1,6 @@
 namespace Gui{
     using UnityEngine;
-    using GuiUtils;
+    using static GuiUtils;
 
     /// <summary>
     /// Generic popup with green, gold and red buttons, each of which can be shown or hidden.

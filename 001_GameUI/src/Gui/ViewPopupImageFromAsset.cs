@@ -1,7 +1,7 @@
 namespace Gui{
     using UnityEngine;
     using UnityEngine.UI;
-    using GuiUtils;
+    using static GuiUtils;
 
     /// <summary>
     /// Popup with one "go to" button and an image that comes from an asset bundle.

@@ -1,8 +1,6 @@
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using Event = Drasazo.HuntingClub.Client.Common.Event;
 using UnityEngine.Events;
 namespace Gui
 {

@@ -1,11 +1,7 @@
 using System;
 using UnityEngine;
 using System.Collections.Generic;
-using Events;
-using Persistence;
-using Services;
 using UnityEngine.UI;
-using Game;
 
 namespace Gui
 {

@@ -1,12 +1,8 @@
 using System.Linq;
-using Drasazo.HuntingClub.Client.Common;
-using Drasazo.UnityClasses;
-using Model.Sorting;
 using Rankings;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Weapons;
 
 namespace Gui
 {

@@ -1,11 +1,8 @@
 using Animals;
-using Drasazo.HuntingClub.Client.Common;
-using Drasazo.UnityClasses;
 using Rankings;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Weapons;
 namespace Gui
 {
 	public class AnimalRankingSlot : RankingSlot

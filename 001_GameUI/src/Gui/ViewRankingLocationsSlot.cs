@@ -1,12 +1,9 @@
 using System.Collections.Generic;
-using Drasazo.HuntingClub.Client.Common;
-using Drasazo.UnityClasses;
 using Locations;
 using Rankings;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Weapons;
 namespace Gui
 {
 	public class LocationRankingSlot : RankingSlot

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Events;
 using Locations;
 
 namespace Gui

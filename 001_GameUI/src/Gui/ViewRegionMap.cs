@@ -1,9 +1,5 @@
 namespace Gui
 {
-	using gui;
-	using Gui.Hunt;
-	using Gui.Meta;
-	using Gui.UnlockPopup;
 	using Locations;
 	using System.Collections.Generic;
 	using UnityEngine;

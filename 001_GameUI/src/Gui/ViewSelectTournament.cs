@@ -6,7 +6,6 @@ using UnityEngine.UI;
 
 using Locations;
 using Model;
-using Core;
 
 namespace Gui
 {

@@ -58,7 +58,7 @@ namespace Gui
 	
 		public ViewSettings(string portalID, bool showGPGLogin, string loginText, ViewSettingsForm.OnUserAction onUserAction) : base("GUI/Settings/Settings", GuiUtils.SortLayer.MAIN)
 		{
-			connector.title.text = Gui.Model.Common.GetText("window.settings.title");
+			connector.title.text = Model.Common.GetText("window.settings.title");
 			// The form must exist before the player ID, login visibility and login text are pushed
 			// into it.
 			settings = new ViewSettingsForm(connector.form.injectedInstance);
@@ -177,23 +177,23 @@ namespace Gui
 		private void soundSetLabel(bool status)
 		{
 			string l = status ? "window.settings.sound.on" : "window.settings.sound.off";
-			connector.soundValueText.text = Gui.Model.Common.GetText(l.Trim());
+			connector.soundValueText.text = Model.Common.GetText(l.Trim());
 		}
 		private void musicSetLabel(bool status)
 		{
 			string l = status ? "window.settings.music.on" : "window.settings.music.off";
-			connector.musicValueText.text = Gui.Model.Common.GetText(l.Trim());
+			connector.musicValueText.text = Model.Common.GetText(l.Trim());
 		}
 		private void guiSetLabel(bool status)
 		{
 			string l = status ? "window.settings.gui.lefthand" : "window.settings.gui.righthand";
-			connector.guiValueText.text = Gui.Model.Common.GetText(l.Trim());
+			connector.guiValueText.text = Model.Common.GetText(l.Trim());
 		}
 		private void fpsLimitSetLabel(bool status)
 		{
 			// True means no frame-rate limit, so the label reads "nolimit" when the flag is set.
 			string l = status ? "window.settings.fps.nolimit" : "window.settings.fps.limit";
-			connector.fpsLimitValueText.text = Gui.Model.Common.GetText(l.Trim());
+			connector.fpsLimitValueText.text = Model.Common.GetText(l.Trim());
 		}
 
 		//SETTINGS 

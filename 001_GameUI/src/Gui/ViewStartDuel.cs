@@ -137,8 +137,8 @@ namespace Gui
 
         private void setupOpponentView(ModelDuelInfo duel)
         {
-            // No opponent header is filled for a missing duel or one in the NONE state.
-            if (duel == null || duel.state == ModelDuelInfo.DuelInfoState.NONE)
+            // No opponent header is filled for a missing duel or one in the MISSING state.
+            if (duel == null || duel.state == ClientConnection.EnumTypes.EDuelState.MISSING)
             {
                 return;
             }

@@ -6,7 +6,6 @@ using UnityEngine.Assertions;
 using Items;
 using Missions;
 using Locations;
-using Game;
 
 namespace Gui
 {

@@ -4,7 +4,6 @@ using UnityEngine.Assertions;
 using EnumTypes = ClientConnection.EnumTypes;
 using Items;
 using Locations;
-using Game;
 
 namespace Gui
 {

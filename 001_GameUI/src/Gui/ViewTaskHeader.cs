@@ -4,7 +4,7 @@ using Model;
 using Locations;
 using Missions;
 using Animals;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Gui
 {

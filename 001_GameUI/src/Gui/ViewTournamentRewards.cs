@@ -1,5 +1,4 @@
 using Championships;
-using Core;
 using Tournaments;
 
 namespace Gui
@@ -38,17 +37,17 @@ namespace Gui
 		        }
 		    });
 
-            m_commonView.title = Common.GetText("tournament.rewards.title");
-            m_commonView.description = Common.GetText("tournament.rewards.description");
-            connector.positionCaption.text = Common.GetText("championship.ranking.header.position");
-            connector.prizesCaption.text = Common.GetText("championship.ranking.header.reward");
+            m_commonView.title = Model.Common.GetText("tournament.rewards.title");
+            m_commonView.description = Model.Common.GetText("tournament.rewards.description");
+            connector.positionCaption.text = Model.Common.GetText("championship.ranking.header.position");
+            connector.prizesCaption.text = Model.Common.GetText("championship.ranking.header.reward");
 
             m_commonView.switchButton.gameObject.SetActive(false);
             m_commonView.setBottomBar(false);
             m_commonView.setTournamentsIcon();
         }
         
-        public Championships.ViewChampionships commonView
+        public ViewChampionships commonView
         {
             get {
                 return m_commonView;

@@ -11,7 +11,7 @@ namespace Gui
         /// Constructor
         /// </summary>
         public ViewTutorialDebug() : 
-            base("GUI/Tutorial/TutorialDebug", GuiUtils.SortLayer.MAXIMUM)
+            base("GUI/Tutorial/TutorialDebug", GuiUtils.SortLayer.ABOVE_ALL_ELSE)
         {
         }
 

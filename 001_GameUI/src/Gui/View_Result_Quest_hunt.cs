@@ -1,9 +1,5 @@
-using Drasazo.UnityClasses;
 using ClientConnection.EnumTypes;
-using DG.Tweening;
-using I2.Loc;
 using Items;
-using Matchmaking.ViewClass;
 using Missions;
 using Model;
 using System.Collections.Generic;

@@ -4,10 +4,8 @@ using UnityEngine;
 using Items;
 using System;
 using Model;
-using I2.Loc;
 using UnityEngine.UI;
 using Animals;
-using Animators;
 using UnityEngine.Events;
 
 namespace Gui

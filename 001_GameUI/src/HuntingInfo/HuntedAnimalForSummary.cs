@@ -3,9 +3,9 @@ using ClientConnection;
 using GameStates;
 using Items;
 using Locations;
-using Synchronization.MessageRequests;
 using UnityEngine;
 using EnumTypes = ClientConnection.EnumTypes;
+using ItemRef = Items.ItemRef;
 
 namespace HuntingInfo {
     

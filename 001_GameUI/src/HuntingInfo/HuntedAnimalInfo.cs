@@ -4,9 +4,9 @@ using GameStates;
 using Items;
 using Locations;
 using Model;
-using Synchronization.MessageRequests;
-using Utils;
 using EnumTypes = ClientConnection.EnumTypes;
+using Animal = Animals.Animal;
+using Item = Items.Item;
 
 namespace HuntingInfo {
 

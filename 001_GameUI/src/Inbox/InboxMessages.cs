@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using ClientConnection;
 using Items;
 using Model;
+using EnumTypes = ClientConnection.EnumTypes;
+using Profile = Model.Profile;
 
 namespace Inbox {
 	public class ReceivedMessage {

@@ -7,6 +7,14 @@ using Animals;
 using Items;
 using Model;
 using Missions;
+using Animal = Animals.Animal;
+using ItemRef = Items.ItemRef;
+using Quest = Missions.Quest;
+using Common = Model.Common;
+using Item = Items.Item;
+using Species = Animals.Species;
+using Task = Missions.Task;
+using EnumTypes = ClientConnection.EnumTypes;
 
 
 namespace InvasiveNotifications

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Items
 {

@@ -1,7 +1,6 @@
 using Sounds;
 using Model;
 using ClientConnection;
-using Holders;
 using UnityEngine;
 
 namespace Items

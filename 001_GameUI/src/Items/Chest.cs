@@ -2,8 +2,8 @@ using System;
 using Sounds;
 using Model;
 using ClientConnection;
-using Holders;
 using UnityEngine;
+using AssetBundle = UnityEngine.AssetBundle;
 
 namespace Items
 {

@@ -1,8 +1,8 @@
 using Sounds;
 using Model;
 using ClientConnection;
-using Holders;
 using UnityEngine;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Items
 {

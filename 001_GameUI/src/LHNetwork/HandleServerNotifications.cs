@@ -160,7 +160,7 @@ namespace LHNetwork
                                 // A failure is a mission failure only when the mission is known
                                 // and owns this quest. Otherwise it is shown as an expired free
                                 // hunt with no quest attached.
-                                if (m != null && m.Quests.ContainsKey((uint)message.idQuest))
+                                if (m != null && m.Quests.ContainsKey((int)message.idQuest))
                                 {
                                     type = ClientConnection.EnumTypes.GameMode.MISSION;
                                 }
@@ -175,7 +175,7 @@ namespace LHNetwork
                                 {
                                     GameContext.Get.localGameEvents.dispatchEvent(new Model.GameEvent_QuestFailedInvasiveNotification()
                                     {
-                                        quest = m.Quests[(uint)message.idQuest],
+                                        quest = m.Quests[(int)message.idQuest],
                                         delay = ModelSettings.get.getFloat("delayInvasiveNotificationMission"),
                                         rewards = rewards,
                                         huntedAnimals = Animals.AnimalsUtils.convertHuntedAnimalsForSummaryToModel(message.huntedAnimals),
@@ -210,7 +210,7 @@ namespace LHNetwork
                                 {
                                     msg = msg.Replace("{quest}", q.Name);
                                     if (message.idTask != null)
-                                        msg = msg.Replace("{task}", q.Tasks[(uint)message.idTask].ColoredName);
+                                        msg = msg.Replace("{task}", q.Tasks[(int)message.idTask].ColoredName);
                                 }
                                 GameContext.Get.localGameEvents.dispatchEvent(new Model.GameEvent_InvasiveNotificationWithDescription()
                                 {
@@ -235,7 +235,7 @@ namespace LHNetwork
                     {
                         msg = msg.Replace("{quest}", q.Name);
                         if (message.idTask != null)
-                            msg = msg.Replace("{task}", q.Tasks[(uint)message.idTask].ColoredName);
+                            msg = msg.Replace("{task}", q.Tasks[(int)message.idTask].ColoredName);
                     }
                     GameContext.Get.localGameEvents.dispatchEvent(new Model.GameEvent_NotInvasiveNotification()
                     {

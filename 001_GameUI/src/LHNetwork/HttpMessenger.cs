@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using TrafficLoggers;
-using Log = Chrono.Log;
 namespace LHNetwork
 {
 	public class HttpMessenger

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Text;
-using OracleSDK;
 using SocialConnection;
 using UnityEngine;
 

@@ -13,7 +13,7 @@ public class MessageModelRequest : HttpQuery
 	private uint m_version;
 	private bool m_compressed;
 	
-	public MessageModelRequest(MessageModelRequest.OnSuccess callbackOnSuccess, uint timestamp, uint version, bool compressed) : base((!compressed) ? UrlType.MODELUPDATE_HTTP : UrlType.MODELUPDATE_HTTPS)
+	public MessageModelRequest(MessageModelRequest.OnSuccess callbackOnSuccess, uint timestamp, uint version, bool compressed) : base((!compressed) ? UrlType.MODEL_RESPONSE : UrlType.COMPRESSED_MODEL_RESPONSE)
 	{
 		this.m_callbackOnSuccess = callbackOnSuccess;
 		this.m_timestamp = timestamp;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using Gui;
 using Model;
-using GameService;
 
 namespace LHNetwork
 {

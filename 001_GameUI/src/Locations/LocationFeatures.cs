@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using ClientConnection;
-using M2H;
 
 namespace Locations
 {

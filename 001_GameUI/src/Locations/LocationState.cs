@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Animals;
-using UI;
 using Items;
 
 namespace Locations

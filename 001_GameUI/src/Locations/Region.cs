@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Licence;
 using Items;
-using PlatformSpecific;
-using UI;
 using UnityEngine;
 using Model;
 

@@ -5,6 +5,11 @@ using ClientConnection.Extensions;
 using Animals;
 using Model;
 using PathFinding.Graph;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using Vector3 = UnityEngine.Vector3;
+using Animal = Animals.Animal;
+using GabrielGraph = PathFinding.Graph.GabrielGraph;
 
 namespace Locations {
 

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using ClientConnection;
 using PathFinding.Graph;
+using EnumTypes = ClientConnection.EnumTypes;
+using AssetBundle = UnityEngine.AssetBundle;
 
 namespace Locations {
 

@@ -5,9 +5,11 @@ using Items;
 using ClientConnection;
 using Model;
 using ClientConnection.Extensions;
-using Log = Model.Log;
 
 using Debug = UnityEngine.Debug;
+using ItemRef = Items.ItemRef;
+using Profile = Model.Profile;
+using Item = Items.Item;
 
 namespace Mailbox
 {
@@ -39,7 +41,7 @@ namespace Mailbox
 		/// Only one peek query is in flight at a time. Callers arriving meanwhile are chained onto
 		/// the pending request, and all of them are invoked once when its response arrives.
 		/// </summary>
-		public void readMail(OnMailReceived onReceived)
+		public void readMail(OnMailReceived onReceived = null)
 		{
 			//merge the callbacks - doesn't matter that some can run twice
 			if(m_peekRequestSend)

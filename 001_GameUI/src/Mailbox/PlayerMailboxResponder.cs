@@ -77,7 +77,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateAdReward>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedAdReward> { messages = messages }, true);
+				state.pushState<StateAdReward>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedAdReward> { messages = messages }, true);
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateDisplayExtEventReward>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedExtEventReward> { messages = messages }, true);
+				state.pushState<StateDisplayExtEventReward>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedExtEventReward> { messages = messages }, true);
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateDisplayChallengeRewards>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedChallengeReward> { messages = messages }, true);
+				state.pushState<StateDisplayChallengeRewards>(new StartParameterStateDisplayReceivedRewards<PlayerMailbox.MessageReceivedChallengeReward> { messages = messages }, true);
 			}
 		}
 
@@ -113,7 +113,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateDisplayReceivedDailyQuestRewards>(new StartParameterStateDisplayReceivedDailyQuestRewards() { messages = messages }, true);
+				state.pushState<StateDisplayReceivedDailyQuestRewards>(new StartParameterStateDisplayReceivedDailyQuestRewards() { messages = messages }, true);
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace Mailbox
 
             if (messages.Count > 0)
             {
-                var statePopupRewards = state.pushState<StateDisplayReceivedEloReward>(new StartParameterStateDisplayReceivedEloReward() { messages = messages }, true);
+                state.pushState<StateDisplayReceivedEloReward>(new StartParameterStateDisplayReceivedEloReward() { messages = messages }, true);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateDisplayReceivedAchievementsRewards>(new StartParameterStateDisplayReceivedAchievementsReward() { messages = messages }, true);
+				state.pushState<StateDisplayReceivedAchievementsRewards>(new StartParameterStateDisplayReceivedAchievementsReward() { messages = messages }, true);
 			}
 		}
 
@@ -156,11 +156,11 @@ namespace Mailbox
 
 				if (string.IsNullOrEmpty(m.sender))
 				{
-                    Model.Log.Warning("Empty sender for GiftGiven message id " + m.id);  				
+                    Log.Warning("Empty sender for GiftGiven message id " + m.id);  				
 				}
 				else
 				{
-                    var statePopupRewards = state.pushState<StateDisplayReceivedGifts>(new StartParameterStateDisplayReceivedGifts()
+                    state.pushState<StateDisplayReceivedGifts>(new StartParameterStateDisplayReceivedGifts()
                     {
                         senderProfile = new Model.Profile(m.sender),
                         giftItem = m.item,
@@ -176,7 +176,7 @@ namespace Mailbox
 
 			if(messages.Count > 0)
 			{
-				var statePopupRewards = state.pushState<StateDisplayReceivedLicenceRewards>(new StartParameterStateDisplayLicenceRewards() { messages = messages }, true);
+				state.pushState<StateDisplayReceivedLicenceRewards>(new StartParameterStateDisplayLicenceRewards() { messages = messages }, true);
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace Mailbox
 					GameContext.Get.mailbox.acceptMessage(m.id);
 
 				}
-				var statePopupRewards = state.pushState<StateDisplayPurchasedItems>(new StartParameterStateDisplayPurchasedItems{ itemRefs = l}, true);
+				state.pushState<StateDisplayPurchasedItems>(new StartParameterStateDisplayPurchasedItems{ itemRefs = l}, true);
 			}
 		}
 	}

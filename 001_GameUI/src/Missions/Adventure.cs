@@ -2,6 +2,7 @@ using ClientConnection;
 using Locations;
 using Model;
 using System.Collections.Generic;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Missions
 {

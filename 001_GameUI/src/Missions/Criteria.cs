@@ -1,14 +1,7 @@
 using ClientConnection;
-using Extensions;
-using GameplayEntities;
-using Robot;
 using System.Collections.Generic;
-using GameProgress;
-using Loading;
-using Log = Logger.LogWrapper;
 using System;
 using Locations;
-using Hunter;
 using Gender = ClientConnection.EnumTypes.Gender;
 using AnimalColor = ClientConnection.EnumTypes.AnimalColor;
 using ShootingTarget = ClientConnection.EnumTypes.ShootingTarget;

@@ -1,11 +1,5 @@
 using ClientConnection;
 using System.Collections.Generic;
-using Extensions;
-using GameProgress;
-using Loading;
-using Logger;
-using UA = UnityEngine.Analytics;
-using Log = Logger.LogWrapper;
 
 namespace Missions
 {

@@ -1,4 +1,5 @@
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Missions
 {

@@ -299,7 +299,7 @@ namespace Model
 
             if (Template == null && TemplateRequired())
             {
-                Model.Log.Warning("No main 3D model for " + Xmlid + ", in assetBundle or resources.");
+                Log.Warning("No main 3D model for " + Xmlid + ", in assetBundle or resources.");
             }
 
             callLoaded();
@@ -422,7 +422,7 @@ namespace Model
                 {
 					// This is reached only when nothing is found and a missing asset is not
 					// allowed.
-					Model.Log.Warning( "assetBundle is null for CommonBundle.Load from " + Name );
+					Log.Warning( "assetBundle is null for CommonBundle.Load from " + Name );
                 }
             }
 

@@ -5,7 +5,7 @@ using ClientConnection;
 using PlayerProfile;
 using Gifts;
 using BasicTypes;
-using AssetBundles;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Model
 {

@@ -4,9 +4,7 @@ using Mailbox;
 using Tournaments;
 using Gui;
 using System.Collections.Generic;
-using Extensions;
 using InvasiveNotifications;
-using Reporting;
 using Championships;
 using DailyQuest;
 using Duels;
@@ -14,7 +12,6 @@ using ExtEvents;
 using Gifts;
 using GoldPacks;
 using Licence;
-using Score;
 using SimpleStateMachine;
 
 namespace Model
@@ -54,6 +51,7 @@ namespace Model
         public LicenceManager licenceManager = new LicenceManager();
         public AdNetwork adNetwork = new AdNetwork();
         public Offerpacks.OfferpacksManager offerpacksManager = new Offerpacks.OfferpacksManager();
+        public StarterPacks.StarterPacksManager starterPacksManager = new StarterPacks.StarterPacksManager();
         private ChampionshipsInfoDownloader m_championshipsInfoDownloader;
         private bool m_gameModelInitialized;
         public string language = "en";

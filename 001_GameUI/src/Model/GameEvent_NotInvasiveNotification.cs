@@ -2,6 +2,7 @@ using Model;
 using ClientConnection;
 using UnityEngine;
 using Animals;
+using Animal = Animals.Animal;
 
 namespace Model
 {

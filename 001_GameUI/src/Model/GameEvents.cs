@@ -1,4 +1,3 @@
-using Extensions;
 using System.Collections.Generic;
 using Items;
 using Missions;
@@ -7,6 +6,12 @@ using ClientConnection;
 using HuntingInfo;
 using Locations;
 using Gui;
+using EnumTypes = ClientConnection.EnumTypes;
+using HuntedAnimalForSummary = HuntingInfo.HuntedAnimalForSummary;
+using Item = Items.Item;
+using ItemRef = Items.ItemRef;
+using Quest = Missions.Quest;
+using QuestRewardWithType = Items.QuestRewardWithType;
 
 namespace Model
 {

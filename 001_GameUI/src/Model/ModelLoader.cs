@@ -5,6 +5,9 @@ using ClientConnection;
 using ClientConnection.Extensions;
 using Items;
 using UnityEngine;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Model
 {
@@ -685,10 +688,10 @@ namespace Model
 
                     foreach (var m in l.freeHuntQuests)
                     {
-                        location.freeHuntQuests.Add(m.ToModel());
+                        location.freeHuntQuests.Add(m.ToModel(null));
                     }
                     foreach (var m in l.runHuntQuests)
-                        location.runHuntQuests.Add(m.ToModel());
+                        location.runHuntQuests.Add(m.ToModel(null));
 
                     foreach (var sp in l.spawnPoints)
                     {

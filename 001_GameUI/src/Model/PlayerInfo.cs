@@ -2,10 +2,13 @@ using System.Linq;
 using System.Collections.Generic;
 
 using UnityEngine;
-using Schema;
 using ClientConnection;
 using Debug = UnityEngine.Debug;
 using Missions;
+using Task = Missions.Task;
+using Mission = Missions.Mission;
+using Quest = Missions.Quest;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Model
 {

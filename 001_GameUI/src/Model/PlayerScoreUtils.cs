@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using ClientCommon;
 using UnityEngine;
 
 namespace Model

@@ -3,6 +3,7 @@ using ClientConnection.Extensions;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Model
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Model
 {
-    public class TexturesLibraryFromBundle : ITexturesLibrary
+    public class TexturesLibraryFromBundle : FlashAnimation.TexturesLibrary
     {
         string m_bundleName;
         public TexturesLibraryFromBundle(string bundleName)

@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace Model
 {
-    public class TexturesLibraryFromResources : ITexturesLibrary
+    public class TexturesLibraryFromResources : FlashAnimation.TexturesLibrary
     {
         string folder;
         public TexturesLibraryFromResources(string folder)

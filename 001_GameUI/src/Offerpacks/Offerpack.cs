@@ -7,6 +7,7 @@ using StartNewQuest;
 using UnityEngine;
 using Items;
 using ClientConnection;
+using Requirements = StartNewQuest.Requirements;
 
 namespace Offerpacks
 {

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using PathFinding.Algorithm;
 using PathFinding.Graph;
 using PathFinding.Geometry;
-using PathFinding.Geometry.Geometry;
+using static PathFinding.Geometry.Geometry;
 using PathFinding.Tools;
 using Locations;
-using Pool;
 
 namespace PathFinding
 {

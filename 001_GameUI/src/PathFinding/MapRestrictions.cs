@@ -36,7 +36,7 @@ namespace PathFinding
 
         }
 
-        public static void Set2D<T>(T[,] table, T value)
+        public static void Set2D<T>(this T[,] table, T value)
         {
             for (int i = 0; i < table.GetLength(0); i++)
             {
@@ -77,7 +77,7 @@ namespace PathFinding
             return outTab;
         }
 
-        public static void Set2DCircle<T>(T[,] table, Pair point, float radius, T value)
+        public static void Set2DCircle<T>(this T[,] table, Pair point, float radius, T value)
         {
             var circle = PathFinding.Geometry.Geometry.PointsInCircle(point, radius, table.GetLength(0), table.GetLength(1));
             foreach (var p in circle)
@@ -106,7 +106,7 @@ namespace PathFinding
             }
         }
 
-        public static int[,] copy2d(int[,] array2D)
+        public static int[,] copy2d(this int[,] array2D)
         {
             int[,] copy = new int[array2D.GetLength(0), array2D.GetLength(1)];
             for (int i = 0; i < array2D.GetLength(0); i++)

@@ -141,7 +141,7 @@ namespace PeriodicJobs
                             // Set before sending so only one request goes out until the profile
                             // changes.
                             m_refreshSent = true;
-                            ClientConnection.NetworkCommandJava c = new ClientConnection.MessagePlayer(null);
+                            ClientConnection.Query c = new ClientConnection.MessagePlayer(null);
 							
                             Network.AskQuery(c);
                         }

@@ -1,18 +1,8 @@
-using Utils;
 using ClientConnection;
-using XMLImpl;
 using Animals;
 using Items;
-using Effect;
-using Effect.Bullet;
-using Effect.Bullet.Body;
-using Effect.Bullet.RangedWeapon;
-using Shot;
 using LHNetwork;
 using SocialConnection;
-using LHRandom;
-using WorldObjects;
-using Multidex;
 
 
 namespace PlayerComponents

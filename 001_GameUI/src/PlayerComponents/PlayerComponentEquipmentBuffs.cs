@@ -4,6 +4,7 @@ namespace PlayerComponents
 	using System.Collections.Generic;
 	using System.Linq;
 	using ClientConnection;
+	using EnumTypes = ClientConnection.EnumTypes;
 
 	/// <summary>
 	/// Because the player does not own any equipment buffs (the Storehouse

@@ -1,9 +1,9 @@
 using ClientConnection;
-using Singletons;
 using System;
 using System.Collections.Generic;
 using Locations;
 using Animals;
+using Species = Animals.Species;
 
 namespace PlayerProfile
 {

@@ -1,8 +1,6 @@
 using ClientConnection;
-using EnumTypes;
-using InGameMenu;
+using ClientConnection.EnumTypes;
 using Model;
-using Singletons;
 using System;
 using Locations;
 using System.Collections.Generic;

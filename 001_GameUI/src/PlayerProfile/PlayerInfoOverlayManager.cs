@@ -1,9 +1,7 @@
 using UnityEngine;
-using Singletons;
-using EnumTypes;
+using ClientConnection.EnumTypes;
 using ClientConnection;
 using Model;
-using UI;
 
 namespace PlayerProfile
 {

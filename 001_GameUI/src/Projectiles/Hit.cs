@@ -1,6 +1,4 @@
 using UnityEngine;
-using EnumTypes;
-using Singletons;
  
 namespace Projectiles
 {

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using UnityEngine;
 using Items;
 using ClientConnection;
-using UI;
 using Model;
 using WeaponUpgrades;
-using EnumTypes;
-using Singletons;
 using Animals;
+using Animal = Animals.Animal;
+using Vector3 = UnityEngine.Vector3;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Projectiles
 {

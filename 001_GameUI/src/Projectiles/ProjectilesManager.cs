@@ -2,9 +2,9 @@ using ClientConnection;
 using Model;
 using UnityEngine;
 using EntitySystem;
-using ProjectilesLogic;
 using WeaponUpgrades;
 using Component = EntitySystem.Component;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Projectiles {
 	/**

@@ -5,6 +5,7 @@ using Locations;
 using Model;
 using ClientConnection;
 using Missions;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace QuestsOverlay
 {

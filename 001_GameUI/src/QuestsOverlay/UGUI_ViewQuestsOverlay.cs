@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UGUI;
 using UGUI.Animations;
-using Easing;
+using static Easing;
 using Tutorial;
-using SimpleGUI.Tutorial;
-using Messages.BackendToFrontend;
 
 
 

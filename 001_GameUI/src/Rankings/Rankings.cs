@@ -8,6 +8,8 @@ using Items;
 using Locations;
 using Model;
 using UnityEngine;
+using Item = Items.Item;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Rankings {
   public class RankingTabs {

@@ -4,10 +4,6 @@ using UnityEngine;
 using UGUI;
 using SimpleGraphics;
 using Tutorial;
-using SimpleGUI.Tutorial;
-using UGUI_Utils;
-using SimpleGUI;
-using Localization;
 
 namespace RegionMap
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using GameUI;
 using UGUI;
-using Common;
 namespace RegionMap
 {
     /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 using GameUI;
 using UGUI;
-using Common;
-using Model.LocationObjects;
 
 namespace RegionMap
 {

@@ -18,7 +18,7 @@ namespace SimpleGraphics
             // never drops and this spins forever.
             while (0 < this.transform.childCount)
             {
-                DestroyUnityGameObject.destroy(this.transform.GetChild(0).gameObject);
+                DestroyUnityGameObject.destroy(this.transform.GetChild(0).gameObject, true);
             }
         }
 

@@ -1,4 +1,5 @@
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
 using GameSettings;
 using LHNetwork;
 using Model;
@@ -298,6 +299,37 @@ namespace SocialConnection
 			{
 				return m_startupInfo;
 			}
+		}
+
+		public bool isPortalFB { get { return m_startupInfo != null && m_startupInfo.portal == PortalName.FB; } }
+		public bool isPortalStandalone { get { return m_startupInfo != null && m_startupInfo.portal == PortalName.STANDALONE; } }
+
+		/// <summary>
+		/// The page of the game's group on the portal, from the model settings; String.Empty on a
+		/// portal that has none.
+		/// </summary>
+		public string getGroupUrl()
+		{
+			switch (m_startupInfo != null ? m_startupInfo.portal : PortalName.NK)
+			{
+				case PortalName.FB:
+					return ModelSettings.get.getString("groupUrlFb", String.Empty);
+				case PortalName.NK:
+					return ModelSettings.get.getString("groupUrlNk", String.Empty);
+				case PortalName.STANDALONE:
+					return ModelSettings.get.getString("groupUrlBrarimex", String.Empty);
+				default:
+					return String.Empty;
+			}
+		}
+
+		/// <summary>
+		/// The player's friends on the portal. A platform without a friend list answers with an
+		/// empty list.
+		/// </summary>
+		public virtual void getFriends(OnPeopleResponse callback)
+		{
+			callback(new List<SocialProfile>());
 		}
 
 		public abstract void refreshPage();

@@ -1,4 +1,3 @@
-using Valdavio;
 using UnityEngine;
 
 namespace Sounds
@@ -56,6 +55,8 @@ namespace Sounds
 		GUI_PARTICLE_LOOP_SOUND,
 		GUI_DUEL_SLIDE_IN, 
 		GUI_DUEL_SLIDE_OUT,
-		GUI_DUEL_GLOBUS
+		GUI_DUEL_GLOBUS,
+		NOTIFICATION_SHOW,
+		NOTIFICATION_HIDE
 	}
 }

@@ -240,7 +240,7 @@ namespace Sounds {
 		void onBuffStarted(GameEvent ev) {
 			var e = ev as SoundEvent_BuffStarted;
 			switch (e.buff.type) {
-				case Buffs.SlowMotion:
+				case ClientConnection.EnumTypes.EquipmentBuffType.SLOW_TIME:
 					m_manager.forceStop(m_heartbeatSound);
 					// Starting 2 seconds late with a lifetime of duration minus 2 ends the beat
 					// together with the buff; a buff shorter than 2 seconds gives a negative
@@ -261,7 +261,7 @@ namespace Sounds {
 		void onBuffFinished(GameEvent ev) {
 			var e = ev as SoundEvent_BuffFinished;
 			switch (e.buff.type) {
-				case Buffs.SlowMotion:
+				case ClientConnection.EnumTypes.EquipmentBuffType.SLOW_TIME:
 					m_manager.forceStop(m_heartbeatSound);
 					m_manager.forceStop(m_heartbeatBreathSound);
 					m_heartbeat = false;

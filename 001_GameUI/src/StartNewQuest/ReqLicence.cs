@@ -1,5 +1,4 @@
 using Licence;
-using Zenject;
 
 namespace StartNewQuest
 {

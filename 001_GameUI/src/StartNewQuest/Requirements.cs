@@ -4,7 +4,6 @@ using WeaponUpgrades;
 using Items;
 using Missions;
 using Model;
-using Log = Utils.Log;
 
 namespace StartNewQuest
 {

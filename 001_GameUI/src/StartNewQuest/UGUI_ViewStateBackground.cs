@@ -1,15 +1,4 @@
-using MVC;
-using MVC.PlatformTools;
-using MVC.Utils;
-using MVC.Controls;
-using MVC.Commands;
-using MVC.StateHandles;
-using MVC.RuntimeData;
-using MVC.RuntimeData.Helpers;
-using MVC.RuntimeData.Helpers.GameActions;
 
-using Data.Quests;
-using Data.GameStats;
 
 
 using UGUI;

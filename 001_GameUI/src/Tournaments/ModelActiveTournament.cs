@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using Animals;
 using Tournaments;
 using Championships;
+using Species = Animals.Species;
 
 
 namespace Tournaments

@@ -5,7 +5,6 @@ using GameUI;
 using Model;
 using Tournaments;
 using Locations;
-using Hunting;
 using Championships;
 using Assets.Code.Tournaments;
 

@@ -1,6 +1,7 @@
 using ClientConnection;
 using GameStates;
 using Model;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Tutorial
 {

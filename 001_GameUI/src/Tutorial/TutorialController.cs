@@ -7,6 +7,8 @@ using Items;
 using ClientConnection;
 using Gui;
 using Model;
+using Task = Missions.Task;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Tutorial
 {

@@ -1,6 +1,7 @@
 using System;
 using ClientConnection;
 using Items;
+using Item = Items.Item;
 
 namespace Tutorials
 {

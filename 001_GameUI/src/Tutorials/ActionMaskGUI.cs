@@ -1,7 +1,7 @@
 using ClientConnection;
 using Gui;
 using UnityEngine;
-using GuiUtils;
+using static GuiUtils;
 
 namespace Tutorials
 {

@@ -6,6 +6,8 @@ using Locations;
 using Missions;
 using Model;
 using UnityEngine;
+using EnumTypes = ClientConnection.EnumTypes;
+using Quest = Missions.Quest;
 
 namespace Tutorials
 {

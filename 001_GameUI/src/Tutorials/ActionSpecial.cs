@@ -4,6 +4,7 @@ using Gui;
 using Locations;
 using Model;
 using UnityEngine;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace Tutorials
 {

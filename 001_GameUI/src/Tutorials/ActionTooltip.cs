@@ -3,6 +3,7 @@ using ClientConnection;
 using Gui;
 using UnityEngine;
 using Model;
+using Common = Model.Common;
 
 namespace Tutorials
 {

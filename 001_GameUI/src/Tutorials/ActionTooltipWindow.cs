@@ -1,6 +1,6 @@
 using UnityEngine;
 using Gui;
-using GuiUtils;
+using static GuiUtils;
 
 
 namespace Tutorials

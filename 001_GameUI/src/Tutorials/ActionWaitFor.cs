@@ -14,7 +14,7 @@ namespace Tutorials
 		public override bool test( ClientConnection.TutorialAction action, TutorialContext context )
 		{
 			// Declines any other action type.
-			if( action.type != TutorialAction.WaitFor )
+			if( action.type != (int)ClientConnection.EnumTypes.ETutorialActionType.WAIT_FOR )
 				return false;
 			
 			string id = context.getActionParameter( action, "id", string.Empty );

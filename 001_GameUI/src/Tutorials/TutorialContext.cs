@@ -6,6 +6,9 @@ using ClientConnection;
 using Locations;
 using Missions;
 using Gui;
+using Quest = Missions.Quest;
+using Task = Missions.Task;
+using EnumTypes = ClientConnection.EnumTypes;
 
 
 namespace Tutorials

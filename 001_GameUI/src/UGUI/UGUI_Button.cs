@@ -83,13 +83,17 @@ namespace UGUI
 		}
 		
 		/// <summary>
-		/// Returning true keeps the timer alive only while the button is enabled in the hierarchy;
-		/// false ends the repeat.
+		/// Each tick sends one more click while the pointer is over the button. Returning true
+		/// keeps the timer alive only while the button is enabled in the hierarchy; false ends the
+		/// repeat.
 		/// </summary>
 		bool onDragOverRepeatButton(UGUI_TimersManager.Timer timer)
 		{
-			if(isEnabledInHierarchy())
+			if(isEnabledInHierarchy()){
+				if(m_is_mouse_over)
+					dispatchEvent(new UGUI_EventMouseButton(UGUI_Event.EType.eClick, this, m_layout_manager.getMousePosition(), 0));
 				return true;
+			}
 			return false;
 		}
 			

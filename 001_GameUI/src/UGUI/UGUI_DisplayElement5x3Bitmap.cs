@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Boomlagoon.JSON;
 using SimpleGraphics;
-using FixedPoint;
 
 
 namespace UGUI

@@ -1,7 +1,5 @@
 using UnityEngine;
-using Boomlagoon.JSON;
 using SimpleGraphics;
-using FixedPoint;
 
 
 namespace UGUI

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using MemoryProfiler;
 using BasicTypes;
+using EPositioning = UGUI.UGUI_Component.EPositioning;
 
 namespace UGUI 
 {

@@ -646,9 +646,9 @@ namespace WeaponUpgrades
 				upgradeView.m_button_buy.visible = false;
 			}
 			
-			// Only AVAILABLE upgrades raise a buy action. Every other state has click generation
+			// Only PURCHASABLE upgrades raise a buy action. Every other state has click generation
 			// turned off, while its tooltip still shows.
-			if (upgradeDesc.upgradeType == UpgradeDescription.EType.AVAILABLE)
+			if (upgradeDesc.upgradeType == UpgradeDescription.EType.PURCHASABLE)
 			{	 	
 				upgradeView.addEventListener( UGUI_Event.EType.eClick, onPurchaseUpgrade );
 			}

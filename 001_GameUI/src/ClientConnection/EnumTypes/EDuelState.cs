@@ -11,6 +11,7 @@ public enum EDuelState
 	LOAD_MINIGAME,
 	PLAYING,
 	RESULTS,
-	FINISHED
+	FINISHED,
+	QUIT
 }
 }

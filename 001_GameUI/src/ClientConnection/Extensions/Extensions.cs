@@ -42,6 +42,11 @@ namespace ClientConnection.Extensions
 				return Items.Item.Dictionary[i.idItem];
 		}
 
+		public static Items.ItemRef ToModel(this ItemRef i)
+		{
+			return Items.ItemRef.fromServer(i);
+		}
+
         public static Items.QuestRewardWithType ToModel(this QuestRewardWithType r)
         {
             var quest_reward = new Items.QuestRewardWithType();

@@ -1,6 +1,7 @@
 using System;
 using ClientConnection;
 using UnityEngine;
+using Vector3 = UnityEngine.Vector3;
 
 namespace Items.Equipped
 {

@@ -49,7 +49,7 @@ namespace Items.Equipped
 		public override void update(Projectiles.Hit hit)
 		{
 			base.update(hit);
-			MouseLook.MouseLook mouseLook = Owner.mouseLook;
+			MouseLook mouseLook = Owner.mouseLook;
 
 			if (aiming) {
 				// Kick applies only when both phase times are positive; otherwise their use as

@@ -47,7 +47,7 @@ namespace Items.Equipped
 		/// </summary>
 		protected override bool useFovZoom()
 		{
-			return Owner.Mode == Model.ModeType.FpsZoom;
+			return Owner.Mode == ModeType.FpsZoom;
 		}
 		
 		override public void update(Projectiles.Hit hit)
@@ -58,12 +58,12 @@ namespace Items.Equipped
 			// hidden.
 			if (AimingAnimation || shotState == Items.Equipped.EquipWeapon.EWeaponState.WaitBeforeShoot)
 			{
-				Owner.Mode = Model.ModeType.FpsZoom;
+				Owner.Mode = ModeType.FpsZoom;
 				Visible = false;
 			}
 			else
 			{
-				Owner.Mode = Model.ModeType.Fps;
+				Owner.Mode = ModeType.Fps;
 				Visible = true;
 			}
 		}	

@@ -3,6 +3,7 @@ namespace LHNetwork.DownloadBundlesOnDemand
 	using System;
 	using System.Text;
 	using ClientConnection;
+	using EnumTypes = ClientConnection.EnumTypes;
 	using System.Collections.Generic;
 	using UnityEngine;
 	
@@ -160,7 +161,7 @@ namespace LHNetwork.DownloadBundlesOnDemand
 			}
 		}
 		
-		public Vector2 Progress
+		public UnityEngine.Vector2 Progress
 		{
 			get
 			{
@@ -169,7 +170,7 @@ namespace LHNetwork.DownloadBundlesOnDemand
 					return m_assetDownloader.Progress;
 				}
 
-				return Vector2.zero;
+				return UnityEngine.Vector2.zero;
 			}
 		}
 

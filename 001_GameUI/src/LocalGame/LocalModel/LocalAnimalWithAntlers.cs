@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using Animals;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Animal = Animals.Animal;
+using Species = Animals.Species;
 
 namespace LocalGame.LocalModel
 {

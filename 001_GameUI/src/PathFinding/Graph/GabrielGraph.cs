@@ -183,14 +183,14 @@ namespace PathFinding.Graph
             {
                 foreach (var edge in v.edges)
                 {
-                    PathFinding.Tools.ArraysTools.DrawLine(table, new Geometry.Pair((int)(edge.v.position.x), (int)(edge.v.position.y)),
-                      new Geometry.Pair((int)(edge.u.position.x), (int)(edge.u.position.y)), -42);
+                    ArraysTools.DrawLine(table, new Pair((int)(edge.v.position.x), (int)(edge.v.position.y)),
+                      new Pair((int)(edge.u.position.x), (int)(edge.u.position.y)), -42);
                 }
             }
 
             foreach (var v in vertices)
             {
-                table.Set2DCircle(new Geometry.Pair((int)(v.position.x), (int)(v.position.y)), 2, -43);
+                table.Set2DCircle(new Pair((int)(v.position.x), (int)(v.position.y)), 2, -43);
             }
 
             return table;

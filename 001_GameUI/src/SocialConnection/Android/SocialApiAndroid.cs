@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using ClientConnection;
 using Locations;
-using Mvc.Mouse2;
 using UnityEngine;
-using PlayerCredentials = GooglePlayGames.PlayerCredentials;
 
 namespace SocialConnection.Android {
     /// <summary>

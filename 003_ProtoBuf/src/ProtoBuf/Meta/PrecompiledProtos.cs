@@ -1,6 +1,6 @@
 #pragma warning disable CS1591, CS0612, CS3021, IDE1006
-namespace ProtoBuf.Meta
-{
+using ProtoBuf;
+using ProtoBuf.Meta;
     public sealed partial class PrecompiledProtos : TypeModel
     {
         /// <summary>
@@ -142,19 +142,19 @@ namespace ProtoBuf.Meta
         private static void Write(global::ClientConnection.Animal.CommonAnimal instance, ProtoWriter dest)
         {
             var val1 = instance.idSpecies;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // idSpecies is a signed int written as a plain varint, not zigzag. A negative value
             // therefore takes ten bytes on the wire, for example -1 encodes as ten bytes, while 1
             // encodes as a single byte.
             ProtoWriter.WriteInt32(val1, dest);
             var val2 = instance.stars;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val2, dest);
             var val3 = instance.gender;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val3, dest);
             var val4 = instance.color;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val4, dest);
             // boss is a nullable bool and is written only when it has a value. This lets a reader
             // tell "not sent" apart from an explicit false; after Read, a missing field 5 leaves
@@ -163,7 +163,7 @@ namespace ProtoBuf.Meta
             if (optional != null)
             {
                 var val5 = optional.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(val5, dest);
             }
         }
@@ -271,7 +271,7 @@ namespace ProtoBuf.Meta
         private static void Write(global::ClientConnection.Animal.Cervidae instance, ProtoWriter dest)
         {
             var val1 = instance.antlers;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val1, dest);
             var obj = instance.antlersBundle;
             if (obj != null)
@@ -890,14 +890,14 @@ namespace ProtoBuf.Meta
         private static void Write(global::ClientConnection.Item.CommonItem instance, ProtoWriter dest)
         {
             var val1 = instance.idCategory;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // As with idSpecies, a negative idCategory is written as a ten-byte varint.
             ProtoWriter.WriteInt32(val1, dest);
             var val2 = instance.showSingle;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val2, dest);
             var val3 = instance.order;
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(val3, dest);
         }
 
@@ -990,5 +990,4 @@ namespace ProtoBuf.Meta
                     }
         }
     }
-}
 #pragma warning restore CS1591, CS0612, CS3021, IDE1006

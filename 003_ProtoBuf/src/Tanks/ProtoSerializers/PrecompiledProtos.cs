@@ -6,8 +6,6 @@ using ProtoBuf.Meta;
 using ProtoBuf.Serializers;
 using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
 
-namespace Tanks.ProtoSerializers
-{
     public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -917,4 +915,3 @@ namespace Tanks.ProtoSerializers
             return a;
         }
     }
-}

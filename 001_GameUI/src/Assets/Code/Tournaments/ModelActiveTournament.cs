@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using BasicTypes;
 using Locations;
 using Animals;
-using Hunting;
 using Championships;
 
 

@@ -2,6 +2,9 @@ using UnityEngine;
 using System.Collections.Generic;
 using Items;
 using ClientConnection;
+using Category = Items.Category;
+using Item = Items.Item;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace LocalGame.LocalModel.LocalItems.Weapons.CentralEuropeWeapons{
 	/// <summary>

@@ -1,5 +1,4 @@
 using System;
-using LocalGame.LocalModel.Definitions;
 using System.Collections.Generic;
 
 using Items;

@@ -5,7 +5,6 @@ using Items;
 
 using ClientConnection.EnumTypes;
 
-using Region = Database.Region;
 
 namespace LocalGame.LocalModel.LocalItems.Weapons.EastSiberiaWeapons
 {

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+
+namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
+	/// <summary>
+	/// Defines one shotgun entry: six upgrade categories, the weapon, five scopes, default ammo and
+	/// levelled muzzle, barrel, magazine, lock and stock upgrades.
+	/// </summary>
+	internal class LocalShotgunPremium2 : LocalDefinition {
+		public LocalShotgunPremium2() {
+		}
+
+		/// <summary>
+		/// Every object takes its Id from nextId++, so the order of creation fixes the Ids; moving
+		/// or adding a block shifts every later Id.
+		/// </summary>
+		public override void define() {
+			Items.Category category = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.muzzle", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category.Id] = category;
+
+			Items.Category category2 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.scope", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category2.Id] = category2;
+
+			Items.Category category3 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.barrel", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category3.Id] = category3;
+
+			Items.Category category4 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.magazine", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category4.Id] = category4;
+
+			Items.Category category5 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.lock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category5.Id] = category5;
+
+			Items.Category category6 = new Items.Category {
+				Id = nextId++,
+				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.stock", string.Empty, string.Empty)
+			};
+			Items.Category.Dictionary[category6.Id] = category6;
+
+			Items.Weapon weapon = new Items.Weapon {
+				Id = nextId++,
+				Xmlid = localXmlid("item.weapon.east.australia.shotgun.premium.2", string.Empty, string.Empty),
+				localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.premium.2/prefab",
+				Loudness = 1000f,
+				AmmoCapacity = 6u,
+				ReloadTimeExtra = 0f,
+				aimingShakeInfo = new Items.Weapon.AimingShakeInfo {
+					speed = 3f,
+					deviation = 0.1f
+				},
+				ShotShakeTime = 0.1f,
+				ShotShakeHeight = 0.5f,
+				ShotShakeBackFactor = 2f,
+				showSingle = true,
+				rangeInfo = new Items.Weapon.RangeInfo {
+					range = new MinMax {
+						Min = 50f,
+						Max = 100f
+					},
+					rangeMaxFactor = 0.5f
+				},
+				spreadAngle = 60f,
+				upgradable = new List<Items.Category> {
+					category,
+					category2,
+					category3,
+					category4,
+					category5,
+					category6
+				},
+				aimingFieldsOfView = new List<float> {
+					5f,
+					10f,
+					15f
+				},
+				damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEAD,
+						new MinMax {
+							Min = 5000f,
+							Max = 10000f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.HEART,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.LUNG,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					},
+					{
+						ClientConnection.EnumTypes.ShootingTarget.BODY,
+						new MinMax {
+							Min = 50f,
+							Max = 100f
+						}
+					}
+				}
+			};
+			Items.Item.Dictionary[weapon.Id] = weapon;
+			// The region key is the current Count, so weapons are numbered 0, 1, 2 in registration
+			// order; a second run would add a second entry.
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
+			weapon.region = LocalLocations.region;
+
+			// Scope levels start at 1, so level n is stored at index n - 1 (level 5 at index 4).
+			Items.Scope[] array = new Items.Scope[5];
+			for (uint num = 1u; num <= 5u; num += 1u) {
+				Items.Scope scope = new Items.Scope {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.scope." + num, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/scopes/scope" + num + "/prefab",
+					localExtraIconSubdir = "../",
+					Category = category2,
+					level = num,
+					order = 4u
+				};
+				Items.Item.Dictionary[scope.Id] = scope;
+				array[(int)(num - 1u)] = scope;
+			}
+
+			Items.Ammo ammo = new Items.Ammo {
+				Id = nextId++,
+				Xmlid = localXmlid("item.ammo.shotgun.buckshots.1", "Shotgun buckshots", string.Empty),
+				localPath = "Gfx/Items/Weapons/Ammo/shotgun_buckshots01/prefab",
+				shots = 10u
+			};
+			Items.Item.Dictionary[ammo.Id] = ammo;
+			// The buckshot ammo is created only here and set as the weapon's infinite ammo after
+			// the weapon is already registered.
+			weapon.infiniteAmmo = ammo;
+
+			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+				Items.Upgrade upgrade = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.muzzle." + num2, string.Empty, string.Empty),
+					Category = category,
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/muzzles/Muzzle" + num2.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num2,
+					order = 6u
+				};
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+			}
+
+			// Barrel, magazine, lock and stock loops run from level 0 to 5, six items each, while
+			// muzzles and scopes run from 1 to 5.
+			for (uint num3 = 0u; num3 <= 5u; num3 += 1u) {
+				Items.Upgrade upgrade2 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.barrel." + num3, string.Empty, string.Empty),
+					Category = category3,
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/barrels/prefab",
+					level = num3,
+					order = 2u
+				};
+				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+			}
+
+			for (uint num4 = 0u; num4 <= 5u; num4 += 1u) {
+				Items.Upgrade upgrade3 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.magazine." + num4, string.Empty, string.Empty),
+					Category = category4,
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/magazines/prefab",
+					level = num4,
+					order = 5u
+				};
+				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+			}
+
+			// Lock upgrades are kept by level so a cap can be set afterwards; index equals level
+			// here because the loop starts at 0.
+			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			for (uint num5 = 0u; num5 <= 5u; num5 += 1u) {
+				Items.Upgrade upgrade4 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.lock." + num5, string.Empty, string.Empty),
+					Category = category5,
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/locks/prefab",
+					localExtraIconSubdir = "../",
+					level = num5,
+					order = 1u
+				};
+				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+				array2[(int)num5] = upgrade4;
+			}
+			// Only the level 0 lock gets a maxLevel; the other locks keep whatever the type's
+			// default is.
+			array2[0].maxLevel = 4u;
+
+			Items.Upgrade[] array3 = new Items.Upgrade[6];
+			for (uint num6 = 0u; num6 <= 5u; num6 += 1u) {
+				Items.Upgrade upgrade5 = new Items.Upgrade {
+					Id = nextId++,
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.stock." + num6, string.Empty, string.Empty),
+					Category = category6,
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab",
+					localExtraIconSubdir = "../",
+					level = num6,
+					order = 3u
+				};
+				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
+				array3[(int)num6] = upgrade5;
+			}
+			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3 and 4 get 10000; level 5 is not
+			// assigned.
+			array3[0].maxLevel = 0u;
+			array3[1].maxLevel = 1u;
+			array3[2].maxLevel = 4u;
+			array3[3].maxLevel = 10000u;
+			array3[4].maxLevel = 10000u;
+			array3[4].maxLevel = 10000u;
+		}
+	}
+}
