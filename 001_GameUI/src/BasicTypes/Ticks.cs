@@ -3,6 +3,11 @@ namespace BasicTypes
 {
 	public class Ticks
 	{
+		/// <summary>
+		/// Ticks in one second (a tick is 100 ns).
+		/// </summary>
+		public const long s = 10000000;
+
 		public Ticks()
 		{
 		}

@@ -10,6 +10,10 @@ using Items;
 using InvasiveNotifications;
 using Missions;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using Quest = Missions.Quest;
+using Task = Missions.Task;
 
 namespace GameStates
 {

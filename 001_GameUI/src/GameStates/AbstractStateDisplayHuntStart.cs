@@ -7,6 +7,11 @@ using Items;
 using Model;
 using GameSettings;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Backpack = Items.Backpack;
+using Common = Model.Common;
+using Item = Items.Item;
+using ItemRef = Items.ItemRef;
 
 namespace GameStates
 {

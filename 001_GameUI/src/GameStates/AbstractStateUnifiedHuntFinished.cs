@@ -14,6 +14,11 @@ using Items;
 using System.Text;
 using System.Linq;
 using SimpleStateMachine;
+using EnumTypes = ClientConnection.EnumTypes;
+using HuntedAnimalForSummary = HuntingInfo.HuntedAnimalForSummary;
+using Item = Items.Item;
+using Species = Animals.Species;
+using Task = Missions.Task;
 
 namespace GameStates
 {

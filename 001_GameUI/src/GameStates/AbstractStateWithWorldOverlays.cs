@@ -13,6 +13,8 @@ using SimpleStateMachine;
 using UnityEngine;
 using Offerpacks;
 using Championships;
+using Common = Model.Common;
+using Profile = Model.Profile;
 
 
 namespace GameStates

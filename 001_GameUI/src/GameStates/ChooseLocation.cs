@@ -11,6 +11,9 @@ using Locations;
 using Items;
 using Inbox;
 using Model;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using Profile = Model.Profile;
 
 namespace GameStates
 {

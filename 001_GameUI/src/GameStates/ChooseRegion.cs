@@ -11,6 +11,7 @@ using Locations;
 using Inbox;
 using Items;
 using Gui;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace GameStates
 {

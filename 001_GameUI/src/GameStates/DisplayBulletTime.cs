@@ -6,6 +6,7 @@ using Locations;
 using Missions;
 using UnityEngine;
 using Model;
+using Task = Missions.Task;
 
 namespace GameStates
 {

@@ -10,6 +10,12 @@ using SimpleStateMachine;
 using Sounds;
 using UnityEngine;
 using InvasiveNotifications;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using HuntedAnimalForSummary = HuntingInfo.HuntedAnimalForSummary;
+using Quest = Missions.Quest;
+using Task = Missions.Task;
+using Vector2 = UnityEngine.Vector2;
 
 namespace GameStates
 {

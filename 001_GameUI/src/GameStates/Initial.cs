@@ -7,6 +7,7 @@ using LHNetwork.DownloadBundlesOnDemand;
 using Locations;
 using SimpleStateMachine;
 using UnityEngine;
+using AssetBundle = UnityEngine.AssetBundle;
 
 namespace GameStates
 {

@@ -5,6 +5,9 @@ using ClientConnection;
 using ClientConnection.Extensions;
 using Sounds;
 using Model;
+using EnumTypes = ClientConnection.EnumTypes;
+using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 namespace GameStates
 {

@@ -3,6 +3,7 @@ using Animals;
 using Gui;
 using SimpleStateMachine;
 using Missions;
+using EnumTypes = ClientConnection.EnumTypes;
 
 
 namespace GameStates
@@ -13,6 +14,11 @@ namespace GameStates
     using Items;
     using ClientConnection;
     using UnityEngine;
+    using ChallengeState = Locations.ChallengeState;
+    using HuntedAnimalForSummary = HuntingInfo.HuntedAnimalForSummary;
+    using ItemRef = Items.ItemRef;
+    using Quest = Missions.Quest;
+    using Task = Missions.Task;
 
     /// <summary>
     /// Timed hunt state that counts hunted animals on a HUD counter and ends with a unified summary

@@ -5,6 +5,8 @@ using ClientConnection;
 using Items;
 using Missions;
 using SimpleStateMachine;
+using EnumTypes = ClientConnection.EnumTypes;
+using Quest = Missions.Quest;
 
 namespace GameStates
 {

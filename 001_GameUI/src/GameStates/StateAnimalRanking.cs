@@ -5,6 +5,8 @@ using Items;
 using UnityEngine;
 using Gui;
 using Rankings;
+using Item = Items.Item;
+using Species = Animals.Species;
 
 
 namespace GameStates

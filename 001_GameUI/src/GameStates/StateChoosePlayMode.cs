@@ -9,6 +9,12 @@ using Locations;
 using ClientConnection;
 using SimpleStateMachine;
 using Items;
+using EnumTypes = ClientConnection.EnumTypes;
+using Animal = Animals.Animal;
+using AssetBundle = UnityEngine.AssetBundle;
+using ChallengeState = Locations.ChallengeState;
+using Common = Model.Common;
+using Item = Items.Item;
 
 namespace GameStates
 {

@@ -12,6 +12,8 @@ using Gui;
 using Missions;
 
 using SimpleStateMachine;
+using EnumTypes = ClientConnection.EnumTypes;
+using Task = Missions.Task;
 
 namespace GameStates
 {

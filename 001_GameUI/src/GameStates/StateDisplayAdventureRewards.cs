@@ -6,6 +6,8 @@ using Locations;
 using Model;
 using SimpleStateMachine;
 using UnityEngine;
+using Common = Model.Common;
+using ItemRef = Items.ItemRef;
 
 namespace GameStates
 {

@@ -8,6 +8,7 @@ using ClientConnection;
 using System;
 
 using GoldPacks;
+using Common = Model.Common;
 
 
 namespace GameStates

@@ -6,6 +6,7 @@ using ClientConnection;
 using System;
 
 using Items;
+using ShopItem = Items.ShopItem;
 
 namespace GameStates
 {

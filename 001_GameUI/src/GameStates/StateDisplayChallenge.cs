@@ -13,6 +13,7 @@ using static GameStates.ChooseRegion;
 
 using EChallengeState = ClientConnection.EnumTypes.EChallengeState;
 using ETaskMode = ClientConnection.EnumTypes.ETaskMode;
+using Task = Missions.Task;
 
 namespace GameStates
 {

@@ -4,6 +4,7 @@ using Gui;
 using HuntingInfo;
 using ClientConnection;
 using Model;
+using HuntedAnimalForSummary = HuntingInfo.HuntedAnimalForSummary;
 
 namespace GameStates
 {

@@ -7,6 +7,8 @@ using Mailbox;
 using Missions;
 using Model;
 using UnityEngine;
+using EnumTypes = ClientConnection.EnumTypes;
+using Task = Missions.Task;
 
 namespace GameStates
 {

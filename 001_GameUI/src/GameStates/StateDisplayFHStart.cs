@@ -11,6 +11,8 @@ using UnityEngine;
 using GameInput;
 using Location = Locations.Location;
 using UnityEngine.Events;
+using EnumTypes = ClientConnection.EnumTypes;
+using Item = Items.Item;
 
 namespace GameStates
 {

@@ -5,6 +5,7 @@ using Model;
 using PlayerProfile;
 using ProtoBuf;
 using UnityEngine;
+using Profile = Model.Profile;
 
 namespace GameStates
 {

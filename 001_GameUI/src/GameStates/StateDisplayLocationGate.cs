@@ -3,6 +3,8 @@ using System.Text;
 using ClientConnection;
 using Model;
 using SocialConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Profile = Model.Profile;
 
 namespace GameStates
 {

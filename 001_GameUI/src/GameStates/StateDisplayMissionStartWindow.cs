@@ -4,6 +4,11 @@ using Items;
 using Missions;
 using Model;
 using System.Collections.Generic;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using Item = Items.Item;
+using Mission = Missions.Mission;
+using Quest = Missions.Quest;
 
 namespace GameStates
 {

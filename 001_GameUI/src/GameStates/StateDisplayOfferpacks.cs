@@ -7,6 +7,7 @@ using Items;
 using System;
 using Mailbox;
 using UnityEngine;
+using OfferpackState = Offerpacks.OfferpackState;
 
 namespace GameStates
 {

@@ -7,6 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using HuntingInfo;
 using Locations;
+using ReceivedMessage = Inbox.ReceivedMessage;
 
 namespace GameStates
 {

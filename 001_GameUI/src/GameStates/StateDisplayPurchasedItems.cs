@@ -9,6 +9,7 @@ using Locations;
 using SimpleStateMachine;
 using Model;
 using Items;
+using ItemRef = Items.ItemRef;
 
 namespace GameStates
 {

@@ -7,6 +7,8 @@ using Missions;
 using Locations;
 using SimpleStateMachine;
 using Model;
+using Mission = Missions.Mission;
+using Quest = Missions.Quest;
 
 namespace GameStates
 {

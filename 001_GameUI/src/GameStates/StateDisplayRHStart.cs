@@ -4,6 +4,7 @@ using GameSettings;
 using Gui;
 using Items;
 using Model;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace GameStates
 {

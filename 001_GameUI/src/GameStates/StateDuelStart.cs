@@ -6,6 +6,9 @@ using Gui;
 using UnityEngine;
 using Model;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
+using Item = Items.Item;
 
 namespace GameStates
 {

@@ -6,6 +6,8 @@ using ClientConnection;
 using Model;
 using static GuiUtils;
 using System;
+using Item = Items.Item;
+using ShopItem = Items.ShopItem;
 
 namespace GameStates
 {

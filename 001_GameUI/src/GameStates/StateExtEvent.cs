@@ -4,6 +4,7 @@ using Gui;
 using Model;
 using ExtEvents;
 using ClientConnection;
+using ExtEvent = ExtEvents.ExtEvent;
 
 namespace GameStates
 {

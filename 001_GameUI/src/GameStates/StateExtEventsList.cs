@@ -4,6 +4,7 @@ using ClientConnection;
 using Gui;
 using ExtEvents;
 using System.Linq;
+using ExtEvent = ExtEvents.ExtEvent;
 
 namespace GameStates
 {

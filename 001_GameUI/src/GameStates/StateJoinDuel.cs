@@ -5,6 +5,7 @@ using ClientConnection;
 using Gui;
 using Model;
 using UnityEngine;
+using EnumTypes = ClientConnection.EnumTypes;
 
 namespace GameStates
 {

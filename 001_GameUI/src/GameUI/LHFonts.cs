@@ -122,6 +122,24 @@ namespace GameUI
             return tmp_d;
         }
 
+        // Named styles: each name stands for the numbered style above whose look it names.
+        public enum FontType { ePixel = 6 }
+        public enum eDefinitionFontID { FONT_ID_TITLE = 1, FONT_ID_HEADER = 2, FONT_ID_RANK_NAME = 5, FONT_ID_DEFAULT_BOLD = 6, FONT_ID_SMALL = 24 }
+        public enum LHFont_Dimensions { FontSize_18 = 6, FontSize_24 = 6, FontSize_30 = 6 }
+        public enum ID { TARGET_LIST_CIRCULARPRO_CB_22Y = 5, TARGET_LIST_CIRCULARPRO_CB_22W = 6, LOCATION_STORE_REGION_LOCKED_INFO = 10, LOCATION_STORE_REGION_DESCRIPTION = 24 }
+        public enum E_ID { ACHIEVEMENTS_ACCOMPLISHED_HEADER = 1 }
+        public enum EFont { eTitle = 1 }
+        public enum EDefinition { eRANKING_MAIN_TAB = 2, eRANKING_MAIN_TAB_DESELECT = 4 }
+        public enum Definition { BIG_TEXT_NEW = 1, REGULAR_TEXT_ORANJ = 11, REGULAR_TEXT_MIDDLE = 18 }
+
+        /// <summary>
+        /// Applies the numbered style a named style stands for.
+        /// </summary>
+        public static void applyDefinition(UGUI_Label label, System.Enum definition)
+        {
+            applyDefinition(label, System.Convert.ToInt32(definition));
+        }
+
         /// <summary>
         /// An unknown index leaves the label unchanged, with no error.
         /// </summary>

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using ClientConnection;
 using Missions;
+using EnumTypes = ClientConnection.EnumTypes;
+using Task = Missions.Task;
 
 #pragma warning disable 1591
 

@@ -1,5 +1,6 @@
 using ClientConnection;
 using UnityEngine;
+using AssetBundle = UnityEngine.AssetBundle;
 
 namespace Gui
 {

@@ -3,6 +3,7 @@ using Missions;
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using Task = Missions.Task;
 
 namespace Gui
 {

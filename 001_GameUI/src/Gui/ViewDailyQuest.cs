@@ -4,6 +4,8 @@ using Missions;
 
 using UnityEngine;
 using UnityEngine.UI;
+using EnumTypes = ClientConnection.EnumTypes;
+using Task = Missions.Task;
 
 namespace Gui
 {

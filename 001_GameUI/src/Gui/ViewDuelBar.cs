@@ -135,11 +135,11 @@ namespace Gui
             m_myScore += ev.points;
             this.setPoints(m_myScore, m_opponentScore);
 
-            if (ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.BRAIN)
+            if ((ClientConnection.EnumTypes.ShootingTarget)ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.BRAIN)
                 ++m_leftBrains;
-            else if (ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.HEART)
+            else if ((ClientConnection.EnumTypes.ShootingTarget)ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.HEART)
                 ++m_leftHearts;
-            else if (ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.LUNG)
+            else if ((ClientConnection.EnumTypes.ShootingTarget)ev.huntedAnimal.description.target == ClientConnection.EnumTypes.ShootingTarget.LUNG)
                 ++m_leftLungs;
 
             refreshHBLDisplay();

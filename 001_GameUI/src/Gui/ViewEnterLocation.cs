@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Events;
 using GameMode = ClientConnection.EnumTypes.GameMode;
+using Common = Model.Common;
+using Item = Items.Item;
 
 namespace Gui
 {

@@ -16,6 +16,14 @@ using BasicTypes;
 using Animals;
 using static GuiUtils;
 using Items.Equipped;
+using EnumTypes = ClientConnection.EnumTypes;
+using ChallengeState = Locations.ChallengeState;
+using Common = Model.Common;
+using Item = Items.Item;
+using ShopItem = Items.ShopItem;
+using Task = Missions.Task;
+using Vector3 = UnityEngine.Vector3;
+using Vector2 = UnityEngine.Vector2;
 
 namespace Gui
 {

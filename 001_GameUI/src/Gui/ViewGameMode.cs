@@ -5,6 +5,7 @@ using UnityEngine;
 using GameSettings;
 using UnityEngine.UI;
 using GameMode = ClientConnection.EnumTypes.GameMode;
+using Common = Model.Common;
 
 
 namespace Gui

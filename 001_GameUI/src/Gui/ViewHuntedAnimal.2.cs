@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Animals;
 using UnityEngine.Events;
+using Animal = Animals.Animal;
 
 namespace Gui
 {

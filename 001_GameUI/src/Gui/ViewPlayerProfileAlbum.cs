@@ -6,6 +6,7 @@ using Locations;
 using Model;
 using PlayerProfile;
 using UnityEngine;
+using Vector2 = UnityEngine.Vector2;
 
 namespace Gui
 {

@@ -239,7 +239,7 @@ namespace Gui
 			Rankings.RankingUtils.initializeDropListCountry( connector.countryComboBox );
 			connector.countryComboBox.onSelectionChange = onComboClick;
 			
-			Rankings.RankingUtils.initializeDropListTime( connector.timeComboBox );
+			Rankings.RankingUtils.initializeDropListTime( connector.timeComboBox, 12 );
 			connector.timeComboBox.onSelectionChange = onComboClick;
 
 			// Forcing a canvas update while a layout rebuild runs would re-enter the rebuild, so

@@ -249,7 +249,7 @@ namespace HuntingInfo {
                 shareText = Model.Common.GetText("window.hunted.animal.ranking").Replace("{animal}", "<color=#f39f00>" + recordAnimal.description.animal.Species.Name + "</color>"),
                 onShowRanking = () => {
                     capturedState.pushState<StateAnimalRanking>(new StartParameterBaseStateRanking {
-                        eTab = species.hasBosses() ? Gui.ViewRanking.ETab.BOSS : Gui.ViewRanking.ETab.TOP,
+                        eTab = species.hasBosses() ? Gui.ViewRanking.ETab.BOSS : Gui.ViewRanking.ETab.ANIMALS,
                         filterRank = Model.PlayerInfo.Get.rank,
                         filterCountry = showFriends,
                         filterTime = filterTime,

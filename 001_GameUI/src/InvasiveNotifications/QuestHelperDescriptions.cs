@@ -257,6 +257,17 @@ namespace InvasiveNotifications
 				tasksDescriptions.Add( taskDescription );
 			}
 		}
+
+		/// <summary>
+		/// Shows the row with the task's text and progress; the completion icon only for a task that
+		/// succeeded.
+		/// </summary>
+		public static void setupTaskDescriptionSmall(GameUI.UGUI_TaskDescriptionSmall view, QuestTaskDescription taskDescription) {
+			view.visible = true;
+			view.m_label_description.text = taskDescription.description;
+			view.m_label_progress.text = taskDescription.progress;
+			view.m_icon_state.visible = taskDescription.state == EState.SUCCEED;
+		}
 		
 	}
 }

@@ -182,6 +182,23 @@ namespace Locations
 			};
 		}
 
+		public PathInAssetBundle getPathToUnlockedTournamentIcon()
+		{
+			return getPathToTournamentIcon();
+		}
+
+		public PathInAssetBundle getPathToLockedTournamentIcon()
+		{
+			return new PathInAssetBundle
+			{
+				m_bundle = iconBundleName,
+				m_asset = "locked_tournament",
+				m_localPath = localPath,
+				m_localPrefix = localExtraIconSubdir + "Icons/",
+				m_placeholder = PlaceholderIcon() + "Icons/"
+			};
+		}
+
 		public PathInAssetBundle getPathToRegionMap()
 		{
 			return new PathInAssetBundle

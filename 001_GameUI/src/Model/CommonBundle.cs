@@ -171,6 +171,7 @@ namespace Model
 
         public string bundleName = string.Empty;
         public string iconBundleName = string.Empty;
+        public string IconBundle { get { return iconBundleName; } }
 
         public string localPath = string.Empty;
 

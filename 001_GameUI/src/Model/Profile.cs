@@ -186,6 +186,7 @@ namespace Model
 
 		SocialProfile m_social;
 		OnSocialProfile m_callbackOnChange;
+		OnProfileChange m_callbackOnChangeNoArgs;
 
 		public void notifyOnChange()
 		{
@@ -198,6 +199,13 @@ namespace Model
 
 				tmp( this );
 			}
+			if( m_callbackOnChangeNoArgs != null )
+			{
+				var tmp = m_callbackOnChangeNoArgs;
+				m_callbackOnChangeNoArgs = null;
+
+				tmp();
+			}
 		}
 
 		public void addListener( OnSocialProfile callback )
@@ -208,6 +216,18 @@ namespace Model
 		public void removeListener( OnSocialProfile callback )
 		{
 			m_callbackOnChange -= callback;
+		}
+
+		public delegate void OnProfileChange();
+
+		public void addListener( OnProfileChange callback )
+		{
+			m_callbackOnChangeNoArgs += callback;
+		}
+
+		public void removeListener( OnProfileChange callback )
+		{
+			m_callbackOnChangeNoArgs -= callback;
 		}
 
 		void onProfileUpdate( SocialProfile profile )

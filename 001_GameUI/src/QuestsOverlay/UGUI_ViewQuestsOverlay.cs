@@ -125,7 +125,7 @@ namespace QuestsOverlay
             {
                 m_questsVisible = show;
 
-                Sounds.SoundsManager.Get.playGUISound(show ? Sounds.GUISound.notification_show : Sounds.GUISound.notification_hide, null);
+                Sounds.SoundsManager.Get.playGUISound(show ? Sounds.GUISound.NOTIFICATION_SHOW : Sounds.GUISound.NOTIFICATION_HIDE, null);
 
                 if (show)
                 {

@@ -352,6 +352,13 @@ namespace SimpleStateMachine
                         finishState(current);                        
                     }
                 }                
+
+                // The loop stops at the last state without looking at it, so a state reached at
+                // the bottom of the stack is unfrozen here.
+                if (m_stackedStates.Count == 1 && m_stackedStates[0] == state && state.isFrozen())
+                {
+                    unfreezeState(state);
+                }
             }
         }
 

@@ -22,7 +22,7 @@ namespace UGUI
 			invalidateProperties();
 		}
 		
-		public void addWeight(UGUI_Component child, int weight)
+		public void addWeight(UGUI_Component child, int weight = 0)
 		{
 			m_weights[child]=weight;
 			m_dirtyChildrenOrder=true;

@@ -10,6 +10,11 @@ namespace UGUI
 	{
 		public UGUI_Manager m_layout_manager = null;
 		public string m_name;
+		// Window state names; a display element drawn in one state names it in m_state.
+		public const string state_up = "up";
+		public const string state_down = "down";
+		public const string state_over = "over";
+		public const string state_disabled = "disabled";
 		private string m_window_state;
 		protected bool m_dirty_window_state = false;
 		protected int m_window_id = -1;

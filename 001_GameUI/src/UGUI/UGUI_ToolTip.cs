@@ -116,7 +116,7 @@ namespace UGUI
 
             addChild(m_label_tip);
             // Registered as a weighted child of the box so the label takes part in the box layout.
-            addWeight(m_label_tip, 0);
+            addWeight(m_label_tip);
         }
 
         /// <summary>

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using Items;
 using ClientConnection;
+using EnumTypes = ClientConnection.EnumTypes;
+using Modifiers = Items.Modifiers;
 
 namespace WeaponUpgrades
 {

@@ -1,4 +1,4 @@
-// The engine's stand-in: Application, PlayerPrefs (kept in a file), Screen, Input (set by the caller), SystemInfo.
+// The engine's stand-in: Application, PlayerPrefs (kept in a file), Screen, SystemInfo.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -17,48 +17,38 @@ namespace UnityEngine
 		public static event LogCallback logMessageReceived;
 		internal static void RaiseLog(string text, LogType type, Exception e) { logMessageReceived?.Invoke(text, e != null ? e.StackTrace ?? "" : Environment.StackTrace, type); }
 		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return false; } }
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string version { get; set; } = "1.0";
 		public static string unityVersion { get { return "5.6.0f1"; } }
-		public static string bundleIdentifier { get { return identifier; } }
-		public static string identifier { get; set; } = "game.client";
-		public static string productName { get; set; } = "GameClient";
-		public static string companyName { get; set; } = "";
+		public static string bundleIdentifier { get; set; } = "game.client";
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
-		public static string dataPath { get { return AppContext.BaseDirectory; } }
-		public static string streamingAssetsPath { get { return Path.Combine(AppContext.BaseDirectory, "StreamingAssets"); } }
 		static string s_PersistentDataPath;
-		// Can be set (e.g. by a test) before first use; by default a folder under the user's local data.
+		// May be set (by the start or a test) before first use; else $GAMECLIENT_DATA, else a folder under the user's local data.
 		public static string persistentDataPath
 		{
 			get
 			{
 				if (s_PersistentDataPath == null)
-					s_PersistentDataPath = Environment.GetEnvironmentVariable("GAMECLIENT_DATA") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), productName);
+					s_PersistentDataPath = Environment.GetEnvironmentVariable("GAMECLIENT_DATA") ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "GameClient");
 				Directory.CreateDirectory(s_PersistentDataPath);
 				return s_PersistentDataPath;
 			}
-			set { s_PersistentDataPath = value; }
+			set { s_PersistentDataPath = value; PlayerPrefs.s_Values = null; }
 		}
-		public static string temporaryCachePath { get { return Path.GetTempPath(); } }
-		public static bool isQuitting { get; private set; }
-		public static void Quit() { if (isQuitting) return; isQuitting = true; EngineLoop.Broadcast("OnApplicationQuit"); }
-		// Opens nothing: there is no browser in this host.
+		static bool s_Quitting;
+		public static void Quit() { if (s_Quitting) return; s_Quitting = true; EngineLoop.Broadcast("OnApplicationQuit"); }
+		// There is no browser and no web page around this host: these reach nothing.
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
-		// There is no web page around this host: the calls reach nothing.
 		public static void ExternalCall(string functionName, params object[] args) { }
 		public static void ExternalEval(string script) { }
 	}
 
-	// Key/value preferences, kept in a plain file under Application.persistentDataPath.
+	// Key/value preferences, kept in a plain file (playerprefs.txt) under Application.persistentDataPath.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, string> s_Values;
+		internal static Dictionary<string, string> s_Values;
 		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "playerprefs.txt"); } }
 		static Dictionary<string, string> Values
 		{
@@ -77,26 +67,18 @@ namespace UnityEngine
 		}
 		static void Set(string key, string v) { Values[key] = v; Save(); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out var v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out var r) ? r : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0f) { return Values.TryGetValue(key, out var v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out var r) ? r : defaultValue; }
 		public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out var v) ? v : defaultValue; }
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static void Save() { File.WriteAllLines(FilePath, Values.Select(kv => Uri.EscapeDataString(kv.Key) + "=" + Uri.EscapeDataString(kv.Value))); }
-		internal static void Reload() { s_Values = null; }
 	}
 
-	public struct Resolution
-	{
-		public int width, height, refreshRate;
-		public override string ToString() { return width + " x " + height + " @ " + refreshRate + "Hz"; }
-	}
-	public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation, Landscape = 3 }
+	public struct Resolution { public int width, height, refreshRate; }
 	public sealed class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 
+	// The screen's size can be set (SetResolution, or width/height by the start or a test); nothing is shown.
 	public static class Screen
 	{
 		public static int width { get; set; } = 1280;
@@ -104,29 +86,15 @@ namespace UnityEngine
 		public static float dpi { get; set; } = 96f;
 		public static bool fullScreen { get; set; }
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
-		public static bool autorotateToPortrait { get; set; }
-		public static bool autorotateToPortraitUpsideDown { get; set; }
-		public static bool autorotateToLandscapeLeft { get; set; } = true;
-		public static bool autorotateToLandscapeRight { get; set; } = true;
 		public static Resolution currentResolution { get { return new Resolution { width = width, height = height, refreshRate = 60 }; } }
 		public static Resolution[] resolutions { get { return new[] { currentResolution }; } }
-		public static Rect safeArea { get { return new Rect(0, 0, width, height); } }
 		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
-		public static void SetResolution(int w, int h, bool full, int preferredRefreshRate) { SetResolution(w, h, full); }
 	}
 
 	public static class SystemInfo
 	{
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static string deviceModel { get { return "PC"; } }
-		public static string deviceName { get { return Environment.MachineName; } }
-		public static string deviceUniqueIdentifier { get { return Environment.MachineName.GetHashCode().ToString("x8"); } }
-		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes >> 20); } }
-		public static int graphicsMemorySize { get { return 512; } }
-		public static int processorCount { get { return Environment.ProcessorCount; } }
-		public static string graphicsDeviceName { get { return "None"; } }
 		public static bool supportsImageEffects { get { return false; } }
-		public static bool supportsRenderTextures { get { return false; } }
 	}
 }

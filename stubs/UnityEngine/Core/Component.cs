@@ -1,4 +1,4 @@
-// The engine's stand-in: Component, Behaviour and MonoBehaviour (life by reflection, coroutines, Invoke).
+// The engine's stand-in: Component, Behaviour and MonoBehaviour (life called by reflection, coroutines).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -13,28 +13,20 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_GameObject; } }
 		public Transform transform { get { return m_GameObject?.m_Transform; } }
 		public override string name { get { return m_GameObject?.name; } set { if (m_GameObject != null) m_GameObject.name = value; } }
-		public string tag { get { return m_GameObject.tag; } set { m_GameObject.tag = value; } }
 		public bool CompareTag(string t) { return m_GameObject.CompareTag(t); }
 
 		public T GetComponent<T>() { return m_GameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return m_GameObject.GetComponent(type); }
 		public Component GetComponent(string type) { return m_GameObject.GetComponent(type); }
-		public bool TryGetComponent<T>(out T component) { return m_GameObject.TryGetComponent(out component); }
 		public T[] GetComponents<T>() { return m_GameObject.GetComponents<T>(); }
 		public Component[] GetComponents(Type type) { return m_GameObject.GetComponents(type); }
 		public void GetComponents<T>(List<T> results) { m_GameObject.GetComponents(results); }
-		public T GetComponentInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentInChildren<T>(includeInactive); }
-		public Component GetComponentInChildren(Type type, bool includeInactive = false) { return m_GameObject.GetComponentInChildren(type, includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInChildren<T>(includeInactive); }
 		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results) { m_GameObject.GetComponentsInChildren(includeInactive, results); }
 		public void GetComponentsInChildren<T>(List<T> results) { m_GameObject.GetComponentsInChildren(results); }
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) { return m_GameObject.GetComponentsInChildren(type, includeInactive); }
 		public T GetComponentInParent<T>() { return m_GameObject.GetComponentInParent<T>(); }
 		public Component GetComponentInParent(Type type) { return m_GameObject.GetComponentInParent(type); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return m_GameObject.GetComponentsInParent<T>(includeInactive); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_GameObject.SendMessage(methodName, value, options); }
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_GameObject.BroadcastMessage(methodName, parameter, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_GameObject.SendMessageUpwards(methodName, value, options); }
 
 		internal override void OnDestroyObject()
 		{
@@ -59,7 +51,6 @@ namespace UnityEngine
 		internal static readonly List<MonoBehaviour> s_Live = new List<MonoBehaviour>();
 		internal bool m_Awoken, m_OnEnabled, m_Started, m_Dead;
 		internal readonly List<Coroutine> m_Coroutines = new List<Coroutine>();
-		public bool useGUILayout { get; set; } = true;
 
 		internal override void Init(GameObject go) { base.Init(go); s_Live.Add(this); }
 
@@ -84,7 +75,6 @@ namespace UnityEngine
 			if (m_OnEnabled) { m_OnEnabled = false; Messages.Call(this, "OnDisable"); }
 			m_Dead = true;
 			StopAllCoroutines();
-			EngineLoop.CancelInvokes(this);
 			if (m_Awoken) Messages.Call(this, "OnDestroy");
 			s_Live.Remove(this);
 		}
@@ -95,7 +85,7 @@ namespace UnityEngine
 			var co = new Coroutine(this, routine);
 			if (m_Dead || m_GameObject == null || !m_GameObject.activeInHierarchy)
 			{
-				Debug.LogWarning("Coroutine couldn't be started because the the game object '" + name + "' is inactive!");
+				Debug.LogWarning("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
 				co.m_Done = true;
 				return co;
 			}
@@ -111,18 +101,10 @@ namespace UnityEngine
 			co.m_Name = methodName;
 			return co;
 		}
-		[Obsolete] public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 		public void StopCoroutine(IEnumerator routine) { foreach (var c in m_Coroutines.ToArray()) if (c.m_Root == routine) c.Stop(); }
 		public void StopCoroutine(Coroutine routine) { routine?.Stop(); }
 		public void StopCoroutine(string methodName) { foreach (var c in m_Coroutines.ToArray()) if (c.m_Name == methodName) c.Stop(); }
 		public void StopAllCoroutines() { foreach (var c in m_Coroutines.ToArray()) c.Stop(); }
 
-		public void Invoke(string methodName, float time) { EngineLoop.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineLoop.CancelInvokes(this); }
-		public void CancelInvoke(string methodName) { EngineLoop.CancelInvokes(this, methodName); }
-		public bool IsInvoking() { return EngineLoop.IsInvoking(this, null); }
-		public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

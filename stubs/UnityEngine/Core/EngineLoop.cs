@@ -8,14 +8,13 @@ using System.Linq;
 namespace UnityEngine
 {
 	// The start calls EngineLoop.RunFrame(deltaTime) once per frame: it advances Time, runs Start for new
-	// behaviours, due Invokes, Update, coroutines, LateUpdate, end-of-frame coroutines, then pending Destroys.
+	// behaviours, delayed Destroys, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, end-of-frame
+	// coroutines, then the Destroys asked during the frame.
 	public static class EngineLoop
 	{
 		internal static bool InFrame;
 		internal static readonly List<Object> s_PendingDestroy = new List<Object>();
 		static readonly List<(float at, Action act)> s_Timers = new List<(float, Action)>();
-		class InvokeEntry { public MonoBehaviour target; public string method; public float at, repeat; }
-		static readonly List<InvokeEntry> s_Invokes = new List<InvokeEntry>();
 
 		public static void RunFrame(float deltaTime)
 		{
@@ -70,25 +69,15 @@ namespace UnityEngine
 				Call(live, "OnGUI");
 			}
 		}
-		internal static void Broadcast(string method, object arg = null)
+		internal static void Broadcast(string method)
 		{
-			foreach (var b in MonoBehaviour.s_Live.ToArray()) if (!b.m_Dead) Messages.Call(b, method, arg, arg != null);
+			foreach (var b in MonoBehaviour.s_Live.ToArray()) if (!b.m_Dead) Messages.Call(b, method);
 		}
 		static void RunTimers()
 		{
 			foreach (var t in s_Timers.Where(t => t.at <= Time.time).ToArray()) { s_Timers.Remove(t); t.act(); }
-			foreach (var i in s_Invokes.ToArray())
-			{
-				if (i.at > Time.time || !s_Invokes.Contains(i)) continue;
-				if (i.target.m_Dead) { s_Invokes.Remove(i); continue; }
-				if (i.repeat > 0f) i.at += i.repeat; else s_Invokes.Remove(i);
-				if (i.target.isActiveAndEnabled || i.repeat <= 0f) Messages.Call(i.target, i.method);
-			}
 		}
 		internal static void After(float seconds, Action act) { s_Timers.Add((Time.time + seconds, act)); }
-		internal static void AddInvoke(MonoBehaviour b, string method, float time, float repeat) { s_Invokes.Add(new InvokeEntry { target = b, method = method, at = Time.time + time, repeat = repeat }); }
-		internal static void CancelInvokes(MonoBehaviour b, string method = null) { s_Invokes.RemoveAll(i => i.target == (object)b && (method == null || i.method == method)); }
-		internal static bool IsInvoking(MonoBehaviour b, string method) { return s_Invokes.Any(i => i.target == (object)b && (method == null || i.method == method)); }
 	}
 
 	public static class Time
@@ -96,28 +85,21 @@ namespace UnityEngine
 		static readonly Stopwatch s_Clock = Stopwatch.StartNew();
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float timeSinceLevelLoad { get { return time; } }
-		public static float fixedTime { get { return time; } }
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float smoothDeltaTime { get { return deltaTime; } }
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static float timeScale { get; set; } = 1f;
 		public static int frameCount { get; private set; }
 		public static float realtimeSinceStartup { get { return (float)s_Clock.Elapsed.TotalSeconds; } }
 		internal static void Advance(float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt; unscaledTime += dt;
-			deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
+			unscaledDeltaTime = dt;
+			deltaTime = Math.Min(dt, 1f / 3f) * timeScale;
 			time += deltaTime;
 		}
 	}
 
 	public class YieldInstruction { }
 	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public sealed class WaitForSeconds : YieldInstruction
 	{
 		internal float m_Seconds;
@@ -130,31 +112,16 @@ namespace UnityEngine
 		public bool MoveNext() { return keepWaiting; }
 		public virtual void Reset() { }
 	}
-	public sealed class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		readonly float m_Until;
-		public WaitForSecondsRealtime(float time) { m_Until = Time.realtimeSinceStartup + time; }
-		public override bool keepWaiting { get { return Time.realtimeSinceStartup < m_Until; } }
-	}
 	public sealed class WaitUntil : CustomYieldInstruction
 	{
 		readonly Func<bool> m_Predicate;
 		public WaitUntil(Func<bool> predicate) { m_Predicate = predicate; }
 		public override bool keepWaiting { get { return !m_Predicate(); } }
 	}
-	public sealed class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> m_Predicate;
-		public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-		public override bool keepWaiting { get { return m_Predicate(); } }
-	}
+	// What is loaded here is there at once: an operation is done as soon as it is made.
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone { get; internal set; } = true;
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
-		public event Action<AsyncOperation> completed { add { value(this); } remove { } }
+		public bool isDone { get { return true; } }
 	}
 
 	// A running coroutine: a stack of nested IEnumerators and what the top one waits for.
@@ -168,7 +135,6 @@ namespace UnityEngine
 		int m_StepFrame = -1;
 		float m_WaitUntil = -1f;
 		Coroutine m_WaitFor;
-		AsyncOperation m_WaitOp;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { m_Owner = owner; m_Root = routine; m_Stack.Push(routine); }
 		internal void Stop() { m_Done = true; m_Owner.m_Coroutines.Remove(this); }
@@ -179,7 +145,6 @@ namespace UnityEngine
 			m_StepFrame = Time.frameCount;
 			if (m_WaitUntil >= 0f) { if (Time.time < m_WaitUntil) return; m_WaitUntil = -1f; }
 			if (m_WaitFor != null) { if (!m_WaitFor.m_Done) return; m_WaitFor = null; }
-			if (m_WaitOp != null) { if (!m_WaitOp.isDone) return; m_WaitOp = null; }
 			if (m_EndOfFrame && !endOfFrame) return;
 			m_EndOfFrame = false;
 			while (!m_Done)
@@ -199,7 +164,7 @@ namespace UnityEngine
 				if (cur is IEnumerator nested) { m_Stack.Push(nested); continue; }
 				if (cur is WaitForSeconds w) m_WaitUntil = Time.time + w.m_Seconds;
 				else if (cur is Coroutine c) { if (c.m_Done) continue; m_WaitFor = c; }
-				else if (cur is AsyncOperation op) { if (op.isDone) continue; m_WaitOp = op; }
+				else if (cur is AsyncOperation) continue;
 				else if (cur is WaitForEndOfFrame) m_EndOfFrame = true;
 				return;
 			}

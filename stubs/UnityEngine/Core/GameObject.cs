@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
@@ -15,14 +14,16 @@ namespace UnityEngine
 		internal Transform m_Transform;
 		internal bool m_ActiveSelf = true;
 		internal bool m_Placeholder, m_DontDestroyOnLoad;
+		// A prefab asset: not in the scene, its behaviours not woken; Instantiate makes a live copy.
+		internal bool m_Asset;
 
 		public GameObject() : this("New Game Object") { }
-		public GameObject(string name) : this(name, false, true) { }
-		public GameObject(string name, params Type[] components) : this(name, components.Contains(typeof(RectTransform)), true)
+		public GameObject(string name) : this(name, false) { }
+		public GameObject(string name, params Type[] components) : this(name, components.Contains(typeof(RectTransform)))
 		{
 			foreach (var t in components) AddComponent(t);
 		}
-		internal GameObject(string name, bool rect, bool wake)
+		internal GameObject(string name, bool rect)
 		{
 			this.name = name;
 			m_Transform = rect ? new RectTransform() : new Transform();
@@ -37,18 +38,14 @@ namespace UnityEngine
 			if (asset) s_All.Remove(g);
 			return g;
 		}
-		// A prefab asset: not in the scene, its behaviours not woken; Instantiate makes a live copy.
-		internal bool m_Asset;
 
 		public Transform transform { get { return m_Transform; } }
 		public GameObject gameObject { get { return this; } }
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
 		public bool isStatic { get; set; }
-		public Scene scene { get { return SceneManager.GetActiveScene(); } }
 		public bool activeSelf { get { return m_ActiveSelf; } }
 		public bool activeInHierarchy { get { return m_ActiveSelf && !m_Destroyed && (m_Transform.m_Parent == null ? !m_Asset : m_Transform.m_Parent.gameObject.activeInHierarchy); } }
-		[Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public bool CompareTag(string t) { return tag == t; }
 
 		public void SetActive(bool value)
@@ -72,7 +69,6 @@ namespace UnityEngine
 			return null;
 		}
 		public Component GetComponent(string type) { return m_Components.FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type); }
-		public bool TryGetComponent<T>(out T component) { component = GetComponent<T>(); return component != null; }
 		public T[] GetComponents<T>() { return m_Components.OfType<T>().ToArray(); }
 		public Component[] GetComponents(Type type) { return m_Components.Where(type.IsInstanceOfType).ToArray(); }
 		public void GetComponents<T>(List<T> results) { results.Clear(); results.AddRange(m_Components.OfType<T>()); }
@@ -93,7 +89,6 @@ namespace UnityEngine
 			var found = Parents(false).SelectMany(g => g.m_Components).FirstOrDefault(type.IsInstanceOfType);
 			return found ?? (m_Placeholder ? GetComponent(type) : null);
 		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) { return Parents(includeInactive).SelectMany(g => g.m_Components).OfType<T>().ToArray(); }
 
 		internal IEnumerable<GameObject> Tree(bool includeInactive)
 		{
@@ -159,32 +154,8 @@ namespace UnityEngine
 			}
 			return s_All.FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return s_All.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy); }
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return s_All.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			var g = new GameObject(type.ToString());
-			g.AddComponent<MeshFilter>().mesh = new Mesh { name = type.ToString() };
-			g.AddComponent<MeshRenderer>();
-			return g;
-		}
-
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { Messages.Send(m_Components, methodName, value); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var g in Tree(false).ToArray()) Messages.Send(g.m_Components, methodName, parameter);
-		}
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var g in Parents(false).ToArray()) Messages.Send(g.m_Components, methodName, value);
-		}
 	}
-
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
 	// Calls, by reflection, the methods of a given name that behaviours declare (private or public).
 	internal static class Messages
@@ -210,15 +181,6 @@ namespace UnityEngine
 				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); return null; }
 			}
 			return null;
-		}
-		internal static void Send(List<Component> comps, string name, object arg)
-		{
-			foreach (var c in comps.ToArray())
-				if (c is MonoBehaviour mb && !Object.IsNull(mb))
-				{
-					var r = Call(mb, name, arg, arg != null);
-					if (r is IEnumerator e) mb.StartCoroutine(e);
-				}
 		}
 	}
 }

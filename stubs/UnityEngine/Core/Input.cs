@@ -1,5 +1,4 @@
 // The engine's stand-in: Input, whose state the caller sets (no device is read), Touch and KeyCode.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -10,46 +9,32 @@ namespace UnityEngine
 		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
 		Delete = 127, UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-		F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
 		RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
 		Mouse0 = 323, Mouse1, Mouse2
 	}
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum TouchType { Direct, Indirect, Stylus }
 
 	public struct Touch
 	{
 		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
-		public Vector2 rawPosition { get; set; }
-		public Vector2 deltaPosition { get; set; }
-		public float deltaTime { get; set; }
-		public int tapCount { get; set; }
 		public TouchPhase phase { get; set; }
-		public TouchType type { get; set; }
 	}
 
-	// Nothing reads a device here: a caller (the start, a test) sets what is held or pressed this frame.
+	// Nothing reads a device here: a caller (the start, a test) sets what is held, pressed or touched.
 	public static class Input
 	{
 		static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>(), s_Down = new HashSet<KeyCode>(), s_Up = new HashSet<KeyCode>();
 		static readonly HashSet<string> s_Buttons = new HashSet<string>();
 		static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
 		public static Vector3 mousePosition { get; set; }
-		public static Vector2 mouseScrollDelta { get; set; }
 		public static Touch[] touches { get; set; } = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
 		public static bool multiTouchEnabled { get; set; } = true;
 		public static bool simulateMouseWithTouches { get; set; } = true;
-		public static bool touchSupported { get { return false; } }
-		public static bool mousePresent { get { return true; } }
-		public static Vector3 acceleration { get; set; }
-		public static string inputString { get; set; } = "";
-		public static bool anyKey { get { return s_Held.Count > 0; } }
 		public static bool anyKeyDown { get { return s_Down.Count > 0; } }
-		public static Touch GetTouch(int index) { return touches[index]; }
 
-		// Sets a key (or mouse button, as KeyCode.Mouse0..2) down or up; Down/Up hold for the next frame only.
+		// A key (or mouse button, as KeyCode.Mouse0..2) goes down or up; GetKeyDown/GetMouseButtonUp see it during the next frame.
 		public static void SetKey(KeyCode key, bool held)
 		{
 			if (held && s_Held.Add(key)) s_Down.Add(key);
@@ -57,22 +42,14 @@ namespace UnityEngine
 		}
 		public static void SetButton(string name, bool held) { if (held) s_Buttons.Add(name); else s_Buttons.Remove(name); }
 		public static void SetAxis(string name, float value) { s_Axes[name] = value; }
-		// Called by the frame loop at the end of each frame: the pressed/released edges are over.
 		internal static void EndFrame() { s_Down.Clear(); s_Up.Clear(); }
 
 		public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }
-		public static bool GetKeyUp(KeyCode key) { return s_Up.Contains(key); }
-		public static bool GetKey(string name) { return Enum.TryParse(name, true, out KeyCode k) && GetKey(k); }
-		public static bool GetKeyDown(string name) { return Enum.TryParse(name, true, out KeyCode k) && GetKeyDown(k); }
-		public static bool GetKeyUp(string name) { return Enum.TryParse(name, true, out KeyCode k) && GetKeyUp(k); }
 		public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButtonUp(int button) { return s_Up.Contains(KeyCode.Mouse0 + button); }
 		public static bool GetButton(string name) { return s_Buttons.Contains(name); }
-		public static bool GetButtonDown(string name) { return s_Buttons.Contains(name); }
-		public static bool GetButtonUp(string name) { return false; }
 		public static float GetAxis(string name) { return s_Axes.TryGetValue(name, out var v) ? v : 0f; }
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 	}
 }

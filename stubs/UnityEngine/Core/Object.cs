@@ -105,7 +105,7 @@ namespace UnityEngine
 		{
 			for (; t != null && t != typeof(object) && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
 				foreach (var f in t.GetFields(All))
-					if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && IsSerializable(f.FieldType, 0))
+					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && IsSerializable(f.FieldType, 0))
 						yield return f;
 		}
 
@@ -116,7 +116,7 @@ namespace UnityEngine
 			if (t.IsArray) return t.GetArrayRank() == 1 && IsSerializable(t.GetElementType(), depth + 1);
 			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) return IsSerializable(t.GetGenericArguments()[0], depth + 1);
 			if (t.Assembly == typeof(object).Assembly || t.IsGenericType || t.IsAbstract) return false;
-			return t.IsValueType || (t.Attributes & TypeAttributes.Serializable) != 0;
+			return t.IsValueType || t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
 		internal static object New(Type t)
@@ -170,7 +170,7 @@ namespace UnityEngine
 
 		static GameObject CopyObjects(GameObject src, Transform parent, Dictionary<Object, Object> map)
 		{
-			var dst = new GameObject(src.name, src.transform is RectTransform, false);
+			var dst = new GameObject(src.name, src.transform is RectTransform);
 			dst.m_Placeholder = src.m_Placeholder;
 			dst.m_ActiveSelf = src.m_ActiveSelf;
 			dst.tag = src.tag; dst.layer = src.layer;

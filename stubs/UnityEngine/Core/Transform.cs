@@ -16,10 +16,9 @@ namespace UnityEngine
 		Vector3 m_LocalScale = Vector3.one;
 
 		internal Transform() { }
-		public bool hasChanged { get; set; }
-		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; hasChanged = true; } }
-		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; hasChanged = true; } }
-		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; hasChanged = true; } }
+		public Vector3 localPosition { get { return m_LocalPosition; } set { m_LocalPosition = value; } }
+		public Quaternion localRotation { get { return m_LocalRotation; } set { m_LocalRotation = value; } }
+		public Vector3 localScale { get { return m_LocalScale; } set { m_LocalScale = value; } }
 		public Vector3 localEulerAngles { get { return m_LocalRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 position
 		{
@@ -72,7 +71,6 @@ namespace UnityEngine
 			m_Parent?.m_Children.Remove(this);
 			m_Parent = IsNull(p) ? null : p;
 			m_Parent?.m_Children.Add(this);
-			hasChanged = true;
 		}
 		internal void CopyFrom(Transform t)
 		{
@@ -91,7 +89,6 @@ namespace UnityEngine
 			m_Destroyed = true;
 		}
 		public void DetachChildren() { foreach (var c in m_Children.ToArray()) c.SetParent(null); }
-		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t.m_Parent) if (t == p) return true; return false; }
 		public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
 		public void SetSiblingIndex(int index)
 		{
@@ -100,7 +97,6 @@ namespace UnityEngine
 			l.Remove(this);
 			l.Insert(Mathf.Clamp(index, 0, l.Count), this);
 		}
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
 		public Transform Find(string n)
@@ -116,21 +112,12 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		[Obsolete] public Transform FindChild(string n) { return Find(n); }
 
 		public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
 		public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
-		public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
 		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 TransformDirection(float x, float y, float z) { return TransformDirection(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-		public Vector3 TransformVector(Vector3 v) { return localToWorldMatrix.MultiplyVector(v); }
-		public Vector3 InverseTransformVector(Vector3 v) { return worldToLocalMatrix.MultiplyVector(v); }
 
 		public void Translate(Vector3 t, Space relativeTo = Space.Self) { position += relativeTo == Space.World ? t : TransformDirection(t); }
-		public void Translate(float x, float y, float z, Space relativeTo = Space.Self) { Translate(new Vector3(x, y, z), relativeTo); }
-		public void Translate(Vector3 t, Transform relativeTo) { position += relativeTo != null ? relativeTo.TransformDirection(t) : t; }
 		public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
 		{
 			var q = Quaternion.Euler(eulers);
@@ -142,12 +129,6 @@ namespace UnityEngine
 		{
 			if (relativeTo == Space.Self) localRotation = m_LocalRotation * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
-		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
-		{
-			var q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
 		public void LookAt(Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
@@ -162,7 +143,6 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public enum Axis { Horizontal, Vertical }
-		public enum Edge { Left, Right, Top, Bottom }
 		Vector2 m_AnchorMin = new Vector2(0.5f, 0.5f), m_AnchorMax = new Vector2(0.5f, 0.5f), m_Pivot = new Vector2(0.5f, 0.5f), m_SizeDelta = new Vector2(100f, 100f);
 
 		internal void CopyRect(RectTransform s) { m_AnchorMin = s.m_AnchorMin; m_AnchorMax = s.m_AnchorMax; m_Pivot = s.m_Pivot; m_SizeDelta = s.m_SizeDelta; }
@@ -188,11 +168,6 @@ namespace UnityEngine
 			get { return (Vector2)localPosition - AnchorReference; }
 			set { var r = AnchorReference; localPosition = new Vector3(value.x + r.x, value.y + r.y, localPosition.z); }
 		}
-		public Vector3 anchoredPosition3D
-		{
-			get { var a = anchoredPosition; return new Vector3(a.x, a.y, localPosition.z); }
-			set { anchoredPosition = value; localPosition = new Vector3(localPosition.x, localPosition.y, value.z); }
-		}
 		public Rect rect
 		{
 			get
@@ -217,16 +192,6 @@ namespace UnityEngine
 			var ps = ParentSize; int i = (int)axis;
 			var sd = m_SizeDelta; sd[i] = size - ps[i] * (m_AnchorMax[i] - m_AnchorMin[i]); m_SizeDelta = sd;
 		}
-		public void SetInsetAndSizeFromParentEdge(Edge edge, float inset, float size)
-		{
-			int i = edge == Edge.Top || edge == Edge.Bottom ? 1 : 0;
-			bool end = edge == Edge.Top || edge == Edge.Right;
-			float a = end ? 1f : 0f;
-			var amin = m_AnchorMin; amin[i] = a; var amax = m_AnchorMax; amax[i] = a;
-			m_AnchorMin = amin; m_AnchorMax = amax;
-			var sd = m_SizeDelta; sd[i] = size; m_SizeDelta = sd;
-			var ap = anchoredPosition; ap[i] = end ? -inset - size * (1f - m_Pivot[i]) : inset + size * m_Pivot[i]; anchoredPosition = ap;
-		}
 		public void GetLocalCorners(Vector3[] corners)
 		{
 			var r = rect;
@@ -239,6 +204,5 @@ namespace UnityEngine
 			var m = localToWorldMatrix;
 			for (int i = 0; i < 4; i++) corners[i] = m.MultiplyPoint3x4(corners[i]);
 		}
-		public void ForceUpdateRectTransforms() { }
 	}
 }

@@ -12,6 +12,7 @@ public enum EDuelState
 	PLAYING,
 	RESULTS,
 	FINISHED,
-	QUIT
+	QUIT,
+	LEFT_DUEL
 }
 }
