@@ -231,7 +231,7 @@ namespace GameStates
 			if (other == null) Debug.LogWarning("--------other player is empty!");
 			// Counts as finished only when the opponent's state is past CLICKED_ENDED; a missing
 			// opponent description counts as not finished.
-			return other != null && other.state > EnumTypes.EMultiplayerPlayerState.CLICKED_ENDED;
+			return other != null && (EnumTypes.EMultiplayerPlayerState)other.state > EnumTypes.EMultiplayerPlayerState.CLICKED_ENDED;
 		}
 
         void updateTask()

@@ -148,8 +148,8 @@ namespace GameUI
             else
             {
                 // We have the delay always running and the float animation after it with the specified duration
-                GameUI.Sounds.GUISound sound = counterInfo.shortNumberCounterSound ? GameUI.Sounds.GUISound.MUSIC_SCORES_COUNTER_SHORT : GameUI.Sounds.GUISound.MUSIC_SCORES_COUNTER;
-				GameUI.Sounds.SoundConfig soundConfig = new GameUI.Sounds.SoundConfig();
+                Sounds.GUISound sound = counterInfo.shortNumberCounterSound ? Sounds.GUISound.MUSIC_SCORES_COUNTER_SHORT : Sounds.GUISound.MUSIC_SCORES_COUNTER;
+				Sounds.SoundConfig soundConfig = new Sounds.SoundConfig();
 				soundConfig.destroyOnLeaveLocation = false;
 				soundConfig.destroyIfPlayedDuringSameFrame = true;
                 soundConfig.ignoreFilterEffects = true;
@@ -162,7 +162,7 @@ namespace GameUI
                 // Callback stops the sound that was being played if it's still on
                 UGUI_Animator.OnFinish onFinish = () =>
 				{
-					GameUI.Sounds.SoundsManager.Get.forceStop( counterSound );
+					Sounds.SoundsManager.Get.forceStop( counterSound );
 				};
 
                 // Counter animation

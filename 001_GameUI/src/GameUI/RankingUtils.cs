@@ -4,6 +4,7 @@ using System.Linq;
 using Locations;
 using ClientConnection;
 using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
 using Model;
 using GameUI;
 

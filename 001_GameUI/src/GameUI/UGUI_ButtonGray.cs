@@ -41,7 +41,7 @@ namespace GameUI
 			// can swap the image on hover and press; a new state needs a matching tag string.
 			UGUI.UGUI_DisplayElementResizableBitmap bitmapUP = new UGUI.UGUI_DisplayElementResizableBitmap();
 			bitmapUP.m_state = "up";
-			bitmapUP.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel");
+			bitmapUP.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel");
 			bitmapUP.m_rectangle = new Rect(0f, 0f, 188f, 58f);
 			bitmapUP.m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter;
 			bitmapUP.m_rule_v = UGUI.UGUI_Component.EPositioning.eCenter;
@@ -55,7 +55,7 @@ namespace GameUI
 			// at the rectangle's origin rather than being centred.
 			UGUI.UGUI_DisplayElementResizableBitmap bitmapOVER = new UGUI.UGUI_DisplayElementResizableBitmap();
 			bitmapOVER.m_state = "over";
-			bitmapOVER.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel_hover");
+			bitmapOVER.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel_hover");
 			bitmapOVER.m_rectangle = new Rect(0f, 0f, 188f, 58f);
 			bitmapOVER.m_rule_h = UGUI.UGUI_Component.EPositioning.eAbsolute;
 			bitmapOVER.m_rule_v = UGUI.UGUI_Component.EPositioning.eAbsolute;
@@ -69,7 +69,7 @@ namespace GameUI
 			// own size rather than stretching with the button.
 			UGUI.UGUI_DisplayElementResizableBitmap bitmapDOWN = new UGUI.UGUI_DisplayElementResizableBitmap();
 			bitmapDOWN.m_state = "down";
-			bitmapDOWN.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel_down");
+			bitmapDOWN.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/quest_hunt/button_cancel_down");
 			bitmapDOWN.m_rectangle = new Rect(0f, 0f, 188f, 58f);
 			bitmapDOWN.m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter;
 			bitmapDOWN.m_rule_v = UGUI.UGUI_Component.EPositioning.eCenter;

@@ -1,4 +1,5 @@
 using UGUI;
+using SimpleGraphics;
 using UnityEngine;
 using Model;
 

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UGUI;
+using RuleDescription = UGUI.UGUI_RelativeLayout.RuleDescription;
 
 namespace GameUI
 {

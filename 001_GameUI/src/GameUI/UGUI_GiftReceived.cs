@@ -36,7 +36,7 @@ namespace GameUI{
 			m_window.padding_bottom = 8f;
 			// A 3x3 bitmap keeps the 10-pixel borders unscaled and stretches only the middle, so
 			// the window can change size without distorting its corners.
-			m_window.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/window_bg") as Texture2D, m_rectangle = new Rect(0f, 0f, 0f, 0f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 10f, const_right = 10f, const_top = 10f, const_bottom = 10f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
+			m_window.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/window_bg"), m_rectangle = new Rect(0f, 0f, 0f, 0f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 10f, const_right = 10f, const_top = 10f, const_bottom = 10f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
 			// Zero offsets on both center rules keep the window in the middle of the full-size
 			// popup whatever the screen size.
 			addRule(m_window, new RuleDescription(){h_rule = UGUI_Component.EPositioning.eCenter, v_rule = UGUI_Component.EPositioning.eCenter, h_param = 0f, v_param = 0f});
@@ -47,7 +47,7 @@ namespace GameUI{
 			m_box_title.height = 60f;
 			// The pattern texture tiles both ways across the title bar instead of stretching, so
 			// its look holds at any window width.
-			m_box_title.addDisplayElement(new UGUI_DisplayElementResizableBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/pattern") as Texture2D, m_rectangle = new Rect(0f, 0f, 100f, 100f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = true, vertical_tiling = true}, false);
+			m_box_title.addDisplayElement(new UGUI_DisplayElementResizableBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/pattern"), m_rectangle = new Rect(0f, 0f, 100f, 100f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = true, vertical_tiling = true}, false);
 			m_label_title = new UGUI_Label();
 			m_box_title.addChild(m_label_title);
 			m_label_title.m_name = "m_label_title";
@@ -69,7 +69,7 @@ namespace GameUI{
 			m_icon_sender.m_name = "m_icon_sender";
 			m_icon_sender.width = 47f;
 			m_icon_sender.height = 48f;
-			m_icon_sender.addDisplayElement(new UGUI_DisplayElementBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/avatar_frame") as Texture2D, m_rectangle = new Rect(0f, 0f, 47f, 48f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute}, false);
+			m_icon_sender.addDisplayElement(new UGUI_DisplayElementBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/avatar_frame"), m_rectangle = new Rect(0f, 0f, 47f, 48f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute}, false);
 			// Offsets are measured from the window's padded top-left corner; the avatar at 79 and
 			// the description at 78 sit on nearly the same row.
 			m_window.addRule(m_icon_sender, new RuleDescription(){h_rule = UGUI_Component.EPositioning.eLeft, v_rule = UGUI_Component.EPositioning.eTop, h_param = 24f, v_param = 79f});
@@ -98,7 +98,7 @@ namespace GameUI{
 			m_gift_icon_wrapper.height = 90f;
 			// The 185x134 decoration is bigger than the 90x90 wrapper and centered on it, so it
 			// spreads past the wrapper's edges around the gift icon.
-			m_gift_icon_wrapper.addDisplayElement(new UGUI_DisplayElementBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/popup_buy_item_decoration") as Texture2D, m_rectangle = new Rect(0f, 0f, 185f, 134f), m_rule_h = UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI_Component.EPositioning.eCenter}, false);
+			m_gift_icon_wrapper.addDisplayElement(new UGUI_DisplayElementBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/popup_buy_item_decoration"), m_rectangle = new Rect(0f, 0f, 185f, 134f), m_rule_h = UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI_Component.EPositioning.eCenter}, false);
 			m_window.addRule(m_gift_icon_wrapper, new RuleDescription(){h_rule = UGUI_Component.EPositioning.eCenter, v_rule = UGUI_Component.EPositioning.eTop, h_param = 0f, v_param = 165f});
 			m_gift_icon = new UGUI_ViewItemWithAmount();
 			m_gift_icon_wrapper.addChild(m_gift_icon);
@@ -123,9 +123,9 @@ namespace GameUI{
 			m_button_give_back.show_text_outline = false;
 			// The display element with an empty state is the default look; the "down" and "over"
 			// elements take over on press and hover.
-			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button") as Texture2D, m_rectangle = new Rect(0f, 0f, 0f, 0f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
-			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = "down", icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_down") as Texture2D, m_rectangle = new Rect(0f, 0f, 100f, 100f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
-			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = "over", icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_hover") as Texture2D, m_rectangle = new Rect(0f, 0f, 320f, 54f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
+			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button"), m_rectangle = new Rect(0f, 0f, 0f, 0f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
+			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = "down", icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_down"), m_rectangle = new Rect(0f, 0f, 100f, 100f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
+			m_button_give_back.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = "over", icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_hover"), m_rectangle = new Rect(0f, 0f, 320f, 54f), m_rule_h = UGUI_Component.EPositioning.eAbsolute, m_rule_v = UGUI_Component.EPositioning.eAbsolute, const_left = 5f, const_right = 5f, const_top = 5f, const_bottom = 5f, m_width_mode = UGUI_Component.ESizeMode.ePercentage, m_height_mode = UGUI_Component.ESizeMode.ePercentage, horizontal_tiling = false, vertical_tiling = false}, false);
 			// A negative bottom offset lifts the button 30 pixels above the window's bottom edge.
 			m_window.addRule(m_button_give_back, new RuleDescription(){h_rule = UGUI_Component.EPositioning.eCenter, v_rule = UGUI_Component.EPositioning.eBottom, h_param = 0f, v_param = -30f});
 		}

@@ -32,7 +32,7 @@ namespace GameUI
 			m_exp_icon.y = 0f;
 			m_exp_icon.width_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
 			m_exp_icon.height_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
-			m_exp_icon.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/hud_new/hud_up_bar_level_icon");
+			m_exp_icon.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/hud_new/hud_up_bar_level_icon");
 			m_exp_icon.mode = UGUI.UGUI_Icon.EMode.eOriginal;
 			
 			m_exp_amount_label = new UGUI.UGUI_Label();
@@ -68,7 +68,7 @@ namespace GameUI
 			m_silver_icon.y = 0f;
 			m_silver_icon.width_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
 			m_silver_icon.height_mode = UGUI.UGUI_Component.ESizeMode.eWrap;
-			m_silver_icon.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/summary_new/coins_icon");
+			m_silver_icon.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/summary_new/coins_icon");
 			m_silver_icon.mode = UGUI.UGUI_Icon.EMode.eOriginal;
 			
 			m_silver_amount_label = new UGUI.UGUI_Label();

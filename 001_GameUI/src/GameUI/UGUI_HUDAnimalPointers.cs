@@ -117,7 +117,7 @@ namespace GameUI
 				}
 
 				// shadowFactor dims the arrow to 0.4 grey while the game is paused.
-				pair.Value.color = new Color(shadowFactor, shadowFactor, shadowFactor, alpha);
+				pair.Value.color = new Color(shadowFactor, shadowFactor, shadowFactor, alpha * factorAlpha);
 				
 				// An OUT_OF_RANGE arrow is queued for removal in the same frame it enters that
 				// state, because m_arrows cannot change while it is being enumerated.

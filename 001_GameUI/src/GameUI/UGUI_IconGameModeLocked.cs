@@ -1,5 +1,6 @@
 using UnityEngine;
 using ClientConnection;
+using Vector2 = UnityEngine.Vector2;
 
 namespace GameUI
 {

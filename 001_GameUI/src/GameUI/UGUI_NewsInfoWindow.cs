@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UGUI;
+using RuleDescription = UGUI.UGUI_RelativeLayout.RuleDescription;
 
 namespace GameUI {
 	/// <summary>

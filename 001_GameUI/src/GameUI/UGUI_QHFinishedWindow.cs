@@ -88,7 +88,7 @@ namespace GameUI
 			// scaled to full width.
 			UGUI.UGUI_DisplayElementResizableBitmap bitmapTOP = new UGUI.UGUI_DisplayElementResizableBitmap();
 			bitmapTOP.m_state = string.Empty;
-			bitmapTOP.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator");
+			bitmapTOP.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator");
 			bitmapTOP.m_rectangle = new Rect(0f, 0f, 2f, 2f);
 			bitmapTOP.m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter;
 			bitmapTOP.m_rule_v = UGUI.UGUI_Component.EPositioning.eTop;
@@ -99,7 +99,7 @@ namespace GameUI
 			this.m_info_label.addDisplayElement(bitmapTOP, false);
 			UGUI.UGUI_DisplayElementResizableBitmap bitmapBOTTOM = new UGUI.UGUI_DisplayElementResizableBitmap();
 			bitmapBOTTOM.m_state = string.Empty;
-			bitmapBOTTOM.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator");
+			bitmapBOTTOM.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator");
 			bitmapBOTTOM.m_rectangle = new Rect(0f, 0f, 2f, 2f);
 			bitmapBOTTOM.m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter;
 			bitmapBOTTOM.m_rule_v = UGUI.UGUI_Component.EPositioning.eBottom;
@@ -110,7 +110,7 @@ namespace GameUI
 			this.m_info_label.addDisplayElement(bitmapBOTTOM, false);
 			// The small decoration sits centred on the bottom separator; its 9 vertical offset
 			// lines it up with that edge.
-			this.m_info_label.addDisplayElement(new UGUI.UGUI_DisplayElementBitmap{m_state = string.Empty, icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator_decoration"), m_rectangle = new Rect(0f, 9f, 17f, 9f), m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI.UGUI_Component.EPositioning.eBottom}, false);
+			this.m_info_label.addDisplayElement(new UGUI.UGUI_DisplayElementBitmap{m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/separator_decoration"), m_rectangle = new Rect(0f, 9f, 17f, 9f), m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI.UGUI_Component.EPositioning.eBottom}, false);
 			
 			this.m_rewards_meta_box = new UGUI_RelativeLayout();
 			this.addChild(this.m_rewards_meta_box);
@@ -139,7 +139,7 @@ namespace GameUI
 			// window padding, so corners keep their shape at any size.
 			UGUI.UGUI_DisplayElement3x3Bitmap bitmapBG = new UGUI.UGUI_DisplayElement3x3Bitmap();
 			bitmapBG.m_state = string.Empty;
-			bitmapBG.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/window_bg");
+			bitmapBG.icon_data = UGUI_Manager.layout_manager.m_textures_manager.@get("GUI_Elements/common_new/window_bg");
 			bitmapBG.m_rectangle = new Rect(0f, 0f, 256f, 256f);
 			bitmapBG.m_rule_h = UGUI.UGUI_Component.EPositioning.eCenter;
 			bitmapBG.m_rule_v = UGUI.UGUI_Component.EPositioning.eCenter;

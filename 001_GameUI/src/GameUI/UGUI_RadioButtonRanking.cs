@@ -55,7 +55,7 @@ namespace GameUI
             {
                 UGUI.UGUI_DisplayElement3x3Bitmap bitmap = new UGUI.UGUI_DisplayElement3x3Bitmap();
                  bitmap.m_state = "checked";
-                 bitmap.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/radio_button_active");
+                 bitmap.icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/radio_button_active");
                  // The checked background is declared 146 wide with percentage width mode and 66/4
                  // side constants as 3x3 slicing borders, so it stretches to the wrapped button
                  // width instead of staying at 146.
@@ -75,7 +75,7 @@ namespace GameUI
             {
                 UGUI.UGUI_DisplayElementBitmap bitmap = new UGUI.UGUI_DisplayElementBitmap();
                  bitmap.m_state = "unchecked";
-                 bitmap.icon_data = UGUI.UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/radio_button");
+                 bitmap.icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/radio_button");
                  // The unchecked circle sits at y = -3 with centred vertical positioning, nudging
                  // it slightly above the text midline.
                  bitmap.m_rectangle = new Rect(1f, -3f, 19f, 19f);

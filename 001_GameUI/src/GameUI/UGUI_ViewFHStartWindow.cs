@@ -285,7 +285,7 @@ namespace GameUI
 		{
 			switch(action.action)
 			{
-				case UGUI_ViewChooseWeapon.UserAction.EAction.BACK:
+				case UGUI_ViewChooseWeapon.UserAction.EAction.CHANGE_WEAPON:
 				{
 					// Unlike the other handlers this calls the callback without a null check.
 					m_onUserAction(new UGUI_ViewFHStartWindow.UserAction(UGUI_ViewFHStartWindow.UserAction.EAction.CHOOSE_WEAPON));

@@ -127,7 +127,7 @@ namespace GameUI {
 					m_button_send.clearDisplayElements();
 					m_button_send.addDisplayElement(new UGUI_DisplayElement3x3Bitmap() {
 						m_state								= string.Empty,
-						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button" + suffix) as UnityEngine.Texture2D,
+						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button" + suffix),
 						m_rectangle							= new UnityEngine.Rect(0f, 0f, 0f, 0f),
 						m_rule_h							= UGUI_Component.EPositioning.eAbsolute,
 						m_rule_v							= UGUI_Component.EPositioning.eAbsolute,
@@ -142,7 +142,7 @@ namespace GameUI {
 					});
 					m_button_send.addDisplayElement(new UGUI_DisplayElement3x3Bitmap() {
 						m_state								= "down",
-						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_down" + suffix) as UnityEngine.Texture2D,
+						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_down" + suffix),
 						m_rectangle							= new UnityEngine.Rect(0f, 0f, 100f, 100f),
 						m_rule_h							= UGUI_Component.EPositioning.eAbsolute,
 						m_rule_v							= UGUI_Component.EPositioning.eAbsolute,
@@ -157,7 +157,7 @@ namespace GameUI {
 					});
 					m_button_send.addDisplayElement(new UGUI_DisplayElement3x3Bitmap() {
 						m_state								= "over",
-						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_hover" + suffix) as UnityEngine.Texture2D,
+						icon_data							= UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/item_request_button_hover" + suffix),
 						m_rectangle							= new UnityEngine.Rect(0f, 0f, 320f, 54f),
 						m_rule_h							= UGUI_Component.EPositioning.eAbsolute,
 						m_rule_v							= UGUI_Component.EPositioning.eAbsolute,

@@ -8,6 +8,7 @@ using Model;
 using Animals;
 using ClientConnection;
 using EnumTypes = ClientConnection.EnumTypes;
+using Common = Model.Common;
 using Animal = Animals.Animal;
 
 namespace GameUI

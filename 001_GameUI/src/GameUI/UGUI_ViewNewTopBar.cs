@@ -1,6 +1,7 @@
 using System;
 using SimpleGraphics;
 using UGUI;
+using RuleDescription = UGUI.UGUI_RelativeLayout.RuleDescription;
 using UnityEngine;
 
 namespace GameUI

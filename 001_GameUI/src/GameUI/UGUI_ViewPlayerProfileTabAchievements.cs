@@ -14,7 +14,7 @@ namespace GameUI
     {
         public delegate void OnUserAction(UserAction action);
 
-        public struct AchievementDescription
+        public class AchievementDescription
         {
             public enum EState
             {

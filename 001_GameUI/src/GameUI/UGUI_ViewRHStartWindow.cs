@@ -319,7 +319,7 @@ namespace GameUI
 
         private void onChooseWeaponAction(UGUI_ViewChooseWeapon.UserAction action)
         {
-            if (action.action == UGUI_ViewChooseWeapon.UserAction.EAction.CHOOSE_WEAPON)
+            if (action.action == UGUI_ViewChooseWeapon.UserAction.EAction.CHANGE_WEAPON)
             {
                 // No listener check is made here, unlike the other handlers.
                 m_onUserAction(new UserAction(UserAction.EAction.CHOOSE_WEAPON));

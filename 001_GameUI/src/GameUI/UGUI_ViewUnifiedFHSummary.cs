@@ -7,6 +7,7 @@ using UGUI;
 using ClientConnection;
 using EnumTypes = ClientConnection.EnumTypes;
 using Species = Animals.Species;
+using Item = Items.Item;
 using Items;
 using Model;
 using Missions;

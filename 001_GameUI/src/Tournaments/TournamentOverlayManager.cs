@@ -6,7 +6,6 @@ using Model;
 using Tournaments;
 using Locations;
 using Championships;
-using Assets.Code.Tournaments;
 
 
 namespace Tournaments
