@@ -92,7 +92,7 @@ public class UGUI_Manager {
 		m_mono_behaviour.m_manager = this;
 
 		//s³uchamy myszy
-		BasicTypes.MouseInputDispatcher.dispatcher.addListener( onMouseInputDispatcherEvent, BasicTypes.MouseInputDispatcher.Listeners.TYPE_UGUI );
+		BasicTypes.MouseInputDispatcher.dispatcher.addListener( onMouseInputDispatcherEvent, 0 );
 
 		loadSkin();
 	}
@@ -103,7 +103,7 @@ public class UGUI_Manager {
 
 #region misc public API
 	public void reset() {
-		Log.Info( "resetting UGUI_Manager...", Log.Category.DEFAULT );
+		Log.Info( "resetting UGUI_Manager...", Log.ECategory.DEFAULT );
 		// Destroying the host GameObject is expected to lead to OnDestroy, which removes the root
 		// tree. Nothing happens before a root exists.
 		if( m_root != null && m_go != null ) {
@@ -156,7 +156,7 @@ public class UGUI_Manager {
 		//recurse children
 		UGUI_Component child = window.m_top_child;
 		if( 0 < window.m_children.Count && window.m_top_child == null ) {
-			Log.Info( "children count greater than 0, but top child is null!", Log.Category.DEFAULT );
+			Log.Info( "children count greater than 0, but top child is null!", Log.ECategory.DEFAULT );
 		}
 		while( child != null ) {
 			if( !recursivelyFindWindowAtPositionTopFirst( child, position_in_parent_window, callback ) ) {
@@ -198,7 +198,7 @@ public class UGUI_Manager {
 		//recurse children
 		UGUI_Component child = window.m_top_child;
 		if( 0 < window.m_children.Count && window.m_top_child == null ) {
-			Log.Info( "children count greater than 0, but top child is null!", Log.Category.DEFAULT );
+			Log.Info( "children count greater than 0, but top child is null!", Log.ECategory.DEFAULT );
 		}
 		while( child != null ) {
 			if( !recursivelyFindWindowAtPositionBottomFirst( child, position_in_parent_window, callback ) ) {
@@ -218,7 +218,7 @@ public class UGUI_Manager {
 		//remove listeners
 		m_tooltips_manager.dispose();
 		if( BasicTypes.MouseInputDispatcher.isDispatcherReady() ) {
-			BasicTypes.MouseInputDispatcher.dispatcher.removeListener( onMouseInputDispatcherEvent, BasicTypes.MouseInputDispatcher.Listeners.TYPE_UGUI );
+			BasicTypes.MouseInputDispatcher.dispatcher.removeListener( onMouseInputDispatcherEvent, 0 );
 		}
 
 		//unreference everything

@@ -148,7 +148,7 @@ namespace GameUI
             else
             {
                 // We have the delay always running and the float animation after it with the specified duration
-                Sounds.GUISound sound = counterInfo.shortNumberCounterSound ? Sounds.GUISound.MUSIC_SCORES_COUNTER_SHORT : Sounds.GUISound.MUSIC_SCORES_COUNTER;
+                Sounds.GUISound sound = counterInfo.shortNumberCounterSound ? Sounds.GUISound.NUMBER_COUNTER_SHORT : Sounds.GUISound.NUMBER_COUNTER;
 				Sounds.SoundConfig soundConfig = new Sounds.SoundConfig();
 				soundConfig.destroyOnLeaveLocation = false;
 				soundConfig.destroyIfPlayedDuringSameFrame = true;

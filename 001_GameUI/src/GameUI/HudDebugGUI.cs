@@ -229,7 +229,7 @@ namespace GameUI
         private void refreshAnimal()
         {
             this.m_label_animal_name.text = this.m_animalName;
-            if (this.m_animalGender == ClientConnection.EnumTypes.Gender.GENDER_MALE)
+            if (this.m_animalGender == ClientConnection.EnumTypes.Gender.MALE)
             {
                 this.m_label_animal_gender.text = Model.Common.GetText("male");
                 this.m_icon_animal_gender.icon_data = UGUI_Manager.instance.m_textures_manager.get("GUI_Elements/common_new/symbol_male");

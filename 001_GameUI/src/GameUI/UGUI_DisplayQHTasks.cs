@@ -114,7 +114,7 @@ public class UGUI_DisplayQHTasks : UGUI.UGUI_HBox {
             // labels keep the default white from createText.
             if (this.showTaskStates) {
                 // Any state other than OK counts as failed and gets the red label and fail icon.
-                if (task.state == QuestTaskDescription.State.OK) {
+                if (task.state == QuestTaskDescription.EState.SUCCEED) {
                     label.color = new UnityEngine.Color32(255, 255, 255, 255);
                     var icon = createIconOK();
                     m_vboxIcons.addChild(icon);

@@ -181,7 +181,7 @@ namespace GameUI
             uiRecord.m_label_animal_name.text = description.animal.Name;
 
             // Any gender other than MALE is shown as female.
-            if (description.animal.Gender == EAnimalGender.MALE)
+            if (description.animal.Gender == EnumTypes.Gender.MALE)
             {
                 uiRecord.m_label_animal_gender.text = Common.GetText("male");
                 uiRecord.m_icon_animal_gender.icon_data = UGUI_Manager.instance.m_textures_manager.get("GUI_Elements/common_new/symbol_male");

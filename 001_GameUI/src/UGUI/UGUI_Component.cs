@@ -838,7 +838,7 @@ namespace UGUI
 		{
 			if (m_layout_manager == null)
 			{
-				Log.Info ("component: "+m_name+" type "+this.GetType().Name+" has no layout_manager!\nProbably has been added to parent who is not in GUI hierarchy.", Log.Category.DEFAULT);
+				Log.Info ("component: "+m_name+" type "+this.GetType().Name+" has no layout_manager!\nProbably has been added to parent who is not in GUI hierarchy.", Log.ECategory.DEFAULT);
 				return;
 			}
 			this.createChildren();
@@ -1287,7 +1287,7 @@ namespace UGUI
 					m_layout_manager.removeWindow(child);
 				else
 				{
-					Log.Info("clearChildren without m_layout_manager: "+m_name, Log.Category.DEFAULT);
+					Log.Info("clearChildren without m_layout_manager: "+m_name, Log.ECategory.DEFAULT);
 				}
 			}
 

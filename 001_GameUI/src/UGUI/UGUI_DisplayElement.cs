@@ -18,7 +18,7 @@ namespace UGUI
 
         public virtual void paint(Rect window_rectangle, bool down = false)
         {
-            Log.Info("base method!", Log.Category.DEFAULT);
+            Log.Info("base method!", Log.ECategory.DEFAULT);
         }
 
         public virtual UGUI_DisplayElement cloneMe()

@@ -103,7 +103,7 @@ namespace UGUI
     {
       if (null == m_texture)
       {
-        Log.Info("painting null bitmap: " + m_rectangle, Log.Category.DEFAULT);
+        Log.Info("painting null bitmap: " + m_rectangle, Log.ECategory.DEFAULT);
         return;
       }
 
@@ -130,7 +130,7 @@ namespace UGUI
       GUI.DrawTextureWithTexCoords(paint_rect, m_texture, final_uv, true);
       if (m_debug)
       {
-        Log.Info("DERB: " + m_texture.name + ", paint_rect: " + paint_rect + ", window_rectangle: " + window_rectangle, Log.Category.DEFAULT);
+        Log.Info("DERB: " + m_texture.name + ", paint_rect: " + paint_rect + ", window_rectangle: " + window_rectangle, Log.ECategory.DEFAULT);
       }
     }
 

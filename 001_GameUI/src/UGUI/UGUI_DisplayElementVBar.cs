@@ -22,7 +22,7 @@ namespace UGUI
       // Only logs; drawing still proceeds with a null texture.
       if (null == m_texture)
       {
-        Log.Info("painting null bitmap at vbar", Log.Category.DEFAULT);
+        Log.Info("painting null bitmap at vbar", Log.ECategory.DEFAULT);
       }
 
       float x = window_rectangle.x + (window_rectangle.width - m_explicit_width) * 0.5f;

@@ -126,7 +126,7 @@ namespace UGUI
 					// A zero or negative height is only logged; layout goes on.
 					if (child_height <= 0.0f)
 					{
-						Log.Info("child height! : " + child_height + ", available_height: " + available_height + ", child:\n" + child.ToString() + "\n, parent:\n" + ToString(), Log.Category.DEFAULT);
+						Log.Info("child height! : " + child_height + ", available_height: " + available_height + ", child:\n" + child.ToString() + "\n, parent:\n" + ToString(), Log.ECategory.DEFAULT);
 					}
 
 					switch (auto_layout)

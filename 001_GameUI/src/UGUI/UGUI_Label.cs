@@ -210,7 +210,7 @@ namespace UGUI
 					int end = out_text.IndexOf(">", start);
 						
 					if (end == -1) {
-						Log.Info("unmatched start tag in UGUI_Label!", Log.Category.DEFAULT);
+						Log.Info("unmatched start tag in UGUI_Label!", Log.ECategory.DEFAULT);
 						break;
 					}
 
@@ -221,7 +221,7 @@ namespace UGUI
 
 					if (end == -1)
 					{
-						Log.Info("unmatched start tag in UGUI_Label!", Log.Category.DEFAULT);
+						Log.Info("unmatched start tag in UGUI_Label!", Log.ECategory.DEFAULT);
 						break;
 					}
 

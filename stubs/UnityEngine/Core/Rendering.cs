@@ -54,6 +54,16 @@ namespace UnityEngine
 			var v = WorldToViewportPoint(p); var r = pixelRect;
 			return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z);
 		}
+		// The ray from the camera through a screen point (the inverse of the projection above).
+		internal Ray ScreenPointToRay(Vector2 p)
+		{
+			var r = pixelRect;
+			float nx = (p.x - r.x) / r.width * 2f - 1f, ny = (p.y - r.y) / r.height * 2f - 1f;
+			float hh = orthographic ? orthographicSize : (float)Math.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+			var toWorld = worldToCameraMatrix.inverse;
+			if (orthographic) return new Ray(toWorld.MultiplyPoint3x4(new Vector3(nx * hh * aspect, ny * hh, -nearClipPlane)), toWorld.MultiplyVector(Vector3.back));
+			return new Ray(toWorld.MultiplyPoint3x4(Vector3.zero), toWorld.MultiplyVector(new Vector3(nx * hh * aspect, ny * hh, -1f)));
+		}
 		public void Render() { }
 		public void SetReplacementShader(Shader shader, string replacementTag) { }
 		public void ResetReplacementShader() { }
