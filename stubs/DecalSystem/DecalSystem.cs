@@ -78,7 +78,7 @@ namespace Edelweiss.DecalSystem
 		}
 
 		// Would build the active projector's vertices from the terrain's; nothing is built here.
-		public void Add( Component a_Terrain, Matrix4x4 a_TerrainToDecalsMatrix )
+		public void Add( Terrain a_Terrain, Matrix4x4 a_TerrainToDecalsMatrix )
 		{
 		}
 

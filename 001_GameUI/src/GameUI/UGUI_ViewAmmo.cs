@@ -96,7 +96,7 @@ public class UGUI_ViewAmmo: UGUI_Ammo
     
     public void refreshOwnedCount()
     {
-        m_ownCount.count = Model.PlayerInfo.Get.ownedCount(ammo);
+        m_ownCount.count = (uint)Model.PlayerInfo.Get.ownedCount(ammo);
         
         var shopItem = ShopItem.ByItem(ammo);
         m_ownCount.limit = shopItem.limit;

@@ -73,7 +73,7 @@ public class UGUI_ViewEquipmentBuff: UGUI_EquipmentBuff
     
     public void refreshOwnedCount()
     {
-        m_ownCount.count = Model.PlayerInfo.Get.ownedCount(equipmentBuff);
+        m_ownCount.count = (uint)Model.PlayerInfo.Get.ownedCount(equipmentBuff);
         
         var shopItem = ShopItem.ByItem(equipmentBuff);
         m_ownCount.limit = shopItem.limit;

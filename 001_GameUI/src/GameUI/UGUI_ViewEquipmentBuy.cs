@@ -112,7 +112,7 @@ namespace GameUI
 
                 if (m_singleItem.Price(Model.SpecialType.GOLD) != null)
                 {
-                    uint value = m_singleItem.Price(Model.SpecialType.GOLD).Amount;
+                    uint value = (uint)m_singleItem.Price(Model.SpecialType.GOLD).Amount;
                     m_left_btn_gold.m_price.text = value.ToString();
                     // A price of 0 hides its button, the same as a missing price.
                     m_left_btn_gold.visible = value != 0;
@@ -126,7 +126,7 @@ namespace GameUI
 
                 if (m_singleItem.Price(Model.SpecialType.SILVER) != null)
                 {
-                    uint value = m_singleItem.Price(Model.SpecialType.SILVER).Amount;
+                    uint value = (uint)m_singleItem.Price(Model.SpecialType.SILVER).Amount;
                     m_left_btn_silver.m_price.text = value.ToString();
                     m_left_btn_silver.visible = value != 0;
                 }
@@ -158,7 +158,7 @@ namespace GameUI
 
                     // The bundle size is read from the first package entry only; an empty Package
                     // list would throw here.
-                    uint count = m_packageItem.Item.Package[0].Amount;
+                    uint count = (uint)m_packageItem.Item.Package[0].Amount;
 
                     m_right_offer_label.text = Model.Common.GetText("shop.multiple.items").Replace("{count}", count.ToString()).Replace("{quantity}", Missions.TaskNamesGenerator.WordDictionary.getCountDependedName("shop.multiple.items.quantity", count));
                     
@@ -172,10 +172,10 @@ namespace GameUI
                         {
                             // The old price is the full-price cost of the bundle, for example 20
                             // gold × 5 = 100.
-                            packageOldPrice = m_singleItem.Price(Model.SpecialType.GOLD).Amount * count;
+                            packageOldPrice = (uint)m_singleItem.Price(Model.SpecialType.GOLD).Amount * count;
                         }
 
-                        uint packagePrice = m_packageItem.Price(Model.SpecialType.GOLD).Amount;
+                        uint packagePrice = (uint)m_packageItem.Price(Model.SpecialType.GOLD).Amount;
 
                         // A discount shows only when it is strictly cheaper. If old price is 0 the
                         // check fails, so the division never sees zero.
@@ -205,7 +205,7 @@ namespace GameUI
                     
                     if (m_packageItem.Price(Model.SpecialType.SILVER) != null)
                     {
-                        uint value = m_packageItem.Price(Model.SpecialType.SILVER).Amount;
+                        uint value = (uint)m_packageItem.Price(Model.SpecialType.SILVER).Amount;
                         m_right_btn_silver.m_price.text = value.ToString();
                         m_right_btn_silver.visible = value != 0;
                     }

@@ -79,7 +79,7 @@ public class UGUI_ViewFreeHuntBuff: UGUI_FreeHuntBuffSingle
             var limit = ShopItem.ByItem(m_currentFreeHuntBuff).limit;
 
             m_buff1.m_ownCount.visible = true;
-            m_buff1.m_ownCount.count = owned;
+            m_buff1.m_ownCount.count = (uint)owned;
             m_buff1.m_ownCount.limit = limit;
             
             m_buff1.m_ringGreen.visible = owned1;

@@ -50,7 +50,7 @@ namespace GameUI {
 			}
 
 			m_item.item							= gift.item.Item;
-			m_item.amount						= gift.item.Amount;
+			m_item.amount						= (uint)gift.item.Amount;
 
 			m_label_title.text					= gift.item.Name;
 			m_label_title.show_tooltip			= true;

@@ -140,7 +140,7 @@ namespace GameUI
 
                 UGUI_ViewRewardsTooltipReward reward = new UGUI_ViewRewardsTooltipReward();
                 reward.iconPath = item.Item.getPathToIconSlot();
-                reward.amount = item.Amount;
+                reward.amount = (uint)item.Amount;
 
                 m_inside.m_rewards_hbox.addChild(reward);
             }

@@ -60,7 +60,7 @@ namespace GameUI
 
 		public  void refresh(TaskState taskState,Item item)
 		{
-			uint count = AnimalsUtils.getAmountOfRewards(taskState.task.rewards,item);
+			uint count = (uint)AnimalsUtils.getAmountOfRewards(taskState.task.rewards,item);
 			m_item = item;
 
 			// The full icon is only shown when the task was accomplished and it actually awards

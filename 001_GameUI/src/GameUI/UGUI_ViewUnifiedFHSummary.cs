@@ -365,11 +365,11 @@ namespace GameUI
                 task_fbx.m_icon_gold.visible = task.m_icon == "gold";
 
                 var item1 = Item.Special[SpecialType.SILVER];
-                uint count1 = AnimalsUtils.getAmountOfRewards(task_state.task.rewards, item1);
+                uint count1 = (uint)AnimalsUtils.getAmountOfRewards(task_state.task.rewards, item1);
                 task_fbx.m_reward_coins.refresh(task_state, item1);
 
                 var item2 = Item.Special[SpecialType.EXPERIENCE];
-                uint count2 = AnimalsUtils.getAmountOfRewards(task_state.task.rewards, item2);
+                uint count2 = (uint)AnimalsUtils.getAmountOfRewards(task_state.task.rewards, item2);
                 task_fbx.m_reward_exp.refresh(task_state, item2);
 
                 // Each row's counters start when that row fades in; row i waits i *
@@ -424,7 +424,7 @@ namespace GameUI
                 task_fbx.m_reward_custom.visible = (customItem != null);
                 if (customItem != null)
                 {
-                    uint customCount = AnimalsUtils.getAmountOfRewards(task_state.task.rewards, customItem);
+                    uint customCount = (uint)AnimalsUtils.getAmountOfRewards(task_state.task.rewards, customItem);
                     task_fbx.m_reward_custom.refresh(task_state, customItem);
                     if (m_animate)
                     {

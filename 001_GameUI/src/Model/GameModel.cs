@@ -18,7 +18,8 @@ namespace Model {
 		public enum EState {
 			LOCKED,
 			FINISHED,
-			ACTIVE
+			ACTIVE,
+			SELECTED
 		}
 		
         public GameMode mode;

@@ -1,0 +1,52 @@
+using UGUI;
+using UnityEngine;
+using Xunit;
+
+namespace GameClient.Tests
+{
+	public class UGUITests
+	{
+		[Fact]
+		public void AnHBoxPlacesItsChildrenSideBySideWithItsGapsAndCentresThem()
+		{
+			var manager = UGUI_Manager.instance;
+			var box = new UGUI_HBox { width_mode = UGUI_Component.ESizeMode.eWrap, height_mode = UGUI_Component.ESizeMode.eWrap, gaps = 10 };
+			manager.addWindow(box);
+			var a = new UGUI_Component { width = 50, height = 20 };
+			var b = new UGUI_Component { width = 30, height = 40 };
+			box.addChild(a);
+			box.addChild(b);
+
+			box.commitProperties();
+			box.measure();
+			box.updateDisplayList(box.getExplicitOrMeasuredWidth(), box.getExplicitOrMeasuredHeight());
+
+			Assert.Equal(90, box.getExplicitOrMeasuredWidth());
+			Assert.Equal(0, a.x);
+			Assert.Equal(60, b.x);
+			Assert.Equal(10, a.y);
+		}
+
+		[Fact]
+		public void AClickReachesTheButtonsListenerAndTheStatesFollowThePointer()
+		{
+			var manager = UGUI_Manager.instance;
+			var button = new UGUI_Button();
+			manager.addWindow(button);
+			UGUI_Event got = null;
+			button.addEventListener(UGUI_Event.EType.eClick, e => got = e);
+
+			button.dispatchEvent(new UGUI_EventMouseButton(UGUI_Event.EType.eClick, button, Vector2.zero, 0));
+			manager.m_events_manager.processEvents();
+
+			Assert.Same(button, got.instigator);
+
+			button.dispatchEvent(new UGUI_EventMouse(UGUI_Event.EType.eMouseEnter, button, Vector2.zero));
+			manager.m_events_manager.processEvents();
+			Assert.Equal("over", button.window_state);
+			button.dispatchEvent(new UGUI_EventMouseButton(UGUI_Event.EType.eMouseDown, button, Vector2.zero, 0));
+			manager.m_events_manager.processEvents();
+			Assert.Equal("down", button.window_state);
+		}
+	}
+}
