@@ -277,6 +277,7 @@ public class StartGame : MonoBehaviour
         else
         {
             UnityEngine.Debug.Log("onStartupInfo.Working without server!");
+            initializeGameWithoutServer();
         }
     }
 

@@ -4,7 +4,8 @@ using Xunit;
 
 namespace GameClient.Tests
 {
-	public class StateMachineTests
+	[Collection("one game")]
+	public class StateMachineTests : System.IDisposable
 	{
 		public class Recorded : State
 		{
@@ -36,6 +37,12 @@ namespace GameClient.Tests
 			machine.addState(b);
 			machine.addState(c);
 			Recorded.log.Clear();
+		}
+
+		public void Dispose()
+		{
+			machine.forceEatCommands();
+			machine.popAll();
 		}
 
 		[Fact]

@@ -4,6 +4,7 @@ using Xunit;
 
 namespace GameClient.Tests
 {
+	[Collection("one game")]
 	public class UGUITests
 	{
 		[Fact]
