@@ -29,5 +29,31 @@ namespace GameClient.Tests
 
 			Assert.Null(read.gameId);
 		}
+
+		[Fact]
+		public void APacketArrivingInPiecesIsRebuiltWithItsCodeSerialAndMessage()
+		{
+			int code = (int)ClientConnection.EnumTypes.EMessageCode.InitRequest;
+			byte[] wire = new Packet(code, 4097, Serialization.Serialize(new InitRequest { sessionId = "s-2", lang = "de", email = "", gender = 1 })).serialize();
+
+			var pieces = new PacketFactory();
+			int offset = 0;
+			foreach (int length in new[] { 3, 9, wire.Length - 12 })
+			{
+				byte[] chunk = new byte[length];
+				System.Array.Copy(wire, offset, chunk, 0, length);
+				Assert.False(pieces.isReady());
+				Assert.Equal(length, pieces.addChunk(chunk, 0));
+				offset += length;
+			}
+
+			Assert.True(pieces.isReady());
+			Packet packet = pieces.getPacket();
+			Assert.Equal(code, packet.code);
+			Assert.Equal(4097, packet.serial);
+			Assert.Equal(wire.Length, packet.size);
+			Assert.Equal("s-2", Serialization.Deserialize<InitRequest>(packet.data).sessionId);
+			Assert.Equal(packet.computeMD5(), wire[(wire.Length - 16)..]);
+		}
 	}
 }
