@@ -13,16 +13,24 @@ namespace GameClient.Tests
 	{
 		static void layScene()
 		{
-			new GameObject("Start Local Game").AddComponent<StartLocalGame>();
+			new GameObject("Start Local Game").AddComponent<StartLocalGame>().LocationXmlid = "location.na03";
 			var cameras = new GameObject("Camera Parent");
 			foreach (var name in new[] { "Equip Camera", "Under Animals Camera", "Main Camera", "Ammo Camera", "UI Camera" })
 			{
-				var camera = new GameObject(name).AddComponent<Camera>();
+				var camera = new GameObject(name);
+				camera.SetActive(false);
+				camera.AddComponent<Camera>();
+				camera.AddComponent<BlurEffectSelective>().animator = camera.AddComponent<Animator>();
 				camera.transform.SetParent(cameras.transform);
 			}
 			var main = cameras.transform.Find("Main Camera").gameObject;
+			main.AddComponent<AudioSource>();
 			main.AddComponent<CharacterController>();
+			main.AddComponent<CharacterMotor>();
+			main.AddComponent<FPSInputController>();
 			main.AddComponent<Player>();
+			foreach (Transform camera in cameras.transform)
+				camera.gameObject.SetActive(true);
 			new GameObject("Canvas");
 			new GameObject("StartGame").AddComponent<StartGame>();
 		}
