@@ -11,34 +11,10 @@ namespace GameClient.Tests
 	[Collection("one game")]
 	public class LocalGameStartTests
 	{
-		static void layScene()
-		{
-			new GameObject("Start Local Game").AddComponent<StartLocalGame>().LocationXmlid = "location.na03";
-			var cameras = new GameObject("Camera Parent");
-			foreach (var name in new[] { "Equip Camera", "Under Animals Camera", "Main Camera", "Ammo Camera", "UI Camera" })
-			{
-				var camera = new GameObject(name);
-				camera.SetActive(false);
-				camera.AddComponent<Camera>();
-				camera.AddComponent<BlurEffectSelective>().animator = camera.AddComponent<Animator>();
-				camera.transform.SetParent(cameras.transform);
-			}
-			var main = cameras.transform.Find("Main Camera").gameObject;
-			main.AddComponent<AudioSource>();
-			main.AddComponent<CharacterController>();
-			main.AddComponent<CharacterMotor>();
-			main.AddComponent<FPSInputController>();
-			main.AddComponent<Player>();
-			foreach (Transform camera in cameras.transform)
-				camera.gameObject.SetActive(true);
-			new GameObject("Canvas");
-			new GameObject("StartGame").AddComponent<StartGame>();
-		}
-
 		[Fact]
 		public void TheLocalGameStartsAndDefinesItsModel()
 		{
-			layScene();
+			Program.LayScene(true, "location.na03");
 			for (int frame = 0; frame < 5; frame++)
 				EngineLoop.RunFrame(0.02f);
 

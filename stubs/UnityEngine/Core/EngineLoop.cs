@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	// The start calls EngineLoop.RunFrame(deltaTime) once per frame: it advances Time, runs Start for new
+	// The start calls EngineLoop.RunFrame(deltaTime) once per frame: it advances Time, runs the player's input line, Start for new
 	// behaviours, delayed Destroys, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, end-of-frame
 	// coroutines, then the Destroys asked during the frame.
 	public static class EngineLoop
@@ -22,6 +22,7 @@ namespace UnityEngine
 			try
 			{
 				Time.Advance(deltaTime);
+				InputLines.Step();
 				var live = MonoBehaviour.s_Live.ToArray();
 				foreach (var b in live)
 					if (!b.m_Started && !b.m_Dead && b.isActiveAndEnabled)

@@ -1,4 +1,5 @@
 // The engine's stand-in: Input, whose state the caller sets (no device is read), Touch and KeyCode.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -42,7 +43,14 @@ namespace UnityEngine
 		}
 		public static void SetButton(string name, bool held) { if (held) s_Buttons.Add(name); else s_Buttons.Remove(name); }
 		public static void SetAxis(string name, float value) { s_Axes[name] = value; }
-		internal static void EndFrame() { s_Down.Clear(); s_Up.Clear(); }
+		// At the end of a frame: keys went down or up, the mouse's move and a lifted finger are over; a finger that began or moved stays still.
+		internal static void EndFrame()
+		{
+			s_Down.Clear(); s_Up.Clear();
+			s_Axes.Remove("Mouse X"); s_Axes.Remove("Mouse Y");
+			touches = Array.FindAll(touches, t => t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled);
+			for (int i = 0; i < touches.Length; i++) touches[i].phase = TouchPhase.Stationary;
+		}
 
 		public static bool GetKey(KeyCode key) { return s_Held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return s_Down.Contains(key); }

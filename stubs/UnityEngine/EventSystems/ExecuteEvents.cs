@@ -17,6 +17,8 @@ namespace UnityEngine.EventSystems
 		public delegate void EventFunction<T1>(T1 handler, BaseEventData eventData);
 
 		public static EventFunction<IPointerClickHandler> pointerClickHandler { get; } = (h, e) => h.OnPointerClick((PointerEventData)e);
+		public static EventFunction<IPointerDownHandler> pointerDownHandler { get; } = (h, e) => h.OnPointerDown((PointerEventData)e);
+		public static EventFunction<IPointerUpHandler> pointerUpHandler { get; } = (h, e) => h.OnPointerUp((PointerEventData)e);
 
 		// The enabled handlers of type T on the object (behaviours must be active and enabled).
 		static List<T> Handlers<T>(GameObject target) where T : IEventSystemHandler
@@ -41,7 +43,7 @@ namespace UnityEngine.EventSystems
 			return handlers.Count > 0;
 		}
 
-		static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
+		public static GameObject GetEventHandler<T>(GameObject root) where T : IEventSystemHandler
 		{
 			for (var t = root != null ? root.transform : null; t != null; t = t.parent)
 				if (CanHandleEvent<T>(t.gameObject)) return t.gameObject;
