@@ -32,6 +32,7 @@ public static class Program
 			camera.AddComponent<BlurEffectSelective>().animator = camera.AddComponent<Animator>();
 			camera.transform.SetParent(cameras.transform);
 		}
+		cameras.transform.Find("Under Animals Camera").gameObject.AddComponent<Grayscale>();
 		var main = cameras.transform.Find("Main Camera").gameObject;
 		main.tag = "MainCamera";
 		main.AddComponent<AudioSource>();
@@ -43,7 +44,7 @@ public static class Program
 			camera.gameObject.SetActive(true);
 		new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)).GetComponent<Canvas>().worldCamera = cameras.transform.Find("UI Camera").GetComponent<Camera>();
 		new GameObject("EventSystem", typeof(EventSystem));
-		new GameObject("StartGame").AddComponent<StartGame>();
+		new GameObject("StartGame", typeof(StartGame), typeof(TouchToInputMapperBehaviour));
 	}
 
 	// The game's states, which the engine cannot see: each change is printed, and the screen's print starts with the stack.

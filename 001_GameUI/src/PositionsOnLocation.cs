@@ -48,7 +48,7 @@ public class PositionsOnLocation : MonoBehaviour
 
 	private static PlayerPosition findPositionInLocationBehaviours(GameObject go)
 	{
-		var ret = new PlayerPosition();
+		var ret = new PlayerPosition { initialPositionRotation = "0 0 0 0 0 0" };
 
 		// for old scenes which don't have PositionsOnLocation yet
 		var lbs = new List<LocationBehaviour>();

@@ -196,6 +196,7 @@ public class StartGame : MonoBehaviour
 	{
 		HttpMessenger.reset();
         initializeShaders();
+        new ViewDebugWindow();
 
         m_gameFlow = new GameFlow();
 	    bool doClean = false;
@@ -294,7 +295,7 @@ public class StartGame : MonoBehaviour
 	{
 		m_gameFlow.gameStateMachine.dispatchPermanentTransition(null, StateMachine.ECommandMode.POP, null);
 		m_gameFlow.gameStateMachine.dispatchPermanentTransition(typeof(LoadMiniGame), StateMachine.ECommandMode.PUSH, 
-		                                                      new LoadMiniGame.CustomStartParameters(location, ClientConnection.EnumTypes.GameMode.FREEHUNT, weapon, ammo, null, -1));
+		                                                      new LoadMiniGame.CustomStartParameters(location, ClientConnection.EnumTypes.GameMode.FREEHUNT, weapon, ammo, null, -1) { taskSource = ClientConnection.EnumTypes.ETaskSource.FREEHUNT });
 	}
 	
 	public void enterBulletTime(Task task)

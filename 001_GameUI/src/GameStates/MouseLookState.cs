@@ -25,6 +25,7 @@ namespace GameStates
         public override void start(SimpleStateMachine.StartParameter parameter)
         {
             base.start(parameter);
+            StartGame.Get.camerasActive = true;
             StartGame.Get.camerasEnabled = true;
         }
         public override void finish()

@@ -115,17 +115,33 @@ namespace Locations
 				ZRange = new MinMax(origin.z, origin.z + size.z);
 			}
 
-			if (location.validTextureSource != null)
-			{
-				validTexture = new RLETextureInPlace(location.validTextureSource);
-			}
 			if (location.sinkTextureSource != null)
 			{
 				m_sinkTexture = new RLETextureInPlace(location.sinkTextureSource);
 			}
-			if (location.graphAsset != null)
+			// The valid area and the path graph are made together from the terrain; a location
+			// whose graph did not come (no asset, or one holding no text) is open ground: valid
+			// everywhere, and a graph without vertices over the terrain, so that a path goes
+			// straight from its start to its end.
+			if (location.graphAsset != null && location.graphAsset.text != "")
 			{
+				if (location.validTextureSource != null)
+				{
+					validTexture = new RLETextureInPlace(location.validTextureSource);
+				}
 				PathFinding.CompassCreator.initializeFromSerializedGraph(location.graphAsset);
+			}
+			else
+			{
+				var open = new Texture2D(1, 1);
+				open.SetPixel(0, 0, Color.white);
+				validTexture = new RLETextureInPlace(open);
+				PathFinding.CompassCreator.m_sceneGraph = new PathFinding.Graph.Graph
+				{
+					m_RangeX = Mathf.CeilToInt(XRange.Max - XRange.Min),
+					m_RangeZ = Mathf.CeilToInt(ZRange.Max - ZRange.Min),
+					maxDistance = float.MaxValue
+				};
 			}
 
 			features = new LocationFeatures(m_root, GameSettings.GameSettingsManager.Get.quality, weather);

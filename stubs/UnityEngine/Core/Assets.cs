@@ -262,8 +262,9 @@ namespace UnityEngine
 				{
 					var et = t.GetElementType();
 					if (v != null && ((Array)v).Length > 0) continue;
-					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? 1 : 0);
-					if (a.Length == 1) a.SetValue(Blank(et, f.Name, under, depth), 0);
+					// A prefab's array holds a fixed set of slots (the code may index them): three blanks, named as the engine names copies.
+					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? 3 : 0);
+					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(et, i == 0 ? f.Name : f.Name + " (" + i + ")", under, depth), i);
 					f.SetValue(target, a);
 				}
 				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))

@@ -98,6 +98,8 @@ namespace UnityEngine
 	}
 
 	public sealed class TerrainData : Object { public Vector3 size { get; set; } = new Vector3(1000f, 600f, 1000f); }
+	// A terrain comes with its collider, as the engine's terrain object does.
+	[RequireComponent(typeof(TerrainCollider))]
 	public sealed class Terrain : Behaviour
 	{
 		public TerrainData terrainData { get; set; } = new TerrainData();

@@ -31,10 +31,11 @@ namespace UnityEngine
 			m_Components.Add(m_Transform);
 			s_All.Add(this);
 		}
-		// A blank stand-in for a missing prefab or object: GetComponent<T>() builds the asked component.
+		// A blank stand-in for a missing prefab or object: GetComponent<T>() builds the asked component. Its transform
+		// is a RectTransform, which serves a screen's prefab as well as a 3D one.
 		internal static GameObject Placeholder(string name, bool asset = false)
 		{
-			var g = new GameObject(name ?? "Placeholder") { m_Placeholder = true, m_Asset = asset };
+			var g = new GameObject(name ?? "Placeholder", true) { m_Placeholder = true, m_Asset = asset };
 			if (asset) s_All.Remove(g);
 			return g;
 		}

@@ -103,7 +103,8 @@ namespace UnityEngine
 		{
 			var parts = arg.Split(new[] { ' ' }, 2);
 			if (parts[0] == "") return "refused: type <field> <text>";
-			var field = ScreenText.FindShown(parts[0])?.GetComponent<InputField>();
+			var shown = ScreenText.FindShown(parts[0]);
+			var field = shown != null && ScreenText.Has<InputField>(shown) ? shown.GetComponent<InputField>() : null;
 			if (field == null || !field.isActiveAndEnabled) return "refused: no shown field named '" + parts[0] + "'";
 			field.text = parts.Length > 1 ? parts[1] : "";
 			field.DeactivateInputField();

@@ -96,6 +96,8 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material[] m_Materials = new Material[0];
+		// A placeholder's renderer (a blank model's) holds one blank material.
+		internal override void Init(GameObject go) { base.Init(go); if (go.m_Placeholder) m_Materials = new[] { new Material(Shader.Find("Standard")) }; }
 		public bool enabled { get; set; } = true;
 		public Material material { get { return m_Materials.Length > 0 ? m_Materials[0] : null; } set { m_Materials = new[] { value }; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }
@@ -110,6 +112,7 @@ namespace UnityEngine
 	{
 		readonly Dictionary<int, float> m_BlendWeights = new Dictionary<int, float>();
 		public Mesh sharedMesh { get; set; }
+		internal override void Init(GameObject go) { base.Init(go); if (go.m_Placeholder) sharedMesh = new Mesh(); }
 		public bool updateWhenOffscreen { get; set; }
 		public void SetBlendShapeWeight(int index, float value) { m_BlendWeights[index] = value; }
 	}

@@ -1,7 +1,8 @@
 // The engine's stand-in: a text form of what the screen would show, since nothing is drawn: the views
-// shown on the root canvases (their texts, buttons and fields by name), bottom first.
+// shown on the root canvases (their texts, buttons and fields by name), bottom first, then what the main camera sees.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using UnityEngine.EventSystems;
@@ -18,7 +19,7 @@ namespace UnityEngine
 		internal static IEnumerable<GameObject> Views()
 		{
 			foreach (var g in GameObject.s_All.ToArray())
-				if (g.activeInHierarchy && g.transform.parent == null && g.GetComponent<Canvas>() != null)
+				if (g.activeInHierarchy && g.transform.parent == null && Has<Canvas>(g))
 					foreach (Transform view in g.transform)
 						if (view.gameObject.activeInHierarchy) yield return view.gameObject;
 		}
@@ -42,8 +43,40 @@ namespace UnityEngine
 				foreach (var g in view.Tree(false))
 					foreach (var line in Describe(g)) sb.Append("  ").Append(line).Append('\n');
 			}
+			World(sb);
 			return sb.Append("--- end of screen ---").ToString();
 		}
+
+		// The world as the main camera would draw it: each object of the program's own that holds something drawn (the
+		// topmost such around a renderer), where it would be on the screen (pixels, (0, 0) at the bottom left) and how far.
+		// What hangs on a camera (the player's own gun) is left out.
+		static void World(StringBuilder sb)
+		{
+			var camera = Camera.main;
+			if (camera == null || !camera.isActiveAndEnabled) return;
+			var at = camera.transform.position;
+			sb.Append("seen from ").Append(camera.name).Append(" at ").Append(Format(at)).Append(", turned ").Append(Format(camera.transform.eulerAngles)).Append('\n');
+			var shown = new HashSet<GameObject>();
+			foreach (var g in GameObject.s_All.ToArray())
+			{
+				if (!g.activeInHierarchy || !g.m_Components.Any(c => c is Renderer r && r.enabled)) continue;
+				GameObject top = g;
+				bool onCamera = false;
+				for (var t = g.transform; t != null; t = t.parent)
+				{
+					onCamera |= Has<Camera>(t.gameObject) || Has<Canvas>(t.gameObject);
+					if (t.gameObject.m_Components.Any(c => c is MonoBehaviour && c.GetType().Assembly != typeof(Object).Assembly)) top = t.gameObject;
+				}
+				if (onCamera || !shown.Add(top)) continue;
+				var p = camera.WorldToScreenPoint(top.transform.position);
+				bool inView = p.z > 0f && p.x >= 0f && p.y >= 0f && p.x <= Screen.width && p.y <= Screen.height;
+				sb.Append("  ").Append(top.name).Append(inView ? " at screen " + Mathf.RoundToInt(p.x) + ", " + Mathf.RoundToInt(p.y) : " off the screen")
+					.Append(", ").Append((top.transform.position - at).magnitude.ToString("0.0", CultureInfo.InvariantCulture)).Append(" m\n");
+			}
+		}
+		// Looks without making: a placeholder would make the component it is asked for.
+		internal static bool Has<T>(GameObject g) { return g.m_Components.Any(c => c is T); }
+		static string Format(Vector3 v) { return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", v.x, v.y, v.z); }
 
 		// What an object shows: a text that is not empty, a field, a toggle, a button or another object a tap reaches.
 		static IEnumerable<string> Describe(GameObject g)
