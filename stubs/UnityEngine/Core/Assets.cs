@@ -241,6 +241,9 @@ namespace UnityEngine
 		}
 
 		static int s_Budget, s_Nesting;
+		// A blank array or list of object types holds this many blank slots, named field[0], field[1]...: a prefab's
+		// array is a fixed set of slots that the code indexes (at most [3]: four tabs, three modes, perks, task icons).
+		const int Slots = 4;
 		// Fills a new component's serialized fields of object types (and arrays/lists of them) with blank placeholders,
 		// four game objects deep at most.
 		internal static void Fill(Component c)
@@ -262,15 +265,15 @@ namespace UnityEngine
 				{
 					var et = t.GetElementType();
 					if (v != null && ((Array)v).Length > 0) continue;
-					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? 1 : 0);
-					if (a.Length == 1) a.SetValue(Blank(et, f.Name, under, depth), 0);
+					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? Slots : 0);
+					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(et, f.Name + "[" + i + "]", under, depth), i);
 					f.SetValue(target, a);
 				}
 				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
 				{
 					var l = (IList)(v ?? Activator.CreateInstance(t));
 					var et = t.GetGenericArguments()[0];
-					if (l.Count == 0 && typeof(Object).IsAssignableFrom(et)) l.Add(Blank(et, f.Name, under, depth));
+					if (l.Count == 0 && typeof(Object).IsAssignableFrom(et)) for (int i = 0; i < Slots; i++) l.Add(Blank(et, f.Name + "[" + i + "]", under, depth));
 					f.SetValue(target, l);
 				}
 				else if (!t.IsValueType && !t.IsAbstract && depth < 4)

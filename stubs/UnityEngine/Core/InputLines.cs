@@ -4,6 +4,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
@@ -80,12 +81,17 @@ namespace UnityEngine
 			if (target == null) return "refused: no shown object named '" + name + "'";
 			var data = new PointerEventData(EventSystem.current) { position = Input.mousePosition };
 			// The press goes to the first object up from the target that takes it (or a click); the release and the click come a frame later.
-			var press = ExecuteEvents.ExecuteHierarchy(target, data, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(target);
+			var at = target;
+			var press = ExecuteEvents.ExecuteHierarchy(at, data, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(at);
+			// Where none takes it, the tap lands on what is drawn on top at the target's place: the last shown object in it that takes it.
+			if (press == null)
+				foreach (var g in target.Tree(false).Reverse())
+					if ((press = ExecuteEvents.ExecuteHierarchy(at = g, data, ExecuteEvents.pointerDownHandler) ?? ExecuteEvents.GetEventHandler<IPointerClickHandler>(g)) != null) break;
 			s_Steps.Enqueue(() =>
 			{
 				if (press == null) return;
 				ExecuteEvents.Execute(press, data, ExecuteEvents.pointerUpHandler);
-				if (press == ExecuteEvents.GetEventHandler<IPointerClickHandler>(target)) ExecuteEvents.Execute(press, data, ExecuteEvents.pointerClickHandler);
+				if (press == ExecuteEvents.GetEventHandler<IPointerClickHandler>(at)) ExecuteEvents.Execute(press, data, ExecuteEvents.pointerClickHandler);
 			});
 			return press == null ? "tapped " + target.name + ": nothing there takes a tap" : "tapped " + target.name;
 		}
