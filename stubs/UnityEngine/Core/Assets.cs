@@ -3,6 +3,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
 
 namespace UnityEngine
 {
@@ -241,9 +243,6 @@ namespace UnityEngine
 		}
 
 		static int s_Budget, s_Nesting;
-		// A blank array or list of object types holds this many blank slots, named field[0], field[1]...: a prefab's
-		// array is a fixed set of slots that the code indexes (at most [3]: four tabs, three modes, perks, task icons).
-		const int Slots = 4;
 		// Fills a new component's serialized fields of object types (and arrays/lists of them) with blank placeholders,
 		// four game objects deep at most.
 		internal static void Fill(Component c)
@@ -265,7 +264,7 @@ namespace UnityEngine
 				{
 					var et = t.GetElementType();
 					if (v != null && ((Array)v).Length > 0) continue;
-					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? Slots : 0);
+					var a = Array.CreateInstance(et, typeof(Object).IsAssignableFrom(et) ? Slots(f) : 0);
 					for (int i = 0; i < a.Length; i++) a.SetValue(Blank(et, f.Name + "[" + i + "]", under, depth), i);
 					f.SetValue(target, a);
 				}
@@ -273,7 +272,7 @@ namespace UnityEngine
 				{
 					var l = (IList)(v ?? Activator.CreateInstance(t));
 					var et = t.GetGenericArguments()[0];
-					if (l.Count == 0 && typeof(Object).IsAssignableFrom(et)) for (int i = 0; i < Slots; i++) l.Add(Blank(et, f.Name + "[" + i + "]", under, depth));
+					if (l.Count == 0 && typeof(Object).IsAssignableFrom(et)) for (int i = 0, n = Slots(f); i < n; i++) l.Add(Blank(et, f.Name + "[" + i + "]", under, depth));
 					f.SetValue(target, l);
 				}
 				else if (!t.IsValueType && !t.IsAbstract && depth < 4)
@@ -283,6 +282,62 @@ namespace UnityEngine
 				}
 			}
 		}
+
+		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
+		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four); where
+		// the code indexes it only by a variable, three (the game modes, the perks, the task tiers).
+		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
+		static int Slots(FieldInfo f)
+		{
+			if (!s_Indexed.TryGetValue(f.Module, out var counts)) s_Indexed[f.Module] = counts = Indexes(f.Module);
+			return counts.TryGetValue(f.MetadataToken, out var n) ? n : 3;
+		}
+		// Reads the module's code for a field loaded, then a number, then an element (or a list's item) taken.
+		static Dictionary<int, int> Indexes(Module module)
+		{
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			var ops = new Dictionary<short, OpCode>();
+			foreach (var fi in typeof(OpCodes).GetFields()) { var op = (OpCode)fi.GetValue(null); ops[op.Value] = op; }
+			var counts = new Dictionary<int, int>();
+			Type[] types;
+			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
+			{
+				var il = m.GetMethodBody()?.GetILAsByteArray();
+				int field = 0, number = -1, step = 0;
+				for (int at = 0; il != null && at < il.Length;)
+				{
+					if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) break;
+					at += op.Size;
+					int size = Size(op.OperandType, il, at);
+					int operand = op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : size == 4 ? BitConverter.ToInt32(il, at) : 0;
+					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
+						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
+					if (op.Name == "ldfld") { field = operand; step = 1; }
+					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; step = 2; }
+					else step = 0;
+					at += size;
+				}
+			}
+			return counts;
+		}
+		static bool ResolvesTo(Module module, int token, string name)
+		{
+			try { return module.ResolveMethod(token).Name == name; } catch (ArgumentException) { return false; }
+		}
+		static int Size(OperandType type, byte[] il, int at)
+		{
+			switch (type)
+			{
+				case OperandType.InlineNone: return 0;
+				case OperandType.ShortInlineBrTarget: case OperandType.ShortInlineI: case OperandType.ShortInlineVar: return 1;
+				case OperandType.InlineVar: return 2;
+				case OperandType.InlineI8: case OperandType.InlineR: return 8;
+				case OperandType.InlineSwitch: return 4 + 4 * BitConverter.ToInt32(il, at);
+				default: return 4;
+			}
+		}
+
 		static Object Blank(Type t, string name, Transform under, int depth)
 		{
 			if (depth >= 4 || --s_Budget <= 0 || t.IsAbstract) return null;
