@@ -1,20 +1,23 @@
-// The engine's stand-in: Animator, AnimationCurve, AnimationEvent: the animator holds its parameters and animates nothing.
+// The engine's stand-in: Animator, AnimationCurve, AnimationEvent: the animator holds its parameters and animates nothing;
+// its blank controller runs each animation's empty course at once.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	// No state machine runs here: every layer stays in its blank entry state.
+	// The controller is art that is not here: its one blank state stands for whichever state the code names
+	// (IsName answers yes to every name); its hashes, tag and times are 0.
 	public struct AnimatorStateInfo
 	{
+		internal bool m_Blank;
 		public int fullPathHash { get { return 0; } }
 		public int shortNameHash { get { return 0; } }
 		public int tagHash { get { return 0; } }
 		public float normalizedTime { get { return 0f; } }
 		public float length { get { return 0f; } }
 		public bool loop { get { return false; } }
-		public bool IsName(string name) { return false; }
+		public bool IsName(string name) { return m_Blank && !string.IsNullOrEmpty(name); }
 		public bool IsTag(string tag) { return false; }
 	}
 	public enum AnimatorCullingMode { AlwaysAnimate, CullUpdateTransforms, CullCompletely }
@@ -31,9 +34,17 @@ namespace UnityEngine
 		public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
 	}
 
-	// Holds its parameters; with no controller loaded there is one layer and no transition.
+	// Holds its parameters; its controller is blank: one layer, one blank state, no clip and no transition. Each
+	// animation it starts (its default state when it is enabled, and each trigger set) runs its empty course at the
+	// next animator step (each frame's, after Update) in which its time moves (speed not 0, and time not stopped
+	// unless it runs on unscaled time): its behaviours are told OnStateEnter, then OnStateExit, of the blank state,
+	// and the triggers are used up. A blank clip holds no events, so no animation event is sent.
 	public class Animator : Behaviour
 	{
+		static readonly List<Animator> s_Live = new List<Animator>();
+		// The animators that have entered their default state since they were last enabled.
+		static readonly HashSet<Animator> s_Entered = new HashSet<Animator>(ReferenceEqualityComparer.Instance);
+		readonly HashSet<int> m_Triggers = new HashSet<int>();
 		readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
 		readonly Dictionary<int, string> m_Names = new Dictionary<int, string>();
 		readonly List<StateMachineBehaviour> m_Behaviours = new List<StateMachineBehaviour>();
@@ -51,10 +62,10 @@ namespace UnityEngine
 		public AnimatorControllerParameter[] parameters { get { return m_Names.Values.Select(n => new AnimatorControllerParameter { name = n }).ToArray(); } }
 		int Id(string name) { int id = StringToHash(name); m_Names[id] = name; return id; }
 		T Get<T>(int id) { return m_Params.TryGetValue(id, out var v) && v is T t ? t : default(T); }
-		public void SetTrigger(string name) { m_Params[Id(name)] = true; }
-		public void SetTrigger(int id) { m_Params[id] = true; }
-		public void ResetTrigger(string name) { m_Params[Id(name)] = false; }
-		public void ResetTrigger(int id) { m_Params[id] = false; }
+		public void SetTrigger(string name) { SetTrigger(Id(name)); }
+		public void SetTrigger(int id) { m_Params[id] = true; m_Triggers.Add(id); }
+		public void ResetTrigger(string name) { ResetTrigger(Id(name)); }
+		public void ResetTrigger(int id) { m_Params[id] = false; m_Triggers.Remove(id); }
 		public void SetBool(string name, bool v) { m_Params[Id(name)] = v; }
 		public void SetBool(int id, bool v) { m_Params[id] = v; }
 		public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
@@ -67,7 +78,7 @@ namespace UnityEngine
 		public float GetFloat(int id) { return Get<float>(id); }
 		public void SetInteger(string name, int v) { m_Params[Id(name)] = v; }
 		public void SetInteger(int id, int v) { m_Params[id] = v; }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return default(AnimatorStateInfo); }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo { m_Blank = layerIndex == 0 }; }
 		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return default(AnimatorStateInfo); }
 		public bool IsInTransition(int layerIndex) { return false; }
 		public float GetLayerWeight(int layerIndex) { return layerIndex == 0 ? m_LayerWeight : 0f; }
@@ -78,6 +89,29 @@ namespace UnityEngine
 			var b = m_Behaviours.OfType<T>().FirstOrDefault();
 			if (b == null && !typeof(T).IsAbstract) m_Behaviours.Add(b = ScriptableObject.CreateInstance<T>());
 			return b;
+		}
+
+		internal override void Init(GameObject go) { base.Init(go); s_Live.Add(this); }
+		// The frame loop's animator step: each animator whose time moves runs the animation it has started, if any.
+		internal static void Step()
+		{
+			foreach (var a in s_Live.ToArray())
+			{
+				if (a.m_Destroyed) { s_Live.Remove(a); s_Entered.Remove(a); continue; }
+				if (!a.isActiveAndEnabled) { s_Entered.Remove(a); continue; }
+				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
+				if (!s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
+				foreach (int id in a.m_Triggers) a.m_Params[id] = false;
+				a.m_Triggers.Clear();
+				var state = new AnimatorStateInfo { m_Blank = true };
+				foreach (var b in a.m_Behaviours.ToArray()) Tell(() => b.OnStateEnter(a, state, 0));
+				foreach (var b in a.m_Behaviours.ToArray()) Tell(() => b.OnStateExit(a, state, 0));
+			}
+		}
+		static void Tell(Action call)
+		{
+			try { call(); }
+			catch (Exception e) { Debug.LogException(e); }
 		}
 	}
 

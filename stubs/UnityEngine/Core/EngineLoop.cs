@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
 	// The start calls EngineLoop.RunFrame(deltaTime) once per frame: it advances Time, runs the player's input line, Start for new
-	// behaviours, delayed Destroys, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, end-of-frame
+	// behaviours, delayed Destroys, FixedUpdate, Update, coroutines, the animators, LateUpdate, OnGUI, end-of-frame
 	// coroutines, then the Destroys asked during the frame.
 	public static class EngineLoop
 	{
@@ -34,6 +34,7 @@ namespace UnityEngine
 				Call(live, "FixedUpdate");
 				Call(live, "Update");
 				foreach (var b in live) if (!b.m_Dead) foreach (var c in b.m_Coroutines.ToArray()) if (!c.m_EndOfFrame) c.Step(false);
+				Animator.Step();
 				Call(live, "LateUpdate");
 				RunGUI(live);
 				foreach (var b in live) if (!b.m_Dead) foreach (var c in b.m_Coroutines.ToArray()) if (c.m_EndOfFrame) c.Step(true);
