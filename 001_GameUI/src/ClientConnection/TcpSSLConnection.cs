@@ -159,13 +159,18 @@ namespace ClientConnection
 			int iRx = m_stream.EndRead(ar);
 			m_read_buffer = ar.AsyncState as byte[];
 
-			// A read of zero bytes means the stream has ended, and no chunk is queued for it.
+			// A read of zero bytes means the server has ended the stream: no chunk is queued for
+			// it, and the connection is broken.
 			if(iRx > 0)
 			{
 				byte[] chunk = new byte[iRx];
 				Array.Copy(m_read_buffer, chunk, iRx);
 
 				m_received.Enqueue(chunk);
+			}
+			else
+			{
+				changeStatus(ConnectionStatus.BROKEN);
 			}
 
 			m_reading = false;

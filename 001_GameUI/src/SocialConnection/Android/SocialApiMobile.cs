@@ -28,9 +28,15 @@ namespace SocialConnection.Android
 
 		public const string PACKAGE_NAME = "com.dorvoro.huntmobile";
 
-		private string m_www = "https://android-www.example";
-		private string m_serverAddr = "android-servers.example";
-		private int m_serverPort = 443;
+		/// <summary>
+		/// Where the game server runs, as host:port (the start's --server): its web root is
+		/// http://host:port and its game connection the next port. Null keeps the addresses below.
+		/// </summary>
+		public static string serverAddress = null;
+
+		private string m_www = serverAddress != null ? "http://" + serverAddress : "https://android-www.example";
+		private string m_serverAddr = serverAddress != null ? serverAddress.Split(':')[0] : "android-servers.example";
+		private int m_serverPort = serverAddress != null ? int.Parse(serverAddress.Split(':')[1]) + 1 : 443;
 		private string m_stagingWww = "https://staging-www.example";
 		private string m_stagingServerAddr = "staging-servers.example";
 
