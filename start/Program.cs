@@ -14,7 +14,8 @@ public static class Program
 	const float FrameSeconds = 1f / 30f;
 
 	// The scene: "Camera Parent" with its five cameras (and what the code takes from them), "Canvas",
-	// the event system, "StartGame" and, for the hunt without a server, "Start Local Game".
+	// the event system, "MAT" (attribution, told of each login), "StartGame" and, for the hunt without a
+	// server, "Start Local Game".
 	public static void LayScene(bool local, string locationXmlid = null, string weaponXmlid = null)
 	{
 		if (local)
@@ -43,6 +44,7 @@ public static class Program
 			camera.gameObject.SetActive(true);
 		new GameObject("Canvas", typeof(RectTransform), typeof(Canvas)).GetComponent<Canvas>().worldCamera = cameras.transform.Find("UI Camera").GetComponent<Camera>();
 		new GameObject("EventSystem", typeof(EventSystem));
+		new GameObject("MAT").AddComponent<MAT>();
 		new GameObject("StartGame").AddComponent<StartGame>();
 	}
 
@@ -73,9 +75,10 @@ public static class Program
 			if (args[i] == "--local") local = true;
 			else if (args[i] == "--location" && i + 1 < args.Length) location = args[++i];
 			else if (args[i] == "--weapon" && i + 1 < args.Length) weapon = args[++i];
+			else if (args[i] == "--server" && i + 1 < args.Length) SocialConnection.Android.SocialApiMobile.serverAddress = args[++i];
 			else
 			{
-				Console.Error.WriteLine("usage: Start [--local [--location <xmlid>] [--weapon <xmlid>]]");
+				Console.Error.WriteLine("usage: Start [--local [--location <xmlid>] [--weapon <xmlid>]] [--server <host:port>]");
 				return 2;
 			}
 		}

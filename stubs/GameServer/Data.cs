@@ -20,9 +20,11 @@ namespace GameServer
 		public class NewPlayer
 		{
 			public string name;
+			public string country;
 			public ItemRef[] wallet;
 			public ItemRef[] storehouse;
 			public Level level;
+			public Aiming aiming;
 			public int locationId;
 		}
 

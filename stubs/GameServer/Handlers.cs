@@ -38,6 +38,54 @@ namespace GameServer
 			return new TextsResponse { texts = data.texts.Select(t => new TextsResponse.Text { id = t.Key, value = t.Value }).ToArray() };
 		}
 
+		static int regionOf(int locationId)
+		{
+			return data.model.gameMap.regions.First(r => r.locations.Any(l => l.common.id == locationId)).common.id;
+		}
+
+		// A location or region is open when the player's level reaches what its requirements ask.
+		static bool open(Requirements requirements)
+		{
+			return (requirements.level ?? 0) <= player.level.num;
+		}
+
+		static RegionStateResponse regionState(GameMap.Region region)
+		{
+			return new RegionStateResponse
+			{
+				regionId = region.common.id,
+				airportLocked = true,
+				freeHuntBackpack = new Backpack(),
+				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = open(region.requirements) ? 1 : 0 },
+				locations = region.locations.Select(l => new RegionStateResponse.LocationStateMessage
+				{
+					idLocation = l.common.id,
+					locked = !open(region.requirements) || !open(l.mapInfo.requirements),
+					freeHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
+					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
+					freeHuntIcon = "",
+					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray()
+				}).ToArray()
+			};
+		}
+
+		static PlayerResponse playerResponse()
+		{
+			return new PlayerResponse
+			{
+				wallet = Player.refs(player.wallet),
+				storehouse = Player.refs(player.storehouse),
+				level = player.level,
+				customName = player.name,
+				aiming = data.newPlayer.aiming,
+				profile = new Profile { @short = new Profile.Short { portalId = player.login, level = player.level.num, country = data.newPlayer.country }, full = new Profile.Full { stats = new Profile.Full.GeneralStats() } },
+				features = new FeaturesOnOff { rankings = true, missions = true },
+				settings = new Settings(),
+				rank = data.model.ranks.First(r => r.maxLevel >= player.level.num).xmlId,
+				lastPlayedInfoMessage = new LastPlayedInfoMessage { regionId = regionOf(player.locationId), locationId = player.locationId }
+			};
+		}
+
 		public static void add()
 		{
 			// The account: SocialApiMobile's apk version check, register ("login password") and login (the session id).
@@ -68,6 +116,24 @@ namespace GameServer
 			on<TextsRequest, TextsResponse>(EMessageCode.TextsRequest, EMessageCode.TextsResponse, request => texts());
 			on<CompressedTextsRequest, CompressedTextsResponse>(EMessageCode.CompressedTextsRequest, EMessageCode.CompressedTextsResponse, request =>
 				new CompressedTextsResponse { data = storedBlock(Serialization.Serialize(texts())) });
+			on<PlayerRequest, PlayerResponse>(EMessageCode.PlayerRequest, EMessageCode.PlayerResponse, request => playerResponse());
+			on<ShopRequest, ShopResponse>(EMessageCode.ShopRequest, EMessageCode.ShopResponse, request => data.shop);
+			on<MapStateRequest, MapStateResponse>(EMessageCode.MapStateRequest, EMessageCode.MapStateResponse, request =>
+				new MapStateResponse { regions = data.model.gameMap.regions.Select(regionState).ToArray() });
+			on<RegionStateRequest, RegionStateResponse>(EMessageCode.RegionStateRequest, EMessageCode.RegionStateResponse, request =>
+				regionState(data.model.gameMap.regions.First(r => r.common.id == request.id)));
+			on<RequestStateOfTutorials, ResponseStateOfTutorials>(EMessageCode.RequestStateOfTutorials, EMessageCode.ResponseStateOfTutorials, request => new ResponseStateOfTutorials());
+			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
+			on<RequestChampionshipsInfo, ResponseChampionshipsInfo>(EMessageCode.RequestChampionshipsInfo, EMessageCode.ResponseChampionshipsInfo, request => new ResponseChampionshipsInfo());
+			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
+			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox());
+			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
+			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => new RefreshDailyQuestResponse { timeLeft = 86400 });
+			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
+			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
+			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
+			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
+			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
 		}
 	}
 }

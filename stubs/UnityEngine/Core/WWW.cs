@@ -86,7 +86,7 @@ namespace UnityEngine
 		public byte[] bytes { get { return m_Done ? m_Bytes : new byte[0]; } }
 		public string text { get { return m_Done ? Encoding.UTF8.GetString(m_Bytes) : ""; } }
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
-		public AssetBundle assetBundle { get { return m_Done && m_Error == null && m_Bytes.Length > 0 ? new AssetBundle { name = Path.GetFileNameWithoutExtension(new Uri(url).LocalPath) } : null; } }
+		public AssetBundle assetBundle { get { return m_Done && m_Error == null ? new AssetBundle { name = Path.GetFileNameWithoutExtension(new Uri(url).LocalPath) } : null; } }
 		public void Dispose() { if (!m_Done) m_Cancel.Cancel(); }
 		public static string EscapeURL(string s) { return WebUtility.UrlEncode(s); }
 	}
