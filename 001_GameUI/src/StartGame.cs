@@ -153,6 +153,9 @@ public class StartGame : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+        // The logger hooks the engine's log when it is made: from here on errors are reported and
+        // a crash shows its window.
+        LoggerComponent logger = LoggerComponent.Get;
         initFB();
 
 		Application.ExternalCall("unitySendInitReport", "app-starts-initial-load");
