@@ -92,6 +92,9 @@ namespace GameServer
 			}
 			finally
 			{
+				lock (this)
+					if (m_stream == stream)
+						m_stream = null;
 				stream.Dispose();
 				client.Close();
 			}

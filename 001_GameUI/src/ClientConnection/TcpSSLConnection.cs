@@ -156,7 +156,17 @@ namespace ClientConnection
 
 		private void OnRead(IAsyncResult ar)
 		{
-			int iRx = m_stream.EndRead(ar);
+			int iRx;
+			try
+			{
+				iRx = m_stream.EndRead(ar);
+			}
+			catch(Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
+			{
+				// The read ends with the connection: it was reset, or disconnect closed the stream.
+				m_error_message = e.Message;
+				iRx = 0;
+			}
 			m_read_buffer = ar.AsyncState as byte[];
 
 			// A read of zero bytes means the server has ended the stream: no chunk is queued for
