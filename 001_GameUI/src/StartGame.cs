@@ -452,6 +452,7 @@ public class StartGame : MonoBehaviour
         GoogleAnalyticsStillPlaying.Get.update();
         RefreshGoldFromServer.Get.update();
         GameContext.Get.duelManager.update();
+        ProfileManager.Instance.FlushRequest();
     }
 
     public void requestKeyEvents()

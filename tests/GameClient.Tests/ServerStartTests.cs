@@ -60,7 +60,8 @@ namespace GameClient.Tests
 
 				var clock = Stopwatch.StartNew();
 				string screen = "";
-				while (!screen.Contains("states: House > ChooseRegion") && clock.Elapsed.TotalSeconds < 90)
+				// The world map is up once its states are, and the player's name once his profile has come.
+				while (!(screen.Contains("states: House > ChooseRegion") && screen.Contains("usernameText: \"Jack")) && clock.Elapsed.TotalSeconds < 90)
 				{
 					start.StandardInput.WriteLine("screen");
 					Thread.Sleep(1000);
@@ -76,6 +77,7 @@ namespace GameClient.Tests
 
 				Assert.Contains("states: House > ChooseRegion", screen);
 				Assert.Contains("view WorldMap(Clone)", screen);
+				Assert.Contains("text usernameText: \"Jack Hunter\"", screen);
 				Assert.Contains("text goldText: \"50\"", screen);
 				Assert.Contains("text silverText: \"1000\"", screen);
 				Assert.Contains("text energyText: \"20/20\"", screen);

@@ -286,9 +286,13 @@ namespace UnityEngine
 			if (depth >= 4 || --s_Budget <= 0 || t.IsAbstract) return null;
 			if (t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
 			{
+				// The field's object sits in a holder of its own, as a prefab nests it in a container: code
+				// that hides the object's parent (a badge, a row) hides that holder, not the whole view.
+				var holder = GameObject.Placeholder(name + " holder");
 				var g = GameObject.Placeholder(name);
-				if (under != null && under.gameObject.m_Transform is RectTransform) g.EnsureRect();
-				g.transform.SetParentRaw(under);
+				if (under != null && under.gameObject.m_Transform is RectTransform) { holder.EnsureRect(); g.EnsureRect(); }
+				holder.transform.SetParentRaw(under);
+				g.transform.SetParentRaw(holder.transform);
 				if (t == typeof(GameObject)) return g;
 				var c = g.GetComponent(t);
 				return c;
