@@ -13,7 +13,8 @@
 // and code, as the client's MessageQuery names them:
 //     on<FooRequest, FooResponse>(EMessageCode.FooRequest, EMessageCode.FooResponse, request => new FooResponse { ... });
 // It reads and changes Game.player and Game.data. Game.push(code, message) sends a server
-// notification on the connection; push only in answer to what the client did.
+// notification on the connection; push only in answer to what the client did. An HTTP path is one
+// line too: Http.paths["/path"] = fields => bytes (null answers 400).
 using System;
 using System.Collections.Generic;
 using ClientConnection;
