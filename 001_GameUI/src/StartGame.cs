@@ -153,6 +153,9 @@ public class StartGame : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
+        // The logger hooks the engine's log when it is made: from here on errors are reported and
+        // a crash shows its window.
+        LoggerComponent logger = LoggerComponent.Get;
         initFB();
 
 		Application.ExternalCall("unitySendInitReport", "app-starts-initial-load");
@@ -449,6 +452,7 @@ public class StartGame : MonoBehaviour
         GoogleAnalyticsStillPlaying.Get.update();
         RefreshGoldFromServer.Get.update();
         GameContext.Get.duelManager.update();
+        ProfileManager.Instance.FlushRequest();
     }
 
     public void requestKeyEvents()

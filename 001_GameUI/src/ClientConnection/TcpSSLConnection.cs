@@ -156,16 +156,31 @@ namespace ClientConnection
 
 		private void OnRead(IAsyncResult ar)
 		{
-			int iRx = m_stream.EndRead(ar);
+			int iRx;
+			try
+			{
+				iRx = m_stream.EndRead(ar);
+			}
+			catch(Exception e) when (e is System.IO.IOException || e is ObjectDisposedException)
+			{
+				// The read ends with the connection: it was reset, or disconnect closed the stream.
+				m_error_message = e.Message;
+				iRx = 0;
+			}
 			m_read_buffer = ar.AsyncState as byte[];
 
-			// A read of zero bytes means the stream has ended, and no chunk is queued for it.
+			// A read of zero bytes means the server has ended the stream: no chunk is queued for
+			// it, and the connection is broken.
 			if(iRx > 0)
 			{
 				byte[] chunk = new byte[iRx];
 				Array.Copy(m_read_buffer, chunk, iRx);
 
 				m_received.Enqueue(chunk);
+			}
+			else
+			{
+				changeStatus(ConnectionStatus.BROKEN);
 			}
 
 			m_reading = false;
