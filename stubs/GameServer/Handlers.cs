@@ -7,7 +7,7 @@ using ClientConnection.EnumTypes;
 
 namespace GameServer
 {
-	static class Handlers
+	static partial class Handlers
 	{
 		static Player player { get { return Game.player; } }
 		static Data data { get { return Game.data; } }
@@ -64,7 +64,8 @@ namespace GameServer
 					freeHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
-					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray()
+					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray(),
+					locationMission = questState(l)
 				}).ToArray()
 			};
 		}
@@ -128,12 +129,13 @@ namespace GameServer
 			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
 			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox());
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
-			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => new RefreshDailyQuestResponse { timeLeft = 86400 });
+			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => dailyQuest());
 			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
 			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
 			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
 			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
+			addHunt();
 		}
 	}
 }

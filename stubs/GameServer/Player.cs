@@ -12,6 +12,8 @@ namespace GameServer
 		public const int id = 1;
 		public string login, password, sessionId;
 		public int sessionNo;
+		public int huntQuestId;
+		public int lastSpawnedAnimalId;
 		public string name;
 		public Level level;
 		public int locationId;

@@ -4,7 +4,8 @@ using UnityEngine.UI;
 namespace Gui
 {
 	/// <summary>
-	/// Scene references of the world map: a button per region and the throbber.
+	/// Scene references of the world map: a button per region (regions[i] for the region of order
+	/// i + 1) and the throbber.
 	/// </summary>
 	public class ConnectorWorldMap : ViewConnectorBase
 	{
@@ -13,11 +14,10 @@ namespace Gui
 	}
 
 	/// <summary>
-	/// One region on the world map: the region of that order, its button and its marks.
+	/// One region on the world map: its button and its marks.
 	/// </summary>
 	public class ConnectorWorldMapRegion : ViewConnectorBase
 	{
-		public int order;
 		public Button button;
 		public GameObject selected;
 		public GameObject halo;

@@ -3,7 +3,8 @@ using UnityEngine;
 namespace Gui
 {
 	/// <summary>
-	/// The world map of regions. A click on a region reports SELECT_REGION unless events are
+	/// The world map of regions, one button a region: regions[i] is the region of order i + 1. A
+	/// click on a region reports SELECT_REGION unless events are
 	/// blocked; the selection follows the player's current region, and a change of selection
 	/// animates for SELECTION_TIME seconds, after which events are let through again.
 	/// </summary>
@@ -35,11 +36,11 @@ namespace Gui
 		{
 			m_listener = listener;
 			m_currentRegion = findRegion(selectedRegionOrder);
-			foreach (ConnectorWorldMapRegion regionConnector in connector.regions)
+			for (int i = 0; i < connector.regions.Length; i++)
 			{
-				Locations.Region region = findRegion(regionConnector.order);
-				regionConnector.button.onClick.AddListener(() => onRegionClick(region));
-				regionConnector.locked.SetActive(region == null || region.isLocked());
+				Locations.Region region = findRegion(i + 1);
+				connector.regions[i].button.onClick.AddListener(() => onRegionClick(region));
+				connector.regions[i].locked.SetActive(region == null || region.isLocked());
 			}
 			setThrobber(false);
 			showSelection();
@@ -80,9 +81,9 @@ namespace Gui
 
 		public void activateHaloOnCurrentSelection()
 		{
-			foreach (ConnectorWorldMapRegion regionConnector in connector.regions)
+			for (int i = 0; i < connector.regions.Length; i++)
 			{
-				regionConnector.halo.SetActive(m_currentRegion != null && regionConnector.order == m_currentRegion.order);
+				connector.regions[i].halo.SetActive(m_currentRegion != null && i + 1 == m_currentRegion.order);
 			}
 		}
 
@@ -101,9 +102,9 @@ namespace Gui
 
 		private void showSelection()
 		{
-			foreach (ConnectorWorldMapRegion regionConnector in connector.regions)
+			for (int i = 0; i < connector.regions.Length; i++)
 			{
-				regionConnector.selected.SetActive(m_currentRegion != null && regionConnector.order == m_currentRegion.order);
+				connector.regions[i].selected.SetActive(m_currentRegion != null && i + 1 == m_currentRegion.order);
 			}
 		}
 

@@ -1,0 +1,108 @@
+// The game server's stand-in: the requests of the hunt on a location (entering it, the spawns, the
+// animals that leave, its end by the time limit, leaving it) and of the quests. The hunt's quest is
+// the location's first quest of the mode; the animals are drawn from its spawn points.
+using System;
+using System.Linq;
+using ClientConnection;
+using ClientConnection.EnumTypes;
+
+namespace GameServer
+{
+	static partial class Handlers
+	{
+		static readonly Random s_random = new Random();
+
+		static GameMap.Region.Location location(int id)
+		{
+			return data.model.gameMap.regions.SelectMany(r => r.locations).First(l => l.common.id == id);
+		}
+
+		// A few animals of the spawn point (as many as its animalsQuantity), each with an id of its own.
+		static SingleSpawnMessage spawn(GameMap.Region.Location.SpawnPoint spawnPoint)
+		{
+			int count = s_random.Next((int)spawnPoint.animalsQuantity.min, (int)spawnPoint.animalsQuantity.max + 1);
+			return new SingleSpawnMessage
+			{
+				spawnpointId = spawnPoint.common.id,
+				animals = Enumerable.Range(0, count).Select(i =>
+				{
+					int idAnimal = spawnPoint.animals[s_random.Next(spawnPoint.animals.Length)].animal.idAnimal;
+					var animal = data.model.animals.First(a => a.common.id == idAnimal);
+					float weight = data.model.species.First(s => s.common.id == animal.animal.idSpecies).medalBronze;
+					return new SpawnedAnimal { id = ++player.lastSpawnedAnimalId, idAnimal = animal.common.id, rewards = new Rewards(), weight = weight, life = 100, pts = weight, settings = new Settings() };
+				}).ToArray()
+			};
+		}
+
+		// The location's mission, and its free hunt's quest with no task accomplished yet.
+		static LocationMissionStateMessage questState(GameMap.Region.Location location)
+		{
+			var quest = location.freeHuntQuests[0];
+			return new LocationMissionStateMessage
+			{
+				locationId = (uint)location.common.id,
+				locationMission = new MissionStateMessage { idMission = location.idMission.Value, state = (uint)MissionNodeState.ACTIVE },
+				locationCurrentActiveQuest = new QuestStateMessage
+				{
+					idQuest = quest.common.id,
+					state = (uint)MissionNodeState.ACTIVE,
+					tasks = quest.tasks.Select(t => new TaskStateMessage { idTask = t.common.id, state = (uint)MissionNodeState.UNACCOMPLISHED }).ToArray()
+				}
+			};
+		}
+
+		// The daily quest of the data for a day: its first task under way, the others to come, and its
+		// first reward set.
+		static RefreshDailyQuestResponse dailyQuest()
+		{
+			return new RefreshDailyQuestResponse
+			{
+				timeLeft = 86400,
+				tasks = data.model.dailyQuest.tasks.Select((t, i) => new TaskStateMessage { idTask = t.common.id, state = (uint)(i == 0 ? MissionNodeState.ACTIVE : MissionNodeState.UNACCOMPLISHED) }).ToArray(),
+				idRewardSet = data.model.dailyQuest.rewards[0].common.id
+			};
+		}
+
+		static void addHunt()
+		{
+			// Entering costs the location's energy of the mode; the quest drawn is its first of the mode.
+			// The animals come by the spawn points' requests (no initial spawn).
+			on<EnterLocationRequest, EnterLocationResponse>(EMessageCode.EnterLocationRequest, EMessageCode.EnterLocationResponse, request =>
+			{
+				var entered = location(request.id);
+				bool runHunt = request.gameMode == (int)GameMode.RUNHUNT;
+				var quest = (runHunt ? entered.runHuntQuests : entered.freeHuntQuests)[0];
+				player.wallet[data.model.special.energy.idItem] -= (uint)(runHunt ? entered.energyNeededToEnterRunHunt : entered.energyNeededToEnterFreeHunt);
+				player.locationId = request.id;
+				player.huntQuestId = quest.common.id;
+				return new EnterLocationResponse
+				{
+					drawnQuestId = (uint)quest.common.id,
+					drawnTasksIds = quest.tasks.Select(t => (uint)t.common.id).ToArray(),
+					missionsState = new MissionsStateMessage()
+				};
+			});
+			on<SpawnRequest, SpawnResponse>(EMessageCode.SpawnRequest, EMessageCode.SpawnResponse, request =>
+			{
+				var spawnPoints = location(player.locationId).spawnPoints;
+				return new SpawnResponse { spawn = spawn(spawnPoints.First(s => s.common.id == request.idSpawnPoint)), nowActiveSpawnPointsIds = spawnPoints.Select(s => s.common.id).ToArray() };
+			});
+			on<DisposeAnimalRequest, MissionsStateMessage>(EMessageCode.DisposeAnimalRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());
+			on<EventRequest, PlayerResponse>(EMessageCode.EventRequest, EMessageCode.PlayerResponse, request => playerResponse());
+			// The hunt's time is up: it ends, and the notification of its end (the quest not
+			// accomplished, in no mission) brings its summary.
+			on<QuestTimeLimitExceededRequest, MissionsStateMessage>(EMessageCode.QuestTimeLimitExceededRequest, EMessageCode.MissionsStateMessage, request =>
+			{
+				Game.push(EMessageCode.MissionNotification, new MissionNotification
+				{
+					msg = new NotificationMsg { title = "hunt.time.expired.title", msg = "hunt.time.expired", popup = true },
+					idQuest = player.huntQuestId,
+					state = (uint)MissionNodeState.UNACCOMPLISHED,
+					missions = new MissionsStateMessage()
+				});
+				return new MissionsStateMessage();
+			});
+			on<CancelQuestRequest, MissionsStateMessage>(EMessageCode.CancelQuestRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using Xunit;
+
+namespace GameClient.Tests
+{
+	// The world map, the hunt on the server and the daily quest, as their user plays them against the
+	// game server's stand-in (see ServerSession).
+	[Collection("one game")]
+	public class WorldMapHuntTests
+	{
+		// The last printed screen, without what was printed after it.
+		static string screenOnly(string printed)
+		{
+			int end = printed.IndexOf("--- end of screen ---");
+			return end < 0 ? "" : printed.Substring(0, end);
+		}
+
+		static string screenWhen(ServerSession session, string shown, int seconds = 30)
+		{
+			return screenOnly(session.screenWhen(printed => screenOnly(printed).Contains(shown), seconds));
+		}
+
+		// Types the line and answers the screen once it shows what is awaited.
+		static string step(ServerSession session, string line, string shown, int seconds = 30)
+		{
+			session.type(line);
+			return screenWhen(session, shown, seconds);
+		}
+
+		// Enters the first region and opens its location on the region map (tapped twice: selected, then opened),
+		// past its download.
+		static void openLocation(ServerSession session, string locationButton)
+		{
+			session.worldMap();
+			step(session, "tap buttonContinue", "> ChooseLocation");
+			if (locationButton != "stateSelectedNonPremium")
+			{
+				session.type("tap " + locationButton);
+				session.type("wait 1");
+			}
+			step(session, "tap stateSelectedNonPremium", "> StateDownloadLocation");
+			step(session, "tap downloadButton", "text label: ");
+			step(session, "tap button", "> StateChoosePlayMode");
+		}
+
+		[Fact]
+		public void ALocationOfTooLowALicenceIsRefusedAndTheSecondRegionsButtonEntersTheSecondRegion()
+		{
+			using (var session = new ServerSession())
+			{
+				openLocation(session, "stateSelectedNonPremium");
+				string locked = screenWhen(session, "> StateLocationLockedByLicence");
+				Assert.Contains("Kenai Forest needs the", locked);
+				Assert.Contains("licence of level 2", locked);
+
+				step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
+				step(session, "tap buttonBack", "states: House > ChooseRegion\n");
+				session.type("tap regions[1]");
+				session.type("wait 1");
+				string region = step(session, "tap regions[1]", "> ChooseLocation");
+				Assert.Contains("Bavarian Forest", region);
+				Assert.DoesNotContain("Kenai Forest", region);
+			}
+		}
+
+		[Fact]
+		public void AFreeHuntEndsAtItsTimeLimitWithItsSummary()
+		{
+			using (var session = new ServerSession())
+			{
+				openLocation(session, "stateOpenNonPremium");
+				step(session, "tap button", "> StateDisplayFHStart");
+				step(session, "tap button", "tapToContinueButton", 60);
+				string hunt = step(session, "tap tapToContinueButton", "> FreehuntPlayLocationState");
+				Assert.Contains("button aimButton", hunt);
+				Assert.Contains("text progressTimeText: \"00:", hunt);
+
+				string summary = screenWhen(session, "> StateUnifiedFreeHuntFinished", 40);
+				Assert.Contains("text locationName: \"Training Grounds\"", summary);
+				Assert.Contains("text energyText: \"19/20\"", summary);
+				step(session, "tap button", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
+				foreach (string request in new[] { "EnterLocationRequest", "EventRequest", "SpawnRequest", "QuestTimeLimitExceededRequest" })
+					Assert.DoesNotContain("no handler for " + request, session.output);
+			}
+		}
+
+		[Fact]
+		public void ARunHuntIsLeftFromItsOptionsAndItsQuestCancelled()
+		{
+			using (var session = new ServerSession())
+			{
+				openLocation(session, "stateOpenNonPremium");
+				session.type("tap modes[1]");
+				session.type("wait 1");
+				step(session, "tap button", "> StateDisplayRHStart");
+				step(session, "tap button", "tapToContinueButton", 60);
+				step(session, "tap tapToContinueButton", "> RunhuntPlayLocationState");
+				step(session, "tap pauseButton", "> DisplayMiniGameOptions");
+				step(session, "tap buttonBack", "> DisplayLeaveConfirmPopup");
+				string left = step(session, "tap leaveButton", "states: House > ChooseRegion > ChooseLocation\n");
+
+				Assert.Contains("Training Grounds", left);
+				Assert.DoesNotContain("no handler for CancelQuestRequest", session.output);
+			}
+		}
+
+		[Fact]
+		public void TheDailyQuestShowsItsTasksAndRewardsAndItsHuntLeadsToALocationOfItsSpecies()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				string quest = step(session, "tap buttonDailyQuest", "taskDescription");
+				Assert.Contains("text taskDescription: \"Hunt a moose\"", quest);
+				Assert.Contains("text amount: \"300\"", quest);
+				Assert.Contains("text amount: \"5\"", quest);
+
+				string location = step(session, "tap buttonHunt", "> StateDownloadLocation");
+				Assert.Contains("text locationName: \"Training Grounds\"", location);
+			}
+		}
+	}
+}
