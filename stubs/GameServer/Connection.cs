@@ -20,6 +20,8 @@ namespace GameServer
 		readonly TcpListener m_listener;
 		readonly X509Certificate2 m_certificate;
 		SslStream m_stream;
+		// A connection that still reads the client's packets but answers none (see silence).
+		SslStream m_silent;
 		TcpClient m_client;
 
 		public Connection(int port)
@@ -80,7 +82,9 @@ namespace GameServer
 						i += factory.addChunk(chunk, i);
 						if (factory.isReady())
 						{
-							send(Game.answer(factory.getPacket()));
+							Packet answer = Game.answer(factory.getPacket());
+							if (stream != m_silent)
+								send(answer);
 							factory = new PacketFactory();
 						}
 					}
@@ -119,6 +123,17 @@ namespace GameServer
 				m_stream.ShutdownAsync().Wait();
 				m_client.Client.Shutdown(SocketShutdown.Both);
 				m_stream = null;
+			}
+		}
+
+		// The connection goes silent as a dead link does: it stays open and answers nothing more; a
+		// new connection of the client is answered again.
+		public void silence()
+		{
+			lock (this)
+			{
+				Game.log("the game connection goes silent");
+				m_silent = m_stream;
 			}
 		}
 

@@ -26,6 +26,8 @@ namespace GameServer
 			public Level level;
 			public Aiming aiming;
 			public int locationId;
+			// The player may use the debug tools (PlayerResponse.allowDebugging).
+			public bool allowDebugging;
 		}
 
 		public static Data load()

@@ -7,7 +7,7 @@ using ClientConnection.EnumTypes;
 
 namespace GameServer
 {
-	static class Handlers
+	static partial class Handlers
 	{
 		static Player player { get { return Game.player; } }
 		static Data data { get { return Game.data; } }
@@ -80,7 +80,8 @@ namespace GameServer
 				aiming = data.newPlayer.aiming,
 				profile = new Profile { @short = new Profile.Short { portalId = player.login, level = player.level.num, country = data.newPlayer.country }, full = new Profile.Full { stats = new Profile.Full.GeneralStats() } },
 				features = new FeaturesOnOff { rankings = true, missions = true },
-				settings = new Settings(),
+				settings = player.settings,
+				allowDebugging = data.newPlayer.allowDebugging,
 				rank = data.model.ranks.First(r => r.maxLevel >= player.level.num).xmlId,
 				lastPlayedInfoMessage = new LastPlayedInfoMessage { regionId = regionOf(player.locationId), locationId = player.locationId }
 			};
@@ -122,7 +123,6 @@ namespace GameServer
 				new MapStateResponse { regions = data.model.gameMap.regions.Select(regionState).ToArray() });
 			on<RegionStateRequest, RegionStateResponse>(EMessageCode.RegionStateRequest, EMessageCode.RegionStateResponse, request =>
 				regionState(data.model.gameMap.regions.First(r => r.common.id == request.id)));
-			on<RequestStateOfTutorials, ResponseStateOfTutorials>(EMessageCode.RequestStateOfTutorials, EMessageCode.ResponseStateOfTutorials, request => new ResponseStateOfTutorials());
 			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
 			on<RequestChampionshipsInfo, ResponseChampionshipsInfo>(EMessageCode.RequestChampionshipsInfo, EMessageCode.ResponseChampionshipsInfo, request => new ResponseChampionshipsInfo());
 			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
@@ -134,6 +134,7 @@ namespace GameServer
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
 			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
 			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
+			addSettings();
 		}
 	}
 }

@@ -41,7 +41,8 @@ namespace GameServer
 				{
 					lock (Game.player)
 						body = handler(fields);
-					Game.log("http " + request.Url.PathAndQuery + (body == null ? ": 400" : ""));
+					string query = request.Url.PathAndQuery;
+					Game.log("http " + (query.Length > 160 ? query.Substring(0, 160) + "..." : query) + (body == null ? ": 400" : ""));
 				}
 				if (body == null)
 				{

@@ -15,6 +15,8 @@ namespace GameServer
 		public string name;
 		public Level level;
 		public int locationId;
+		public Settings settings = new Settings();
+		public readonly Dictionary<string, ResponseStateOfTutorials.TutorialState> tutorials = new Dictionary<string, ResponseStateOfTutorials.TutorialState>();
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
 

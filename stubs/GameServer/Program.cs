@@ -7,7 +7,7 @@
 // the response that the client's MessageQuery awaits, filled from the request, from the one player's
 // state that it keeps in memory (Player.cs) and from data.json beside it (the game model in the
 // protocol's own classes, the texts and the new player's start, see Data.cs). A line "drop" typed
-// here drops the game connection.
+// here drops the game connection; "silent" leaves it open but answers nothing more on it.
 //
 // Adding a handler: one line in Handlers.add, with the request's and the response's message class
 // and code, as the client's MessageQuery names them:
@@ -97,11 +97,13 @@ namespace GameServer
 				}
 			}
 			start(port, minimalApkVersion);
-			log("the game server's stand-in: web root http://localhost:" + port + ", game connection localhost:" + (port + 1) + "; start the client with --server localhost:" + port + "; type drop to drop the game connection");
+			log("the game server's stand-in: web root http://localhost:" + port + ", game connection localhost:" + (port + 1) + "; start the client with --server localhost:" + port + "; type drop to drop the game connection, silent to stop answering on it");
 			string line;
 			while ((line = Console.In.ReadLine()) != null)
 				if (line.Trim() == "drop")
 					s_connection.drop();
+				else if (line.Trim() == "silent")
+					s_connection.silence();
 			// Without a console (started in the background) it serves until it is ended.
 			System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
 			return 0;

@@ -12,7 +12,9 @@ namespace GameClient.Tests
 	// stand-in by its --server setting, the lines typed into it and the screen read from its print.
 	sealed class ServerSession : IDisposable
 	{
-		readonly Process m_server, m_start;
+		readonly Process m_server;
+		Process m_start;
+		string m_startArguments, m_dataFolder;
 		readonly Task<string> m_serverLog;
 		readonly StringBuilder m_output = new StringBuilder();
 
@@ -37,11 +39,9 @@ namespace GameClient.Tests
 				if (line != null && line.Contains("web root"))
 				{
 					m_serverLog = m_server.StandardOutput.ReadToEndAsync();
-					m_start = run(typeof(Program).Assembly.Location, "--server localhost:" + port, Path.Combine(Path.GetTempPath(), "gameclient-test-" + Guid.NewGuid().ToString("N")));
-					m_start.OutputDataReceived += (sender, e) => { lock (m_output) m_output.AppendLine(e.Data); };
-					m_start.ErrorDataReceived += (sender, e) => { lock (m_output) m_output.AppendLine(e.Data); };
-					m_start.BeginOutputReadLine();
-					m_start.BeginErrorReadLine();
+					m_startArguments = "--server localhost:" + port;
+					m_dataFolder = Path.Combine(Path.GetTempPath(), "gameclient-test-" + Guid.NewGuid().ToString("N"));
+					start();
 					return;
 				}
 				string error = m_server.StandardError.ReadToEnd();
@@ -49,6 +49,36 @@ namespace GameClient.Tests
 				if (attempt == 5)
 					throw new InvalidOperationException("the game server's stand-in did not start: " + error);
 			}
+		}
+
+		void start()
+		{
+			m_start = run(typeof(Program).Assembly.Location, m_startArguments, m_dataFolder);
+			m_start.OutputDataReceived += (sender, e) => { lock (m_output) m_output.AppendLine(e.Data); };
+			m_start.ErrorDataReceived += (sender, e) => { lock (m_output) m_output.AppendLine(e.Data); };
+			m_start.BeginOutputReadLine();
+			m_start.BeginErrorReadLine();
+		}
+
+		// The player quits the start and starts it again, with his data kept, against the same stand-in;
+		// the output starts anew.
+		public void restart()
+		{
+			quit();
+			lock (m_output) m_output.Clear();
+			start();
+		}
+
+		// Whether the start has ended, waiting up to the seconds given.
+		public bool ended(int seconds)
+		{
+			return m_start.WaitForExit(seconds * 1000);
+		}
+
+		// A line typed into the stand-in's console (drop, silent).
+		public void server(string line)
+		{
+			m_server.StandardInput.WriteLine(line);
 		}
 
 		// All that the start printed so far.
@@ -92,7 +122,7 @@ namespace GameClient.Tests
 			}
 		}
 
-		public void Dispose()
+		void quit()
 		{
 			if (!m_start.HasExited)
 			{
@@ -100,6 +130,12 @@ namespace GameClient.Tests
 				if (!m_start.WaitForExit(10000))
 					m_start.Kill();
 			}
+			m_start.WaitForExit();
+		}
+
+		public void Dispose()
+		{
+			quit();
 			if (!m_server.HasExited)
 			{
 				m_server.Kill();

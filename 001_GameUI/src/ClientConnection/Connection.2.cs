@@ -27,6 +27,8 @@ namespace ClientConnection
 
         private HashSet<System.Type> extendTimeoutsOf;
         private long? m_lastQueryTime = null;
+        private string m_host;
+        private int m_port;
 
         public Connection(string hhost, int pport, ITcpConnection.OnConnectionBroken onConnectionBroken)
 		{
@@ -39,6 +41,8 @@ namespace ClientConnection
             
 
 			m_packet_connection = new TcpPacketConnection(hhost, pport, onConnectionBroken);
+            m_host = hhost;
+            m_port = pport;
 		}
 
         public string errorMessage()
@@ -124,6 +128,7 @@ namespace ClientConnection
                         else
                         {
                             StartGame.Get.reconnecting = true;
+                            break;
                         }
                     }
                     else
@@ -259,6 +264,17 @@ namespace ClientConnection
 		public int getLag()
 		{
             return 0;
+        }
+
+        /// <summary>
+        /// Gives up the packet connection for a new one to the same server; once it is up,
+        /// resetAfterReconnect asks the unanswered queries again.
+        /// </summary>
+        public void reconnect()
+        {
+            m_packet_connection.disconnect();
+            m_packet_connection = new TcpPacketConnection(m_host, m_port, null);
+            m_packet_connection.connect();
         }
 
         public void resetAfterReconnect()

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ClientConnection;
 using LHNetwork;
 using SocialConnection;
@@ -22,19 +23,35 @@ public class Network
     private int m_sessionNo;
     private bool m_gameStarted = false;
     private bool m_enableNotifications = false;
+    private bool m_reconnecting = false;
 
     private Network(StartupInfo startupInfo)
     {
         m_startupInfo = startupInfo;
         m_connection = new Connection(startupInfo.serverHost, startupInfo.serverPort, null);
         m_connection.connect();
+        m_waiting_queries.Enqueue(init());
+    }
 
-        // The first request of a session; its reply sets playerId and sessionNo.
-        SocialProfile profile = startupInfo.playerSocialProfile;
-        m_waiting_queries.Enqueue(new MessageInit(startupInfo.sessionId, startupInfo.lang,
+    // The first request of a session; its reply sets playerId and sessionNo.
+    private MessageInit init()
+    {
+        SocialProfile profile = m_startupInfo.playerSocialProfile;
+        return new MessageInit(m_startupInfo.sessionId, m_startupInfo.lang,
             profile != null ? profile.Email : null,
             profile != null ? profile.Gender : ClientConnection.EnumTypes.PlayerGender.OTHER,
-            Application.unityVersion));
+            Application.unityVersion);
+    }
+
+    /// <summary>
+    /// Gives up a connection gone silent for a new one to the same server: once it is up, the
+    /// queries left unanswered are asked again and the session is opened on it.
+    /// </summary>
+    public void reconnect()
+    {
+        m_connection.reconnect();
+        m_waiting_queries = new Queue<Query>(m_waiting_queries.Prepend(init()));
+        m_reconnecting = true;
     }
 
     public static Network instance
@@ -127,6 +144,13 @@ public class Network
             return;
         }
 
+        // After a reconnect the queries left unanswered are asked again (under their serials),
+        // then the session is opened anew.
+        if (m_reconnecting)
+        {
+            m_reconnecting = false;
+            m_connection.resetAfterReconnect();
+        }
         sendWaitingQueries();
 
         Answer answer;

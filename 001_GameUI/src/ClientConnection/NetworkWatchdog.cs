@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Watches the connection of Network.instance: sends a keep-alive ping every pingInterval seconds
 /// of the startup info while connected (each answer moves StartGame.pingExpireTs on), and reports
-/// once when a connection that was up breaks.
+/// once when a connection that was up breaks; a connection gone silent is given up for a new one.
 /// </summary>
 public class NetworkWatchdog
 {
@@ -25,7 +25,15 @@ public class NetworkWatchdog
         {
             m_wasConnected = true;
 
-            if (Time.realtimeSinceStartup >= m_nextPingTime)
+            // A query has waited past the connection's timeout while the network is reachable:
+            // the connection has gone silent. A new one is opened while the player is told.
+            if (StartGame.Get.reconnecting)
+            {
+                StartGame.Get.reconnecting = false;
+                Network.instance.reconnect();
+                Model.GameContext.Get.gameStates.dispatchTransition(typeof(GameStates.StateReconnecting), SimpleStateMachine.StateMachine.ECommandMode.PUSH, null);
+            }
+            else if (Time.realtimeSinceStartup >= m_nextPingTime)
             {
                 int pingInterval = Network.instance.startupInfo.pingInterval;
                 Network.AskQuery(new MessagePing(pingInterval));

@@ -4,8 +4,8 @@ namespace GameStates
 {
 	/// <summary>
 	/// Shown when the connection to the server is lost: the reconnect window over the state below.
-	/// Once the messenger is back to OK with no query waiting, the window's button turns to "back
-	/// to game", and a click on it pops this state.
+	/// Once the messenger is back to OK with no query waiting and the game connection is up, the
+	/// window's button turns to "back to game", and a click on it pops this state.
 	/// </summary>
 	public class StateReconnecting : State
 	{
@@ -28,7 +28,8 @@ namespace GameStates
 		{
 			if (!m_reconnected
 				&& LHNetwork.HttpMessenger.Get.getStatus() == LHNetwork.HttpMessenger.EStatus.OK
-				&& !LHNetwork.HttpMessenger.Get.hasAnyWaitingQueries())
+				&& !LHNetwork.HttpMessenger.Get.hasAnyWaitingQueries()
+				&& (Network.instance == null || Network.instance.getStatus() == ClientConnection.ConnectionStatus.CONNECTED))
 			{
 				m_reconnected = true;
 				Gui.ViewReconnect.reconnected();

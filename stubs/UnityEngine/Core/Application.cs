@@ -15,7 +15,12 @@ namespace UnityEngine
 	{
 		public delegate void LogCallback(string condition, string stackTrace, LogType type);
 		public static event LogCallback logMessageReceived;
-		internal static void RaiseLog(string text, LogType type, Exception e) { logMessageReceived?.Invoke(text, e != null ? e.StackTrace ?? "" : Environment.StackTrace, type); }
+		// A handler's own exception does not reach the code that logged: the engine writes it to its console.
+		internal static void RaiseLog(string text, LogType type, Exception e)
+		{
+			try { logMessageReceived?.Invoke(text, e != null ? e.StackTrace ?? "" : Environment.StackTrace, type); }
+			catch (Exception inHandler) { Console.Error.WriteLine("Exception in a log handler: " + inHandler); }
+		}
 		public static bool isPlaying { get { return true; } }
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.LinuxPlayer;
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
@@ -38,7 +43,8 @@ namespace UnityEngine
 			set { s_PersistentDataPath = value; PlayerPrefs.s_Values = null; }
 		}
 		static bool s_Quitting;
-		public static void Quit() { if (s_Quitting) return; s_Quitting = true; EngineLoop.Broadcast("OnApplicationQuit"); }
+		// The player ends after the frame: the start's frame loop stops.
+		public static void Quit() { if (s_Quitting) return; s_Quitting = true; InputLines.quitting = true; EngineLoop.Broadcast("OnApplicationQuit"); }
 		// There is no browser and no web page around this host: these reach nothing.
 		public static void OpenURL(string url) { Debug.Log("OpenURL: " + url); }
 		public static void ExternalCall(string functionName, params object[] args) { }

@@ -29,7 +29,7 @@ namespace UnityEngine
 		static readonly Queue<Action> s_Steps = new Queue<Action>();
 		static float s_Wait;
 
-		public static bool quitting { get; private set; }
+		public static bool quitting { get; internal set; }
 		// No line is waiting and none is under way.
 		public static bool idle { get { return s_Lines.IsEmpty && s_Steps.Count == 0 && s_Wait <= 0f; } }
 

@@ -1,0 +1,117 @@
+using Xunit;
+
+namespace GameClient.Tests
+{
+	// Issue 18's jobs against the game server's stand-in, as their user runs them (see ServerSession):
+	// the game settings, the tutorial, the silent connection and the debug tools.
+	[Collection("one game")]
+	public class SettingsAndToolsTests
+	{
+		[Fact]
+		public void SoundTurnedOffStaysOffOnTheNextStartAndTheQuitPopupEndsTheGame()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				session.type("tap settingsButton");
+				session.screenWhen(screen => screen.Contains("soundValueText: \"Sound: on\""));
+				session.type("tap soundCheckboxConnector");
+				session.screenWhen(screen => screen.Contains("soundValueText: \"Sound: off\""));
+
+				session.restart();
+				session.worldMap();
+				session.type("tap settingsButton");
+				string settings = session.screenWhen(screen => screen.Contains("view Settings(Clone)"));
+				session.type("tap buttonBack");
+				session.type("tap buttonBack");
+				session.screenWhen(screen => screen.Contains("view QuitGame(Clone)"));
+				session.type("tap leaveButton");
+
+				Assert.Contains("soundValueText: \"Sound: off\"", settings);
+				Assert.Contains("musicValueText: \"Music: on\"", settings);
+				Assert.True(session.ended(10));
+				Assert.DoesNotContain("Exception", session.output);
+			}
+		}
+
+		[Fact]
+		public void ANewPlayersTutorialRunsOnTheRegionMapUntilTappedThroughAndNotAgainOnceAccomplished()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				session.type("tap buttonContinue");
+				string first = session.screenWhen(screen => screen.Contains("view TutorialTopText(Clone)"));
+				session.type("tap TutorialWaitForTap(Clone)");
+				string second = session.screenWhen(screen => screen.Contains("Tap a hunting ground to hunt there."));
+				session.type("tap TutorialWaitForTap(Clone)");
+				string after = session.screenWhen(screen => screen.Contains("view RegionMap(Clone)") && !screen.Contains("view TutorialTopText(Clone)"));
+
+				session.restart();
+				session.worldMap();
+				session.type("tap buttonContinue");
+				string again = session.screenWhen(screen => screen.Contains("states: House > ChooseRegion > ChooseLocation"));
+				session.type("wait 1");
+
+				Assert.Contains("textTitle: \"Your first hunting ground\"", first);
+				Assert.DoesNotContain("Your first hunting ground", second);
+				Assert.Contains("states: House > ChooseRegion > ChooseLocation", after);
+				Assert.DoesNotContain("TutorialTopText", session.screenWhen(screen => screen.Contains("view RegionMap(Clone)")));
+				string log = session.serverLog;
+				Assert.Contains("tutorial tutorial.region: STEP 2", log);
+				Assert.Contains("tutorial tutorial.region: ACCOMPLISH", log);
+			}
+		}
+
+		[Fact]
+		public void ASilentConnectionIsGivenUpForANewOneWhileTheReconnectWindowShows()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				session.server("silent");
+				session.type("tap settingsButton");
+				string slow = session.screenWhen(screen => screen.Contains("view BigThrobber(Clone)"), 20);
+				string reconnected = session.screenWhen(screen => screen.Contains("buttonText: \"Back to the game\""), 90);
+				session.type("tap button");
+				string back = session.screenWhen(screen => screen.Contains("states:") && !screen.Contains("StateReconnecting"));
+
+				Assert.Contains("view BigThrobber(Clone)", slow);
+				Assert.Contains("states: House > ChooseRegion > StateDisplayGameSettings > StateReconnecting", reconnected);
+				Assert.Contains("states: House > ChooseRegion > StateDisplayGameSettings", back);
+				Assert.DoesNotContain("Exception", session.output);
+				string log = session.serverLog;
+				Assert.Contains("the game connection goes silent", log);
+				Assert.Matches("game connection from .*\\n(.*\\n)*.*goes silent(.*\\n)*.*game connection from", log);
+				Assert.Contains("exception report of player 1", log);
+			}
+		}
+
+		[Fact]
+		public void TheDebugWindowShowsTheLogsSendsACommandAndActivatesATutorial()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				session.type("tap toggleDebugButton");
+				session.type("tap logsButton");
+				string logs = session.screenWhen(screen => screen.Contains("button clearButton"));
+				session.type("tap buttonMiscelanous");
+				session.type("type inputCmd give,gold,100");
+				session.type("tap buttonRunCmd");
+				session.type("tap buttonActivateTutorials");
+				string activation = session.screenWhen(screen => screen.Contains("label: \"tutorial.region\""));
+				session.type("tap button");
+				session.type("tap activateButton");
+				session.type("wait 1");
+
+				Assert.Contains("view DebugFPS(Clone)", logs);
+				Assert.Contains("text label: \"Attempt to sign in...\"", logs);
+				Assert.Contains("states: House > ChooseRegion > StateDisplayDebugTutorialsActivation", activation);
+				string log = session.serverLog;
+				Assert.Contains("debug command give (gold, 100)", log);
+				Assert.Contains("tutorial tutorial.region: ACCOMPLISH", log);
+			}
+		}
+	}
+}
