@@ -69,7 +69,7 @@ public static class Program
 
 	static int Main(string[] args)
 	{
-		bool local = false;
+		bool local = false, editor = false;
 		string location = null, weapon = null;
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -77,15 +77,18 @@ public static class Program
 			else if (args[i] == "--location" && i + 1 < args.Length) location = args[++i];
 			else if (args[i] == "--weapon" && i + 1 < args.Length) weapon = args[++i];
 			else if (args[i] == "--server" && i + 1 < args.Length) SocialConnection.Android.SocialApiMobile.serverAddress = args[++i];
+			else if (args[i] == "--editor") editor = true;
 			else
 			{
-				Console.Error.WriteLine("usage: Start [--local [--location <xmlid>] [--weapon <xmlid>]] [--server <host:port>]");
+				Console.Error.WriteLine("usage: Start [--local [--location <xmlid>] [--weapon <xmlid>]] [--server <host:port>] [--editor]");
 				return 2;
 			}
 		}
 
 		ShowStates();
-		LayScene(local, location, weapon);
+		// The GUI editor's scene held one object, with StartEditor.
+		if (editor) new GameObject("Editor").AddComponent<StartEditor>();
+		else LayScene(local, location, weapon);
 		Console.Out.WriteLine(InputLines.Help);
 		var reader = new Thread(() =>
 		{

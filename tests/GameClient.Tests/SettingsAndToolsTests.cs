@@ -113,5 +113,22 @@ namespace GameClient.Tests
 				Assert.Contains("tutorial tutorial.region: ACCOMPLISH", log);
 			}
 		}
+
+		[Fact]
+		public void TheGUIEditorsSceneOpensTheEditorAndTakesItsKeys()
+		{
+			var info = new System.Diagnostics.ProcessStartInfo("dotnet", "\"" + typeof(Program).Assembly.Location + "\" --editor") { RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true };
+			using (var start = System.Diagnostics.Process.Start(info))
+			{
+				var errors = start.StandardError.ReadToEndAsync();
+				start.StandardInput.Write("wait 1\nkey Tab\nkey M\nkey L\nkey RightArrow\nwait 1\nquit\n");
+				string output = start.StandardOutput.ReadToEnd();
+				start.WaitForExit();
+
+				Assert.Contains("creating editor...", output);
+				Assert.Contains("pressed RightArrow", output);
+				Assert.Equal("", errors.Result);
+			}
+		}
 	}
 }

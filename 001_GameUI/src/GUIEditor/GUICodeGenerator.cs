@@ -940,6 +940,8 @@ namespace GUIEditor
 
 	public class GUIDecorationComponent : EntitySystem.Component
 	{
+		// Named apart from UGUI_Event.EType, which the prefab's XML serializer meets too.
+		[System.Xml.Serialization.XmlType("DecorationType")]
 		public enum EType
 		{
 			eBitmap,
