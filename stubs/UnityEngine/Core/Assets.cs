@@ -244,7 +244,7 @@ namespace UnityEngine
 
 		static int s_Budget, s_Nesting;
 		// Fills a new component's serialized fields of object types (and arrays/lists of them) with blank placeholders,
-		// four game objects deep at most.
+		// four game objects deep at most, and its blank whole numbers.
 		internal static void Fill(Component c)
 		{
 			if (s_Nesting == 0) s_Budget = 2000;
@@ -259,6 +259,8 @@ namespace UnityEngine
 				var v = f.GetValue(target);
 				var t = f.FieldType;
 				if (t == typeof(string)) { if (v == null) f.SetValue(target, ""); }
+				// A blank count of the game's own component (a list's columns, its visible rows) is three, as a blank array's.
+				else if (t == typeof(int)) { if ((int)v == 0 && target is Component && target.GetType().Assembly != typeof(Object).Assembly) f.SetValue(target, 3); }
 				else if (typeof(Object).IsAssignableFrom(t)) { if (Object.IsNull(v as Object)) f.SetValue(target, Blank(t, f.Name, under, depth)); }
 				else if (t.IsArray)
 				{
@@ -284,8 +286,10 @@ namespace UnityEngine
 		}
 
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
-		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four); where
-		// the code indexes it only by a variable, three (the game modes, the perks, the task tiers).
+		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four), or by a
+		// counter stepped at each use (rows[i++] seven times: seven); an array that the code makes as long as it
+		// (new T[stats.Length]) and indexes so asks as many of it. Where the code indexes it only by a variable, three
+		// (the game modes, the perks, the task tiers).
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
 		static int Slots(FieldInfo f)
 		{
@@ -299,12 +303,15 @@ namespace UnityEngine
 			var ops = new Dictionary<short, OpCode>();
 			foreach (var fi in typeof(OpCodes).GetFields()) { var op = (OpCode)fi.GetValue(null); ops[op.Value] = op; }
 			var counts = new Dictionary<int, int>();
+			var sizedBy = new Dictionary<int, int>();
 			Type[] types;
 			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
 			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
 			{
 				var il = m.GetMethodBody()?.GetILAsByteArray();
 				int field = 0, number = -1, step = 0;
+				var seq = new List<(string op, int operand)>();
+				var stepped = new Dictionary<int, int>();
 				for (int at = 0; il != null && at < il.Length;)
 				{
 					if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) break;
@@ -317,8 +324,20 @@ namespace UnityEngine
 					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; step = 2; }
 					else step = 0;
 					at += size;
+					seq.Add((op.Name, operand));
+					int n = seq.Count;
+					if (n >= 7 && seq[n - 7].op == "ldfld" && seq[n - 6].op.StartsWith("ldloc") && seq[n - 5].op == "dup" && seq[n - 4].op == "ldc.i4.1" && seq[n - 3].op == "add" && seq[n - 2].op.StartsWith("stloc") && seq[n - 1].op.StartsWith("ldelem"))
+					{
+						int f = seq[n - 7].operand;
+						stepped[f] = stepped.TryGetValue(f, out var k) ? k + 1 : 1;
+						counts[f] = Math.Max(stepped[f], counts.TryGetValue(f, out var c) ? c : 0);
+					}
+					if (n >= 5 && seq[n - 5].op == "ldfld" && seq[n - 4].op == "ldlen" && seq[n - 2].op == "newarr" && seq[n - 1].op == "stfld")
+						sizedBy[seq[n - 1].operand] = seq[n - 5].operand;
 				}
 			}
+			foreach (var link in sizedBy)
+				if (counts.TryGetValue(link.Key, out var n)) counts[link.Value] = Math.Max(n, counts.TryGetValue(link.Value, out var c) ? c : 0);
 			return counts;
 		}
 		static bool ResolvesTo(Module module, int token, string name)
@@ -351,8 +370,8 @@ namespace UnityEngine
 				holder.transform.SetParentRaw(under);
 				g.transform.SetParentRaw(holder.transform);
 				if (t == typeof(GameObject)) return g;
-				var c = g.GetComponent(t);
-				return c;
+				// A field may name a layout component, which a blank does not make when asked.
+				return g.GetComponent(t) ?? g.AddComponent(t);
 			}
 			return Make(t, name);
 		}

@@ -66,7 +66,8 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (var c in m_Components) if (type.IsInstanceOfType(c)) return c;
-			if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
+			// A blank has no layout component: nothing of its is laid out.
+			if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(UI.LayoutGroup).IsAssignableFrom(type) && type != typeof(UI.ContentSizeFitter)) return AddComponent(type);
 			return null;
 		}
 		public Component GetComponent(string type) { return m_Components.FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type); }
