@@ -16,6 +16,17 @@ namespace GameServer
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;
+		// The other hunters' scores that the rankings show.
+		public PositionScore[] ranking;
+		// The other hunters' names.
+		public SocialProfileResponse.SocialProfile[] hunters;
+		// The tournament that a join opens in the region asked, and the regions open to tournaments.
+		public ActiveTournament tournament;
+		public ResponseTournamentInfo.RegionInfo[] tournamentRegions;
+		// The current and previous championships, their times counted from the stand-in's start, and
+		// the hunters' records in them.
+		public ResponseChampionshipsInfo championships;
+		public ChampionshipRecord[] championshipRecords;
 
 		public class NewPlayer
 		{
@@ -26,6 +37,8 @@ namespace GameServer
 			public Level level;
 			public Aiming aiming;
 			public int locationId;
+			public AchievementCategoryStateMessage[] achievements;
+			public OwnedCup[] cups;
 		}
 
 		public static Data load()

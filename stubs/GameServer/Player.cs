@@ -17,12 +17,19 @@ namespace GameServer
 		public int locationId;
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public AchievementCategoryStateMessage[] achievements;
+		// The tournament he joined and when it ends (unix seconds).
+		public ActiveTournament tournament;
+		public long tournamentEnd;
+		public bool championshipRewarded;
 
 		public Player(Data data)
 		{
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
 			locationId = data.newPlayer.locationId;
+			achievements = data.newPlayer.achievements;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)
