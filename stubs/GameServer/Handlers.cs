@@ -81,7 +81,8 @@ namespace GameServer
 				aiming = data.newPlayer.aiming,
 				profile = new Profile { @short = new Profile.Short { portalId = player.login, level = player.level.num, country = data.newPlayer.country }, full = new Profile.Full { stats = new Profile.Full.GeneralStats() } },
 				features = new FeaturesOnOff { rankings = true, missions = true },
-				settings = new Settings(),
+				settings = player.settings,
+				allowDebugging = data.newPlayer.allowDebugging,
 				rank = data.model.ranks.First(r => r.maxLevel >= player.level.num).xmlId,
 				lastPlayedInfoMessage = new LastPlayedInfoMessage { regionId = regionOf(player.locationId), locationId = player.locationId }
 			};
@@ -111,7 +112,7 @@ namespace GameServer
 			on<InitRequest, InitResponse>(EMessageCode.InitRequest, EMessageCode.InitResponse, request =>
 				new InitResponse { timestamp = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), sessionNo = ++player.sessionNo, playerId = Player.id });
 			on<SocialProfileRequest, SocialProfileResponse>(EMessageCode.SocialProfileRequest, EMessageCode.SocialProfileResponse, request =>
-				new SocialProfileResponse { socialProfiles = request.portalIds.Where(id => id == player.login).Select(id => new SocialProfileResponse.SocialProfile { portalId = id, name = player.name, level = (int)player.level.num }).ToArray() });
+				new SocialProfileResponse { socialProfiles = request.portalIds.Where(id => id == player.login).Select(id => new SocialProfileResponse.SocialProfile { portalId = id, name = player.name, level = (int)player.level.num }).Concat(data.hunters.Where(h => request.portalIds.Contains(h.portalId))).ToArray() });
 			on<ModelTimestampRequest, ModelTimestampResponse>(EMessageCode.ModelTimestampRequest, EMessageCode.ModelTimestampResponse, request =>
 				new ModelTimestampResponse { timestamp = data.model.timestamp, version = 1 });
 			on<TextsRequest, TextsResponse>(EMessageCode.TextsRequest, EMessageCode.TextsResponse, request => texts());
@@ -123,11 +124,8 @@ namespace GameServer
 				new MapStateResponse { regions = data.model.gameMap.regions.Select(regionState).ToArray() });
 			on<RegionStateRequest, RegionStateResponse>(EMessageCode.RegionStateRequest, EMessageCode.RegionStateResponse, request =>
 				regionState(data.model.gameMap.regions.First(r => r.common.id == request.id)));
-			on<RequestStateOfTutorials, ResponseStateOfTutorials>(EMessageCode.RequestStateOfTutorials, EMessageCode.ResponseStateOfTutorials, request => new ResponseStateOfTutorials());
 			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
-			on<RequestChampionshipsInfo, ResponseChampionshipsInfo>(EMessageCode.RequestChampionshipsInfo, EMessageCode.ResponseChampionshipsInfo, request => new ResponseChampionshipsInfo());
-			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
-			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox());
+			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox { messages = player.mailbox.ToArray() });
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => dailyQuest());
 			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
@@ -135,6 +133,8 @@ namespace GameServer
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
 			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
 			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
+			addSettings();
+			addCompetitions();
 			addHunt();
 		}
 	}
