@@ -65,7 +65,8 @@ namespace GameServer
 					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
 					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray(),
-					locationMission = questState(l)
+					locationMission = questState(l),
+					adventureState = adventureState(l)
 				}).ToArray()
 			};
 		}

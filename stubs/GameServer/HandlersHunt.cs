@@ -51,6 +51,22 @@ namespace GameServer
 			};
 		}
 
+		// The location's adventure, if it has one: the tasks before the player's current one (the first,
+		// until the quest selector moves him) accomplished, the current one under way.
+		static AdventureStateMessage adventureState(GameMap.Region.Location location)
+		{
+			if (location.adventure == null)
+				return null;
+			int current;
+			player.adventureTasks.TryGetValue(location.common.id, out current);
+			return new AdventureStateMessage
+			{
+				idAdventure = location.adventure.common.id,
+				state = (uint)MissionNodeState.ACTIVE,
+				taskStates = location.adventure.tasks.Select((t, i) => new TaskStateMessage { idTask = t.common.id, state = (uint)(i < current ? MissionNodeState.ACCOMPLISHED : i == current ? MissionNodeState.ACTIVE : MissionNodeState.LOCKED) }).ToArray()
+			};
+		}
+
 		// The daily quest of the data for a day: its first task under way, the others to come, and its
 		// first reward set.
 		static RefreshDailyQuestResponse dailyQuest()
@@ -100,6 +116,17 @@ namespace GameServer
 					state = (uint)MissionNodeState.UNACCOMPLISHED,
 					missions = new MissionsStateMessage()
 				});
+				return new MissionsStateMessage();
+			});
+			// The quest selector moves the player to a task of a location's adventure.
+			on<MoveToQuestRequest, MissionsStateMessage>(EMessageCode.MoveToQuestRequest, EMessageCode.MissionsStateMessage, request =>
+			{
+				var moved = location(request.idLocation.Value);
+				if (moved.adventure != null)
+				{
+					player.adventureTasks[moved.common.id] = Array.FindIndex(moved.adventure.tasks, t => t.common.id == request.idTask);
+					Game.push(EMessageCode.AdventureUpdateNotification, new AdventureUpdateNotification { locationId = moved.common.id, state = adventureState(moved) });
+				}
 				return new MissionsStateMessage();
 			});
 			on<CancelQuestRequest, MissionsStateMessage>(EMessageCode.CancelQuestRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());

@@ -14,6 +14,7 @@ namespace GameServer
 		public int sessionNo;
 		public int huntQuestId;
 		public int lastSpawnedAnimalId;
+		public readonly Dictionary<int, int> adventureTasks = new Dictionary<int, int>();
 		public string name;
 		public Level level;
 		public int locationId;

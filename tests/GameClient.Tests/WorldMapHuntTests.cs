@@ -104,6 +104,26 @@ namespace GameClient.Tests
 		}
 
 		[Fact]
+		public void TheQuestSelectorMovesThePlayerToAnAdventuresTaskThatTheRegionMapCounts()
+		{
+			using (var session = new ServerSession())
+			{
+				openLocation(session, "stateOpenNonPremium");
+				string selector = step(session, "tap debugQuestSelectorButton", "> StateDisplayQuestSelector");
+				Assert.Contains("text label: \"1. Find the moose of the Kenai\"", selector);
+				session.type("tap button");
+				session.type("wait 1");
+				session.type("tap activateButton");
+				session.type("wait 1");
+				step(session, "tap closeButton", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
+				string map = step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
+
+				Assert.Contains("text questProgress1: \"1 / 2\"", map);
+				Assert.DoesNotContain("no handler for MoveToQuestRequest", session.output);
+			}
+		}
+
+		[Fact]
 		public void TheDailyQuestShowsItsTasksAndRewardsAndItsHuntLeadsToALocationOfItsSpecies()
 		{
 			using (var session = new ServerSession())
