@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace GameClient.Tests
@@ -24,6 +25,16 @@ namespace GameClient.Tests
 		{
 			session.type(line);
 			return screenWhen(session, shown, seconds);
+		}
+
+		// Each exception printed is one of the blank art's (a spawned animal's prefab has no "Animal Info" child, so
+		// the animal stops in its initialization and then in each Update).
+		static void assertOnlyBlankArtsExceptions(string output)
+		{
+			string[] lines = output.Split('\n');
+			for (int i = 0; i < lines.Length; i++)
+				if (lines[i].StartsWith("Exception:"))
+					Assert.Matches(@"Animal Info|at AnimalBehaviour\.", lines[Math.Min(i + 1, lines.Length - 1)]);
 		}
 
 		// Enters the first region and opens its location on the region map (tapped twice: selected, then opened),
@@ -59,6 +70,7 @@ namespace GameClient.Tests
 				string region = step(session, "tap regions[1]", "> ChooseLocation");
 				Assert.Contains("Bavarian Forest", region);
 				Assert.DoesNotContain("Kenai Forest", region);
+				Assert.DoesNotContain("Exception", session.output);
 			}
 		}
 
@@ -80,6 +92,7 @@ namespace GameClient.Tests
 				step(session, "tap button", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
 				foreach (string request in new[] { "EnterLocationRequest", "EventRequest", "SpawnRequest", "QuestTimeLimitExceededRequest" })
 					Assert.DoesNotContain("no handler for " + request, session.output);
+				assertOnlyBlankArtsExceptions(session.output);
 			}
 		}
 
@@ -100,6 +113,7 @@ namespace GameClient.Tests
 
 				Assert.Contains("Training Grounds", left);
 				Assert.DoesNotContain("no handler for CancelQuestRequest", session.output);
+				assertOnlyBlankArtsExceptions(session.output);
 			}
 		}
 
@@ -120,6 +134,7 @@ namespace GameClient.Tests
 
 				Assert.Contains("text questProgress1: \"1 / 2\"", map);
 				Assert.DoesNotContain("no handler for MoveToQuestRequest", session.output);
+				Assert.DoesNotContain("Exception", session.output);
 			}
 		}
 
@@ -136,6 +151,7 @@ namespace GameClient.Tests
 
 				string location = step(session, "tap buttonHunt", "> StateDownloadLocation");
 				Assert.Contains("text locationName: \"Training Grounds\"", location);
+				Assert.DoesNotContain("Exception", session.output);
 			}
 		}
 	}

@@ -179,11 +179,11 @@ namespace HuntingInfo {
         }
 
         /// <summary>
-        /// With no active adventure task nothing is pushed. Free hunt, encounter and boss tasks
-        /// only start a new hunt in free hunt game mode.
+        /// With no active adventure task (or no adventure) nothing is pushed. Free hunt, encounter
+        /// and boss tasks only start a new hunt in free hunt game mode.
         /// </summary>
         private static void startRightHunt(AbstractPlayLocationState currentState, Location location, EnumTypes.GameMode gameMode) {
-            var selectedTaskToExecute = location.adventure.activeTask;
+            var selectedTaskToExecute = location.adventure != null ? location.adventure.activeTask : null;
             if (null != selectedTaskToExecute) {
                 //trigger start of new hunt
                 switch (selectedTaskToExecute.taskMode) {
