@@ -16,6 +16,15 @@ namespace GameServer
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;
+		// The other players that the player meets (a duel's opponent), by name and profile.
+		public OtherPlayer[] players;
+		public ResponseDuelInfo duel;
+
+		public class OtherPlayer
+		{
+			public string name;
+			public Profile profile;
+		}
 
 		public class NewPlayer
 		{
@@ -26,6 +35,7 @@ namespace GameServer
 			public Level level;
 			public Aiming aiming;
 			public int locationId;
+			public float elo;
 		}
 
 		public static Data load()

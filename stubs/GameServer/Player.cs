@@ -17,11 +17,17 @@ namespace GameServer
 		public int locationId;
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
+		// The mailbox: what the client peeks, until it accepts or deletes a message.
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mail = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public int lastMailId;
+		public ResponseDuelInfo duel;
+		public float elo;
 
 		public Player(Data data)
 		{
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
+			elo = data.newPlayer.elo;
 			locationId = data.newPlayer.locationId;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;

@@ -42,7 +42,8 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		static readonly List<Animator> s_Live = new List<Animator>();
-		// The animators that have entered their default state since they were last enabled.
+		// The animators that have entered their default state, once: the blank state answers every name, so entering it
+		// again when re-enabled would fire each callback still kept for a named state (a bottom-bar button's "enter").
 		static readonly HashSet<Animator> s_Entered = new HashSet<Animator>(ReferenceEqualityComparer.Instance);
 		readonly HashSet<int> m_Triggers = new HashSet<int>();
 		readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
@@ -98,7 +99,7 @@ namespace UnityEngine
 			foreach (var a in s_Live.ToArray())
 			{
 				if (a.m_Destroyed) { s_Live.Remove(a); s_Entered.Remove(a); continue; }
-				if (!a.isActiveAndEnabled) { s_Entered.Remove(a); continue; }
+				if (!a.isActiveAndEnabled) continue;
 				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
 				if (!s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
 				foreach (int id in a.m_Triggers) a.m_Params[id] = false;
