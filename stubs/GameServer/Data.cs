@@ -24,6 +24,8 @@ namespace GameServer
 		{
 			public string name;
 			public Profile profile;
+			public int favWeaponId;
+			public uint extEventScore;
 		}
 
 		public class NewPlayer
@@ -36,6 +38,7 @@ namespace GameServer
 			public Aiming aiming;
 			public int locationId;
 			public float elo;
+			public ExtEventState[] extEvents;
 		}
 
 		public static Data load()

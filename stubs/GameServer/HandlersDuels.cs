@@ -1,4 +1,4 @@
-// The game server's stand-in: the duels and the mailbox's accept and delete. A join opens a duel in the
+// The game server's stand-in: the duels. A join opens a duel in the
 // player's location; the opponent of data.json (its players[0]) joins it at the next ask. The duel then
 // takes each state that the client reports, for both players. Leaving it (MISSING) before the opponent
 // came drops it, after that loses it; a finished duel is a draw, as the stand-in keeps no score. Its
@@ -62,13 +62,6 @@ namespace GameServer
 			});
 		}
 
-		static void mail(ResponsePeekMessagesFromMailbox.Message message)
-		{
-			message.id = ++player.lastMailId;
-			message.sender = "system";
-			player.mail.Add(message);
-		}
-
 		static void addDuels()
 		{
 			on<RequestDuelInfo, ResponseDuelInfo>(EMessageCode.RequestDuelInfo, EMessageCode.ResponseDuelInfo, request => duelInfo());
@@ -101,16 +94,6 @@ namespace GameServer
 					else if (request.state == (int)EDuelState.FINISHED)
 						endDuel(0.5f);
 				}
-				return new OkayResponse();
-			});
-			on<RequestAcceptMessagesFromMailbox, PlayerResponse>(EMessageCode.RequestAcceptMessagesFromMailbox, EMessageCode.PlayerResponse, request =>
-			{
-				player.mail.RemoveAll(m => request.messages.Contains(m.id));
-				return playerResponse();
-			});
-			on<RequestDeleteMessagesFromMailbox, OkayResponse>(EMessageCode.RequestDeleteMessagesFromMailbox, EMessageCode.OkayResponse, request =>
-			{
-				player.mail.RemoveAll(m => request.messages.Contains(m.id));
 				return new OkayResponse();
 			});
 		}

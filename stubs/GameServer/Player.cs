@@ -22,12 +22,15 @@ namespace GameServer
 		public int lastMailId;
 		public ResponseDuelInfo duel;
 		public float elo;
+		public readonly Dictionary<int, ExtEventState> extEvents = new Dictionary<int, ExtEventState>();
 
 		public Player(Data data)
 		{
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
 			elo = data.newPlayer.elo;
+			foreach (var state in data.newPlayer.extEvents)
+				extEvents[state.eventId] = state;
 			locationId = data.newPlayer.locationId;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;

@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		public const string Help =
 			"Input lines:\n" +
-			"  tap <name>          tap a shown object (its button's onClick, its pointer handlers)\n" +
+			"  tap <name> [n]      tap a shown object (its button's onClick, its pointer handlers); n: the n-th of that name\n" +
 			"  key <KeyCode>       press and release a key (Escape, Space, Return, A..Z, Alpha0..9, Mouse0...)\n" +
 			"  type <field> <text> type text into a shown field and end the edit\n" +
 			"  move <x> <y>        move the pointer to screen pixel (x, y), (0, 0) at the bottom left\n" +

@@ -24,12 +24,19 @@ namespace UnityEngine
 						if (view.gameObject.activeInHierarchy) yield return view.gameObject;
 		}
 
-		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene.
+		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene. "name n" is
+		// the n-th shown object of that name in the order the screen prints them (a list's slots share their names).
 		internal static GameObject FindShown(string name)
 		{
 			foreach (var view in Views().Reverse())
 				foreach (var g in view.Tree(false).Reverse())
 					if (g.name == name) return g;
+			int at = name.LastIndexOf(' ');
+			if (at > 0 && int.TryParse(name.Substring(at + 1), out var n) && n > 0)
+			{
+				var named = Views().SelectMany(view => view.Tree(false)).Where(g => g.name == name.Substring(0, at)).ToList();
+				if (n <= named.Count) return named[n - 1];
+			}
 			return GameObject.Find(name);
 		}
 
