@@ -39,6 +39,8 @@ namespace GameServer
 			public int locationId;
 			public float elo;
 			public ExtEventState[] extEvents;
+			public AdventureStateMessage[] adventures;
+			public ChallengeState[] challenges;
 		}
 
 		public static Data load()

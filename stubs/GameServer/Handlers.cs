@@ -64,7 +64,9 @@ namespace GameServer
 					freeHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
-					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray()
+					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray(),
+					adventureState = l.adventure == null ? null : player.adventures[l.adventure.common.id],
+					challenge = player.challenges.ContainsKey(l.common.id) ? player.challenges[l.common.id] : null
 				}).ToArray()
 			};
 		}
@@ -138,6 +140,7 @@ namespace GameServer
 			addMail();
 			addDuels();
 			addExtEvents();
+			addMissions();
 		}
 	}
 }

@@ -42,6 +42,7 @@ namespace GameServer
 		{
 			var duel = player.duel;
 			player.duel = null;
+			duelTasksDone();
 			var opponent = duel.players[1].profile;
 			float elo = player.elo;
 			player.elo += (result - 0.5f) * 20;

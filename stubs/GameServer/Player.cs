@@ -23,6 +23,9 @@ namespace GameServer
 		public ResponseDuelInfo duel;
 		public float elo;
 		public readonly Dictionary<int, ExtEventState> extEvents = new Dictionary<int, ExtEventState>();
+		// The adventures by their id, the challenges by their location's id.
+		public readonly Dictionary<int, AdventureStateMessage> adventures = new Dictionary<int, AdventureStateMessage>();
+		public readonly Dictionary<int, ChallengeState> challenges = new Dictionary<int, ChallengeState>();
 
 		public Player(Data data)
 		{
@@ -31,6 +34,10 @@ namespace GameServer
 			elo = data.newPlayer.elo;
 			foreach (var state in data.newPlayer.extEvents)
 				extEvents[state.eventId] = state;
+			foreach (var adventure in data.newPlayer.adventures)
+				adventures[adventure.idAdventure] = adventure;
+			foreach (var challenge in data.newPlayer.challenges)
+				challenges[challenge.locationId] = challenge;
 			locationId = data.newPlayer.locationId;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;

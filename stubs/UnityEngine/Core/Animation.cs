@@ -100,7 +100,9 @@ namespace UnityEngine
 			{
 				if (a.m_Destroyed) { s_Live.Remove(a); s_Entered.Remove(a); continue; }
 				if (!a.isActiveAndEnabled) continue;
-				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
+				// A blank animator (on a placeholder) lacks its update mode, which is art data; it runs on unscaled time, as the
+				// menus' animations do while their states pause the game's time.
+				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime || a.gameObject.m_Placeholder ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
 				if (!s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
 				foreach (int id in a.m_Triggers) a.m_Params[id] = false;
 				a.m_Triggers.Clear();

@@ -243,8 +243,8 @@ namespace UnityEngine
 		}
 
 		static int s_Budget, s_Nesting;
-		// Fills a new component's serialized fields of object types (and arrays/lists of them) with blank placeholders,
-		// four game objects deep at most.
+		// Fills a new component's serialized fields of object types (and arrays/lists of them, and those of its nested
+		// groups) with blank placeholders, four game objects deep at most.
 		internal static void Fill(Component c)
 		{
 			if (s_Nesting == 0) s_Budget = 2000;
@@ -279,6 +279,12 @@ namespace UnityEngine
 				{
 					if (v == null) { v = Cloner.New(t); f.SetValue(target, v); }
 					FillFields(v, under, depth + 1);
+				}
+				// A nested group of the game's own (a serializable struct) is filled in its box, then stored back.
+				else if (t.IsValueType && !t.IsPrimitive && !t.IsEnum && t.Assembly != typeof(Object).Assembly && depth < 4)
+				{
+					FillFields(v, under, depth + 1);
+					f.SetValue(target, v);
 				}
 			}
 		}
