@@ -406,11 +406,13 @@ public class UGUI_Manager {
 	//	Tooltips [40]
 	//	Cursors [60]
 	//
+	// The layers span the screen: the mouse passes through them to the windows on them.
 	private void buildRoot() {
 		// Root starts at size 0. testRootWindowResize gives it the screen size on the next GUI
 		// call in which the screen size differs from the stored one.
 		m_root				= new UGUI_Root() {
 			m_name			= "Root",
+			mouse_opaque	= false,
 			x				= 0,
 			y				= 0,
 			width			= 0,
@@ -421,6 +423,7 @@ public class UGUI_Manager {
 
 		m_bottom			= new UGUI_RelativeLayout() {
 			m_name			= "Bottom",
+			mouse_opaque	= false,
 			x				= 0,
 			y				= 0,
 			zet_order		= -10,
@@ -431,6 +434,7 @@ public class UGUI_Manager {
 
 		m_desktop			= new UGUI_RelativeLayout() {
 			m_name			= "Desktop",
+			mouse_opaque	= false,
 			x				= 0,
 			y				= 0,
 			zet_order		= 0,
@@ -443,6 +447,7 @@ public class UGUI_Manager {
 		// and bottom layers.
 		UGUI_RelativeLayout overlays = new UGUI_RelativeLayout() {
 			m_name			= "Overlays",
+			mouse_opaque	= false,
 			percent_width	= 100,
 			percent_height	= 100,
 			zet_order		= 10,
@@ -452,6 +457,7 @@ public class UGUI_Manager {
 
 		m_tooltips			= new UGUI_RelativeLayout() {
 			m_name			= "Tooltips",
+			mouse_opaque	= false,
 			x				= 0,
 			y				= 0,
 			zet_order		= 0,
@@ -462,6 +468,7 @@ public class UGUI_Manager {
 
 		m_cursors			= new UGUI_RelativeLayout() {
 			m_name			= "Cursors",
+			mouse_opaque	= false,
 			x				= 0,
 			y				= 0,
 			zet_order		= 10,

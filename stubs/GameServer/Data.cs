@@ -16,6 +16,7 @@ namespace GameServer
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;
+		public Social social;
 
 		public class NewPlayer
 		{

@@ -7,7 +7,7 @@ using ClientConnection.EnumTypes;
 
 namespace GameServer
 {
-	static class Handlers
+	static partial class Handlers
 	{
 		static Player player { get { return Game.player; } }
 		static Data data { get { return Game.data; } }
@@ -110,7 +110,7 @@ namespace GameServer
 			on<InitRequest, InitResponse>(EMessageCode.InitRequest, EMessageCode.InitResponse, request =>
 				new InitResponse { timestamp = (uint)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), sessionNo = ++player.sessionNo, playerId = Player.id });
 			on<SocialProfileRequest, SocialProfileResponse>(EMessageCode.SocialProfileRequest, EMessageCode.SocialProfileResponse, request =>
-				new SocialProfileResponse { socialProfiles = request.portalIds.Where(id => id == player.login).Select(id => new SocialProfileResponse.SocialProfile { portalId = id, name = player.name, level = (int)player.level.num }).ToArray() });
+				new SocialProfileResponse { socialProfiles = request.portalIds.Select(socialProfile).Where(p => p != null).ToArray() });
 			on<ModelTimestampRequest, ModelTimestampResponse>(EMessageCode.ModelTimestampRequest, EMessageCode.ModelTimestampResponse, request =>
 				new ModelTimestampResponse { timestamp = data.model.timestamp, version = 1 });
 			on<TextsRequest, TextsResponse>(EMessageCode.TextsRequest, EMessageCode.TextsResponse, request => texts());
@@ -123,17 +123,14 @@ namespace GameServer
 			on<RegionStateRequest, RegionStateResponse>(EMessageCode.RegionStateRequest, EMessageCode.RegionStateResponse, request =>
 				regionState(data.model.gameMap.regions.First(r => r.common.id == request.id)));
 			on<RequestStateOfTutorials, ResponseStateOfTutorials>(EMessageCode.RequestStateOfTutorials, EMessageCode.ResponseStateOfTutorials, request => new ResponseStateOfTutorials());
-			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
 			on<RequestChampionshipsInfo, ResponseChampionshipsInfo>(EMessageCode.RequestChampionshipsInfo, EMessageCode.ResponseChampionshipsInfo, request => new ResponseChampionshipsInfo());
 			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
-			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox());
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => new RefreshDailyQuestResponse { timeLeft = 86400 });
-			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
 			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
-			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
 			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
+			addSocial();
 		}
 	}
 }

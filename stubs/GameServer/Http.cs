@@ -14,11 +14,14 @@ namespace GameServer
 	class Http
 	{
 		public static readonly Dictionary<string, Func<NameValueCollection, byte[]>> paths = new Dictionary<string, Func<NameValueCollection, byte[]>>();
+		// The web root as the client reaches it (for the addresses that an answer names).
+		public static string root;
 		readonly HttpListener m_listener = new HttpListener();
 
 		public Http(int port)
 		{
-			m_listener.Prefixes.Add("http://localhost:" + port + "/");
+			root = "http://localhost:" + port;
+			m_listener.Prefixes.Add(root + "/");
 			m_listener.Start();
 			new Thread(serve) { IsBackground = true }.Start();
 		}
@@ -32,9 +35,10 @@ namespace GameServer
 				catch (Exception e) when (e is HttpListenerException || e is ObjectDisposedException || e is InvalidOperationException) { return; }
 				var request = context.Request;
 				NameValueCollection fields = request.QueryString;
+				// A JSON body (the chat's) comes whole, as the field "json".
 				if (request.HasEntityBody)
 					using (var reader = new StreamReader(request.InputStream))
-						fields = HttpUtility.ParseQueryString(reader.ReadToEnd());
+						fields = request.ContentType == "application/json" ? new NameValueCollection { { "json", reader.ReadToEnd() } } : HttpUtility.ParseQueryString(reader.ReadToEnd());
 				Func<NameValueCollection, byte[]> handler;
 				byte[] body = new byte[0];
 				if (paths.TryGetValue(request.Url.AbsolutePath, out handler))

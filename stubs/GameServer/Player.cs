@@ -17,6 +17,10 @@ namespace GameServer
 		public int locationId;
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
+		public readonly List<ChatLine> chat = new List<ChatLine>();
+		public readonly Dictionary<int, string> giftsGiven = new Dictionary<int, string>();
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public int nextMessageId = 1800;
 
 		public Player(Data data)
 		{

@@ -50,6 +50,9 @@ namespace GameStates
             m_viewPlayerProfileWidget = new ViewPlayerProfileWidget();
             m_viewPlayerProfileWidget.onUserAction += onPlayerProfileWidgetAction;
 
+            GameUI.UGUI_ViewChatWidget.Get.addShowPlayerProfile(showPlayerProfile);
+            GameUI.UGUI_ViewChatWidget.Get.addShowSendGiftToPlayerCallback(showSendGift);
+
 			// Runs after both views exist, because both updates write to the bottom bar.
 			updateTournaments();
 			updateDuelsButton();
@@ -63,6 +66,7 @@ namespace GameStates
         public override void finish()
         {
             hideOverlaysUI();
+            GameUI.UGUI_ViewChatWidget.Get.showPlayerProfile -= showPlayerProfile;
 
             // Null checks keep finish safe if it runs more than once.
             if (m_viewBottomBar != null)
@@ -209,12 +213,14 @@ namespace GameStates
         {
             m_viewBottomBar.visible = true;
             m_viewPlayerProfileWidget.visible = true;
+            GameUI.UGUI_ViewChatWidget.Get.visible = true;
         }
 
         protected void hideOverlaysUI()
         {
             m_viewBottomBar.visible = false;
             m_viewPlayerProfileWidget.visible = false;
+            GameUI.UGUI_ViewChatWidget.Get.visible = false;
 			hideProfileButtonTooltip();
 			hideTournamentButtonTooltip();
 		}

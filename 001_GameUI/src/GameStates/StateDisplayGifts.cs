@@ -6,6 +6,7 @@ using PlayerProfile;
 using ProtoBuf;
 using UnityEngine;
 using Profile = Model.Profile;
+using Common = Model.Common;
 
 namespace GameStates
 {
@@ -17,6 +18,7 @@ namespace GameStates
 	public class StateDisplayGifts : LetsHuntState
 	{
 		private StartParameterGifts m_startParameter;
+		private GameUI.UGUI_ViewWindowGifts m_view;
 
 		public StateDisplayGifts()
 		{
@@ -44,17 +46,26 @@ namespace GameStates
 
 		public override void finish()
 		{
+			if (m_view != null)
+			{
+				UGUI_Manager.instance.removeWindow(m_view);
+				m_view = null;
+			}
 			base.finish();
 		}
 
 		public override void freeze()
 		{
 			base.freeze();
+			if (m_view != null)
+				m_view.visible = false;
 		}
 
 		public override void unfreeze()
 		{
 			base.unfreeze();
+			if (m_view != null)
+				m_view.visible = true;
 		}
 
 		private bool canGetMoreGifts(Profile recipient)
@@ -77,6 +88,44 @@ namespace GameStates
 
 		private void createUI()
 		{
+			m_view = new GameUI.UGUI_ViewWindowGifts();
+			UGUI_Manager.instance.addWindow(m_view);
+			m_view.recipient = m_startParameter.recipient;
+			m_view.actionListener = onUserAction;
+			m_view.refresh(GameContext.Get.giftsState, canGetMoreGifts(m_startParameter.recipient));
+		}
+
+		private void onUserAction(GameUI.UGUI_ViewWindowGifts.UserAction action)
+		{
+			if (isFrozen())
+				return;
+			switch (action.action)
+			{
+				case GameUI.UGUI_ViewWindowGifts.UserAction.EAction.GIVE_GIFT:
+					if (canGetMoreGifts(m_startParameter.recipient))
+					{
+						giveGiftConfirmed(action.giftIndex);
+					}
+					else
+					{
+						pushState<StateDisplayPopup>(new StartParameterDisplayPopup
+						{
+							header = Common.GetText("gifts.cannot.give.title"),
+							label = Common.GetText("gifts.cannot.give"),
+							labelButtonGreen = Common.GetText("ok"),
+							showButtonGreen = true,
+							onPressGreen = popupCannotGiveGiftFinished
+						});
+					}
+					break;
+				case GameUI.UGUI_ViewWindowGifts.UserAction.EAction.NEW_GIFTS:
+					Network.AskQuery(new MessageNewGifts(refreshGiftsAndPlayer));
+					break;
+				case GameUI.UGUI_ViewWindowGifts.UserAction.EAction.SHOW_PROFILE:
+					pushState<StateWait>();
+					Network.AskQuery(new MessageRequestPlayerProfile(action.profile.PortalId, onReceivePlayerProfile));
+					break;
+			}
 		}
 
 		protected override void onClickReturn()
@@ -112,6 +161,11 @@ namespace GameStates
 
 		private void refreshGifts()
 		{
+			Network.AskQuery(new MessageRefreshGifts(delegate(RefreshGiftsResponse response)
+			{
+				GameContext.Get.giftsState.refresh(response);
+				m_view.refresh(GameContext.Get.giftsState, canGetMoreGifts(m_startParameter.recipient));
+			}));
 		}
 	}
 }

@@ -38,10 +38,8 @@ namespace GameStates
 			{
 				m_view.viewPlayerProfileAlbum.shieldedAnimals = m_startParameter.shieldedAnimals;
 			}
-			if (m_startParameter.region != null)
-			{
-				m_view.viewPlayerProfileAlbum.setInitialRegion(m_startParameter.region);
-			}
+			// Without a region the album starts on its first page.
+			m_view.viewPlayerProfileAlbum.setInitialRegion(m_startParameter.region);
 			m_view.activeTab = m_startParameter.activeTab;
 		}
 
@@ -51,6 +49,7 @@ namespace GameStates
 			if (!isFrozen())
 			{
 				m_view.viewPlayerProfileAlbum.update();
+				m_view.viewPlayerProfileLicence.update();
 			}
 		}
 

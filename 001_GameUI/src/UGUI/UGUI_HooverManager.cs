@@ -193,7 +193,8 @@ namespace UGUI
 
 			m_enter_events_to_emit.Clear();
 
-			foreach (KeyValuePair<UGUI_Component, bool> pair in m_mouse_over_observers)
+			// A copy is walked, since the loop sets the flags in the list itself.
+			foreach (KeyValuePair<UGUI_Component, bool> pair in new List<KeyValuePair<UGUI_Component, bool>>(m_mouse_over_observers))
 			{
 				UGUI_Component component = pair.Key;
 				if (component.isVisibleInHierarchy())

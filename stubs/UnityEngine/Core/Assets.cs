@@ -284,7 +284,8 @@ namespace UnityEngine
 		}
 
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
-		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four); where
+		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four), or as the
+		// code fills, by a counter it steps (rows[i++]), an array made as long as it (the profile's seven stats rows); where
 		// the code indexes it only by a variable, three (the game modes, the perks, the task tiers).
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
 		static int Slots(FieldInfo f)
@@ -292,33 +293,54 @@ namespace UnityEngine
 			if (!s_Indexed.TryGetValue(f.Module, out var counts)) s_Indexed[f.Module] = counts = Indexes(f.Module);
 			return counts.TryGetValue(f.MetadataToken, out var n) ? n : 3;
 		}
-		// Reads the module's code for a field loaded, then a number, then an element (or a list's item) taken.
+		// Reads the module's code for a field loaded, then a number (or a counter stepped by one), then an element (or a list's
+		// item) taken; and for an array made as long as a field's and kept in another field.
 		static Dictionary<int, int> Indexes(Module module)
 		{
 			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			var ops = new Dictionary<short, OpCode>();
 			foreach (var fi in typeof(OpCodes).GetFields()) { var op = (OpCode)fi.GetValue(null); ops[op.Value] = op; }
 			var counts = new Dictionary<int, int>();
+			var sizedAs = new List<(int from, int to)>();
 			Type[] types;
 			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
 			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
 			{
 				var il = m.GetMethodBody()?.GetILAsByteArray();
-				int field = 0, number = -1, step = 0;
+				var last = new List<(string name, int operand)>();
+				var stepped = new Dictionary<int, int>();
 				for (int at = 0; il != null && at < il.Length;)
 				{
 					if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) break;
 					at += op.Size;
 					int size = Size(op.OperandType, il, at);
-					int operand = op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : size == 4 ? BitConverter.ToInt32(il, at) : 0;
-					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
-						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
-					if (op.Name == "ldfld") { field = operand; step = 1; }
-					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; step = 2; }
-					else step = 0;
+					int operand = op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? (sbyte)il[at] : size == 4 ? BitConverter.ToInt32(il, at) : size == 2 ? BitConverter.ToInt16(il, at) : 0;
+					string name = op.Name.StartsWith("ldloc") || op.Name.StartsWith("stloc") ? op.Name.Substring(0, 5) + (op.OperandType == OperandType.InlineNone ? op.Name.Substring(6) : operand.ToString()) : op.Name;
+					last.Add((name, operand));
+					if (last.Count > 7) last.RemoveAt(0);
+					int n = last.Count;
+					if (name.StartsWith("ldelem") || (name == "callvirt" || name == "call") && ResolvesTo(module, operand, "get_Item"))
+					{
+						if (n >= 3 && last[n - 3].name == "ldfld" && last[n - 2].name.StartsWith("ldc.i4"))
+						{
+							var c = last[n - 2];
+							int number = c.name == "ldc.i4.m1" ? -1 : c.name.Length == 8 && char.IsDigit(c.name[7]) ? c.name[7] - '0' : c.operand;
+							counts[last[n - 3].operand] = Math.Max(number + 1, counts.TryGetValue(last[n - 3].operand, out var had) ? had : 0);
+						}
+						else if (n == 7 && last[0].name == "ldfld" && last[1].name.StartsWith("ldloc") && last[2].name == "dup" && last[3].name == "ldc.i4.1" && last[4].name == "add" && last[5].name == "stloc" + last[1].name.Substring(5))
+						{
+							int field = last[0].operand;
+							stepped[field] = (stepped.TryGetValue(field, out var was) ? was : 0) + 1;
+							counts[field] = Math.Max(stepped[field], counts.TryGetValue(field, out var had) ? had : 0);
+						}
+					}
+					else if (name == "stfld" && n >= 5 && last[n - 5].name == "ldfld" && last[n - 4].name == "ldlen" && last[n - 3].name.StartsWith("conv") && last[n - 2].name == "newarr")
+						sizedAs.Add((last[n - 5].operand, operand));
 					at += size;
 				}
 			}
+			foreach (var (from, to) in sizedAs)
+				if (counts.TryGetValue(to, out var n)) counts[from] = Math.Max(n, counts.TryGetValue(from, out var had) ? had : 0);
 			return counts;
 		}
 		static bool ResolvesTo(Module module, int token, string name)

@@ -68,8 +68,11 @@ namespace UnityEngine
 				Event.current = new Event { type = EventType.Layout, mousePosition = e.mousePosition, modifiers = e.modifiers };
 				Call(live, "OnGUI");
 				Event.current = e;
+				if (e.type == EventType.Repaint) GUI.s_Drawing = new List<GUI.Drawn>();
 				Call(live, "OnGUI");
 			}
+			GUI.s_Drawn = GUI.s_Drawing;
+			GUI.s_Drawing = null;
 		}
 		internal static void Broadcast(string method)
 		{

@@ -1,4 +1,5 @@
-// The engine's stand-in: the immediate-mode GUI (GUI, GUILayout, GUIStyle, Event), Gizmos, GL, Graphics: they keep their state and draw nothing.
+// The engine's stand-in: the immediate-mode GUI (GUI, GUILayout, GUIStyle, Event), Gizmos, GL, Graphics: they keep their state and draw nothing;
+// the GUI keeps what its last repaint would have drawn, for the screen's text form.
 using System;
 using System.Collections.Generic;
 
@@ -78,24 +79,55 @@ namespace UnityEngine
 		public GUISettings settings { get; } = new GUISettings();
 	}
 
-	// Immediate-mode controls: nothing is drawn and no click reaches them, so each answers its value unchanged.
+	// Immediate-mode controls: nothing is drawn. What a repaint would draw (a text, a field, a picture, and where) is kept for
+	// the screen's text form; a tap reaches it as a mouse click, and a field answers once with what the player typed into it.
 	public class GUI
 	{
+		internal struct Drawn { public string kind, name, text; public Rect rect; }
+		internal static List<Drawn> s_Drawn = new List<Drawn>(), s_Drawing;
+		internal static readonly Dictionary<string, string> s_Typed = new Dictionary<string, string>();
+		internal static string s_Focused = "";
+		static readonly Stack<Vector2> s_Groups = new Stack<Vector2>();
+		static string s_NextName;
+		static void Drew(string kind, string name, string text, Rect r)
+		{
+			if (s_Drawing == null || Event.current.type != EventType.Repaint || string.IsNullOrEmpty(name)) return;
+			var at = matrix.MultiplyPoint(new Vector3(r.x, r.y, 0f)) + (Vector3)(s_Groups.Count > 0 ? s_Groups.Peek() : Vector2.zero);
+			var rect = new Rect(at.x, at.y, r.width, r.height);
+			// The pieces of one picture (a frame's nine) and a text over its own shadow are one thing on the screen.
+			int last = s_Drawing.Count - 1;
+			if (last >= 0 && s_Drawing[last].kind == kind && s_Drawing[last].name == name && kind != "field")
+			{
+				var was = s_Drawing[last].rect;
+				float x = Math.Min(was.xMin, rect.xMin), y = Math.Min(was.yMin, rect.yMin);
+				rect = new Rect(x, y, Math.Max(was.xMax, rect.xMax) - x, Math.Max(was.yMax, rect.yMax) - y);
+				s_Drawing.RemoveAt(last);
+			}
+			s_Drawing.Add(new Drawn { kind = kind, name = name, text = text, rect = rect });
+		}
+		static string Field(Rect r, string text)
+		{
+			string name = s_NextName ?? "";
+			s_NextName = null;
+			Drew("field", name, text, r);
+			if (name != "" && s_Typed.TryGetValue(name, out var typed)) { s_Typed.Remove(name); return typed; }
+			return text;
+		}
 		static GUISkin s_Skin;
 		public static GUISkin skin { get { return s_Skin ?? (s_Skin = ScriptableObject.CreateInstance<GUISkin>()); } set { s_Skin = value; } }
 		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 		public static Color color { get; set; } = Color.white;
 		public static Color contentColor { get; set; } = Color.white;
 		public static Color backgroundColor { get; set; } = Color.white;
-		public static void Label(Rect position, string text) { }
-		public static void Label(Rect position, string text, GUIStyle style) { }
-		public static void Label(Rect position, Texture image) { }
-		public static void Label(Rect position, GUIContent content) { }
-		public static void Label(Rect position, GUIContent content, GUIStyle style) { }
-		public static void Box(Rect position, string text) { }
-		public static void Box(Rect position, string text, GUIStyle style) { }
-		public static void Box(Rect position, Texture image) { }
-		public static void Box(Rect position, GUIContent content, GUIStyle style) { }
+		public static void Label(Rect position, string text) { Drew("text", text, null, position); }
+		public static void Label(Rect position, string text, GUIStyle style) { Drew("text", text, null, position); }
+		public static void Label(Rect position, Texture image) { Drew("image", image ? image.name : null, null, position); }
+		public static void Label(Rect position, GUIContent content) { Drew("text", content.text, null, position); }
+		public static void Label(Rect position, GUIContent content, GUIStyle style) { Drew("text", content.text, null, position); }
+		public static void Box(Rect position, string text) { Drew("text", text, null, position); }
+		public static void Box(Rect position, string text, GUIStyle style) { Drew("text", text, null, position); }
+		public static void Box(Rect position, Texture image) { Drew("image", image ? image.name : null, null, position); }
+		public static void Box(Rect position, GUIContent content, GUIStyle style) { Drew("text", content.text, null, position); }
 		public static bool Button(Rect position, string text) { return false; }
 		public static bool Button(Rect position, string text, GUIStyle style) { return false; }
 		public static bool Button(Rect position, Texture image) { return false; }
@@ -105,26 +137,26 @@ namespace UnityEngine
 		public static bool Toggle(Rect position, bool value, string text, GUIStyle style) { return value; }
 		public static bool Toggle(Rect position, bool value, GUIContent content) { return value; }
 		public static bool Toggle(Rect position, bool value, GUIContent content, GUIStyle style) { return value; }
-		public static string TextField(Rect position, string text) { return text; }
-		public static string TextField(Rect position, string text, int maxLength) { return text; }
-		public static string TextField(Rect position, string text, GUIStyle style) { return text; }
-		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return text; }
-		public static string TextArea(Rect position, string text) { return text; }
-		public static string TextArea(Rect position, string text, GUIStyle style) { return text; }
-		public static string TextArea(Rect position, string text, int maxLength, GUIStyle style) { return text; }
+		public static string TextField(Rect position, string text) { return Field(position, text); }
+		public static string TextField(Rect position, string text, int maxLength) { return Field(position, text); }
+		public static string TextField(Rect position, string text, GUIStyle style) { return Field(position, text); }
+		public static string TextField(Rect position, string text, int maxLength, GUIStyle style) { return Field(position, text); }
+		public static string TextArea(Rect position, string text) { return Field(position, text); }
+		public static string TextArea(Rect position, string text, GUIStyle style) { return Field(position, text); }
+		public static string TextArea(Rect position, string text, int maxLength, GUIStyle style) { return Field(position, text); }
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue) { return value; }
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb) { return value; }
-		public static void BeginGroup(Rect position) { }
-		public static void BeginGroup(Rect position, GUIStyle style) { }
-		public static void BeginGroup(Rect position, string text, GUIStyle style) { }
-		public static void EndGroup() { }
-		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend = true, float imageAspect = 0f) { }
-		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords) { }
-		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords, bool alphaBlend) { }
-		// No click reaches a control here, so none ever takes the focus.
-		public static void SetNextControlName(string name) { }
-		public static string GetNameOfFocusedControl() { return ""; }
+		public static void BeginGroup(Rect position) { s_Groups.Push((s_Groups.Count > 0 ? s_Groups.Peek() : Vector2.zero) + new Vector2(position.x, position.y)); }
+		public static void BeginGroup(Rect position, GUIStyle style) { BeginGroup(position); }
+		public static void BeginGroup(Rect position, string text, GUIStyle style) { BeginGroup(position); }
+		public static void EndGroup() { if (s_Groups.Count > 0) s_Groups.Pop(); }
+		public static void DrawTexture(Rect position, Texture image) { Drew("image", image ? image.name : null, null, position); }
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend = true, float imageAspect = 0f) { Drew("image", image ? image.name : null, null, position); }
+		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords) { Drew("image", image ? image.name : null, null, position); }
+		public static void DrawTextureWithTexCoords(Rect position, Texture image, Rect texCoords, bool alphaBlend) { Drew("image", image ? image.name : null, null, position); }
+		public static void SetNextControlName(string name) { s_NextName = name; }
+		// The field the player last typed into has the focus.
+		public static string GetNameOfFocusedControl() { return s_Focused; }
 	}
 
 	public sealed class GUILayoutOption { internal GUILayoutOption() { } }

@@ -78,7 +78,7 @@ namespace UnityEngine
 		{
 			if (name == "") return "refused: tap <name>";
 			var target = ScreenText.FindShown(name);
-			if (target == null) return "refused: no shown object named '" + name + "'";
+			if (target == null) return TapDrawn(name);
 			var data = new PointerEventData(EventSystem.current) { position = Input.mousePosition };
 			// The press goes to the first object up from the target that takes it (or a click); the release and the click come a frame later.
 			var at = target;
@@ -96,6 +96,19 @@ namespace UnityEngine
 			return press == null ? "tapped " + target.name + ": nothing there takes a tap" : "tapped " + target.name;
 		}
 
+		// A tap on what the immediate-mode GUI drew (the topmost of that name): a mouse press and, a frame later, its release
+		// at its middle.
+		static string TapDrawn(string name)
+		{
+			var drawn = GUI.s_Drawn.LastOrDefault(d => d.name == name);
+			if (drawn.name == null) return "refused: no shown object named '" + name + "'";
+			var at = drawn.rect.center;
+			Input.mousePosition = new Vector3(at.x, Screen.height - at.y, 0f);
+			EngineLoop.PostEvent(new Event { type = EventType.MouseDown, mousePosition = at });
+			s_Steps.Enqueue(() => EngineLoop.PostEvent(new Event { type = EventType.MouseUp, mousePosition = at }));
+			return "tapped " + name;
+		}
+
 		static string Key(string name)
 		{
 			if (!Enum.TryParse(name, true, out KeyCode key) || !Enum.IsDefined(typeof(KeyCode), key) || key == KeyCode.None) return "refused: key <KeyCode>, e.g. key Escape";
@@ -111,6 +124,13 @@ namespace UnityEngine
 			if (parts[0] == "") return "refused: type <field> <text>";
 			var shown = ScreenText.FindShown(parts[0]);
 			var field = shown != null && ScreenText.Has<InputField>(shown) ? shown.GetComponent<InputField>() : null;
+			if ((field == null || !field.isActiveAndEnabled) && GUI.s_Drawn.Any(d => d.kind == "field" && d.name == parts[0]))
+			{
+				// A field the immediate-mode GUI drew takes the text at its next drawing, and the focus.
+				GUI.s_Typed[parts[0]] = parts.Length > 1 ? parts[1] : "";
+				GUI.s_Focused = parts[0];
+				return "typed into " + parts[0];
+			}
 			if (field == null || !field.isActiveAndEnabled) return "refused: no shown field named '" + parts[0] + "'";
 			field.text = parts.Length > 1 ? parts[1] : "";
 			field.DeactivateInputField();

@@ -43,8 +43,20 @@ namespace UnityEngine
 				foreach (var g in view.Tree(false))
 					foreach (var line in Describe(g)) sb.Append("  ").Append(line).Append('\n');
 			}
+			Drawn(sb);
 			World(sb);
 			return sb.Append("--- end of screen ---").ToString();
+		}
+
+		// What the immediate-mode GUI drew at the last repaint, bottom first: its texts, fields and pictures by name, each
+		// where its middle is on the screen (pixels, (0, 0) at the bottom left).
+		static void Drawn(StringBuilder sb)
+		{
+			if (GUI.s_Drawn.Count == 0) return;
+			sb.Append("drawn by the immediate-mode GUI\n");
+			foreach (var d in GUI.s_Drawn)
+				sb.Append("  ").Append(d.kind).Append(' ').Append(d.kind == "text" ? Quote(d.name) : d.name).Append(d.kind == "field" ? ": " + Quote(d.text) : "")
+					.Append(" at ").Append(Mathf.RoundToInt(d.rect.center.x)).Append(", ").Append(Mathf.RoundToInt(Screen.height - d.rect.center.y)).Append('\n');
 		}
 
 		// The world as the main camera would draw it: each object of the program's own that holds something drawn (the
