@@ -165,6 +165,8 @@ namespace GameServer
 				var o = other(request.recipientPortalId);
 				if (o != null)
 					mail(new ResponsePeekMessagesFromMailbox.Message { sender = o.portalId, giftGiven = new ResponsePeekMessagesFromMailbox.Message.GiftGiven { item = o.gift } });
+				// Gifts go to friends who play: the player is reminded to invite more.
+				Game.push(EMessageCode.InviteReminderNotification, new InviteReminderNotification { remind = true });
 				return new OkayResponse();
 			});
 

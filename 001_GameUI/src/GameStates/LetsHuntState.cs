@@ -356,7 +356,22 @@ namespace GameStates
 		///</summary> 
 		protected virtual void onClickInvite()
 		{
-			//do nothing in base state
+			// The player's friends, as the server registered them, all chosen at first; the chosen
+			// ones are handed on to be invited.
+			var friends = new List<SocialConnection.SocialProfile>();
+			foreach (var friend in Model.Profile.Friends.Values)
+				if (friend.social != null)
+					friends.Add(friend.social);
+			pushState<StateMultiFriendSelector>(new StartParameterMultiFriendSelector
+			{
+				title = Model.Common.GetText("invite.friends.title"),
+				text = Model.Common.GetText("invite.friends.description"),
+				button = Model.Common.GetText("invite.friends.button"),
+				friends = friends,
+				howManySelectAtStart = -1,
+				listenerOnShare = sendNextInvitableFriendsInvitations,
+				closeAfterShare = true
+			});
 		}
 
 		#endregion

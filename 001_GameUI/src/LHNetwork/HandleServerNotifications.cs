@@ -407,6 +407,7 @@ namespace LHNetwork
 
         static void handleNotification(ClientConnection.InviteReminderNotification message)
         {
+            GameContext.Get.inviteReminder = message.remind;
             GameContext.Get.mailbox.readMail();
         }
 

@@ -30,7 +30,8 @@ namespace SocialConnection
 
 		private ProfileManager()
 		{
-			m_remote_downloader = new GameSettings.RemoteIconsDownload(null);
+			// A blank icon stands for a picture not loaded (or none): the icons that show it take no null.
+			m_remote_downloader = new GameSettings.RemoteIconsDownload(new SimpleGraphics.IconData());
 			m_remote_downloader.attachListener(OnPhotoDownloaded);
 		}
 
