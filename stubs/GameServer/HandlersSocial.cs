@@ -167,6 +167,8 @@ namespace GameServer
 					mail(new ResponsePeekMessagesFromMailbox.Message { sender = o.portalId, giftGiven = new ResponsePeekMessagesFromMailbox.Message.GiftGiven { item = o.gift } });
 				// Gifts go to friends who play: the player is reminded to invite more.
 				Game.push(EMessageCode.InviteReminderNotification, new InviteReminderNotification { remind = true });
+				// The day's givers, ranked by the gifts given: the player, with his gifts, is told his place.
+				Game.push(EMessageCode.RankingNotification, new RankingNotification { msg = new NotificationMsg { title = "ranking.gifts.title", msg = "ranking.gifts.msg", popup = true }, position = 1, score = player.giftsGiven.Count });
 				return new OkayResponse();
 			});
 

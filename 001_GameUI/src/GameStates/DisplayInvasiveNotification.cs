@@ -128,6 +128,13 @@ namespace GameStates
 			}
 			else if (simpleNotification != null)
 			{
+				var view = new UGUI_ViewNotificationWithDescription();
+				UGUI_Manager.instance.addWindow(view);
+				view.m_label_title.text = simpleNotification.title;
+				view.m_label_description.text = simpleNotification.description;
+				view.m_button_ok.addEventListener(UGUI.UGUI_Event.EType.eClick, e => onClickReturn());
+				view.m_button_close.addEventListener(UGUI.UGUI_Event.EType.eClick, e => onClickReturn());
+				m_currentView = view;
 			}
 			else
 			{

@@ -5,14 +5,19 @@ using UnityEngine;
 namespace InvasiveNotifications
 {
 	/// <summary>
-	/// Adds nothing to its base; the type exists so this notification can be told apart by its
-	/// class.
+	/// The invasive notification with a title and a description, as DisplayInvasiveNotification
+	/// shows it; dispose takes it off the screen.
 	/// </summary>
-	internal class UGUI_ViewNotificationWithDescription : UGUI_InvasiveNotificationR
+	internal class UGUI_ViewNotificationWithDescription : UGUI_InvasiveNotificationR, Gui.IViewBase
 	{
 		public UGUI_ViewNotificationWithDescription()
 			: base()
 		{
+		}
+
+		public void dispose()
+		{
+			UGUI_Manager.instance.removeWindow(this);
 		}
 	}
 }
