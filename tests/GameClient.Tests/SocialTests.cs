@@ -1,0 +1,109 @@
+using Xunit;
+
+namespace GameClient.Tests
+{
+	// Issue 17's jobs as their user plays them against the game server's stand-in (see ServerSession):
+	// the chat, gifts and friends, the mail a gift brings, the server's notices, the player's profile.
+	[Collection("one game")]
+	public class SocialTests
+	{
+		// Types a line and waits for the screen to show what it leads to.
+		static string step(ServerSession session, string line, string shown)
+		{
+			session.type(line);
+			return session.screenWhen(screen => screen.Contains(shown));
+		}
+
+		// Opens the chat on the world map and says a line; the stand-in's other player answers it.
+		static string chat(ServerSession session)
+		{
+			session.worldMap();
+			session.type("tap chat_topbar_show_button");
+			session.type("type m_chat_input Hello hunters");
+			return step(session, "key Return", "Good hunting");
+		}
+
+		// From the chat, the other player's gift window, and the last of the three gifts given to him.
+		static string giveGift(ServerSession session)
+		{
+			chat(session);
+			step(session, "tap chat_send_gift_button", "text \"Give\"");
+			return step(session, "tap Give", "Generous hunter");
+		}
+
+		[Fact]
+		public void ALineSaidInTheChatIsShownWithTheOtherPlayersAnswer()
+		{
+			using (var session = new ServerSession())
+			{
+				string screen = chat(session);
+
+				Assert.Contains("text \"Hello hunters\"", screen);
+				Assert.Contains("text \"Anna Tracker\"", screen);
+				Assert.Contains("text \"Hi Jack Hunter! Good hunting.\"", screen);
+				Assert.Contains("field m_chat_input: \"\"", screen);
+				Assert.DoesNotContain("Exception", session.output);
+			}
+		}
+
+		[Fact]
+		public void AGiftGivenIsNoticedAndASecondGiftToTheSameHunterIsRefused()
+		{
+			using (var session = new ServerSession())
+			{
+				string notice = giveGift(session);
+				string gifts = step(session, "tap OK", "\"1/3\"");
+				string refusal = step(session, "tap Give", "textDescription");
+
+				Assert.Contains("text \"Generous hunter\"", notice);
+				Assert.Contains("text \"You have given 1 gifts today: place 1 among your friends.\"", notice);
+				Assert.Contains("text \"Given to\"", gifts);
+				Assert.Contains("image item_request_button_discouraged", gifts);
+				Assert.Contains("text textDescription: \"You have already given this hunter a gift today.\"", refusal);
+				Assert.DoesNotContain("Exception", session.output);
+				Assert.Contains("http /chat", session.serverLog);
+			}
+		}
+
+		[Fact]
+		public void TheOtherPlayersGiftComesByMailAndThenTheFriendsToInviteAreChosen()
+		{
+			using (var session = new ServerSession())
+			{
+				giveGift(session);
+				step(session, "tap OK", "\"1/3\"");
+				string received = step(session, "tap buttonBack", "view ClaimReward(Clone)");
+				string friends = step(session, "tap buttonBack", "Invite your friends");
+				string map = step(session, "tap Invite", "view WorldMap(Clone)");
+
+				Assert.Contains("states: House > ChooseRegion > StateDisplayReceivedGifts\n", received);
+				Assert.Contains("text \"Anna\"", friends);
+				Assert.Contains("image checkbox_active", friends);
+				Assert.Contains("states: House > ChooseRegion\n", map);
+			}
+		}
+
+		[Fact]
+		public void ThePlayersProfileShowsHisStatsHisAlbumByRegionAndHisLicences()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				string profile = step(session, "tap click", "statsNameText: \"Accuracy\"");
+				string album = step(session, "tap navigationButtons[2]", "regionsText: \"Alaska\"");
+				string nextPage = step(session, "tap nextBtn", "regionsText: \"Central Europe\"");
+				string licences = step(session, "tap navigationButtons[1]", "textRegionName");
+
+				Assert.Contains("text usernameText: \"Jack\"", profile);
+				Assert.Contains("text rankText: \"Greenhorn\"", profile);
+				Assert.Contains("text statsNameText: \"Accuracy\"", profile);
+				Assert.Contains("text nameText: \"Moose\"", album);
+				Assert.Contains("button previousBtn", nextPage);
+				Assert.Contains("text textRegionName: \"Alaska\"", licences);
+				Assert.Contains("text textLevel: \"1\"", licences);
+				Assert.Contains("button buttonUnlock", licences);
+				Assert.DoesNotContain("Exception", session.output);
+			}
+		}
+	}
+}
