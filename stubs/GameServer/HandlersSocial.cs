@@ -1,7 +1,7 @@
-// The game server's stand-in: the social requests (issue 17): player profiles and albums, the chosen
-// name, the chat's tokens and its JSON-RPC path (poll, post, report), gifts, friends and the mailbox
-// (peek, accept, delete). The other players are the ones data.json names under "social"; one of them
-// answers the player's chat line and returns his gift, each only in answer to what the player did.
+// The game server's stand-in: the social requests (issue 17): the player's album, the chosen name, the
+// chat's tokens and its JSON-RPC path (poll, post, report), gifts, friends and the mailbox's delete.
+// The other players are data.json's hunters; one of them answers the player's chat line, and a hunter
+// given a gift gives one back by mail, each only in answer to what the player did.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,20 +11,15 @@ using ClientConnection.EnumTypes;
 
 namespace GameServer
 {
-	// data.json "social": the other players, the chat's channels, the three gifts of the day.
+	// data.json "social": the chat's channels and the hunter who answers there, the three gifts of the
+	// day and what a hunter gives back.
 	public class Social
 	{
-		public OtherPlayer[] players;
 		public string[] chatChannels;
+		public string answerer, answer;
 		public ItemRef[] gifts;
 		public int giftsTimeLeft;
-	}
-
-	public class OtherPlayer
-	{
-		public string portalId, name, country, answer;
-		public Level level;
-		public ItemRef gift;
+		public ItemRef giftBack;
 	}
 
 	// A line of the chat as the stand-in keeps it.
@@ -36,44 +31,8 @@ namespace GameServer
 
 	static partial class Handlers
 	{
-		static OtherPlayer other(string portalId)
-		{
-			return data.social.players.FirstOrDefault(p => p.portalId == portalId);
-		}
-
-		// The social profile (name, level) of the player or of another player of the data; null for an unknown one.
-		static SocialProfileResponse.SocialProfile socialProfile(string portalId)
-		{
-			if (portalId == player.login)
-				return new SocialProfileResponse.SocialProfile { portalId = portalId, name = player.name, level = (int)player.level.num };
-			var o = other(portalId);
-			return o == null ? null : new SocialProfileResponse.SocialProfile { portalId = o.portalId, name = o.name, level = (int)o.level.num };
-		}
-
-		static Profile profile(string portalId, uint level, string country)
-		{
-			return new Profile { @short = new Profile.Short { portalId = portalId, level = level, country = country } };
-		}
-
-		static PlayerProfileResponse playerProfile(string portalId)
-		{
-			var o = other(portalId);
-			var level = o == null ? player.level : o.level;
-			return new PlayerProfileResponse
-			{
-				portalId = portalId,
-				playerCountry = o == null ? data.newPlayer.country : o.country,
-				playerLevel = (int)level.num,
-				playerExp = o == null && player.wallet.ContainsKey(3) ? (int)player.wallet[3] : 0,
-				levelMaxExp = (int)level.neededExp,
-				favWeaponId = o == null ? player.storehouse.Keys.First() : 0,
-				playerRank = data.model.ranks.First(r => r.maxLevel >= level.num).xmlId,
-				currentRegionId = regionOf(player.locationId)
-			};
-		}
-
 		// The chat's JSON-RPC: poll answers each channel's lines after its iterator, newest first; post keeps the
-		// player's line, and the first other player answers it on the same channel.
+		// player's line, and the data's answerer answers it on the same channel.
 		static byte[] chat(string json)
 		{
 			var request = JsonDocument.Parse(json).RootElement;
@@ -96,8 +55,7 @@ namespace GameServer
 			{
 				string channel = parameters.GetProperty("token").GetString().Substring("token.".Length);
 				say(channel, player.login, parameters.GetProperty("payload").GetString());
-				var answerer = data.social.players[0];
-				say(channel, answerer.portalId, answerer.answer.Replace("{name}", player.name));
+				say(channel, data.social.answerer, data.social.answer.Replace("{name}", player.name));
 			}
 			else if (method == "report")
 				player.chat.RemoveAll(l => l.id.ToString() == parameters.GetProperty("post").GetString());
@@ -118,13 +76,6 @@ namespace GameServer
 			};
 		}
 
-		// An item the player gets: a currency (or energy) into his wallet, anything else into his storehouse.
-		static void give(ItemRef item)
-		{
-			var into = player.wallet.ContainsKey(item.idItem) ? player.wallet : player.storehouse;
-			into[item.idItem] = (into.TryGetValue(item.idItem, out var had) ? had : 0) + (item.amount ?? 1);
-		}
-
 		static void mail(ResponsePeekMessagesFromMailbox.Message message)
 		{
 			message.id = player.nextMessageId++;
@@ -135,10 +86,9 @@ namespace GameServer
 		{
 			Http.paths["/chat"] = fields => chat(fields["json"]);
 
-			on<PlayerProfileRequest, PlayerProfileResponse>(EMessageCode.PlayerProfileRequest, EMessageCode.PlayerProfileResponse, request => playerProfile(request.portalId));
 			// One score for each species asked, in its order: the player's best of it (none yet: the stand-in keeps no hunts).
 			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request =>
-				new PlayerAlbumResponse { scores = (request.species ?? new int[0]).Select(s => new PositionScore { profile = profile(request.portalId, player.level.num, null) }).ToArray() });
+				new PlayerAlbumResponse { scores = (request.species ?? new int[0]).Select(s => new PositionScore { profile = new Profile { @short = new Profile.Short { portalId = request.portalId, level = player.level.num } } }).ToArray() });
 			on<SetCustomNameRequest, OkayResponse>(EMessageCode.SetCustomNameRequest, EMessageCode.OkayResponse, request =>
 			{
 				player.name = request.newCustomName;
@@ -151,20 +101,18 @@ namespace GameServer
 				tokens = data.social.chatChannels.Select(c => new ChatTokenResponse.ChatToken { channel = c, token = "token." + c }).ToArray()
 			});
 
-			// The sign-in stand-ins know no friends: the player's friends are the other players of the data.
+			// The sign-in stand-ins know no friends: the player's friends are the other hunters of the data.
 			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request =>
-				new ProfilesResponse { profiles = data.social.players.Select(p => profile(p.portalId, p.level.num, p.country)).ToArray() });
+				new ProfilesResponse { profiles = data.hunters.Select(h => new Profile { @short = new Profile.Short { portalId = h.portalId, level = (uint)(h.level ?? 1) } }).ToArray() });
 			on<SiftPlayersRequest, SiftPlayersResponse>(EMessageCode.SiftPlayersRequest, EMessageCode.SiftPlayersResponse, request =>
-				new SiftPlayersResponse { portalIds = (request.portalIds ?? new string[0]).Where(id => other(id) != null).ToArray() });
+				new SiftPlayersResponse { portalIds = (request.portalIds ?? new string[0]).Where(id => data.hunters.Any(h => h.portalId == id)).ToArray() });
 
 			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => gifts());
-			// A gift given: the slot is taken, and the other player gives his gift back by mail.
+			// A gift given: the slot is taken, and the hunter gives a gift back by mail.
 			on<GiveGiftRequest, OkayResponse>(EMessageCode.GiveGiftRequest, EMessageCode.OkayResponse, request =>
 			{
 				player.giftsGiven[(int)request.giftIndex] = request.recipientPortalId;
-				var o = other(request.recipientPortalId);
-				if (o != null)
-					mail(new ResponsePeekMessagesFromMailbox.Message { sender = o.portalId, giftGiven = new ResponsePeekMessagesFromMailbox.Message.GiftGiven { item = o.gift } });
+				mail(new ResponsePeekMessagesFromMailbox.Message { sender = request.recipientPortalId, giftGiven = new ResponsePeekMessagesFromMailbox.Message.GiftGiven { item = data.social.giftBack } });
 				// Gifts go to friends who play: the player is reminded to invite more.
 				Game.push(EMessageCode.InviteReminderNotification, new InviteReminderNotification { remind = true });
 				// The day's givers, ranked by the gifts given: the player, with his gifts, is told his place.
@@ -180,19 +128,6 @@ namespace GameServer
 				return new OkayResponse();
 			});
 
-			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request =>
-				new ResponsePeekMessagesFromMailbox { messages = player.mailbox.Count > 0 ? player.mailbox.ToArray() : null });
-			// Accepted messages leave the mailbox and what they carry goes to the player.
-			on<RequestAcceptMessagesFromMailbox, PlayerResponse>(EMessageCode.RequestAcceptMessagesFromMailbox, EMessageCode.PlayerResponse, request =>
-			{
-				foreach (var message in player.mailbox.Where(m => request.messages.Contains(m.id)).ToList())
-				{
-					if (message.giftGiven != null)
-						give(message.giftGiven.item);
-					player.mailbox.Remove(message);
-				}
-				return playerResponse();
-			});
 			on<RequestDeleteMessagesFromMailbox, OkayResponse>(EMessageCode.RequestDeleteMessagesFromMailbox, EMessageCode.OkayResponse, request =>
 			{
 				player.mailbox.RemoveAll(m => request.messages.Contains(m.id));

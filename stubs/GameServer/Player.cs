@@ -15,11 +15,18 @@ namespace GameServer
 		public string name;
 		public Level level;
 		public int locationId;
+		public Settings settings = new Settings();
+		public readonly Dictionary<string, ResponseStateOfTutorials.TutorialState> tutorials = new Dictionary<string, ResponseStateOfTutorials.TutorialState>();
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public AchievementCategoryStateMessage[] achievements;
+		// The tournament he joined and when it ends (unix seconds).
+		public ActiveTournament tournament;
+		public long tournamentEnd;
+		public bool championshipRewarded;
 		public readonly List<ChatLine> chat = new List<ChatLine>();
 		public readonly Dictionary<int, string> giftsGiven = new Dictionary<int, string>();
-		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
 		public int nextMessageId = 1800;
 
 		public Player(Data data)
@@ -27,6 +34,7 @@ namespace GameServer
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
 			locationId = data.newPlayer.locationId;
+			achievements = data.newPlayer.achievements;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)

@@ -39,7 +39,7 @@ namespace GameClient.Tests
 				string screen = chat(session);
 
 				Assert.Contains("text \"Hello hunters\"", screen);
-				Assert.Contains("text \"Anna Tracker\"", screen);
+				Assert.Contains("text \"Anna Berg\"", screen);
 				Assert.Contains("text \"Hi Jack Hunter! Good hunting.\"", screen);
 				Assert.Contains("field m_chat_input: \"\"", screen);
 				Assert.DoesNotContain("Exception", session.output);
