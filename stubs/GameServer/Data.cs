@@ -16,17 +16,20 @@ namespace GameServer
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;
-		// The other players that the player meets (a duel's opponent), by name and profile.
-		public OtherPlayer[] players;
+		// The other hunters' scores that the rankings show.
+		public PositionScore[] ranking;
+		// The other hunters' names.
+		public SocialProfileResponse.SocialProfile[] hunters;
+		// The tournament that a join opens in the region asked, and the regions open to tournaments.
+		public ActiveTournament tournament;
+		public ResponseTournamentInfo.RegionInfo[] tournamentRegions;
+		// The current and previous championships, their times counted from the stand-in's start, and
+		// the hunters' records in them.
+		public ResponseChampionshipsInfo championships;
+		public ChampionshipRecord[] championshipRecords;
+		public Social social;
+		// The duel's elo rewards and its opponent (players[0]), one of the hunters.
 		public ResponseDuelInfo duel;
-
-		public class OtherPlayer
-		{
-			public string name;
-			public Profile profile;
-			public int favWeaponId;
-			public uint extEventScore;
-		}
 
 		public class NewPlayer
 		{
@@ -37,6 +40,10 @@ namespace GameServer
 			public Level level;
 			public Aiming aiming;
 			public int locationId;
+			// The player may use the debug tools (PlayerResponse.allowDebugging).
+			public bool allowDebugging;
+			public AchievementCategoryStateMessage[] achievements;
+			public OwnedCup[] cups;
 			public float elo;
 			public ExtEventState[] extEvents;
 			public AdventureStateMessage[] adventures;

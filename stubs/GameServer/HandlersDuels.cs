@@ -1,5 +1,5 @@
 // The game server's stand-in: the duels. A join opens a duel in the
-// player's location; the opponent of data.json (its players[0]) joins it at the next ask. The duel then
+// player's location; the opponent of data.json (its duel's players[0]) joins it at the next ask. The duel then
 // takes each state that the client reports, for both players. Leaving it (MISSING) before the opponent
 // came drops it, after that loses it; a finished duel is a draw, as the stand-in keeps no score. Its
 // result comes as a mail.
@@ -48,6 +48,7 @@ namespace GameServer
 			player.elo += (result - 0.5f) * 20;
 			mail(new ResponsePeekMessagesFromMailbox.Message
 			{
+				sender = "duel",
 				duelResult = new ResponsePeekMessagesFromMailbox.Message.DuelResult
 				{
 					startTimestamp = duel.creationTimestamp ?? 0,
@@ -78,7 +79,7 @@ namespace GameServer
 						players = new[] { duelist(ownProfile(), EDuelState.RECRUITING) }
 					};
 				else if (player.duel.players.Length == 1)
-					player.duel.players = new[] { player.duel.players[0], duelist(data.players[0].profile, EDuelState.RECRUITING) };
+					player.duel.players = new[] { player.duel.players[0], duelist(data.duel.players[0].profile, EDuelState.RECRUITING) };
 				return duelInfo();
 			});
 			on<RequestSetDuelState, OkayResponse>(EMessageCode.RequestSetDuelState, EMessageCode.OkayResponse, request =>

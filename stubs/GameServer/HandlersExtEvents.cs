@@ -1,7 +1,7 @@
 // The game server's stand-in: the external events of the model. Each is unlocked and running (visible
 // since a day); the player's states start as data.json's newPlayer has them. A join starts a state at 0
 // points with each task's counters; a claimed score reward comes as a mail; the ranking is the other
-// players' scores of data.json and the player's own.
+// hunters' scores of data.json (its ranking) and the player's own.
 using System.Linq;
 using ClientConnection;
 using ClientConnection.EnumTypes;
@@ -45,14 +45,14 @@ namespace GameServer
 				if (reward.points <= state.score && !(state.receivedRewards ?? new int[0]).Contains(request.rewardPts))
 				{
 					state.receivedRewards = (state.receivedRewards ?? new int[0]).Append(request.rewardPts).ToArray();
-					mail(new ResponsePeekMessagesFromMailbox.Message { extEventReward = new ExtEventReward { position = 0, points = reward.points, list = reward.list } });
+					mail(new ResponsePeekMessagesFromMailbox.Message { sender = "event", extEventReward = new ExtEventReward { position = 0, points = reward.points, list = reward.list } });
 				}
 				return playerResponse();
 			});
 			on<ExtEventsRankingRequest, ExtEventsRankingResponse>(EMessageCode.ExtEventsRankingRequest, EMessageCode.ExtEventsRankingResponse, request =>
 			{
 				ExtEventState state;
-				var scores = data.players.Select(p => new PositionScore { profile = p.profile, score = p.extEventScore, favWeaponId = p.favWeaponId })
+				var scores = data.ranking.Select(s => new PositionScore { profile = s.profile, score = s.score, favWeaponId = s.favWeaponId })
 					.Append(new PositionScore { profile = ownProfile(), score = player.extEvents.TryGetValue(request.eventId, out state) ? state.score : 0, favWeaponId = player.storehouse.Keys.First(id => data.model.items.Any(i => i.common.id == id && i.weapon != null)) })
 					.OrderByDescending(s => s.score).ToArray();
 				for (int i = 0; i < scores.Length; i++)

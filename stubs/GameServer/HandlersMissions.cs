@@ -108,7 +108,7 @@ namespace GameServer
 				var challenge = player.challenges[request.locationId];
 				var l = location(request.locationId);
 				var rewards = l.preChallenges.First(t => t.common.id == challenge.revealedTaskId).rewards;
-				mail(new ResponsePeekMessagesFromMailbox.Message { challengeReward = new ResponsePeekMessagesFromMailbox.Message.ChallengeReward { locationId = request.locationId, taskId = challenge.revealedTaskId, rewards = rewards?.list } });
+				mail(new ResponsePeekMessagesFromMailbox.Message { sender = "challenge", challengeReward = new ResponsePeekMessagesFromMailbox.Message.ChallengeReward { locationId = request.locationId, taskId = challenge.revealedTaskId, rewards = rewards?.list } });
 				challenge.tasks = taskStates(l.challenges, MissionNodeState.UNACCOMPLISHED);
 				challenge.revealedTaskId = 0;
 				return challengeStep(request.locationId, EChallengeState.BEFORE_REVEAL);
@@ -128,7 +128,7 @@ namespace GameServer
 			{
 				var challenge = player.challenges[request.locationId];
 				var rewards = location(request.locationId).challengeRewards;
-				mail(new ResponsePeekMessagesFromMailbox.Message { challengeReward = new ResponsePeekMessagesFromMailbox.Message.ChallengeReward { locationId = request.locationId, taskId = challenge.revealedTaskId, milestone = true, rewards = rewards[Math.Min(challenge.milestone, rewards.Length - 1)].list } });
+				mail(new ResponsePeekMessagesFromMailbox.Message { sender = "challenge", challengeReward = new ResponsePeekMessagesFromMailbox.Message.ChallengeReward { locationId = request.locationId, taskId = challenge.revealedTaskId, milestone = true, rewards = rewards[Math.Min(challenge.milestone, rewards.Length - 1)].list } });
 				challenge.milestone++;
 				return challengeStep(request.locationId, EChallengeState.SUCCESS_END);
 			});

@@ -15,11 +15,19 @@ namespace GameServer
 		public string name;
 		public Level level;
 		public int locationId;
+		public Settings settings = new Settings();
+		public readonly Dictionary<string, ResponseStateOfTutorials.TutorialState> tutorials = new Dictionary<string, ResponseStateOfTutorials.TutorialState>();
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
-		// The mailbox: what the client peeks, until it accepts or deletes a message.
-		public readonly List<ResponsePeekMessagesFromMailbox.Message> mail = new List<ResponsePeekMessagesFromMailbox.Message>();
-		public int lastMailId;
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public AchievementCategoryStateMessage[] achievements;
+		// The tournament he joined and when it ends (unix seconds).
+		public ActiveTournament tournament;
+		public long tournamentEnd;
+		public bool championshipRewarded;
+		public readonly List<ChatLine> chat = new List<ChatLine>();
+		public readonly Dictionary<int, string> giftsGiven = new Dictionary<int, string>();
+		public int nextMessageId = 1800;
 		public ResponseDuelInfo duel;
 		public float elo;
 		public readonly Dictionary<int, ExtEventState> extEvents = new Dictionary<int, ExtEventState>();
@@ -39,6 +47,7 @@ namespace GameServer
 			foreach (var challenge in data.newPlayer.challenges)
 				challenges[challenge.locationId] = challenge;
 			locationId = data.newPlayer.locationId;
+			achievements = data.newPlayer.achievements;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)

@@ -19,7 +19,7 @@ namespace GameClient.Tests
 				session.type("tap leaveButton");
 				string finished = session.screenWhen(screen => screen.Contains("textTitle: \"You lost the duel\""));
 
-				Assert.Contains("text playerNick: \"Karl Jager\"", start);
+				Assert.Contains("text playerNick: \"Karl Weiss\"", start);
 				Assert.Contains("states: House > ChooseRegion > StateDuelFinished", finished);
 				Assert.Contains("text textLeftDeltaElo: \"-10\"", finished);
 				Assert.DoesNotContain("Exception", session.output);

@@ -18,12 +18,12 @@ namespace GameClient.Tests
 				session.type("tap showBtn 2");
 				session.screenWhen(screen => screen.Contains("limit: \"0/10\""));
 				session.type("tap clickHandler 3");
-				string ranking = session.screenWhen(screen => screen.Contains("playerName: \"Karl Jager\""));
+				string ranking = session.screenWhen(screen => screen.Contains("playerName: \"Anna Berg\""));
 				session.type("tap nextButton");
 				string rewards = session.screenWhen(screen => screen.Contains("> StateExtEventsRewards\n"));
 
 				Assert.Contains("eventName: \"Spring Hunt\"", list);
-				Assert.Contains("text points: \"420\"", ranking);
+				Assert.Contains("text points: \"1250\"", ranking);
 				Assert.Contains("text position: \"3\"", rewards);
 				Assert.DoesNotContain("Exception", session.output);
 			}
