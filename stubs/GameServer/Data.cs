@@ -27,6 +27,9 @@ namespace GameServer
 		// the hunters' records in them.
 		public ResponseChampionshipsInfo championships;
 		public ChampionshipRecord[] championshipRecords;
+		public Social social;
+		// The duel's elo rewards and its opponent (players[0]), one of the hunters.
+		public ResponseDuelInfo duel;
 
 		public class NewPlayer
 		{
@@ -41,6 +44,10 @@ namespace GameServer
 			public bool allowDebugging;
 			public AchievementCategoryStateMessage[] achievements;
 			public OwnedCup[] cups;
+			public float elo;
+			public ExtEventState[] extEvents;
+			public AdventureStateMessage[] adventures;
+			public ChallengeState[] challenges;
 		}
 
 		public static Data load()

@@ -65,8 +65,9 @@ namespace GameServer
 					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
 					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray(),
-					locationMission = questState(l),
-					adventureState = adventureState(l)
+					adventureState = l.adventure == null ? null : player.adventures[l.adventure.common.id],
+					challenge = player.challenges.ContainsKey(l.common.id) ? player.challenges[l.common.id] : null,
+					locationMission = questState(l)
 				}).ToArray()
 			};
 		}
@@ -125,17 +126,18 @@ namespace GameServer
 				new MapStateResponse { regions = data.model.gameMap.regions.Select(regionState).ToArray() });
 			on<RegionStateRequest, RegionStateResponse>(EMessageCode.RegionStateRequest, EMessageCode.RegionStateResponse, request =>
 				regionState(data.model.gameMap.regions.First(r => r.common.id == request.id)));
-			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
 			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox { messages = player.mailbox.ToArray() });
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => dailyQuest());
-			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
 			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
-			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
 			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
 			addSettings();
 			addCompetitions();
+			addSocial();
+			addDuels();
+			addExtEvents();
+			addMissions();
 			addHunt();
 		}
 	}

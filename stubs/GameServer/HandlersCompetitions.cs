@@ -15,9 +15,11 @@ namespace GameServer
 		{
 			foreach (var item in items ?? new ItemRef[0])
 			{
+				// A currency (or energy) goes into the wallet, any other item (a gift's) into the storehouse.
+				var into = player.wallet.ContainsKey(item.idItem) ? player.wallet : player.storehouse;
 				uint amount;
-				player.wallet.TryGetValue(item.idItem, out amount);
-				player.wallet[item.idItem] = amount + (item.amount ?? 1);
+				into.TryGetValue(item.idItem, out amount);
+				into[item.idItem] = amount + (item.amount ?? 1);
 			}
 		}
 
@@ -27,6 +29,9 @@ namespace GameServer
 			if (mail.achievementsReward != null) return mail.achievementsReward.rewards;
 			if (mail.tournamentReward != null) return mail.tournamentReward.rewards.list;
 			if (mail.championshipReward != null) return mail.championshipReward.rewards.list;
+			if (mail.giftGiven != null) return new[] { mail.giftGiven.item };
+			if (mail.extEventReward != null) return mail.extEventReward.list;
+			if (mail.challengeReward != null) return mail.challengeReward.rewards;
 			return null;
 		}
 

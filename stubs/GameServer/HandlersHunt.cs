@@ -12,11 +12,6 @@ namespace GameServer
 	{
 		static readonly Random s_random = new Random();
 
-		static GameMap.Region.Location location(int id)
-		{
-			return data.model.gameMap.regions.SelectMany(r => r.locations).First(l => l.common.id == id);
-		}
-
 		// A few animals of the spawn point (as many as its animalsQuantity), each with an id of its own.
 		static SingleSpawnMessage spawn(GameMap.Region.Location.SpawnPoint spawnPoint)
 		{
@@ -48,22 +43,6 @@ namespace GameServer
 					state = (uint)MissionNodeState.ACTIVE,
 					tasks = quest.tasks.Select(t => new TaskStateMessage { idTask = t.common.id, state = (uint)MissionNodeState.UNACCOMPLISHED }).ToArray()
 				}
-			};
-		}
-
-		// The location's adventure, if it has one: the tasks before the player's current one (the first,
-		// until the quest selector moves him) accomplished, the current one under way.
-		static AdventureStateMessage adventureState(GameMap.Region.Location location)
-		{
-			if (location.adventure == null)
-				return null;
-			int current;
-			player.adventureTasks.TryGetValue(location.common.id, out current);
-			return new AdventureStateMessage
-			{
-				idAdventure = location.adventure.common.id,
-				state = (uint)MissionNodeState.ACTIVE,
-				taskStates = location.adventure.tasks.Select((t, i) => new TaskStateMessage { idTask = t.common.id, state = (uint)(i < current ? MissionNodeState.ACCOMPLISHED : i == current ? MissionNodeState.ACTIVE : MissionNodeState.LOCKED) }).ToArray()
 			};
 		}
 
@@ -118,14 +97,19 @@ namespace GameServer
 				});
 				return new MissionsStateMessage();
 			});
-			// The quest selector moves the player to a task of a location's adventure.
+			// The quest selector moves the player to a task of a location's adventure: the tasks before it
+			// accomplished, it open, the others to come; the adventure's new state is pushed back.
 			on<MoveToQuestRequest, MissionsStateMessage>(EMessageCode.MoveToQuestRequest, EMessageCode.MissionsStateMessage, request =>
 			{
-				var moved = location(request.idLocation.Value);
-				if (moved.adventure != null)
+				var moved = location(request.idLocation.Value).adventure;
+				if (moved != null)
 				{
-					player.adventureTasks[moved.common.id] = Array.FindIndex(moved.adventure.tasks, t => t.common.id == request.idTask);
-					Game.push(EMessageCode.AdventureUpdateNotification, new AdventureUpdateNotification { locationId = moved.common.id, state = adventureState(moved) });
+					var adventure = player.adventures[moved.common.id];
+					int chosen = Array.FindIndex(moved.tasks, t => t.common.id == request.idTask);
+					adventure.taskStates = moved.tasks.Select((t, i) => new TaskStateMessage { idTask = t.common.id, state = (uint)(i < chosen ? MissionNodeState.ACCOMPLISHED : i == chosen ? MissionNodeState.LOCKED : MissionNodeState.UNACCOMPLISHED), actionsAccomplished = i < chosen ? t.actionsRequired : 0 }).ToArray();
+					adventure.state = (uint)MissionNodeState.ACTIVE;
+					adventure.prizesToCollect = false;
+					Game.push(EMessageCode.AdventureUpdateNotification, new AdventureUpdateNotification { locationId = request.idLocation.Value, state = adventure });
 				}
 				return new MissionsStateMessage();
 			});

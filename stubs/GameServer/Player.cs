@@ -14,7 +14,6 @@ namespace GameServer
 		public int sessionNo;
 		public int huntQuestId;
 		public int lastSpawnedAnimalId;
-		public readonly Dictionary<int, int> adventureTasks = new Dictionary<int, int>();
 		public string name;
 		public Level level;
 		public int locationId;
@@ -28,11 +27,27 @@ namespace GameServer
 		public ActiveTournament tournament;
 		public long tournamentEnd;
 		public bool championshipRewarded;
+		public readonly List<ChatLine> chat = new List<ChatLine>();
+		public readonly Dictionary<int, string> giftsGiven = new Dictionary<int, string>();
+		public int nextMessageId = 1800;
+		public ResponseDuelInfo duel;
+		public float elo;
+		public readonly Dictionary<int, ExtEventState> extEvents = new Dictionary<int, ExtEventState>();
+		// The adventures by their id, the challenges by their location's id.
+		public readonly Dictionary<int, AdventureStateMessage> adventures = new Dictionary<int, AdventureStateMessage>();
+		public readonly Dictionary<int, ChallengeState> challenges = new Dictionary<int, ChallengeState>();
 
 		public Player(Data data)
 		{
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
+			elo = data.newPlayer.elo;
+			foreach (var state in data.newPlayer.extEvents)
+				extEvents[state.eventId] = state;
+			foreach (var adventure in data.newPlayer.adventures)
+				adventures[adventure.idAdventure] = adventure;
+			foreach (var challenge in data.newPlayer.challenges)
+				challenges[challenge.locationId] = challenge;
 			locationId = data.newPlayer.locationId;
 			achievements = data.newPlayer.achievements;
 			foreach (var item in data.newPlayer.wallet)

@@ -37,15 +37,15 @@ namespace GameClient.Tests
 					Assert.Matches(@"Animal Info|at AnimalBehaviour\.", lines[Math.Min(i + 1, lines.Length - 1)]);
 		}
 
-		// Enters the first region and opens its location on the region map (tapped twice: selected, then opened),
-		// past its download.
-		static void openLocation(ServerSession session, string locationButton)
+		// Enters the first region and opens the location it selects, the Training Grounds, or first selects the other
+		// one, the Kenai Forest (a second tap opens it), past its download, to its play modes.
+		static void openLocation(ServerSession session, bool kenaiForest = false)
 		{
 			session.worldMap();
 			step(session, "tap buttonContinue", "> ChooseLocation");
-			if (locationButton != "stateSelectedNonPremium")
+			if (kenaiForest)
 			{
-				session.type("tap " + locationButton);
+				session.type("tap stateOpenNonPremium");
 				session.type("wait 1");
 			}
 			step(session, "tap stateSelectedNonPremium", "> StateDownloadLocation");
@@ -54,22 +54,24 @@ namespace GameClient.Tests
 		}
 
 		[Fact]
-		public void ALocationOfTooLowALicenceIsRefusedAndTheSecondRegionsButtonEntersTheSecondRegion()
+		public void TheSecondRegionsButtonEntersTheSecondRegionWhoseLocationOfTooLowALicenceIsRefused()
 		{
 			using (var session = new ServerSession())
 			{
-				openLocation(session, "stateSelectedNonPremium");
-				string locked = screenWhen(session, "> StateLocationLockedByLicence");
-				Assert.Contains("Kenai Forest needs the", locked);
-				Assert.Contains("licence of level 2", locked);
-
-				step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
-				step(session, "tap buttonBack", "states: House > ChooseRegion\n");
+				session.worldMap();
 				session.type("tap regions[1]");
 				session.type("wait 1");
 				string region = step(session, "tap regions[1]", "> ChooseLocation");
+				session.type("tap stateLocked 1");
+				session.type("wait 1");
+				step(session, "tap stateSelectedNonPremium", "> StateDownloadLocation");
+				step(session, "tap downloadButton", "text label: ");
+				string locked = step(session, "tap button", "> StateLocationLockedByLicence");
+
 				Assert.Contains("Bavarian Forest", region);
 				Assert.DoesNotContain("Kenai Forest", region);
+				Assert.Contains("Bavarian Forest needs the Central Europe hunting licence of level 1.", locked);
+				step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
 				Assert.DoesNotContain("Exception", session.output);
 			}
 		}
@@ -79,7 +81,9 @@ namespace GameClient.Tests
 		{
 			using (var session = new ServerSession())
 			{
-				openLocation(session, "stateOpenNonPremium");
+				openLocation(session, kenaiForest: true);
+				session.type("tap modes[2]");
+				session.type("wait 1");
 				step(session, "tap button", "> StateDisplayFHStart");
 				step(session, "tap button", "tapToContinueButton", 60);
 				string hunt = step(session, "tap tapToContinueButton", "> FreehuntPlayLocationState");
@@ -87,7 +91,7 @@ namespace GameClient.Tests
 				Assert.Contains("text progressTimeText: \"00:", hunt);
 
 				string summary = screenWhen(session, "> StateUnifiedFreeHuntFinished", 40);
-				Assert.Contains("text locationName: \"Training Grounds\"", summary);
+				Assert.Contains("text locationName: \"Kenai Forest\"", summary);
 				Assert.Contains("text energyText: \"19/20\"", summary);
 				step(session, "tap button", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
 				foreach (string request in new[] { "EnterLocationRequest", "EventRequest", "SpawnRequest", "QuestTimeLimitExceededRequest" })
@@ -101,7 +105,7 @@ namespace GameClient.Tests
 		{
 			using (var session = new ServerSession())
 			{
-				openLocation(session, "stateOpenNonPremium");
+				openLocation(session);
 				session.type("tap modes[1]");
 				session.type("wait 1");
 				step(session, "tap button", "> StateDisplayRHStart");
@@ -122,17 +126,17 @@ namespace GameClient.Tests
 		{
 			using (var session = new ServerSession())
 			{
-				openLocation(session, "stateOpenNonPremium");
+				openLocation(session);
 				string selector = step(session, "tap debugQuestSelectorButton", "> StateDisplayQuestSelector");
-				Assert.Contains("text label: \"1. Find the moose of the Kenai\"", selector);
-				session.type("tap button");
+				Assert.Contains("text label: \"1. Hunt your first moose\"", selector);
+				session.type("tap button 4");
 				session.type("wait 1");
 				session.type("tap activateButton");
 				session.type("wait 1");
 				step(session, "tap closeButton", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
 				string map = step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
 
-				Assert.Contains("text questProgress1: \"1 / 2\"", map);
+				Assert.Contains("text questProgress1: \"0 / 2\"", map);
 				Assert.DoesNotContain("no handler for MoveToQuestRequest", session.output);
 				Assert.DoesNotContain("Exception", session.output);
 			}

@@ -24,12 +24,19 @@ namespace UnityEngine
 						if (view.gameObject.activeInHierarchy) yield return view.gameObject;
 		}
 
-		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene.
+		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene. "name n" is
+		// the n-th shown object of that name in the order the screen prints them (a list's slots share their names).
 		internal static GameObject FindShown(string name)
 		{
 			foreach (var view in Views().Reverse())
 				foreach (var g in view.Tree(false).Reverse())
 					if (g.name == name) return g;
+			int at = name.LastIndexOf(' ');
+			if (at > 0 && int.TryParse(name.Substring(at + 1), out var n) && n > 0)
+			{
+				var named = Views().SelectMany(view => view.Tree(false)).Where(g => g.name == name.Substring(0, at)).ToList();
+				if (n <= named.Count) return named[n - 1];
+			}
 			return GameObject.Find(name);
 		}
 
@@ -43,8 +50,20 @@ namespace UnityEngine
 				foreach (var g in view.Tree(false))
 					foreach (var line in Describe(g)) sb.Append("  ").Append(line).Append('\n');
 			}
+			Drawn(sb);
 			World(sb);
 			return sb.Append("--- end of screen ---").ToString();
+		}
+
+		// What the immediate-mode GUI drew at the last repaint, bottom first: its texts, fields and pictures by name, each
+		// where its middle is on the screen (pixels, (0, 0) at the bottom left).
+		static void Drawn(StringBuilder sb)
+		{
+			if (GUI.s_Drawn.Count == 0) return;
+			sb.Append("drawn by the immediate-mode GUI\n");
+			foreach (var d in GUI.s_Drawn)
+				sb.Append("  ").Append(d.kind).Append(' ').Append(d.kind == "text" ? Quote(d.name) : d.name).Append(d.kind == "field" ? ": " + Quote(d.text) : "")
+					.Append(" at ").Append(Mathf.RoundToInt(d.rect.center.x)).Append(", ").Append(Mathf.RoundToInt(Screen.height - d.rect.center.y)).Append('\n');
 		}
 
 		// The world as the main camera would draw it: each object of the program's own that holds something drawn (the
