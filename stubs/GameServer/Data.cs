@@ -16,6 +16,8 @@ namespace GameServer
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;
+		public GoldPacks.PC_Model_Reply goldPacks;
+		public OfferpackState[] offerpackStates;
 
 		public class NewPlayer
 		{

@@ -7,7 +7,7 @@ using ClientConnection.EnumTypes;
 
 namespace GameServer
 {
-	static class Handlers
+	static partial class Handlers
 	{
 		static Player player { get { return Game.player; } }
 		static Data data { get { return Game.data; } }
@@ -49,20 +49,22 @@ namespace GameServer
 			return (requirements.level ?? 0) <= player.level.num;
 		}
 
+		// A region is open at the level its requirements ask, or once its licence is bought.
 		static RegionStateResponse regionState(GameMap.Region region)
 		{
+			bool regionOpen = open(region.requirements) || player.licenceLevels.ContainsKey(region.licenceId);
 			return new RegionStateResponse
 			{
 				regionId = region.common.id,
 				airportLocked = true,
 				freeHuntBackpack = new Backpack(),
-				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = open(region.requirements) ? 1 : 0 },
+				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = regionOpen ? 1 : 0 },
 				locations = region.locations.Select(l => new RegionStateResponse.LocationStateMessage
 				{
 					idLocation = l.common.id,
-					locked = !open(region.requirements) || !open(l.mapInfo.requirements),
-					freeHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
-					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
+					locked = !regionOpen || !open(l.mapInfo.requirements),
+					freeHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
+					runHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
 					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray()
 				}).ToArray()
@@ -126,14 +128,13 @@ namespace GameServer
 			on<RegisterFriendsRequest, ProfilesResponse>(EMessageCode.RegisterFriendsRequest, EMessageCode.ProfilesResponse, request => new ProfilesResponse());
 			on<RequestChampionshipsInfo, ResponseChampionshipsInfo>(EMessageCode.RequestChampionshipsInfo, EMessageCode.ResponseChampionshipsInfo, request => new ResponseChampionshipsInfo());
 			on<RequestTournamentInfo, ResponseTournamentInfo>(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo, request => new ResponseTournamentInfo());
-			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox());
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => new RefreshDailyQuestResponse { timeLeft = 86400 });
 			on<RefreshGiftsRequest, RefreshGiftsResponse>(EMessageCode.RefreshGiftsRequest, EMessageCode.RefreshGiftsResponse, request => new RefreshGiftsResponse { timeLeft = 3600 });
 			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
 			on<PlayerAlbumRequest, PlayerAlbumResponse>(EMessageCode.PlayerAlbumRequest, EMessageCode.PlayerAlbumResponse, request => new PlayerAlbumResponse());
-			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
+			addShop();
 		}
 	}
 }

@@ -17,12 +17,18 @@ namespace GameServer
 		public int locationId;
 		public readonly Dictionary<int, uint> wallet = new Dictionary<int, uint>();
 		public readonly Dictionary<int, uint> storehouse = new Dictionary<int, uint>();
+		public readonly List<ResponsePeekMessagesFromMailbox.Message> mailbox = new List<ResponsePeekMessagesFromMailbox.Message>();
+		public int messageIds;
+		public readonly Dictionary<string, string> transactions = new Dictionary<string, string>();
+		public OfferpackState[] offerpacks;
+		public readonly Dictionary<int, int> licenceLevels = new Dictionary<int, int>();
 
 		public Player(Data data)
 		{
 			name = data.newPlayer.name;
 			level = data.newPlayer.level;
 			locationId = data.newPlayer.locationId;
+			offerpacks = data.offerpackStates;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)

@@ -37,6 +37,7 @@ namespace GameStates
 			// Read before base.start so the parameter is stored even if the base class already
 			// calls back into this state.
 			m_startParameter = parameter as StartParameterDisplayBuyChest;
+System.Console.WriteLine("DBG " + SimpleStateMachine.StateMachine.Get.lastDbg);
 
 			base.start(parameter);
 

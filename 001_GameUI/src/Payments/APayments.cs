@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using GooglePurchase = Prime31.GooglePurchase;
+using GoogleSkuInfo = Prime31.GoogleSkuInfo;
+using GoogleIAB = Prime31.GoogleIAB;
+using GoogleIABManager = Prime31.GoogleIABManager;
 
 namespace Payments
 {
@@ -16,13 +19,17 @@ namespace Payments
     }
 
     /// <summary>
-    /// Base of the store payments. This build has no store app to pay through: the product list is
-    /// the one GetMockProducts gives, and a purchase is registered with the server and then ends
-    /// unpaid with PURCHASE_FAILED. PurchaseSuccess and OnGoogleReceiptClaim are the steps a store
-    /// answer would run.
+    /// Base of the store payments, through Google's billing (the Prime31 plugin): the products and
+    /// their store prices come from the store's inventory, added to those GetMockProducts gives; a
+    /// purchase is registered with the server, then paid in the store. A paid purchase has its
+    /// receipt claimed (OnGoogleReceiptClaim) and ends in PurchaseSuccess; one that is not paid
+    /// ends with PURCHASE_FAILED (PURCHASE_CANCELLED when the player cancelled it).
     /// </summary>
     public abstract class APayments
     {
+        // The store's answer when the player cancels a purchase (BILLING_RESPONSE_RESULT_USER_CANCELED).
+        const int UserCancelled = 1;
+
         public enum Error
         {
             PRODUCTS_NOT_AVAILABLE,
@@ -37,6 +44,8 @@ namespace Payments
         private bool m_ready = false;
         private List<Product> m_products = new List<Product>();
         private Dictionary<string, Action> m_purchaseCallbacks = new Dictionary<string, Action>();
+        private Queue<KeyValuePair<List<string>, Action<List<Product>>>> m_productQueries = new Queue<KeyValuePair<List<string>, Action<List<Product>>>>();
+        private string m_purchasing;
 
         public APayments()
         {
@@ -47,9 +56,21 @@ namespace Payments
             get { return m_ready; }
         }
 
+        /// <summary>
+        /// Ready once the store tells that billing is supported.
+        /// </summary>
         public virtual void Init()
         {
             m_products = GetMockProducts();
+            GoogleIABManager.billingSupportedEvent += OnBillingSupported;
+            GoogleIABManager.queryInventorySucceededEvent += OnInventory;
+            GoogleIABManager.purchaseSucceededEvent += OnPurchaseSucceeded;
+            GoogleIABManager.purchaseFailedEvent += OnPurchaseFailed;
+            GoogleIAB.init(GetGooglePlayPublicKey());
+        }
+
+        private void OnBillingSupported()
+        {
             m_ready = true;
 
             if (m_listenerOnGooglePaymentsReady != null)
@@ -70,18 +91,31 @@ namespace Payments
         protected abstract void RegisterPurchase(string id, string price, string currency, Action<string> cb);
 
         /// <summary>
-        /// Answers with the known products among the ids asked for; if none is known, the query
-        /// fails through OnFailedToGetProductsList.
+        /// Asks the store for the products of these ids; the queries are answered in turn with the
+        /// known products among the ids asked for; if none is known, the query fails through
+        /// OnFailedToGetProductsList.
         /// </summary>
         public void GetProducts(List<string> ids, Action<List<Product>> cb)
         {
-            List<Product> found = m_products.FindAll(p => ids.Contains(p.id));
-            if (found.Count == 0 && ids.Count > 0)
+            m_productQueries.Enqueue(new KeyValuePair<List<string>, Action<List<Product>>>(ids, cb));
+            GoogleIAB.queryInventory(ids.ToArray());
+        }
+
+        private void OnInventory(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
+        {
+            foreach (GoogleSkuInfo sku in skus)
             {
-                OnFailedToGetProductsList(new KeyValuePair<List<string>, Action<List<Product>>>(ids, cb), "no store products for the ids asked");
+                m_products.RemoveAll(p => p.id == sku.productId);
+                m_products.Add(new Product { id = sku.productId, price = sku.price, currency = sku.priceCurrencyCode });
+            }
+            var queued = m_productQueries.Dequeue();
+            List<Product> found = m_products.FindAll(p => queued.Key.Contains(p.id));
+            if (found.Count == 0 && queued.Key.Count > 0)
+            {
+                OnFailedToGetProductsList(queued, "no store products for the ids asked");
                 return;
             }
-            cb(found);
+            queued.Value(found);
         }
 
         public void GetProduct(string id, Action<Product> cb)
@@ -111,8 +145,8 @@ namespace Payments
         }
 
         /// <summary>
-        /// Registers the purchase with the server first; the payment itself would then happen in
-        /// the store, which this build lacks, so the transaction ends unpaid.
+        /// Registers the purchase with the server first, then has the store take the payment, with
+        /// the server's transaction as the purchase's payload.
         /// </summary>
         public virtual void PurchaseProduct(string id, Action cb)
         {
@@ -120,9 +154,24 @@ namespace Payments
             Product product = m_products.Find(p => p.id == id);
             RegisterPurchase(id, product != null ? product.price : "", product != null ? product.currency : "", tx =>
             {
-                m_purchaseCallbacks.Remove(id);
-                OnError(Error.PURCHASE_FAILED, "no store to pay transaction " + tx + " for " + id);
+                m_purchasing = id;
+                GoogleIAB.purchaseProduct(id, tx);
             });
+        }
+
+        private void OnPurchaseSucceeded(GooglePurchase purchase)
+        {
+            OnGoogleReceiptClaim(purchase, m_products.Find(p => p.id == purchase.productId));
+            PurchaseSuccess(purchase.productId, 1);
+        }
+
+        private void OnPurchaseFailed(string description, int response)
+        {
+            if (m_purchasing != null)
+            {
+                m_purchaseCallbacks.Remove(m_purchasing);
+            }
+            OnError(response == UserCancelled ? Error.PURCHASE_CANCELLED : Error.PURCHASE_FAILED, description);
         }
 
         protected virtual void PurchaseSuccess(string productId, int quantity)

@@ -105,8 +105,10 @@ namespace SimpleStateMachine
         public delegate void OnCommand(Command transition, State from, List<State> stackedStates, List<Command> commands);
         public OnCommand m_callbackDebug;
         // adds transition to state queue, destination is null for pop commands
+        public string lastDbg;
         public void dispatchTransition(Type destinedStateType, ECommandMode transitionMode, StartParameter parameter = null, bool permanent = false)
         {
+if (destinedStateType == typeof(GameStates.DisplayBuyChest)) lastDbg = new System.Diagnostics.StackTrace().ToString();
             if (transitionMode == ECommandMode.POP && destinedStateType == null && getCurrentState() != null && getCurrentState().GetType() == typeof(GameStates.ChooseRegion))
             {
                 var st = new System.Diagnostics.StackTrace();

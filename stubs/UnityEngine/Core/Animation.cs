@@ -34,15 +34,16 @@ namespace UnityEngine
 		public virtual void OnStateMachineExit(Animator animator, int stateMachinePathHash) { }
 	}
 
-	// Holds its parameters; its controller is blank: one layer, one blank state, no clip and no transition. Each
-	// animation it starts (its default state when it is enabled, and each trigger set) runs its empty course at the
+	// Holds its parameters; its controller is blank: one layer, one blank state, no clip and no transition. It keeps
+	// its state while disabled (keepAnimatorControllerStateOnDisable). Each animation it starts (its default state
+	// when it is first enabled, and each trigger set) runs its empty course at the
 	// next animator step (each frame's, after Update) in which its time moves (speed not 0, and time not stopped
 	// unless it runs on unscaled time): its behaviours are told OnStateEnter, then OnStateExit, of the blank state,
 	// and the triggers are used up. A blank clip holds no events, so no animation event is sent.
 	public class Animator : Behaviour
 	{
 		static readonly List<Animator> s_Live = new List<Animator>();
-		// The animators that have entered their default state since they were last enabled.
+		// The animators that have entered their default state.
 		static readonly HashSet<Animator> s_Entered = new HashSet<Animator>(ReferenceEqualityComparer.Instance);
 		readonly HashSet<int> m_Triggers = new HashSet<int>();
 		readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
@@ -91,14 +92,16 @@ namespace UnityEngine
 			return b;
 		}
 
-		internal override void Init(GameObject go) { base.Init(go); s_Live.Add(this); }
+		// A placeholder's animator stands for a prefab's that is not here; it runs on unscaled time, as a screen's
+		// animators do, so that a screen's animation ends while the game is paused.
+		internal override void Init(GameObject go) { base.Init(go); s_Live.Add(this); if (go.m_Placeholder) updateMode = AnimatorUpdateMode.UnscaledTime; }
 		// The frame loop's animator step: each animator whose time moves runs the animation it has started, if any.
 		internal static void Step()
 		{
 			foreach (var a in s_Live.ToArray())
 			{
 				if (a.m_Destroyed) { s_Live.Remove(a); s_Entered.Remove(a); continue; }
-				if (!a.isActiveAndEnabled) { s_Entered.Remove(a); continue; }
+				if (!a.isActiveAndEnabled) continue;
 				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
 				if (!s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
 				foreach (int id in a.m_Triggers) a.m_Params[id] = false;

@@ -25,12 +25,34 @@ namespace UnityEngine
 		}
 
 		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene.
+		// A name met more than once on a view is told apart by the object it sits in, "owner/name", and where
+		// that too repeats, by its place among them, "owner/name#2" (see Labels).
 		internal static GameObject FindShown(string name)
 		{
 			foreach (var view in Views().Reverse())
-				foreach (var g in view.Tree(false).Reverse())
-					if (g.name == name) return g;
+				foreach (var shown in Labels(view).Reverse())
+					if (shown.Key.name == name || shown.Value == name) return shown.Key;
 			return GameObject.Find(name);
+		}
+
+		// Each shown object of a view that a line describes, with the name that the line gives it.
+		static IEnumerable<KeyValuePair<GameObject, string>> Labels(GameObject view)
+		{
+			var shown = view.Tree(false).Where(g => Describe(g).Any()).ToList();
+			var labels = shown.Select(g => shown.Count(o => o.name == g.name) > 1 ? Owner(g) + "/" + g.name : g.name).ToList();
+			for (int i = 0; i < shown.Count; i++)
+			{
+				int same = labels.Count(l => l == labels[i]), place = labels.Take(i).Count(l => l == labels[i]) + 1;
+				yield return new KeyValuePair<GameObject, string>(shown[i], same > 1 ? labels[i] + "#" + place : labels[i]);
+			}
+		}
+
+		// The nearest object above that is not a placeholder field's holder.
+		static string Owner(GameObject g)
+		{
+			var owner = g.transform.parent;
+			while (owner != null && owner.name.EndsWith(" holder")) owner = owner.parent;
+			return owner == null ? "" : owner.name;
 		}
 
 		public static string Print()
@@ -40,8 +62,8 @@ namespace UnityEngine
 			foreach (var view in Views())
 			{
 				sb.Append("view ").Append(view.name).Append('\n');
-				foreach (var g in view.Tree(false))
-					foreach (var line in Describe(g)) sb.Append("  ").Append(line).Append('\n');
+				foreach (var shown in Labels(view))
+					foreach (var line in Describe(shown.Key, shown.Value)) sb.Append("  ").Append(line).Append('\n');
 			}
 			World(sb);
 			return sb.Append("--- end of screen ---").ToString();
@@ -79,18 +101,19 @@ namespace UnityEngine
 		static string Format(Vector3 v) { return string.Format(CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", v.x, v.y, v.z); }
 
 		// What an object shows: a text that is not empty, a field, a toggle, a button or another object a tap reaches.
-		static IEnumerable<string> Describe(GameObject g)
+		static IEnumerable<string> Describe(GameObject g, string name = null)
 		{
+			name = name ?? g.name;
 			foreach (var c in g.m_Components)
 			{
 				if (c is Behaviour b && !b.enabled) continue;
-				if (c is Text t && t.text != "") yield return "text " + g.name + ": " + Quote(t.text);
-				else if (c is InputField f) yield return "field " + g.name + ": " + Quote(f.text);
-				else if (c is Toggle tg) yield return "toggle " + g.name + ": " + (tg.isOn ? "on" : "off");
-				else if (c is Button bt) yield return "button " + g.name + (bt.interactable ? "" : " (disabled)");
+				if (c is Text t && t.text != "") yield return "text " + name + ": " + Quote(t.text);
+				else if (c is InputField f) yield return "field " + name + ": " + Quote(f.text);
+				else if (c is Toggle tg) yield return "toggle " + name + ": " + (tg.isOn ? "on" : "off");
+				else if (c is Button bt) yield return "button " + name + (bt.interactable ? "" : " (disabled)");
 			}
 			if (!g.m_Components.Any(c => c is Selectable) && g.m_Components.Any(c => c is IPointerDownHandler || c is IPointerClickHandler || c is IPointerUpHandler))
-				yield return "button " + g.name;
+				yield return "button " + name;
 		}
 		static string Quote(string s) { return "\"" + s.Replace("\n", "\\n") + "\""; }
 	}
