@@ -59,6 +59,7 @@ namespace GameServer
 				airportLocked = true,
 				freeHuntBackpack = new Backpack(),
 				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = regionOpen ? 1 : 0 },
+				attachedPerks = attachedPerksOf(region.common.id),
 				locations = region.locations.Select(l => new RegionStateResponse.LocationStateMessage
 				{
 					idLocation = l.common.id,
@@ -66,6 +67,7 @@ namespace GameServer
 					freeHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
 					runHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
+					validFreeHuntBuffs = data.model.items.Where(i => i.freeHuntBuff != null).Select(i => i.common.id).ToArray(),
 					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray()
 				}).ToArray()
 			};

@@ -1,6 +1,6 @@
 // The game server's stand-in: the shop's requests (issue 15): buying an item of the shop with gold or
 // silver and what a bought item gives (a chest is opened into the mailbox, a licence's unlock item
-// opens its licence, with the licences' tutorial the first time), the offerpacks, the mailbox, and the store's HTTP paths: the gold packs, a
+// opens its licence, with the licences' tutorial the first time), a perk attached to a weapon, the offerpacks, the mailbox, and the store's HTTP paths: the gold packs, a
 // transaction opened for a store product, and its receipt, which gives the product once paid.
 using System.Collections.Generic;
 using System.Linq;
@@ -46,6 +46,18 @@ namespace GameServer
 				return offerpacks();
 			});
 
+			// A perk the player owns, attached to a slot of a weapon (perk 0 empties the slot).
+			Game.handlers[(int)EMessageCode.AttachPerk] = bytes =>
+			{
+				var request = Serialization.Deserialize<AttachPerk>(bytes);
+				var weapon = data.model.items.First(i => i.common.id == request.weaponId);
+				if (request.perkId != 0 && !player.storehouse.ContainsKey(request.perkId))
+					return Game.message(1, new ErrorResponse { code = 0, level = (uint)ErrorLevel.WARNING, message = "perk " + request.perkId + " is not owned" });
+				if (!player.attachedPerks.ContainsKey(weapon.common.id))
+					player.attachedPerks[weapon.common.id] = new int[3];
+				player.attachedPerks[weapon.common.id][request.slotIdx] = request.perkId;
+				return Game.message((int)EMessageCode.AttachedPerksUpdate, new AttachedPerksUpdate { regionId = weapon.weapon.idRegion, attachedPerks = attachedPerksOf(weapon.weapon.idRegion) });
+			};
 			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request =>
 				new ResponsePeekMessagesFromMailbox { messages = player.mailbox.ToArray() });
 			on<RequestAcceptMessagesFromMailbox, PlayerResponse>(EMessageCode.RequestAcceptMessagesFromMailbox, EMessageCode.PlayerResponse, request =>
@@ -158,6 +170,12 @@ namespace GameServer
 			message.id = ++player.messageIds;
 			message.sender = "";
 			player.mailbox.Add(message);
+		}
+
+		static RegionStateResponse.AttachedPerks[] attachedPerksOf(int regionId)
+		{
+			return player.attachedPerks.Where(a => data.model.items.Any(i => i.common.id == a.Key && i.weapon.idRegion == regionId))
+				.Select(a => new RegionStateResponse.AttachedPerks { weaponId = a.Key, perkIds = a.Value }).ToArray();
 		}
 
 		static OfferpacksRefreshResponse offerpacks()

@@ -22,6 +22,7 @@ namespace GameServer
 		public readonly Dictionary<string, string> transactions = new Dictionary<string, string>();
 		public OfferpackState[] offerpacks;
 		public readonly Dictionary<int, int> licenceLevels = new Dictionary<int, int>();
+		public readonly Dictionary<int, int[]> attachedPerks = new Dictionary<int, int[]>();
 
 		public Player(Data data)
 		{

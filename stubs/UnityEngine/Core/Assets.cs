@@ -284,8 +284,9 @@ namespace UnityEngine
 		}
 
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
-		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four); where
-		// the code indexes it only by a variable, three (the game modes, the perks, the task tiers).
+		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four) or by
+		// a variable that a loop holds under a number (i < 4: four); where the code indexes it only by another
+		// variable, three (the game modes, the perks, the task tiers).
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
 		static int Slots(FieldInfo f)
 		{
@@ -304,23 +305,43 @@ namespace UnityEngine
 			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
 			{
 				var il = m.GetMethodBody()?.GetILAsByteArray();
-				int field = 0, number = -1, step = 0;
-				for (int at = 0; il != null && at < il.Length;)
+				// A local that a loop holds under a number (i < 4, i <= 3) indexes as many slots.
+				var bounds = new Dictionary<int, int>();
+				int local = -1, bound = -1;
+				foreach (var (op, operand) in Ops(il, ops))
 				{
-					if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) break;
-					at += op.Size;
-					int size = Size(op.OperandType, il, at);
-					int operand = op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : size == 4 ? BitConverter.ToInt32(il, at) : 0;
+					if (bound > 0 && (op.Name.StartsWith("blt") || op.Name.StartsWith("clt") || op.Name.StartsWith("ble")))
+						bounds[local] = Math.Max(bound + (op.Name.StartsWith("ble") ? 1 : 0), bounds.TryGetValue(local, out var b) ? b : 0);
+					bound = local >= 0 && bound < 0 && op.Name.StartsWith("ldc.i4") ? Number(op, operand) : -1;
+					if (bound < 0) local = Local(op, operand);
+				}
+				int field = 0, number = -1, step = 0;
+				foreach (var (op, operand) in Ops(il, ops))
+				{
 					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
 						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
 					if (op.Name == "ldfld") { field = operand; step = 1; }
-					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; step = 2; }
+					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = Number(op, operand); step = 2; }
+					else if (step == 1 && bounds.TryGetValue(Local(op, operand), out var n)) { number = n - 1; step = 2; }
 					else step = 0;
-					at += size;
 				}
 			}
 			return counts;
 		}
+		static IEnumerable<(OpCode, int)> Ops(byte[] il, Dictionary<short, OpCode> ops)
+		{
+			for (int at = 0; il != null && at < il.Length;)
+			{
+				if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) yield break;
+				at += op.Size;
+				int size = Size(op.OperandType, il, at);
+				yield return (op, op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? (op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : il[at]) : op.OperandType == OperandType.InlineVar ? BitConverter.ToUInt16(il, at) : size == 4 ? BitConverter.ToInt32(il, at) : 0);
+				at += size;
+			}
+		}
+		static int Number(OpCode op, int operand) { return op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; }
+		// The local a load reads (ldloc.0..3, ldloc.s, ldloc), or -1.
+		static int Local(OpCode op, int operand) { return !op.Name.StartsWith("ldloc") || op.Name.StartsWith("ldloca") ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[6] - '0' : operand; }
 		static bool ResolvesTo(Module module, int token, string name)
 		{
 			try { return module.ResolveMethod(token).Name == name; } catch (ArgumentException) { return false; }

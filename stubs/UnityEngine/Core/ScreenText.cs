@@ -25,26 +25,21 @@ namespace UnityEngine
 		}
 
 		// A shown object of that name: on the views first (the topmost first), then anywhere in the scene.
-		// A name met more than once on a view is told apart by the object it sits in, "owner/name", and where
-		// that too repeats, by its place among them, "owner/name#2" (see Labels).
+		// A name met more than once on the shown views is told apart by the object it sits in, "owner/name", and
+		// where that too repeats, by its place among them, "owner/name#2" (see Labels).
 		internal static GameObject FindShown(string name)
 		{
-			foreach (var view in Views().Reverse())
-				foreach (var shown in Labels(view).Reverse())
-					if (shown.Key.name == name || shown.Value == name) return shown.Key;
+			foreach (var shown in Enumerable.Reverse(Labels()))
+				if (shown.Key.name == name || shown.Value == name) return shown.Key;
 			return GameObject.Find(name);
 		}
 
-		// Each shown object of a view that a line describes, with the name that the line gives it.
-		static IEnumerable<KeyValuePair<GameObject, string>> Labels(GameObject view)
+		// Each shown object that a line describes, view by view, with the name that the line gives it.
+		static List<KeyValuePair<GameObject, string>> Labels()
 		{
-			var shown = view.Tree(false).Where(g => Describe(g).Any()).ToList();
+			var shown = Views().SelectMany(view => view.Tree(false)).Where(g => Describe(g).Any()).ToList();
 			var labels = shown.Select(g => shown.Count(o => o.name == g.name) > 1 ? Owner(g) + "/" + g.name : g.name).ToList();
-			for (int i = 0; i < shown.Count; i++)
-			{
-				int same = labels.Count(l => l == labels[i]), place = labels.Take(i).Count(l => l == labels[i]) + 1;
-				yield return new KeyValuePair<GameObject, string>(shown[i], same > 1 ? labels[i] + "#" + place : labels[i]);
-			}
+			return shown.Select((g, i) => new KeyValuePair<GameObject, string>(g, labels.Count(l => l == labels[i]) > 1 ? labels[i] + "#" + (labels.Take(i).Count(l => l == labels[i]) + 1) : labels[i])).ToList();
 		}
 
 		// The nearest object above that is not a placeholder field's holder.
@@ -59,10 +54,12 @@ namespace UnityEngine
 		{
 			var sb = new StringBuilder("--- screen ---\n");
 			if (caption != null) sb.Append(caption()).Append('\n');
+			var labels = Labels();
 			foreach (var view in Views())
 			{
 				sb.Append("view ").Append(view.name).Append('\n');
-				foreach (var shown in Labels(view))
+				var mine = new HashSet<GameObject>(view.Tree(false));
+				foreach (var shown in labels.Where(l => mine.Contains(l.Key)))
 					foreach (var line in Describe(shown.Key, shown.Value)) sb.Append("  ").Append(line).Append('\n');
 			}
 			World(sb);

@@ -14,7 +14,8 @@ namespace UnityEngine.UI
 		public static ColorBlock defaultColorBlock { get { return new ColorBlock { normalColor = Color.white, highlightedColor = Color.white, pressedColor = Color.white, disabledColor = new Color(0.8f, 0.8f, 0.8f, 0.5f), colorMultiplier = 1f, fadeDuration = 0.1f }; } }
 	}
 
-	public class Selectable : UIBehaviour
+	// It takes the press of a pointer, so that the click lands on it rather than on what holds it.
+	public class Selectable : UIBehaviour, IPointerDownHandler, IPointerUpHandler
 	{
 		public enum Transition { None, ColorTint, SpriteSwap, Animation }
 		protected enum SelectionState { Normal, Highlighted, Pressed, Disabled }
@@ -39,6 +40,15 @@ namespace UnityEngine.UI
 		}
 		public Animator animator { get { return GetComponent<Animator>(); } }
 
+
+		public virtual void OnPointerDown(PointerEventData eventData)
+		{
+			if (IsActive() && interactable) DoStateTransition(SelectionState.Pressed, false);
+		}
+		public virtual void OnPointerUp(PointerEventData eventData)
+		{
+			if (IsActive() && interactable) DoStateTransition(SelectionState.Normal, false);
+		}
 
 		// The colour tint of the target graphic for a state; nothing draws, so it is set at once.
 		protected virtual void DoStateTransition(SelectionState state, bool instant)
