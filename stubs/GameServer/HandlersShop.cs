@@ -89,7 +89,7 @@ namespace GameServer
 				var goldPack = data.goldPacks.goldpacks.FirstOrDefault(g => g.id == product);
 				var itemPack = data.goldPacks.itempacks.FirstOrDefault(i => i.id == product);
 				if (goldPack != null)
-					receive(new[] { new ItemRef { idItem = data.model.special.gold.idItem, amount = goldPack.premium + (goldPack.premiumExtra ?? 0) } });
+					give(data.model.special.gold.idItem, goldPack.premium + (goldPack.premiumExtra ?? 0));
 				else if (itemPack != null)
 				{
 					close(int.Parse(itemPack.offerpackId));
@@ -113,7 +113,8 @@ namespace GameServer
 			return null;
 		}
 
-		// A currency goes to the wallet; a package gives what it holds, a silver pack its silver; a chest
+		// A currency goes to the wallet (energy up to its maximum); a package gives what it holds, a silver
+		// pack its silver; a chest
 		// is opened into the mailbox; a licence's unlock item opens the licence's first level; any other
 		// item goes to the storehouse.
 		static void give(int id, uint amount)
@@ -128,6 +129,8 @@ namespace GameServer
 				openChest(item);
 			else if (item != null && item.licence != null && !item.licence.point)
 				unlockLicence(item.licence.idUnlock);
+			else if (id == data.model.special.energy.idItem)
+				player.wallet[id] = System.Math.Min(player.wallet[id] + amount, (uint)data.model.settings.intSettings.First(s => s.id == "energyMax").value);
 			else if (player.wallet.ContainsKey(id))
 				player.wallet[id] += amount;
 			else
