@@ -1,6 +1,7 @@
 // The game server's stand-in: the one player's state, kept in memory while it runs: the account
 // (login, password, session), the wallet (currencies and energy, by item id), the items and the
-// location he is in. A handler changes it only as its request plainly says.
+// location he is in; his mail, the store transactions opened, his offerpacks, the licences bought
+// and the perks attached to his weapons. A handler changes it only as its request plainly says.
 using System.Collections.Generic;
 using System.Linq;
 using ClientConnection;
