@@ -30,6 +30,8 @@ namespace GameServer
 		public Social social;
 		// The duel's elo rewards and its opponent (players[0]), one of the hunters.
 		public ResponseDuelInfo duel;
+		public GoldPacks.PC_Model_Reply goldPacks;
+		public OfferpackState[] offerpackStates;
 
 		public class NewPlayer
 		{

@@ -49,21 +49,25 @@ namespace GameServer
 			return (requirements.level ?? 0) <= player.level.num;
 		}
 
+		// A region is open at the level its requirements ask, or once its licence is bought.
 		static RegionStateResponse regionState(GameMap.Region region)
 		{
+			bool regionOpen = open(region.requirements) || player.licenceLevels.ContainsKey(region.licenceId);
 			return new RegionStateResponse
 			{
 				regionId = region.common.id,
 				airportLocked = true,
 				freeHuntBackpack = new Backpack(),
-				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = open(region.requirements) ? 1 : 0 },
+				licenceState = new RegionStateResponse.LicenceState { id = region.licenceId, level = regionOpen ? 1 : 0 },
+				attachedPerks = attachedPerksOf(region.common.id),
 				locations = region.locations.Select(l => new RegionStateResponse.LocationStateMessage
 				{
 					idLocation = l.common.id,
-					locked = !open(region.requirements) || !open(l.mapInfo.requirements),
-					freeHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
-					runHuntLocked = !open(region.requirements) || !open(l.mapInfo.requirements),
+					locked = !regionOpen || !open(l.mapInfo.requirements),
+					freeHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
+					runHuntLocked = !regionOpen || !open(l.mapInfo.requirements),
 					freeHuntIcon = "",
+					validFreeHuntBuffs = data.model.items.Where(i => i.freeHuntBuff != null).Select(i => i.common.id).ToArray(),
 					unlockedAnimalsIds = l.spawnPoints.SelectMany(sp => sp.animals).Select(a => a.animal.idAnimal).Distinct().ToArray(),
 					adventureState = l.adventure == null ? null : player.adventures[l.adventure.common.id],
 					challenge = player.challenges.ContainsKey(l.common.id) ? player.challenges[l.common.id] : null,
@@ -131,7 +135,6 @@ namespace GameServer
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => dailyQuest());
 			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
-			on<OfferpacksRefresh, OfferpacksRefreshResponse>(EMessageCode.OfferpacksRefresh, EMessageCode.OfferpacksRefreshResponse, request => new OfferpacksRefreshResponse());
 			addSettings();
 			addCompetitions();
 			addSocial();
@@ -139,6 +142,7 @@ namespace GameServer
 			addExtEvents();
 			addMissions();
 			addHunt();
+			addShop();
 		}
 	}
 }

@@ -14,13 +14,7 @@ namespace GameServer
 		static void give(ItemRef[] items)
 		{
 			foreach (var item in items ?? new ItemRef[0])
-			{
-				// A currency (or energy) goes into the wallet, any other item (a gift's) into the storehouse.
-				var into = player.wallet.ContainsKey(item.idItem) ? player.wallet : player.storehouse;
-				uint amount;
-				into.TryGetValue(item.idItem, out amount);
-				into[item.idItem] = amount + (item.amount ?? 1);
-			}
+				give(item.idItem, item.amount ?? 1);
 		}
 
 		// The items a reward mail carries, whatever its kind.

@@ -1,6 +1,7 @@
 // The game server's stand-in: the one player's state, kept in memory while it runs: the account
 // (login, password, session), the wallet (currencies and energy, by item id), the items and the
-// location he is in. A handler changes it only as its request plainly says.
+// location he is in; his mail, the store transactions opened, his offerpacks, the licences bought
+// and the perks attached to his weapons. A handler changes it only as its request plainly says.
 using System.Collections.Generic;
 using System.Linq;
 using ClientConnection;
@@ -36,6 +37,10 @@ namespace GameServer
 		// The adventures by their id, the challenges by their location's id.
 		public readonly Dictionary<int, AdventureStateMessage> adventures = new Dictionary<int, AdventureStateMessage>();
 		public readonly Dictionary<int, ChallengeState> challenges = new Dictionary<int, ChallengeState>();
+		public readonly Dictionary<string, string> transactions = new Dictionary<string, string>();
+		public OfferpackState[] offerpacks;
+		public readonly Dictionary<int, int> licenceLevels = new Dictionary<int, int>();
+		public readonly Dictionary<int, int[]> attachedPerks = new Dictionary<int, int[]>();
 
 		public Player(Data data)
 		{
@@ -50,6 +55,7 @@ namespace GameServer
 				challenges[challenge.locationId] = challenge;
 			locationId = data.newPlayer.locationId;
 			achievements = data.newPlayer.achievements;
+			offerpacks = data.offerpackStates;
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)

@@ -292,10 +292,10 @@ namespace UnityEngine
 		}
 
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
-		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four), or by a
-		// counter stepped at each use (rows[i++] seven times: seven); an array that the code makes as long as it
-		// (new T[stats.Length]) and indexes so asks as many of it. Where the code indexes it only by a variable, three
-		// (the game modes, the perks, the task tiers).
+		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four), by a
+		// variable that a loop holds under a number (i < 4: four) or by a counter stepped at each use (rows[i++] seven
+		// times: seven); an array that the code makes as long as it (new T[stats.Length]) and indexes so asks as many of
+		// it. Where the code indexes it only by another variable, three (the game modes, the perks, the task tiers).
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
 		static int Slots(FieldInfo f)
 		{
@@ -315,37 +315,57 @@ namespace UnityEngine
 			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
 			{
 				var il = m.GetMethodBody()?.GetILAsByteArray();
+				// A local that a loop holds under a number (i < 4, i <= 3) indexes as many slots.
+				var bounds = new Dictionary<int, int>();
+				int local = -1, bound = -1;
+				foreach (var (op, operand) in Ops(il, ops))
+				{
+					if (bound > 0 && (op.Name.StartsWith("blt") || op.Name.StartsWith("clt") || op.Name.StartsWith("ble")))
+						bounds[local] = Math.Max(bound + (op.Name.StartsWith("ble") ? 1 : 0), bounds.TryGetValue(local, out var b) ? b : 0);
+					bound = local >= 0 && bound < 0 && op.Name.StartsWith("ldc.i4") ? Number(op, operand) : -1;
+					if (bound < 0) local = Local(op, operand);
+				}
 				int field = 0, number = -1, step = 0;
 				var seq = new List<(string op, int operand)>();
 				var stepped = new Dictionary<int, int>();
-				for (int at = 0; il != null && at < il.Length;)
+				foreach (var (op, operand) in Ops(il, ops))
 				{
-					if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) break;
-					at += op.Size;
-					int size = Size(op.OperandType, il, at);
-					int operand = op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : size == 4 ? BitConverter.ToInt32(il, at) : 0;
 					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
 						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
 					if (op.Name == "ldfld") { field = operand; step = 1; }
-					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; step = 2; }
+					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = Number(op, operand); step = 2; }
+					else if (step == 1 && bounds.TryGetValue(Local(op, operand), out var n)) { number = n - 1; step = 2; }
 					else step = 0;
-					at += size;
 					seq.Add((op.Name, operand));
-					int n = seq.Count;
-					if (n >= 7 && seq[n - 7].op == "ldfld" && seq[n - 6].op.StartsWith("ldloc") && seq[n - 5].op == "dup" && seq[n - 4].op == "ldc.i4.1" && seq[n - 3].op == "add" && seq[n - 2].op.StartsWith("stloc") && seq[n - 1].op.StartsWith("ldelem"))
+					int count = seq.Count;
+					if (count >= 7 && seq[count - 7].op == "ldfld" && seq[count - 6].op.StartsWith("ldloc") && seq[count - 5].op == "dup" && seq[count - 4].op == "ldc.i4.1" && seq[count - 3].op == "add" && seq[count - 2].op.StartsWith("stloc") && seq[count - 1].op.StartsWith("ldelem"))
 					{
-						int f = seq[n - 7].operand;
+						int f = seq[count - 7].operand;
 						stepped[f] = stepped.TryGetValue(f, out var k) ? k + 1 : 1;
 						counts[f] = Math.Max(stepped[f], counts.TryGetValue(f, out var c) ? c : 0);
 					}
-					if (n >= 5 && seq[n - 5].op == "ldfld" && seq[n - 4].op == "ldlen" && seq[n - 2].op == "newarr" && seq[n - 1].op == "stfld")
-						sizedBy[seq[n - 1].operand] = seq[n - 5].operand;
+					if (count >= 5 && seq[count - 5].op == "ldfld" && seq[count - 4].op == "ldlen" && seq[count - 2].op == "newarr" && seq[count - 1].op == "stfld")
+						sizedBy[seq[count - 1].operand] = seq[count - 5].operand;
 				}
 			}
 			foreach (var link in sizedBy)
 				if (counts.TryGetValue(link.Key, out var n)) counts[link.Value] = Math.Max(n, counts.TryGetValue(link.Value, out var c) ? c : 0);
 			return counts;
 		}
+		static IEnumerable<(OpCode, int)> Ops(byte[] il, Dictionary<short, OpCode> ops)
+		{
+			for (int at = 0; il != null && at < il.Length;)
+			{
+				if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) yield break;
+				at += op.Size;
+				int size = Size(op.OperandType, il, at);
+				yield return (op, op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? (op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : il[at]) : op.OperandType == OperandType.InlineVar ? BitConverter.ToUInt16(il, at) : size == 4 ? BitConverter.ToInt32(il, at) : 0);
+				at += size;
+			}
+		}
+		static int Number(OpCode op, int operand) { return op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; }
+		// The local a load reads (ldloc.0..3, ldloc.s, ldloc), or -1.
+		static int Local(OpCode op, int operand) { return !op.Name.StartsWith("ldloc") || op.Name.StartsWith("ldloca") ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[6] - '0' : operand; }
 		static bool ResolvesTo(Module module, int token, string name)
 		{
 			try { return module.ResolveMethod(token).Name == name; } catch (ArgumentException) { return false; }
