@@ -61,16 +61,20 @@ namespace GameClient.Tests
 				session.worldMap();
 				session.type("tap regions[1]");
 				session.type("wait 1");
+				string licence = step(session, "tap regions[1]", "> DisplayBuyLicence");
+				step(session, "tap buyButton", "> StateLicencesTutorial");
+				step(session, "tap button", "states: House > ChooseRegion\n");
 				string region = step(session, "tap regions[1]", "> ChooseLocation");
-				session.type("tap stateLocked 1");
+				session.type("tap stateOpenNonPremium");
 				session.type("wait 1");
 				step(session, "tap stateSelectedNonPremium", "> StateDownloadLocation");
 				step(session, "tap downloadButton", "text label: ");
 				string locked = step(session, "tap button", "> StateLocationLockedByLicence");
 
+				Assert.Contains("text textRegion: \"CENTRAL EUROPE\"", licence);
 				Assert.Contains("Bavarian Forest", region);
 				Assert.DoesNotContain("Kenai Forest", region);
-				Assert.Contains("Bavarian Forest needs the Central Europe hunting licence of level 1.", locked);
+				Assert.Contains("Bavarian Forest needs the Central Europe hunting licence of level 2.", locked);
 				step(session, "tap buttonBack", "states: House > ChooseRegion > ChooseLocation\n");
 				Assert.DoesNotContain("Exception", session.output);
 			}
@@ -85,7 +89,7 @@ namespace GameClient.Tests
 				session.type("tap modes[2]");
 				session.type("wait 1");
 				step(session, "tap button", "> StateDisplayFHStart");
-				step(session, "tap button", "tapToContinueButton", 60);
+				step(session, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
 				string hunt = step(session, "tap tapToContinueButton", "> FreehuntPlayLocationState");
 				Assert.Contains("button aimButton", hunt);
 				Assert.Contains("text progressTimeText: \"00:", hunt);
@@ -109,7 +113,7 @@ namespace GameClient.Tests
 				session.type("tap modes[1]");
 				session.type("wait 1");
 				step(session, "tap button", "> StateDisplayRHStart");
-				step(session, "tap button", "tapToContinueButton", 60);
+				step(session, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
 				step(session, "tap tapToContinueButton", "> RunhuntPlayLocationState");
 				step(session, "tap pauseButton", "> DisplayMiniGameOptions");
 				step(session, "tap buttonBack", "> DisplayLeaveConfirmPopup");
@@ -128,7 +132,7 @@ namespace GameClient.Tests
 			{
 				openLocation(session);
 				string selector = step(session, "tap debugQuestSelectorButton", "> StateDisplayQuestSelector");
-				Assert.Contains("text label: \"1. Hunt your first moose\"", selector);
+				Assert.Contains("text EntryButton(Clone)/label#4: \"1. Hunt your first moose\"", selector);
 				session.type("tap button 4");
 				session.type("wait 1");
 				session.type("tap activateButton");
@@ -150,8 +154,8 @@ namespace GameClient.Tests
 				session.worldMap();
 				string quest = step(session, "tap buttonDailyQuest", "taskDescription");
 				Assert.Contains("text taskDescription: \"Hunt a moose\"", quest);
-				Assert.Contains("text amount: \"300\"", quest);
-				Assert.Contains("text amount: \"5\"", quest);
+				Assert.Contains("text rewards[0]/amount: \"300\"", quest);
+				Assert.Contains("text rewards[1]/amount: \"5\"", quest);
 
 				string location = step(session, "tap buttonHunt", "> StateDownloadLocation");
 				Assert.Contains("text locationName: \"Training Grounds\"", location);
