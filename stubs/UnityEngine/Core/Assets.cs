@@ -217,7 +217,7 @@ namespace UnityEngine
 		internal static Object Make(Type type, string name)
 		{
 			if (type == null || type == typeof(Object)) type = ByExtension(name);
-			if (type == typeof(GameObject)) return GameObject.Placeholder(System.IO.Path.GetFileNameWithoutExtension(name), true);
+			if (type == typeof(GameObject)) return WithLookedUp(GameObject.Placeholder(System.IO.Path.GetFileNameWithoutExtension(name), true));
 			if (typeof(Component).IsAssignableFrom(type)) return type.IsAbstract ? null : GameObject.Placeholder(name, true).GetComponent(type);
 			if (type == typeof(Texture) || type == typeof(Texture2D)) return new Texture2D(1, 1) { name = name };
 			if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1) { name = name }, new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
@@ -305,20 +305,14 @@ namespace UnityEngine
 		// Reads the module's code for a field loaded, then a number, then an element (or a list's item) taken.
 		static Dictionary<int, int> Indexes(Module module)
 		{
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-			var ops = new Dictionary<short, OpCode>();
-			foreach (var fi in typeof(OpCodes).GetFields()) { var op = (OpCode)fi.GetValue(null); ops[op.Value] = op; }
 			var counts = new Dictionary<int, int>();
 			var sizedBy = new Dictionary<int, int>();
-			Type[] types;
-			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-			foreach (var m in types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))))
+			foreach (var il in Code(module))
 			{
-				var il = m.GetMethodBody()?.GetILAsByteArray();
 				// A local that a loop holds under a number (i < 4, i <= 3) indexes as many slots.
 				var bounds = new Dictionary<int, int>();
 				int local = -1, bound = -1;
-				foreach (var (op, operand) in Ops(il, ops))
+				foreach (var (op, operand) in Ops(il))
 				{
 					if (bound > 0 && (op.Name.StartsWith("blt") || op.Name.StartsWith("clt") || op.Name.StartsWith("ble")))
 						bounds[local] = Math.Max(bound + (op.Name.StartsWith("ble") ? 1 : 0), bounds.TryGetValue(local, out var b) ? b : 0);
@@ -328,7 +322,7 @@ namespace UnityEngine
 				int field = 0, number = -1, step = 0;
 				var seq = new List<(string op, int operand)>();
 				var stepped = new Dictionary<int, int>();
-				foreach (var (op, operand) in Ops(il, ops))
+				foreach (var (op, operand) in Ops(il))
 				{
 					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
 						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
@@ -352,11 +346,47 @@ namespace UnityEngine
 				if (counts.TryGetValue(link.Key, out var n)) counts[link.Value] = Math.Max(n, counts.TryGetValue(link.Value, out var c) ? c : 0);
 			return counts;
 		}
-		static IEnumerable<(OpCode, int)> Ops(byte[] il, Dictionary<short, OpCode> ops)
+		// A prefab holds the children that the code looks up in it by a fixed name. A blank one holds a blank child for
+		// each name that the code passes straight to a child lookup (FindInChildrenCheck("Animal Info"), transform.Find),
+		// read once from the code of the assemblies that use the engine; not to GameObject.Find, the scene's own lookup.
+		static HashSet<string> s_LookedUp;
+		static GameObject WithLookedUp(GameObject g)
+		{
+			if (s_LookedUp == null)
+			{
+				s_LookedUp = new HashSet<string>();
+				var engine = typeof(Object).Assembly.GetName().Name;
+				foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(x => x.GetReferencedAssemblies().Any(r => r.Name == engine)))
+					foreach (var il in Code(a.ManifestModule))
+					{
+						string name = null;
+						foreach (var (op, operand) in Ops(il))
+						{
+							var m = name != null && (op.Name == "call" || op.Name == "callvirt") ? Resolve(a.ManifestModule, operand) : null;
+							if (m != null && (m.Name.StartsWith("FindInChildren") || m.DeclaringType == typeof(Transform) && (m.Name == "Find" || m.Name == "FindChild")) && !name.Contains("/")) s_LookedUp.Add(name);
+							if (op.Name == "ldstr") name = a.ManifestModule.ResolveString(operand);
+							else if (!op.Name.StartsWith("ldc.i4")) name = null;
+						}
+					}
+			}
+			foreach (var n in s_LookedUp) GameObject.Placeholder(n).transform.SetParentRaw(g.transform);
+			return g;
+		}
+
+		// The code of each method and constructor of the module.
+		static IEnumerable<byte[]> Code(Module module)
+		{
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			Type[] types;
+			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
+			return types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))).Select(m => m.GetMethodBody()?.GetILAsByteArray());
+		}
+		static readonly Dictionary<short, OpCode> s_Ops = typeof(OpCodes).GetFields().Select(fi => (OpCode)fi.GetValue(null)).ToDictionary(op => op.Value);
+		static IEnumerable<(OpCode, int)> Ops(byte[] il)
 		{
 			for (int at = 0; il != null && at < il.Length;)
 			{
-				if (!ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) yield break;
+				if (!s_Ops.TryGetValue(il[at] == 0xfe ? (short)(0xfe00 | il[at + 1]) : il[at], out var op)) yield break;
 				at += op.Size;
 				int size = Size(op.OperandType, il, at);
 				yield return (op, op.OperandType == OperandType.ShortInlineI || op.OperandType == OperandType.ShortInlineVar ? (op.OperandType == OperandType.ShortInlineI ? (sbyte)il[at] : il[at]) : op.OperandType == OperandType.InlineVar ? BitConverter.ToUInt16(il, at) : size == 4 ? BitConverter.ToInt32(il, at) : 0);
@@ -366,9 +396,10 @@ namespace UnityEngine
 		static int Number(OpCode op, int operand) { return op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; }
 		// The local a load reads (ldloc.0..3, ldloc.s, ldloc), or -1.
 		static int Local(OpCode op, int operand) { return !op.Name.StartsWith("ldloc") || op.Name.StartsWith("ldloca") ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[6] - '0' : operand; }
-		static bool ResolvesTo(Module module, int token, string name)
+		static bool ResolvesTo(Module module, int token, string name) { return Resolve(module, token)?.Name == name; }
+		static MethodBase Resolve(Module module, int token)
 		{
-			try { return module.ResolveMethod(token).Name == name; } catch (ArgumentException) { return false; }
+			try { return module.ResolveMethod(token); } catch (ArgumentException) { return null; }
 		}
 		static int Size(OperandType type, byte[] il, int at)
 		{
