@@ -34,8 +34,15 @@ namespace GameClient.Tests
 			Assert.Equal(1u, xray.price(SpecialType.GOLD));
 
 			Assert.IsType<LoadMiniGame>(StateMachine.Get.getCurrentState());
+			// A spawned animal finds its info bar's child in its blank prefab (the engine's child-name rule).
+			string logged = "";
+			Application.LogCallback log = (text, stack, type) => logged += type == LogType.Exception ? text : "";
+			Application.logMessageReceived += log;
 			InputLines.Post("tap tapToContinueButton");
 			runFrames(5);
+			Application.logMessageReceived -= log;
+			Assert.NotEmpty(Object.FindObjectsOfType<AnimalBehaviour>());
+			Assert.DoesNotContain("GameObjectMissingException", logged);
 
 			Assert.IsType<FreehuntPlayLocationState>(StateMachine.Get.getCurrentState());
 			Assert.Equal("location.na03", ActiveLocation.Get.Location.Xmlid);

@@ -73,10 +73,11 @@ namespace GameClient.Tests
 				giveGift(session);
 				step(session, "tap OK", "\"1/3\"");
 				string received = step(session, "tap buttonBack", "view ClaimReward(Clone)");
-				string friends = step(session, "tap buttonBack", "Invite your friends");
+				string friends = step(session, "tap clickHandler", "Invite your friends");
 				string map = step(session, "tap Invite", "view WorldMap(Clone)");
 
 				Assert.Contains("states: House > ChooseRegion > StateDisplayReceivedGifts\n", received);
+				Assert.Contains("text itemName: \"Magnum cartridges\"", received);
 				Assert.Contains("text \"Anna\"", friends);
 				Assert.Contains("image checkbox_active", friends);
 				Assert.Contains("states: House > ChooseRegion\n", map);

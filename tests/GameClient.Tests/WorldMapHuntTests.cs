@@ -27,14 +27,13 @@ namespace GameClient.Tests
 			return screenWhen(session, shown, seconds);
 		}
 
-		// Each exception printed is one of the blank art's (a spawned animal's prefab has no "Animal Info" child, so
-		// the animal stops in its initialization and then in each Update).
+		// Each exception printed is one of the blank art's (a spawned animal's first walk heads off the blank
+		// location's terrain, which its path search refuses).
 		static void assertOnlyBlankArtsExceptions(string output)
 		{
-			string[] lines = output.Split('\n');
-			for (int i = 0; i < lines.Length; i++)
-				if (lines[i].StartsWith("Exception:"))
-					Assert.Matches(@"Animal Info|at AnimalBehaviour\.", lines[Math.Min(i + 1, lines.Length - 1)]);
+			foreach (string line in output.Split('\n'))
+				if (line.StartsWith("Exception:"))
+					Assert.Contains("Dijkstra starting or ending point was outside map", line);
 		}
 
 		// Enters the first region and opens the location it selects, the Training Grounds, or first selects the other
