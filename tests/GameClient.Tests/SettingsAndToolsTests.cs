@@ -106,7 +106,7 @@ namespace GameClient.Tests
 				session.type("wait 1");
 
 				Assert.Contains("view DebugFPS(Clone)", logs);
-				Assert.Contains("text label: \"Attempt to sign in...\"", logs);
+				Assert.Matches(@"text LogItem\(Clone\)/label#\d+: ""Attempt to sign in\.\.\.""", logs);
 				Assert.Contains("states: House > ChooseRegion > StateDisplayDebugTutorialsActivation", activation);
 				string log = session.serverLog;
 				Assert.Contains("debug command give (gold, 100)", log);
