@@ -193,7 +193,7 @@ namespace GameClient.Tests
 				tap(session, "chestMiniRegions[1]/regionImage");
 				Assert.Contains("buyButtonAmount: \"30\"", screenWhen(session, screen => screen.Contains("> DisplayBuyLicence\n")));
 				tap(session, "buyButton");
-				Assert.Contains("regionName: \"region.central.europe.name\"", screenWhen(session, screen => screen.Contains("goldText: \"20\"") && !screen.Contains("DisplayBuyLicence")));
+				Assert.Contains("regionName: \"Central Europe\"", screenWhen(session, screen => screen.Contains("goldText: \"20\"") && !screen.Contains("DisplayBuyLicence")));
 				tap(session, "buttonBack");
 				Assert.Contains("view licensesTutorial(Clone)", screenWhen(session, screen => screen.Contains("> StateLicencesTutorial")));
 				tap(session, "button");
