@@ -31,8 +31,8 @@ namespace GameClient.Tests
 				// The achievements tab is the window's last navigation button.
 				session.type("tap clickHandler");
 				string list = session.screenWhen(screen => screen.Contains("button rewardButton"));
-				Assert.Contains("text nameText: \"First Moose\"", list);
-				Assert.Contains("text nameText: \"Ten Moose\"", list);
+				Assert.Contains("text slotPrefab(Clone)/nameText#2: \"First Moose\"", list);
+				Assert.Contains("text slotPrefab(Clone)/nameText#1: \"Ten Moose\"", list);
 				Assert.Contains("text globalProgressText: \"1/2\"", list);
 
 				session.type("tap rewardButton");
@@ -51,7 +51,7 @@ namespace GameClient.Tests
 				// Each answer pops the wait state that its query pushed.
 				System.Func<int> answers = () => Regex.Matches(session.output, "StateMainRanking > StateWait  ->  " + Map + " > StateMainRanking\n").Count;
 				string ranking = tap(session, "buttonRanking", Map + " > StateMainRanking");
-				Assert.Contains("text title: \"rank.1.name\"", ranking);
+				Assert.Contains("text prefab/title#2: \"rank.1.name\"", ranking);
 				session.type("tap locationToggle");
 				session.screenWhen(screen => answers() == 2);
 				Assert.Equal(2, answers());
@@ -66,13 +66,13 @@ namespace GameClient.Tests
 			{
 				session.worldMap();
 				string select = tap(session, "buttonTournament", Map + " > StateSelectTournament");
-				Assert.Contains("text availability: \"tournament.region.unlocked.description\"", select);
+				Assert.Contains("text regionPrefab(Clone)/availability#2: \"tournament.region.unlocked.description\"", select);
 				session.type("tap button");
 				string ranking = tap(session, "button", Map + " > StateDisplayTournamentRanking");
-				Assert.Contains("text playerName: \"Anna Berg\"", ranking);
-				Assert.Contains("text playerName: \"Jack Hunter\"", ranking);
+				Assert.Contains("text profileComponent/playerName#1: \"Anna Berg\"", ranking);
+				Assert.Contains("text profileComponent/playerName#3: \"Jack Hunter\"", ranking);
 				string rewards = tap(session, "button", Map + " > StateDisplayTournamentRanking > StateDisplayTournamentRewards");
-				Assert.Contains("text amount: \"300\"", rewards);
+				Assert.Contains("text ChampionshipsPrizesSlot(Clone)/amount#2: \"300\"", rewards);
 
 				session.type("tap buttonBack");
 				tap(session, "buttonBack", Map + " > StateDisplayReceivedTournamentRewards", 40);
@@ -86,13 +86,13 @@ namespace GameClient.Tests
 			{
 				session.worldMap();
 				session.type("tap buttonChampionship");
-				string current = session.screenWhen(screen => screen.Contains("text playerName: \"Anna Berg\""));
+				string current = session.screenWhen(screen => screen.Contains("text profileComponent/playerName#2: \"Anna Berg\""));
 				Assert.Contains("text description: \"The most points in Kenai Forest\"", current);
 				session.type("tap switchButton");
 				string previous = session.screenWhen(screen => screen.Contains("Training Grounds\""));
 				Assert.Contains("text switchButtonText: \"championship.ranking.button.switch.current\"", previous);
 				string prizes = tap(session, "prizesBtn", Map + " > StateDisplayCurrentChampionship > StateDisplayChampionshipRewards");
-				Assert.Contains("text amount: \"30\"", prizes);
+				Assert.Contains("text ChampionshipsPrizesSlot(Clone)/amount#1: \"30\"", prizes);
 
 				session.type("tap buttonBack");
 				tap(session, "buttonBack", Map + " > StateDisplayReceivedChampionshipRewards");

@@ -89,19 +89,37 @@ namespace GameClient.Tests
 			using (var session = new ServerSession())
 			{
 				session.worldMap();
-				string profile = step(session, "tap click", "statsNameText: \"Accuracy\"");
-				string album = step(session, "tap navigationButtons[2]", "regionsText: \"Alaska\"");
+				string profile = step(session, "tap click", "statsNameText#7: \"Accuracy\"");
+				string album = step(session, "tap prefab/clickHandler#3", "regionsText: \"Alaska\"");
 				string nextPage = step(session, "tap nextBtn", "regionsText: \"Central Europe\"");
-				string licences = step(session, "tap navigationButtons[1]", "textRegionName");
+				string licences = step(session, "tap prefab/clickHandler#2", "textRegionName");
 
 				Assert.Contains("text usernameText: \"Jack\"", profile);
 				Assert.Contains("text rankText: \"Greenhorn\"", profile);
-				Assert.Contains("text statsNameText: \"Accuracy\"", profile);
-				Assert.Contains("text nameText: \"Moose\"", album);
+				Assert.Contains("text prefab/statsNameText#7: \"Accuracy\"", profile);
+				Assert.Contains("text prefab/nameText#1: \"Moose\"", album);
 				Assert.Contains("button previousBtn", nextPage);
-				Assert.Contains("text textRegionName: \"Alaska\"", licences);
+				Assert.Contains("text prefab/textRegionName#1: \"Alaska\"", licences);
 				Assert.Contains("text textLevel: \"1\"", licences);
 				Assert.Contains("button buttonUnlock", licences);
+				Assert.DoesNotContain("Exception", session.output);
+			}
+		}
+
+		[Fact]
+		public void ALowRatingOpensTheFeedbackMailWhichIsSentByTheMailIntent()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				session.type("tap toggleDebugButton");
+				step(session, "tap buttonMiscelanous", "button buttonRateUs");
+				step(session, "tap buttonRateUs", "> DisplayRateUs\n");
+				session.type("tap bgStars[2]");
+				step(session, "tap rateButton", "> DisplayRateUsMail\n");
+				session.type("type input Too few animals");
+				step(session, "tap sendButton", "states: House > ChooseRegion\n");
+				Assert.Contains("EXTRA_TEXT=Too few animals", session.output);
 				Assert.DoesNotContain("Exception", session.output);
 			}
 		}

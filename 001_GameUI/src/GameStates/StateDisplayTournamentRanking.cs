@@ -59,6 +59,7 @@ namespace GameStates
 					isPlayer = record.portalId == PlayerInfo.Get.profile.PortalId,
 					modelRecord = record
 				});
+				records[i].playerProfile.country = record.country;
 			}
 			m_view.setRecords(records);
 		}
