@@ -14,17 +14,17 @@ namespace GameClient.Tests
 			{
 				session.worldMap();
 				session.type("tap buttonExtEvents");
-				string list = session.screenWhen(screen => screen.Contains("eventName: \"Autumn Hunt\""));
+				string list = session.screenWhen(screen => screen.Contains("eventName#2: \"Autumn Hunt\""));
 				session.type("tap showBtn 2");
 				session.screenWhen(screen => screen.Contains("limit: \"0/10\""));
 				session.type("tap clickHandler 3");
-				string ranking = session.screenWhen(screen => screen.Contains("playerName: \"Anna Berg\""));
+				string ranking = session.screenWhen(screen => screen.Contains("playerName#2: \"Anna Berg\""));
 				session.type("tap nextButton");
 				string rewards = session.screenWhen(screen => screen.Contains("> StateExtEventsRewards\n"));
 
-				Assert.Contains("eventName: \"Spring Hunt\"", list);
-				Assert.Contains("text points: \"1250\"", ranking);
-				Assert.Contains("text position: \"3\"", rewards);
+				Assert.Contains("eventName#1: \"Spring Hunt\"", list);
+				Assert.Contains("points#2: \"1250\"", ranking);
+				Assert.Contains("position#3: \"3\"", rewards);
 				Assert.DoesNotContain("Exception", session.output);
 			}
 		}

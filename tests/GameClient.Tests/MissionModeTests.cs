@@ -34,7 +34,7 @@ namespace GameClient.Tests
 				string duel = session.screenWhen(screen => screen.Contains("> StateJoinDuel\n"));
 
 				Assert.Contains("text taskCount: \"1/\"", adventure);
-				Assert.Contains("text taskName: \"Duel\"", adventure);
+				Assert.Contains("taskName#2: \"Duel\"", adventure);
 				Assert.Contains("states: House > ChooseRegion > StateJoinDuel", duel);
 				Assert.DoesNotContain("Exception", session.output);
 			}

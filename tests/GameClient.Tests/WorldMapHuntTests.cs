@@ -105,7 +105,7 @@ namespace GameClient.Tests
 		}
 
 		[Fact]
-		public void ARunHuntIsLeftFromItsOptionsAndItsQuestCancelled()
+		public void ARunHuntWithTheSecondAmmoIsLeftFromItsOptionsAndItsQuestCancelled()
 		{
 			using (var session = new ServerSession())
 			{
@@ -113,8 +113,11 @@ namespace GameClient.Tests
 				session.type("tap modes[1]");
 				session.type("wait 1");
 				step(session, "tap button", "> StateDisplayRHStart");
+				session.type("tap ammos");
+				session.type("tap ammoPack(Clone)/bgButton#2");
 				step(session, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
-				step(session, "tap tapToContinueButton", "> RunhuntPlayLocationState");
+				string hunt = step(session, "tap tapToContinueButton", "> RunhuntPlayLocationState");
+				Assert.Contains("text ammoInfoText: \"Damage 25 %\"", hunt);
 				step(session, "tap pauseButton", "> DisplayMiniGameOptions");
 				step(session, "tap buttonBack", "> DisplayLeaveConfirmPopup");
 				string left = step(session, "tap leaveButton", "states: House > ChooseRegion > ChooseLocation\n");
@@ -157,7 +160,7 @@ namespace GameClient.Tests
 				Assert.Contains("text rewards[0]/amount: \"300\"", quest);
 				Assert.Contains("text rewards[1]/amount: \"5\"", quest);
 
-				string location = step(session, "tap buttonHunt", "> StateDownloadLocation");
+				string location = step(session, "tap prefab/buttonHunt#1", "> StateDownloadLocation");
 				Assert.Contains("text locationName: \"Training Grounds\"", location);
 				Assert.DoesNotContain("Exception", session.output);
 			}
