@@ -5,8 +5,8 @@ namespace GameClient.Tests
 {
 	// Achievements, rankings, tournaments, championships and cups, each played from the world map
 	// against the game server's stand-in (see ServerSession). Where a screen's blank art stops the
-	// game's code (a reward screen's missing background planes, the cups' missing pedestal, a ranking
-	// row's slot of the base kind), the test stops at what comes before.
+	// game's code (the cups' meshes that the data names, a ranking row's slot of the base kind), the
+	// test stops at what comes before.
 	[Collection("one game")]
 	public class CompetitionsTests
 	{
