@@ -21,7 +21,7 @@ namespace GameServer
 				var request = Serialization.Deserialize<BuyItemRequest>(bytes);
 				string refusal = pay(data.shop.items.Where(s => s.item.idItem == request.id).SelectMany(s => s.prices ?? new ItemRef[0]), request.idCurrency);
 				if (refusal != null)
-					return Game.message(1, new ErrorResponse { code = 0, level = (uint)ErrorLevel.WARNING, message = refusal + " for item " + request.id });
+					return Game.warning(refusal + " for item " + request.id);
 				give(request.id, 1);
 				return Game.message((int)EMessageCode.PlayerResponse, playerResponse());
 			};
@@ -52,7 +52,7 @@ namespace GameServer
 				var request = Serialization.Deserialize<AttachPerk>(bytes);
 				var weapon = data.model.items.First(i => i.common.id == request.weaponId);
 				if (request.perkId != 0 && !player.storehouse.ContainsKey(request.perkId))
-					return Game.message(1, new ErrorResponse { code = 0, level = (uint)ErrorLevel.WARNING, message = "perk " + request.perkId + " is not owned" });
+					return Game.warning("perk " + request.perkId + " is not owned");
 				if (!player.attachedPerks.ContainsKey(weapon.common.id))
 					player.attachedPerks[weapon.common.id] = new int[3];
 				player.attachedPerks[weapon.common.id][request.slotIdx] = request.perkId;
@@ -117,7 +117,7 @@ namespace GameServer
 			else if (item != null && item.licence != null && !item.licence.point)
 				unlockLicence(item.licence.idUnlock);
 			else if (id == data.model.special.energy.idItem)
-				player.wallet[id] = System.Math.Min(player.wallet[id] + amount, (uint)data.model.settings.intSettings.First(s => s.id == "energyMax").value);
+				player.wallet[id] = System.Math.Min(player.wallet[id] + amount, (uint)setting("energyMax"));
 			else if (player.wallet.ContainsKey(id))
 				player.wallet[id] += amount;
 			else

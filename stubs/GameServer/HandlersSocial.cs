@@ -123,7 +123,7 @@ namespace GameServer
 			// New gifts for the day's gold price: the slots are free again.
 			on<NewGiftsRequest, OkayResponse>(EMessageCode.NewGiftsRequest, EMessageCode.OkayResponse, request =>
 			{
-				player.wallet[1] -= (uint)data.model.settings.intSettings.First(i => i.id == "newGiftsGoldPrice").value;
+				player.wallet[data.model.special.gold.idItem] -= (uint)setting("newGiftsGoldPrice");
 				player.giftsGiven.Clear();
 				return new OkayResponse();
 			});

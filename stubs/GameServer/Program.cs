@@ -62,7 +62,7 @@ namespace GameServer
 			else
 			{
 				log("no handler for " + (EMessageCode)request.code);
-				response = message(1, new ErrorResponse { code = 0, level = (uint)ErrorLevel.WARNING, message = "the game server's stand-in has no handler for " + (EMessageCode)request.code });
+				response = warning("the game server's stand-in has no handler for " + (EMessageCode)request.code);
 			}
 			return new Packet(response.code, -request.serial, response.data);
 		}
@@ -70,6 +70,12 @@ namespace GameServer
 		internal static Packet message<T>(int code, T message)
 		{
 			return new Packet(code, 0, Serialization.Serialize(message));
+		}
+
+		// A refusal the client logs as a warning: an error of level WARNING that says why.
+		internal static Packet warning(string why)
+		{
+			return message(1, new ErrorResponse { code = 0, level = (uint)ErrorLevel.WARNING, message = why });
 		}
 
 		public static void push<T>(EMessageCode code, T notification)
