@@ -77,6 +77,12 @@ namespace GameServer
 			return new ResponseChampionshipsInfo.Championship { activeSince = (uint)(s_started + c.secondsToStart), activeUntil = (uint)(s_started + c.secondsToFinish), secondsToStart = (int)(s_started + c.secondsToStart - now), secondsToFinish = (int)(s_started + c.secondsToFinish - now), ranked = c.ranked, playerStartRank = c.playerStartRank };
 		}
 
+		// A hunter's record in the championships, from the data file; the player has none but his name and country.
+		static ChampionshipRecord championshipRecord(string portalId)
+		{
+			return data.championshipRecords.FirstOrDefault(r => r.portalId == portalId) ?? new ChampionshipRecord { portalId = player.login, country = data.newPlayer.country, location = new ChampionshipRecord.LocationRecord() };
+		}
+
 		static void addCompetitions()
 		{
 			on<PlayerProfileRequest, PlayerProfileResponse>(EMessageCode.PlayerProfileRequest, EMessageCode.PlayerProfileResponse, request => profile(request.portalId));
@@ -134,7 +140,9 @@ namespace GameServer
 				return new ResponseChampionshipsInfo { current = championship(info.current), previous = new[] { previous }, nextQuerySeconds = info.nextQuerySeconds };
 			});
 			on<RequestChampionshipRanking, ResponseChampionshipRanking>(EMessageCode.RequestChampionshipRanking, EMessageCode.ResponseChampionshipRanking, request =>
-				new ResponseChampionshipRanking { timestamp = request.timestamp, rank = request.rank, records = data.championshipRecords, player = new ChampionshipRecord { portalId = player.login, country = data.newPlayer.country, location = new ChampionshipRecord.LocationRecord() } });
+				new ResponseChampionshipRanking { timestamp = request.timestamp, rank = request.rank, records = data.championshipRecords, player = championshipRecord(player.login) });
+			// A ranking row's points: that hunter's record, or the player's own.
+			on<RequestPlayerChampionshipRecord, ChampionshipRecord>(EMessageCode.RequestPlayerChampionshipRecord, EMessageCode.ChampionshipRecord, request => championshipRecord(request.portalId));
 
 			// Achievements: the player's state of each category; a claim gives the task's reward, and
 			// the category's reward by mail once as many rewards are claimed as its position asks.

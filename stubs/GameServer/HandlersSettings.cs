@@ -1,6 +1,7 @@
 // The game server's stand-in: the requests of the settings, the tutorials, the debug tools and the
 // exception reports. The player's settings are kept as the client sends them and echoed in each
-// PlayerResponse; his tutorials' states as their updates say; a debug command and a report are logged.
+// PlayerResponse; his tutorials' states as their updates say, and the items their steps give; a debug
+// command and a report are logged.
 using System;
 using System.Linq;
 using ClientConnection;
@@ -38,6 +39,13 @@ namespace GameServer
 				else if (update == ETutorialUpdate.SKIP) state.skipped++;
 				else if (update == ETutorialUpdate.RESET) { state.accomplished = false; state.skipped = 0; }
 				return new OkayResponse();
+			});
+			// A tutorial's step that gives an item (its GIVE action): the item given.
+			on<GiveTutorialItem, PlayerResponse>(EMessageCode.GiveTutorialItem, EMessageCode.PlayerResponse, request =>
+			{
+				Game.log("tutorial " + request.name + " gives " + request.item.amount + " of item " + request.item.idItem);
+				give(request.item.idItem, request.item.amount ?? 1);
+				return playerResponse();
 			});
 			on<DebugCommand, OkayResponse>(EMessageCode.DebugCommand, EMessageCode.OkayResponse, request =>
 			{

@@ -88,6 +88,10 @@ namespace GameClient.Tests
 				session.type("tap buttonChampionship");
 				string current = session.screenWhen(screen => screen.Contains("text profileComponent/playerName#2: \"Anna Berg\""));
 				Assert.Contains("text description: \"The most points in Kenai Forest\"", current);
+				// Karl Weiss's points: his record, shown as a hunt's summary.
+				string record = tap(session, "slotPrefab(Clone)/locationBtn#2", Map + " > StateDisplayCurrentChampionship > StateUnifiedFreeHuntFinished");
+				Assert.Contains("text locationName: \"Kenai Forest\"", record);
+				tap(session, "button", Map + " > StateDisplayCurrentChampionship");
 				session.type("tap switchButton");
 				string previous = session.screenWhen(screen => screen.Contains("Training Grounds\""));
 				Assert.Contains("text switchButtonText: \"championship.ranking.button.switch.current\"", previous);

@@ -56,6 +56,8 @@ namespace GameClient.Tests
 				Assert.Contains("textTitle: \"Your first hunting ground\"", first);
 				Assert.DoesNotContain("Your first hunting ground", second);
 				Assert.Contains("states: House > ChooseRegion > ChooseLocation", after);
+				// Its last step gives 100 silver.
+				Assert.Contains("silverText: \"1100\"", after);
 				Assert.DoesNotContain("TutorialTopText", session.screenWhen(screen => screen.Contains("view RegionMap(Clone)")));
 				string log = session.serverLog;
 				Assert.Contains("tutorial tutorial.region: STEP 2", log);
