@@ -184,21 +184,32 @@ namespace GameClient.Tests
 		}
 
 		[Fact]
-		public void ALockedRegionsLicenceBoughtWithGoldOpensItAndBringsTheLicencesTutorial()
+		public void AChestBoughtShowsItsOpeningAndALockedRegionsLicenceBoughtWithGoldOpensItAndBringsTheLicencesTutorial()
 		{
 			using (var session = new ServerSession())
 			{
 				session.worldMap();
 				tap(session, "buttonChests");
+				// The opening's cards go by in a few seconds: the screen is read four times a second.
+				session.type("tap goldButton");
+				for (int i = 0; i < 40; i++)
+				{
+					session.type("wait 0.25");
+					session.type("screen");
+				}
+				screenWhen(session, screen => session.output.Contains("DisplayOpenChest  ->  House > ChooseRegion > DisplayBuyChest\n"));
+				string opening = session.output.Substring(session.output.IndexOf("states: House > ChooseRegion > DisplayBuyChest > DisplayOpenChest\nview Main(Clone)"));
 				tap(session, "chestMiniRegions[1]/regionImage");
 				Assert.Contains("buyButtonAmount: \"30\"", screenWhen(session, screen => screen.Contains("> DisplayBuyLicence\n")));
 				tap(session, "buyButton");
-				Assert.Contains("regionName: \"Central Europe\"", screenWhen(session, screen => screen.Contains("goldText: \"20\"") && !screen.Contains("DisplayBuyLicence")));
+				Assert.Contains("regionName: \"Central Europe\"", screenWhen(session, screen => screen.Contains("goldText: \"10\"") && !screen.Contains("DisplayBuyLicence")));
 				tap(session, "buttonBack");
 				Assert.Contains("view licensesTutorial(Clone)", screenWhen(session, screen => screen.Contains("> StateLicencesTutorial")));
 				tap(session, "button");
 
 				Assert.Contains("states: House > ChooseRegion\n", screenWhen(session, screen => !screen.Contains("StateLicencesTutorial")));
+				Assert.Contains("goldText: \"40\"", opening);
+				Assert.Contains("\"part.upgrade.stock\"", opening);
 			}
 		}
 

@@ -23,12 +23,12 @@ namespace GameClient.Tests
 			return step(session, "key Return", "Good hunting");
 		}
 
-		// From the chat, the other player's gift window, and the last of the three gifts given to him.
+		// From the chat, the other player's gift window, and the second of the three gifts given to him.
 		static string giveGift(ServerSession session)
 		{
 			chat(session);
 			step(session, "tap chat_send_gift_button", "text \"Give\"");
-			return step(session, "tap Give", "Generous hunter");
+			return step(session, "tap Give 2", "Generous hunter");
 		}
 
 		[Fact]
@@ -57,7 +57,7 @@ namespace GameClient.Tests
 
 				Assert.Contains("text \"Generous hunter\"", notice);
 				Assert.Contains("text \"You have given 1 gifts today: place 1 among your friends.\"", notice);
-				Assert.Contains("text \"Given to\"", gifts);
+				Assert.Contains("text \"Given to\" at 469", gifts);
 				Assert.Contains("image item_request_button_discouraged", gifts);
 				Assert.Contains("text textDescription: \"You have already given this hunter a gift today.\"", refusal);
 				Assert.DoesNotContain("Exception", session.output);

@@ -1,5 +1,5 @@
 // The engine's stand-in: Animator, AnimationCurve, AnimationEvent: the animator holds its parameters and animates nothing;
-// its blank controller runs each animation's empty course at once.
+// its blank controller runs each animation's empty course over a short time.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,12 +35,14 @@ namespace UnityEngine
 	}
 
 	// Holds its parameters; its controller is blank: one layer, one blank state, no clip and no transition. Each
-	// animation it starts (its default state when it is first enabled, and each trigger set) runs its empty course at the
-	// next animator step (each frame's, after Update) in which its time moves (speed not 0, and time not stopped
-	// unless it runs on unscaled time): its behaviours are told OnStateEnter, then OnStateExit, of the blank state,
-	// and the triggers are used up. A blank clip holds no events, so no animation event is sent.
+	// animation it starts (its default state when it is first enabled, and each trigger set) runs its empty course
+	// through the animator steps (each frame's, after Update) in which its time moves (speed not 0, and time not stopped
+	// unless it runs on unscaled time); a state without a clip lasts a while, so the course ends once its time has moved
+	// BlankCourseLength: its behaviours are told OnStateEnter, then OnStateExit, of the blank state, and the triggers set
+	// until then are used up. A blank clip holds no events, so no animation event is sent.
 	public class Animator : Behaviour
 	{
+		const float BlankCourseLength = 0.5f;
 		static readonly List<Animator> s_Live = new List<Animator>();
 		// The animators that have entered their default state. A blank state answers to every name, so entering it again
 		// when shown again would replay the callbacks that the last trigger's run fired (a bottom-bar button's action).
@@ -50,6 +52,8 @@ namespace UnityEngine
 		readonly Dictionary<int, string> m_Names = new Dictionary<int, string>();
 		readonly List<StateMachineBehaviour> m_Behaviours = new List<StateMachineBehaviour>();
 		float m_LayerWeight = 1f;
+		// How long the course under way has run; below 0: none is.
+		float m_Course = -1f;
 		public static int StringToHash(string name)
 		{
 			unchecked { uint h = 2166136261; foreach (char c in name ?? "") h = (h ^ c) * 16777619; return (int)h; }
@@ -102,8 +106,11 @@ namespace UnityEngine
 				if (!a.isActiveAndEnabled) continue;
 				// A blank animator (on a placeholder) lacks its update mode, which is art data; it runs on unscaled time, as the
 				// menus' animations do while their states pause the game's time.
-				if ((a.updateMode == AnimatorUpdateMode.UnscaledTime || a.gameObject.m_Placeholder ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed == 0f) continue;
-				if (!s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
+				float step = (a.updateMode == AnimatorUpdateMode.UnscaledTime || a.gameObject.m_Placeholder ? Time.unscaledDeltaTime : Time.deltaTime) * a.speed;
+				if (step == 0f) continue;
+				if (a.m_Course < 0f && !s_Entered.Add(a) && a.m_Triggers.Count == 0) continue;
+				if ((a.m_Course = Math.Max(a.m_Course, 0f) + step) < BlankCourseLength) continue;
+				a.m_Course = -1f;
 				foreach (int id in a.m_Triggers) a.m_Params[id] = false;
 				a.m_Triggers.Clear();
 				var state = new AnimatorStateInfo { m_Blank = true };

@@ -97,11 +97,13 @@ namespace UnityEngine
 			return press == null ? "tapped " + target.name + ": nothing there takes a tap" : "tapped " + target.name;
 		}
 
-		// A tap on what the immediate-mode GUI drew (the topmost of that name): a mouse press and, a frame later, its release
-		// at its middle.
+		// A tap on what the immediate-mode GUI drew (the topmost of that name, or "name n": the n-th of that name as the screen
+		// prints them): a mouse press and, a frame later, its release at its middle.
 		static string TapDrawn(string name)
 		{
 			var drawn = GUI.s_Drawn.LastOrDefault(d => d.name == name);
+			int n = ScreenText.Nth(name, out var of);
+			if (drawn.name == null && n > 0) drawn = GUI.s_Drawn.Where(d => d.name == of).ElementAtOrDefault(n - 1);
 			if (drawn.name == null) return "refused: no shown object named '" + name + "'";
 			var at = drawn.rect.center;
 			Input.mousePosition = new Vector3(at.x, Screen.height - at.y, 0f);

@@ -96,8 +96,9 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		Material[] m_Materials = new Material[0];
-		// A placeholder's renderer (a blank model's) holds one blank material.
-		internal override void Init(GameObject go) { base.Init(go); if (go.m_Placeholder) m_Materials = new[] { new Material(Shader.Find("Standard")) }; }
+		// A placeholder's renderer (a blank model's) holds blank materials, as many as a blank array's slots where the code
+		// does not say how many: three (a chest's tinted second material).
+		internal override void Init(GameObject go) { base.Init(go); if (go.m_Placeholder) m_Materials = Enumerable.Range(0, 3).Select(i => new Material(Shader.Find("Standard"))).ToArray(); }
 		public bool enabled { get; set; } = true;
 		public Material material { get { return m_Materials.Length > 0 ? m_Materials[0] : null; } set { m_Materials = new[] { value }; } }
 		public Material sharedMaterial { get { return material; } set { material = value; } }

@@ -35,13 +35,21 @@ namespace UnityEngine
 					if (g.name == name) return g;
 			foreach (var shown in Enumerable.Reverse(Labels()))
 				if (shown.Value == name) return shown.Key;
-			int at = name.LastIndexOf(' ');
-			if (at > 0 && int.TryParse(name.Substring(at + 1), out var n) && n > 0)
+			int n = Nth(name, out var of);
+			if (n > 0)
 			{
-				var named = Views().SelectMany(view => view.Tree(false)).Where(g => g.name == name.Substring(0, at)).ToList();
+				var named = Views().SelectMany(view => view.Tree(false)).Where(g => g.name == of).ToList();
 				if (n <= named.Count) return named[n - 1];
 			}
 			return GameObject.Find(name);
+		}
+
+		// "name n", the n-th of a name: n, and the name without it (0 where the line ends in no number above 0).
+		internal static int Nth(string line, out string name)
+		{
+			int at = line.LastIndexOf(' ');
+			name = at > 0 ? line.Substring(0, at) : line;
+			return at > 0 && int.TryParse(line.Substring(at + 1), out var n) && n > 0 ? n : 0;
 		}
 
 		// Each shown object that a line describes, view by view, with the name that the line gives it.
