@@ -1,6 +1,6 @@
 // The game server's stand-in: the requests of the hunt on a location (entering it, the spawns, the
-// animals that leave, its end by the time limit, leaving it) and of the quests. The hunt's quest is
-// the location's first quest of the mode; the animals are drawn from its spawn points.
+// shots, the animals that leave, its end by the time limit, leaving it) and of the quests. The hunt's
+// quest is the location's first quest of the mode; the animals are drawn from its spawn points.
 using System;
 using System.Linq;
 using ClientConnection;
@@ -24,7 +24,9 @@ namespace GameServer
 					int idAnimal = spawnPoint.animals[s_random.Next(spawnPoint.animals.Length)].animal.idAnimal;
 					var animal = data.model.animals.First(a => a.common.id == idAnimal);
 					float weight = data.model.species.First(s => s.common.id == animal.animal.idSpecies).medalBronze;
-					return new SpawnedAnimal { id = ++player.lastSpawnedAnimalId, idAnimal = animal.common.id, rewards = new Rewards(), weight = weight, life = 100, pts = weight, settings = new Settings() };
+					var spawned = new SpawnedAnimal { id = ++player.lastSpawnedAnimalId, idAnimal = animal.common.id, rewards = new Rewards(), weight = weight, life = 100, pts = weight, settings = new Settings() };
+					player.spawnedAnimals[spawned.id] = spawned;
+					return spawned;
 				}).ToArray()
 			};
 		}
@@ -70,6 +72,9 @@ namespace GameServer
 				player.wallet[data.model.special.energy.idItem] -= (uint)(runHunt ? entered.energyNeededToEnterRunHunt : entered.energyNeededToEnterFreeHunt);
 				player.locationId = request.id;
 				player.huntQuestId = quest.common.id;
+				player.huntWeaponId = request.backpack.idWeapon.Value;
+				player.spawnedAnimals.Clear();
+				player.huntedAnimals.Clear();
 				return new EnterLocationResponse
 				{
 					drawnQuestId = (uint)quest.common.id,
@@ -82,10 +87,22 @@ namespace GameServer
 				var spawnPoints = location(player.locationId).spawnPoints;
 				return new SpawnResponse { spawn = spawn(spawnPoints.First(s => s.common.id == request.idSpawnPoint)), nowActiveSpawnPointsIds = spawnPoints.Select(s => s.common.id).ToArray() };
 			});
+			// A shot: each animal that it reports killed is hunted (its spawn's points and weight, the
+			// shot's distance, damage and target, the hunt's weapon) and kept for the hunt's summary.
+			on<ShotRequest, ShotResponse>(EMessageCode.ShotRequest, EMessageCode.ShotResponse, request =>
+			{
+				var hunted = (request.hits ?? new ShotRequest.AnimalHit[0]).Where(h => h.hunted.killed).Select(h =>
+				{
+					var animal = player.spawnedAnimals[h.idSpawnedAnimal];
+					return new HuntedAnimalWithIdMessage { id = h.idSpawnedAnimal, description = new HuntedAnimalMessage { idAnimal = animal.idAnimal, weaponId = player.huntWeaponId, weight = animal.weight, distance = h.distance, damage = h.damage, distanceFactor = 1, damageFactor = 1, points = animal.pts, target = (int)h.target, basePoints = animal.pts } };
+				}).ToArray();
+				player.huntedAnimals.AddRange(hunted.Select(h => new HuntedAnimalForSummary { id = h.id, description = h.description }));
+				return new ShotResponse { huntedAnimals = hunted, missionsStateMessage = new MissionsStateMessage() };
+			});
 			on<DisposeAnimalRequest, MissionsStateMessage>(EMessageCode.DisposeAnimalRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());
 			on<EventRequest, PlayerResponse>(EMessageCode.EventRequest, EMessageCode.PlayerResponse, request => playerResponse());
 			// The hunt's time is up: it ends, and the notification of its end (the quest not
-			// accomplished, in no mission) brings its summary.
+			// accomplished, in no mission) brings its summary of the animals hunted.
 			on<QuestTimeLimitExceededRequest, MissionsStateMessage>(EMessageCode.QuestTimeLimitExceededRequest, EMessageCode.MissionsStateMessage, request =>
 			{
 				Game.push(EMessageCode.MissionNotification, new MissionNotification
@@ -93,7 +110,8 @@ namespace GameServer
 					msg = new NotificationMsg { title = "hunt.time.expired.title", msg = "hunt.time.expired", popup = true },
 					idQuest = player.huntQuestId,
 					state = (uint)MissionNodeState.UNACCOMPLISHED,
-					missions = new MissionsStateMessage()
+					missions = new MissionsStateMessage(),
+					huntedAnimals = player.huntedAnimals.ToArray()
 				});
 				return new MissionsStateMessage();
 			});

@@ -15,6 +15,10 @@ namespace GameServer
 		public int sessionNo;
 		public int huntQuestId;
 		public int lastSpawnedAnimalId;
+		// The hunt's weapon, the animals spawned in it by their id, and those hunted, which its summary lists.
+		public int huntWeaponId;
+		public readonly Dictionary<int, SpawnedAnimal> spawnedAnimals = new Dictionary<int, SpawnedAnimal>();
+		public readonly List<HuntedAnimalForSummary> huntedAnimals = new List<HuntedAnimalForSummary>();
 		public string name;
 		public Level level;
 		public int locationId;

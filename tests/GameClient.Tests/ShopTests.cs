@@ -89,7 +89,7 @@ namespace GameClient.Tests
 
 		// The start as the program lays it, in this process but with statics of its own (its assemblies
 		// loaded apart), so that the test can make the billing stand-in answer paid.
-		sealed class IsolatedGame : AssemblyLoadContext
+		internal sealed class IsolatedGame : AssemblyLoadContext
 		{
 			readonly string m_folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
 

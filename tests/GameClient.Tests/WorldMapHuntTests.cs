@@ -1,10 +1,13 @@
 using System;
+using System.IO;
+using System.Linq;
+using Projectiles;
 using Xunit;
 
 namespace GameClient.Tests
 {
 	// The world map, the hunt on the server and the daily quest, as their user plays them against the
-	// game server's stand-in (see ServerSession).
+	// game server's stand-in (see ServerSession); the free hunt in this process, so that its shot is fired.
 	[Collection("one game")]
 	public class WorldMapHuntTests
 	{
@@ -79,28 +82,78 @@ namespace GameClient.Tests
 			}
 		}
 
-		[Fact]
-		public void AFreeHuntEndsAtItsTimeLimitWithItsSummary()
+		// Types the line into the game run in this process, lets it run a second, then until the screen
+		// shows what is awaited.
+		static string step(ShopTests.IsolatedGame game, string line, string shown, int seconds = 30)
 		{
-			using (var session = new ServerSession())
-			{
-				openLocation(session, kenaiForest: true);
-				session.type("tap modes[2]");
-				session.type("wait 1");
-				step(session, "tap button", "> StateDisplayFHStart");
-				step(session, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
-				string hunt = step(session, "tap tapToContinueButton", "> FreehuntPlayLocationState");
-				Assert.Contains("button aimButton", hunt);
-				Assert.Contains("text progressTimeText: \"00:", hunt);
+			game.screenWhen(line, screen => false, 1);
+			return game.screenWhen(null, screen => screen.Contains(shown), seconds);
+		}
 
-				string summary = screenWhen(session, "> StateUnifiedFreeHuntFinished", 40);
-				Assert.Contains("text locationName: \"Kenai Forest\"", summary);
-				Assert.Contains("text energyText: \"19/20\"", summary);
-				step(session, "tap button", "states: House > ChooseRegion > ChooseLocation > StateChoosePlayMode\n");
-				foreach (string request in new[] { "EnterLocationRequest", "EventRequest", "SpawnRequest", "QuestTimeLimitExceededRequest" })
-					Assert.DoesNotContain("no handler for " + request, session.output);
-				assertOnlyBlankArtsExceptions(session.output);
+		// Run in the isolated game (its own copy of this assembly binds to the game's): the hunt's spawned
+		// animal is set 20 m ahead of the player and given the shape that its model's collider would have
+		// (blank art has none); the player's weapon fires at it twice as its shot does past the animator's
+		// aim (which blank art never reaches): HitCollector gathers each shot's hits and sends them to the
+		// stand-in. Answers whether the animal is dead.
+		public static bool shootTheSpawnedAnimal()
+		{
+			var animal = UnityEngine.Object.FindObjectsOfType<AnimalBehaviour>().First(a => a.spawned != null);
+			var player = Player.Get;
+			animal.transform.position = player.transform.position + player.transform.forward * 20f;
+			animal.gameObject.AddComponent<UnityEngine.MeshCollider>().sharedMesh = new UnityEngine.Mesh { bounds = new UnityEngine.Bounds(UnityEngine.Vector3.zero, new UnityEngine.Vector3(2f, 2f, 2f)) };
+			for (int shot = 0; shot < 2; shot++)
+			{
+				HitCollector.beginCollecting();
+				HitCollector.shotProjectile(player.LookRay, 0f, player.getWeapon().upgradedWeapon, player.getWeapon().ammo, false);
+				HitCollector.endCollecting();
 			}
+			return !animal.Alive;
+		}
+
+		[Fact]
+		public void AFreeHuntsAnimalShotDeadIsShownAndListedInTheSummaryAtTheTimeLimit()
+		{
+			var output = new StringWriter();
+			var console = Console.Out;
+			var error = Console.Error;
+			Console.SetOut(output);
+			Console.SetError(output);
+			int port = new Random().Next(20000, 60000);
+			GameServer.Game.start(port);
+			var game = new ShopTests.IsolatedGame("localhost:" + port);
+			try
+			{
+				game.screenWhen(null, screen => screen.Contains("> ChooseRegion\n") && screen.Contains("usernameText"), 90);
+				step(game, "tap buttonContinue", "> ChooseLocation");
+				step(game, "tap stateOpenNonPremium", "");
+				step(game, "tap stateSelectedNonPremium", "> StateDownloadLocation");
+				step(game, "tap downloadButton", "text label: ");
+				step(game, "tap button", "> StateChoosePlayMode");
+				step(game, "tap modes[2]", "");
+				step(game, "tap button", "> StateDisplayFHStart");
+				step(game, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
+				string hunt = step(game, "tap tapToContinueButton", "_animal.moose");
+				Assert.Contains("> FreehuntPlayLocationState", hunt);
+
+				Assert.True((bool)game.call("GameClient.Tests", "GameClient.Tests.WorldMapHuntTests", "shootTheSpawnedAnimal"));
+				string shown = game.screenWhen(null, screen => screen.Contains("text number: \"300\""), 10);
+				string summary = step(game, null, "> StateUnifiedFreeHuntFinished", 40);
+
+				Assert.Contains("text number: \"300\"", shown);
+				Assert.Contains("text locationName: \"Kenai Forest\"", summary);
+				Assert.Contains("text totalHuntedAnimals: \"1\"", summary);
+				Assert.Contains("text yourResultCount: \"300.00\"", summary);
+				Assert.Contains("text energyText: \"19/20\"", summary);
+				step(game, "tap ButtonNextMain(Clone)/button", "> StateChoosePlayMode\n");
+			}
+			finally
+			{
+				GameServer.Game.stop();
+				game.Unload();
+				Console.SetOut(console);
+				Console.SetError(error);
+			}
+			assertOnlyBlankArtsExceptions(output.ToString());
 		}
 
 		[Fact]
