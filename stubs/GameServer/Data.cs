@@ -44,6 +44,8 @@ namespace GameServer
 			public int locationId;
 			// The player may use the debug tools (PlayerResponse.allowDebugging).
 			public bool allowDebugging;
+			// Since when (seconds from the stand-in's start) he holds the model's subscription (activeSub).
+			public int? subscriptionStart;
 			public AchievementCategoryStateMessage[] achievements;
 			public OwnedCup[] cups;
 			public float elo;

@@ -133,7 +133,7 @@ namespace GameServer
 			on<RequestPeekMessagesFromMailbox, ResponsePeekMessagesFromMailbox>(EMessageCode.RequestPeekMessagesFromMailbox, EMessageCode.ResponsePeekMessagesFromMailbox, request => new ResponsePeekMessagesFromMailbox { messages = player.mailbox.ToArray() });
 			on<PeekMessagesFromInboxRequest, MessagesFromInboxResponse>(EMessageCode.PeekMessagesFromInboxRequest, EMessageCode.MessagesFromInboxResponse, request => new MessagesFromInboxResponse());
 			on<RefreshDailyQuestRequest, RefreshDailyQuestResponse>(EMessageCode.RefreshDailyQuestRequest, EMessageCode.RefreshDailyQuestResponse, request => dailyQuest());
-			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => new CurrentSubResponse());
+			on<CurrentSubRequest, CurrentSubResponse>(EMessageCode.CurrentSubRequest, EMessageCode.CurrentSubResponse, request => subscription());
 			on<SlowConnectionStats, OkayResponse>(EMessageCode.SlowConnectionStats, EMessageCode.OkayResponse, request => new OkayResponse());
 			addSettings();
 			addCompetitions();

@@ -1,7 +1,9 @@
 // The game server's stand-in: the shop's requests (issue 15): buying an item of the shop with gold or
 // silver and what a bought item gives (a chest is opened into the mailbox, a licence's unlock item
 // opens its licence, with the licences' tutorial the first time), a perk attached to a weapon, the offerpacks, and the store's HTTP paths: the gold packs, a
-// transaction opened for a store product, and its receipt, which gives the product once paid.
+// transaction opened for a store product, and its receipt, which gives the product once paid. Issue 22:
+// a weapon joined from its parts, a weapon's infinite ammo replenished, a location's ticket used, the
+// subscription's daily gold collected.
 using System.Collections.Generic;
 using System.Linq;
 using ClientConnection;
@@ -58,6 +60,42 @@ namespace GameServer
 				player.attachedPerks[weapon.common.id][request.slotIdx] = request.perkId;
 				return Game.message((int)EMessageCode.AttachedPerksUpdate, new AttachedPerksUpdate { regionId = weapon.weapon.idRegion, attachedPerks = attachedPerksOf(weapon.weapon.idRegion) });
 			};
+			// The weapon's parts (one of each, all owned) taken and the weapon given.
+			Game.handlers[(int)EMessageCode.JoinWeaponParts] = bytes =>
+			{
+				var request = Serialization.Deserialize<JoinWeaponParts>(bytes);
+				var parts = data.model.items.First(i => i.common.id == request.weaponId).weapon.weaponParts;
+				if (parts.Any(part => !player.storehouse.ContainsKey(part)))
+					return Game.warning("the parts of weapon " + request.weaponId + " are not all owned");
+				foreach (int part in parts)
+					takeOne(part);
+				give(request.weaponId, 1);
+				return Game.message((int)EMessageCode.PlayerResponse, playerResponse());
+			};
+			// The weapon's infinite ammo, which the client adds one of as it asks, given.
+			on<ReplenishAmmoRequest, OkayResponse>(EMessageCode.ReplenishAmmoRequest, EMessageCode.OkayResponse, request =>
+			{
+				give(data.model.items.First(i => i.common.id == request.weaponId).weapon.idInfiniteAmmo.Value, 1);
+				return new OkayResponse();
+			});
+			// One of the tickets that the location asks for taken.
+			Game.handlers[(int)EMessageCode.UseTicketRequest] = bytes =>
+			{
+				var request = Serialization.Deserialize<UseTicketRequest>(bytes);
+				int ticket = location(request.locationId).idRequiredTickets;
+				if (!player.storehouse.ContainsKey(ticket))
+					return Game.warning("no ticket " + ticket + " for location " + request.locationId);
+				takeOne(ticket);
+				return Game.message((int)EMessageCode.PlayerResponse, playerResponse());
+			};
+			// The subscription's gold of a day paid into the wallet, and the gold owned.
+			on<CollectSubRequest, CurrentSubResponse>(EMessageCode.CollectSubRequest, EMessageCode.CurrentSubResponse, request =>
+			{
+				give(data.model.special.gold.idItem, (uint)player.subscription.sub.gold);
+				player.subscription.lastCollectTS = (int)now;
+				return subscription();
+			});
+			on<GoldRequest, GoldResponse>(EMessageCode.GoldRequest, EMessageCode.GoldResponse, request => new GoldResponse { gold = player.wallet[data.model.special.gold.idItem] });
 			Http.paths["/payments"] = fields => Serialization.Serialize(data.goldPacks);
 			Http.paths["/payments/init"] = fields =>
 			{
@@ -122,6 +160,20 @@ namespace GameServer
 				player.wallet[id] += amount;
 			else
 				player.storehouse[id] = (player.storehouse.TryGetValue(id, out var had) ? had : 0) + amount;
+		}
+
+		// One of an item taken from the storehouse, where none is no entry.
+		static void takeOne(int id)
+		{
+			if (--player.storehouse[id] == 0)
+				player.storehouse.Remove(id);
+		}
+
+		// The player's subscription as of now.
+		static CurrentSubResponse subscription()
+		{
+			player.subscription.currentTS = (int)now;
+			return player.subscription;
 		}
 
 		// A licence opens at its first level; the first one bought brings the licences' tutorial.

@@ -38,6 +38,8 @@ namespace GameServer
 		public readonly Dictionary<int, AdventureStateMessage> adventures = new Dictionary<int, AdventureStateMessage>();
 		public readonly Dictionary<int, ChallengeState> challenges = new Dictionary<int, ChallengeState>();
 		public readonly Dictionary<string, string> transactions = new Dictionary<string, string>();
+		// His subscription (none unless data.json's new player has one), its times in unix seconds.
+		public CurrentSubResponse subscription = new CurrentSubResponse();
 		public OfferpackState[] offerpacks;
 		public readonly Dictionary<int, int> licenceLevels = new Dictionary<int, int>();
 		public readonly Dictionary<int, int[]> attachedPerks = new Dictionary<int, int[]>();
@@ -56,6 +58,8 @@ namespace GameServer
 			locationId = data.newPlayer.locationId;
 			achievements = data.newPlayer.achievements;
 			offerpacks = data.offerpackStates;
+			if (data.newPlayer.subscriptionStart.HasValue)
+				subscription = new CurrentSubResponse { sub = data.model.activeSub, startTS = (int)System.DateTimeOffset.UtcNow.ToUnixTimeSeconds() + data.newPlayer.subscriptionStart, lastCollectTS = 0 };
 			foreach (var item in data.newPlayer.wallet)
 				wallet[item.idItem] = item.amount ?? 0;
 			foreach (var item in data.newPlayer.storehouse)

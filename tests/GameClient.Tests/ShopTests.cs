@@ -12,10 +12,13 @@ namespace GameClient.Tests
 	[Collection("one game")]
 	public class ShopTests
 	{
-		static void tap(ServerSession session, string name)
+		static void tap(ServerSession session, params string[] names)
 		{
-			session.type("tap " + name);
-			session.type("wait 1");
+			foreach (string name in names)
+			{
+				session.type("tap " + name);
+				session.type("wait 1");
+			}
 		}
 
 		// A whole print (without what was logged after it) that shows what is awaited.
@@ -46,8 +49,10 @@ namespace GameClient.Tests
 			}
 		}
 
+		// At the Training Grounds' hunt start the bought weapon, whose infinite ammo the player has none of, gets
+		// it replenished; its hunt takes one of the three tickets that the location asks for.
 		[Fact]
-		public void AWeaponBoughtWithGoldIsUpgradedWithSilverAndTheNextOneShowsItsParts()
+		public void AWeaponBoughtWithGoldIsUpgradedTheNextShowsItsPartsAndItsHuntGetsItsAmmoForATicket()
 		{
 			using (var session = new ServerSession())
 			{
@@ -63,26 +68,46 @@ namespace GameClient.Tests
 				tap(session, "buttonNext");
 				string parts = screenWhen(session, screen => screen.Contains("part.upgrade.stock"));
 
+				tap(session, "buttonBack", "buttonContinue", "stateSelectedNonPremium", "downloadButton");
+				screenWhen(session, screen => screen.Contains("text label: "));
+				tap(session, "button");
+				string modes = screenWhen(session, screen => screen.Contains("> StateChoosePlayMode\n"));
+				tap(session, "modes[2]", "button", "nextWeaponButton", "ButtonNextItemMain(Clone)/button");
+				screenWhen(session, screen => screen.Contains("tapToContinueButton"));
+				tap(session, "tapToContinueButton");
+				screenWhen(session, screen => screen.Contains("> StateUnifiedFreeHuntFinished"));
+				tap(session, "button");
+				string after = screenWhen(session, screen => screen.Contains("> StateChoosePlayMode\n"));
+
 				Assert.Contains("110/110", upgraded);
 				Assert.Contains("textWeaponName: \"weapon.parts.collect\"", parts);
 				Assert.Contains("upgradeName#2: \"part.upgrade.barrel\"", parts);
+				Assert.Contains("text amount: \"3/5\"", modes);
+				Assert.Contains("text amount: \"2/5\"", after);
+				Assert.DoesNotContain("no handler for ReplenishAmmoRequest", session.output);
 			}
 		}
 
+		// The new player's subscription has a day's gold waiting.
 		[Fact]
-		public void AGoldPackStartedByThePlayerEndsUnpaid()
+		public void AGoldPackStartedByThePlayerEndsUnpaidAndTheSubscriptionsDailyGoldIsCollected()
 		{
 			using (var session = new ServerSession())
 			{
 				session.worldMap();
 				tap(session, "addGoldButton");
-				Assert.Contains("priceSmall#1: \"99 USD\"", screenWhen(session, screen => screen.Contains("view GoldPacks(Clone)") && screen.Contains("USD")));
+				string packs = screenWhen(session, screen => screen.Contains("view GoldPacks(Clone)") && screen.Contains("USD"));
 				tap(session, "prefab/buyButton#1");
 				string screen = screenWhen(session, s => session.output.Contains("PURCHASE_FAILED"));
+				tap(session, "subBtnCollect");
+				string collected = screenWhen(session, s => s.Contains("goldText: \"100\""));
 
+				Assert.Contains("priceSmall#1: \"99 USD\"", packs);
+				Assert.Contains("button subBtnCollect", packs);
 				Assert.Contains("not paid", session.output);
 				Assert.Contains("states: House > ChooseRegion > StateDisplayBuyGold", screen);
 				Assert.Contains("goldText: \"50\"", screen);
+				Assert.DoesNotContain("subBtnCollect", collected);
 				Assert.Contains("/payments/init?", session.serverLog);
 			}
 		}

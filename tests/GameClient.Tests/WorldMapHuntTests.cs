@@ -114,7 +114,7 @@ namespace GameClient.Tests
 				step(session, "tap button", "> StateDisplayRHStart");
 				session.type("tap ammos");
 				session.type("tap ammoPack(Clone)/bgButton#2");
-				step(session, "tap ButtonNextMain(Clone)/button", "tapToContinueButton", 60);
+				step(session, "tap ButtonNextItemMain(Clone)/button", "tapToContinueButton", 60);
 				string hunt = step(session, "tap tapToContinueButton", "> RunhuntPlayLocationState");
 				Assert.Contains("text ammoInfoText: \"Damage 25 %\"", hunt);
 				step(session, "tap pauseButton", "> DisplayMiniGameOptions");
