@@ -5,8 +5,7 @@ namespace GameClient.Tests
 {
 	// Achievements, rankings, tournaments, championships and cups, each played from the world map
 	// against the game server's stand-in (see ServerSession). Where a screen's blank art stops the
-	// game's code (the cups' meshes that the data names, a ranking row's slot of the base kind), the
-	// test stops at what comes before.
+	// game's code (the cups' meshes that the data names), the test stops at what comes before.
 	[Collection("one game")]
 	public class CompetitionsTests
 	{
@@ -43,7 +42,7 @@ namespace GameClient.Tests
 		}
 
 		[Fact]
-		public void TheMainRankingAsksTheServerForEachTab()
+		public void TheMainRankingShowsTheRowsThatTheServerAnswersForEachTab()
 		{
 			using (var session = new ServerSession())
 			{
@@ -52,6 +51,10 @@ namespace GameClient.Tests
 				System.Func<int> answers = () => Regex.Matches(session.output, "StateMainRanking > StateWait  ->  " + Map + " > StateMainRanking\n").Count;
 				string ranking = tap(session, "buttonRanking", Map + " > StateMainRanking");
 				Assert.Contains("text prefab/title#2: \"rank.1.name\"", ranking);
+				// The best hunters' row: place, points and the hunter's name.
+				string row = session.screenWhen(screen => screen.Contains("text slotPrefab(Clone)/place#1: \"1\""));
+				Assert.Contains("text slotPrefab(Clone)/points#1: \"1250.00\"", row);
+				Assert.Contains("text profileComponent/playerName#1: \"Anna Berg\"", row);
 				session.type("tap locationToggle");
 				session.screenWhen(screen => answers() == 2);
 				Assert.Equal(2, answers());

@@ -3,6 +3,7 @@ using Items;
 using Locations;
 using Model;
 using SimpleStateMachine;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 using Item = Items.Item;
@@ -36,11 +37,10 @@ namespace GameClient.Tests
 			Assert.IsType<LoadMiniGame>(StateMachine.Get.getCurrentState());
 			// A spawned animal finds its info bar's child in its blank prefab (the engine's child-name rule).
 			string logged = "";
-			Application.LogCallback log = (text, stack, type) => logged += type == LogType.Exception ? text : "";
+			Application.LogCallback log = (text, stack, type) => logged += type == LogType.Exception ? text + stack : "";
 			Application.logMessageReceived += log;
 			InputLines.Post("tap tapToContinueButton");
 			runFrames(5);
-			Application.logMessageReceived -= log;
 			Assert.NotEmpty(Object.FindObjectsOfType<AnimalBehaviour>());
 			Assert.DoesNotContain("GameObjectMissingException", logged);
 
@@ -48,6 +48,19 @@ namespace GameClient.Tests
 			Assert.Equal("location.na03", ActiveLocation.Get.Location.Xmlid);
 			Assert.True(StartGame.Get.MainCamera.gameObject.activeInHierarchy);
 			Assert.Contains("view GameHud(Clone)\n  button shotButton", ScreenText.Print());
+
+			// The view turned down to the blank ground: the look ray's hit is scenery, not an animal, and the hunt
+			// goes on (its clock runs down).
+			InputLines.Post("move 640 360");
+			InputLines.Post("drag 900 300");
+			runFrames(10);
+			System.Func<string> clock = () => Regex.Match(ScreenText.Print(), "progressTimeText: \"(..:..)\"").Groups[1].Value;
+			string before = clock();
+			runFrames(20);
+			Application.logMessageReceived -= log;
+			Assert.Contains("turned (28.1, 60.0, 0.0)", ScreenText.Print());
+			Assert.True(string.CompareOrdinal(clock(), before) < 0, before + " -> " + clock());
+			Assert.DoesNotContain("Hit.Cast", logged);
 		}
 	}
 }

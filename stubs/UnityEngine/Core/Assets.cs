@@ -414,6 +414,35 @@ namespace UnityEngine
 			}
 		}
 
+		// A prefab's part is of the kind that the code holding it takes it for: a ranking tab casts its wheel's row
+		// (asked as the base RankingSlot) to its own kind of row. A blank asked for a type is built as the subtype that
+		// the code of the nearest holder casting to one (a component of a parent, with its base classes) casts to.
+		static readonly Dictionary<Type, Type[]> s_Casts = new Dictionary<Type, Type[]>();
+		internal static Type CastTo(GameObject g, Type type)
+		{
+			for (var p = g.transform.parent; p != null && !type.IsSealed; p = p.parent)
+				foreach (var c in p.gameObject.m_Components)
+				{
+					var s = Casts(c.GetType()).FirstOrDefault(x => x != type && type.IsAssignableFrom(x) && !x.IsAbstract);
+					if (s != null) return s;
+				}
+			return type;
+		}
+		// The types that the code of a component's class and its base classes (not the engine's) casts to.
+		static Type[] Casts(Type owner)
+		{
+			if (s_Casts.TryGetValue(owner, out var found)) return found;
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			var casts = new List<Type>();
+			for (var t = owner; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
+				foreach (var m in t.GetMethods(all))
+					foreach (var (op, operand) in Ops(m.GetMethodBody()?.GetILAsByteArray()))
+						if (op.Value == OpCodes.Castclass.Value)
+							try { casts.Add(t.Module.ResolveType(operand, t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null)); }
+							catch (ArgumentException) { }
+			return s_Casts[owner] = casts.ToArray();
+		}
+
 		static Object Blank(Type t, string name, Transform under, int depth)
 		{
 			if (depth >= 4 || --s_Budget <= 0 || t.IsAbstract) return null;

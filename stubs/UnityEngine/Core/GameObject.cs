@@ -16,6 +16,8 @@ namespace UnityEngine
 		internal bool m_Placeholder, m_DontDestroyOnLoad;
 		// A prefab asset: not in the scene, its behaviours not woken; Instantiate makes a live copy.
 		internal bool m_Asset;
+		// The frame it was made in (loaded, copied, or made as a field's blank), or, for a blank, last given a game's script.
+		internal int m_Frame = Time.frameCount;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, false) { }
@@ -31,8 +33,8 @@ namespace UnityEngine
 			m_Components.Add(m_Transform);
 			s_All.Add(this);
 		}
-		// A blank stand-in for a missing prefab or object: GetComponent<T>() builds the asked component. Its transform
-		// is a RectTransform, which serves a screen's prefab as well as a 3D one.
+		// A blank stand-in for a missing prefab or object: GetComponent<T>() builds the asked component (see there). Its
+		// transform is a RectTransform, which serves a screen's prefab as well as a 3D one.
 		internal static GameObject Placeholder(string name, bool asset = false)
 		{
 			var g = new GameObject(name ?? "Placeholder", true) { m_Placeholder = true, m_Asset = asset };
@@ -66,8 +68,19 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			foreach (var c in m_Components) if (type.IsInstanceOfType(c)) return c;
-			// A blank has no layout component: nothing of its is laid out.
-			if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(UI.LayoutGroup).IsAssignableFrom(type) && type != typeof(UI.ContentSizeFitter)) return AddComponent(type);
+			// A blank builds the asked component, of the kind that the code holding it casts it to (Placeholders.CastTo);
+			// not a layout component: nothing of its is laid out. The game's own scripts make a blank what it is (a view,
+			// the location, an animal, a weapon): a blank in the scene takes those that the code asks of it in the frame
+			// it is made (the code sets up what it has loaded or copied) or first taken for something (a part's
+			// connector, asked as its data comes); later it is what it holds, and the code does not make it anything
+			// else (the ground that a look ray hits is not made an animal).
+			bool game = type.Assembly != typeof(Object).Assembly;
+			if (m_Placeholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && !typeof(UI.LayoutGroup).IsAssignableFrom(type) && type != typeof(UI.ContentSizeFitter)
+				&& (!game || m_Frame == Time.frameCount || m_Transform.root.gameObject.m_Asset || m_Components.All(c => c.GetType().Assembly == typeof(Object).Assembly)))
+			{
+				if (game) m_Frame = Time.frameCount;
+				return AddComponent(Placeholders.CastTo(this, type));
+			}
 			return null;
 		}
 		public Component GetComponent(string type) { return m_Components.FirstOrDefault(c => c.GetType().Name == type || c.GetType().FullName == type); }
