@@ -56,8 +56,9 @@ namespace GameClient.Tests
 				Assert.Contains("text slotPrefab(Clone)/points#1: \"1250.00\"", row);
 				Assert.Contains("text profileComponent/playerName#1: \"Anna Berg\"", row);
 				session.type("tap locationToggle");
-				session.screenWhen(screen => answers() == 2);
+				string locations = session.screenWhen(screen => answers() == 2 && screen.Contains("locationName#2"));
 				Assert.Equal(2, answers());
+				Assert.Contains("text slotPrefab(Clone)/locationName#2: \"Kenai Forest\"", locations);
 				Assert.DoesNotContain("no handler", session.serverLog);
 			}
 		}

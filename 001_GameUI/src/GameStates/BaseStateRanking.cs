@@ -208,6 +208,14 @@ namespace GameStates
 			record.score = new Rankings.PositionScore();
 			record.score.fromServer(score);
 			record.isCurrentPlayer = isCurrentPlayer;
+			// A location's score (a row of the locations' overview) is of its location: the row shows its name and
+			// looks up its icon by subjectId.
+			Location location;
+			if (score.location != null && Location.Dictionary.TryGetValue(score.location.locationId, out location))
+			{
+				record.subjectId = location.Id;
+				record.name = location.Name;
+			}
 
 			return record;
 		}
