@@ -13,6 +13,8 @@ namespace GameServer
 		// Below this installed version code the client is asked to update (answer of /game/apkVersions).
 		public int minimalApkVersion;
 		public ModelResponse model;
+		// The silver and experience that a hunted animal of each species brings, by the species' id.
+		public Dictionary<int, ItemRef[]> speciesRewards;
 		public Dictionary<string, string> texts;
 		public NewPlayer newPlayer;
 		public ShopResponse shop;

@@ -12,7 +12,8 @@ namespace GameServer
 	{
 		static readonly Random s_random = new Random();
 
-		// A few animals of the spawn point (as many as its animalsQuantity), each with an id of its own.
+		// A few animals of the spawn point (as many as its animalsQuantity), each with an id of its own and
+		// its species' rewards.
 		static SingleSpawnMessage spawn(GameMap.Region.Location.SpawnPoint spawnPoint)
 		{
 			int count = s_random.Next((int)spawnPoint.animalsQuantity.min, (int)spawnPoint.animalsQuantity.max + 1);
@@ -24,7 +25,7 @@ namespace GameServer
 					int idAnimal = spawnPoint.animals[s_random.Next(spawnPoint.animals.Length)].animal.idAnimal;
 					var animal = data.model.animals.First(a => a.common.id == idAnimal);
 					float weight = data.model.species.First(s => s.common.id == animal.animal.idSpecies).medalBronze;
-					var spawned = new SpawnedAnimal { id = ++player.lastSpawnedAnimalId, idAnimal = animal.common.id, rewards = new Rewards(), weight = weight, life = 100, pts = weight, settings = new Settings() };
+					var spawned = new SpawnedAnimal { id = ++player.lastSpawnedAnimalId, idAnimal = animal.common.id, rewards = new Rewards { list = data.speciesRewards[animal.animal.idSpecies] }, weight = weight, life = 100, pts = weight, settings = new Settings() };
 					player.spawnedAnimals[spawned.id] = spawned;
 					return spawned;
 				}).ToArray()
@@ -88,7 +89,8 @@ namespace GameServer
 				return new SpawnResponse { spawn = spawn(spawnPoints.First(s => s.common.id == request.idSpawnPoint)), nowActiveSpawnPointsIds = spawnPoints.Select(s => s.common.id).ToArray() };
 			});
 			// A shot: each animal that it reports killed is hunted (its spawn's points and weight, the
-			// shot's distance, damage and target, the hunt's weapon) and kept for the hunt's summary.
+			// shot's distance, damage and target, the hunt's weapon), its rewards given to the player (the
+			// answer's wallet), and kept for the hunt's summary.
 			on<ShotRequest, ShotResponse>(EMessageCode.ShotRequest, EMessageCode.ShotResponse, request =>
 			{
 				var hunted = (request.hits ?? new ShotRequest.AnimalHit[0]).Where(h => h.hunted.killed).Select(h =>
@@ -96,13 +98,18 @@ namespace GameServer
 					var animal = player.spawnedAnimals[h.idSpawnedAnimal];
 					return new HuntedAnimalWithIdMessage { id = h.idSpawnedAnimal, description = new HuntedAnimalMessage { idAnimal = animal.idAnimal, weaponId = player.huntWeaponId, weight = animal.weight, distance = h.distance, damage = h.damage, distanceFactor = 1, damageFactor = 1, points = animal.pts, target = (int)h.target, basePoints = animal.pts } };
 				}).ToArray();
-				player.huntedAnimals.AddRange(hunted.Select(h => new HuntedAnimalForSummary { id = h.id, description = h.description }));
-				return new ShotResponse { huntedAnimals = hunted, missionsStateMessage = new MissionsStateMessage() };
+				foreach (var h in hunted)
+				{
+					var rewards = player.spawnedAnimals[h.id].rewards.list;
+					give(rewards);
+					player.huntedAnimals.Add(new HuntedAnimalForSummary { id = h.id, description = h.description, rewards = rewards });
+				}
+				return new ShotResponse { huntedAnimals = hunted, missionsStateMessage = new MissionsStateMessage(), wallet = Player.refs(player.wallet) };
 			});
 			on<DisposeAnimalRequest, MissionsStateMessage>(EMessageCode.DisposeAnimalRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());
 			on<EventRequest, PlayerResponse>(EMessageCode.EventRequest, EMessageCode.PlayerResponse, request => playerResponse());
 			// The hunt's time is up: it ends, and the notification of its end (the quest not
-			// accomplished, in no mission) brings its summary of the animals hunted.
+			// accomplished, in no mission) brings its summary of the animals hunted and their rewards summed.
 			on<QuestTimeLimitExceededRequest, MissionsStateMessage>(EMessageCode.QuestTimeLimitExceededRequest, EMessageCode.MissionsStateMessage, request =>
 			{
 				Game.push(EMessageCode.MissionNotification, new MissionNotification
@@ -111,7 +118,8 @@ namespace GameServer
 					idQuest = player.huntQuestId,
 					state = (uint)MissionNodeState.UNACCOMPLISHED,
 					missions = new MissionsStateMessage(),
-					huntedAnimals = player.huntedAnimals.ToArray()
+					huntedAnimals = player.huntedAnimals.ToArray(),
+					rewards = player.huntedAnimals.SelectMany(h => h.rewards).GroupBy(r => r.idItem).Select(g => new ItemRef { idItem = g.Key, amount = (uint)g.Sum(r => (int)r.amount) }).ToArray()
 				});
 				return new MissionsStateMessage();
 			});

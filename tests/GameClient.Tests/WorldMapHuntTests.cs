@@ -144,6 +144,13 @@ namespace GameClient.Tests
 				Assert.Contains("text totalHuntedAnimals: \"1\"", summary);
 				Assert.Contains("text yourResultCount: \"300.00\"", summary);
 				Assert.Contains("text energyText: \"19/20\"", summary);
+				Assert.Contains("text prefab/amount#1: \"30\"", summary);
+				Assert.Contains("text prefab/amount#2: \"20\"", summary);
+				Assert.Contains("text silverText: \"1030\"", summary);
+				string list = step(game, "tap prefab/button", "> StateHuntedAnimalsUnifiedFHFinished");
+				Assert.Contains("text money: \"30\"", list);
+				Assert.Contains("text exp: \"20\"", list);
+				step(game, "tap buttonBack", "> StateUnifiedFreeHuntFinished\n");
 				step(game, "tap ButtonNextMain(Clone)/button", "> StateChoosePlayMode\n");
 			}
 			finally
