@@ -49,10 +49,11 @@ namespace GameClient.Tests
 			}
 		}
 
-		// At the Training Grounds' hunt start the bought weapon, whose infinite ammo the player has none of, gets
-		// it replenished; its hunt takes one of the three tickets that the location asks for.
+		// The third rifle's six parts, all owned by the new player, are joined into the rifle. At the Training Grounds'
+		// hunt start the bought weapon, whose infinite ammo the player has none of, gets it replenished; its hunt
+		// takes one of the three tickets that the location asks for.
 		[Fact]
-		public void AWeaponBoughtWithGoldIsUpgradedTheNextShowsItsPartsAndItsHuntGetsItsAmmoForATicket()
+		public void AWeaponBoughtWithGoldIsUpgradedTheNextIsJoinedFromItsSixPartsAndItsHuntGetsItsAmmoForATicket()
 		{
 			using (var session = new ServerSession())
 			{
@@ -66,7 +67,9 @@ namespace GameClient.Tests
 				tap(session, "silverButton");
 				string upgraded = screenWhen(session, screen => screen.Contains("silverText: \"700\"") && !screen.Contains("> DisplayBuyWeaponUpgrade"));
 				tap(session, "buttonNext");
-				string parts = screenWhen(session, screen => screen.Contains("part.upgrade.stock"));
+				string parts = screenWhen(session, screen => screen.Contains("part.upgrade.lock"));
+				tap(session, "joinWeaponPartsBtn");
+				string joined = screenWhen(session, screen => screen.Contains("textWeaponName: \"item.weapon.rifle.4.name\""));
 
 				tap(session, "buttonBack", "buttonContinue", "stateSelectedNonPremium", "downloadButton");
 				screenWhen(session, screen => screen.Contains("text label: "));
@@ -80,8 +83,11 @@ namespace GameClient.Tests
 				string after = screenWhen(session, screen => screen.Contains("> StateChoosePlayMode\n"));
 
 				Assert.Contains("110/110", upgraded);
-				Assert.Contains("textWeaponName: \"weapon.parts.collect\"", parts);
-				Assert.Contains("upgradeName#2: \"part.upgrade.barrel\"", parts);
+				Assert.Contains("textWeaponName: \"weapon.parts.complete\"", parts);
+				Assert.Contains("upgradeName#6: \"part.upgrade.lock\"", parts);
+				Assert.Contains("textSubTitle: \"weapon.upgrades\"", joined);
+				Assert.DoesNotContain("joinWeaponPartsBtn", joined);
+				Assert.DoesNotContain("IndexOutOfRangeException", session.output);
 				Assert.Contains("text amount: \"3/5\"", modes);
 				Assert.Contains("text amount: \"2/5\"", after);
 				Assert.DoesNotContain("no handler for ReplenishAmmoRequest", session.output);
@@ -235,6 +241,7 @@ namespace GameClient.Tests
 				Assert.Contains("states: House > ChooseRegion\n", screenWhen(session, screen => !screen.Contains("StateLicencesTutorial")));
 				Assert.Contains("goldText: \"40\"", opening);
 				Assert.Contains("\"part.upgrade.stock\"", opening);
+				Assert.DoesNotContain("IndexOutOfRangeException", session.output);
 			}
 		}
 

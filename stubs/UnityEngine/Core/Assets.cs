@@ -292,43 +292,72 @@ namespace UnityEngine
 		}
 
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
-		// field[0], field[1]...) as the code indexes it by a number (offers[1]: two; navigationButtons[3]: four), by a
-		// variable that a loop holds under a number (i < 4: four) or by a counter stepped at each use (rows[i++] seven
-		// times: seven); an array that the code makes as long as it (new T[stats.Length]) and indexes so asks as many of
-		// it. Where the code indexes it only by another variable, three (the game modes, the perks, the task tiers).
+		// field[0], field[1]...) as the most that the code's ways of indexing it ask, in all its methods: by a number
+		// (offers[1]: two; navigationButtons[3]: four), by a variable that a loop holds under a number (i < 4: four), by
+		// a counter stepped at each use (rows[i++] seven times: seven), by another variable (the game modes, the perks,
+		// the task tiers), three; by a variable that a loop holds under the count of a collection (parts[i] for each
+		// of a weapon's parts), as many as the largest number that the code compares a count of that collection's kind
+		// with (the parts owned == 6: six), if more than three. An array that the code makes as long as it (new
+		// T[stats.Length]) and indexes so asks as many of it. Where the code indexes it in none of these ways, three.
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
 		static int Slots(FieldInfo f)
 		{
 			if (!s_Indexed.TryGetValue(f.Module, out var counts)) s_Indexed[f.Module] = counts = Indexes(f.Module);
 			return counts.TryGetValue(f.MetadataToken, out var n) ? n : 3;
 		}
-		// Reads the module's code for a field loaded, then a number, then an element (or a list's item) taken.
+		// Reads the module's code for a field loaded, then a number or a variable, then an element (or a list's item) taken.
 		static Dictionary<int, int> Indexes(Module module)
 		{
 			var counts = new Dictionary<int, int>();
 			var sizedBy = new Dictionary<int, int>();
+			var walked = new Dictionary<int, Type>();
+			var compared = new Dictionary<Type, int>();
 			foreach (var il in Code(module))
 			{
-				// A local that a loop holds under a number (i < 4, i <= 3) indexes as many slots.
+				// A local that a loop holds under a number (i < 4, i <= 3) indexes as many slots; one that a loop holds
+				// under a collection's count (i < parts.Count) walks that collection's kind.
 				var bounds = new Dictionary<int, int>();
+				var walks = new Dictionary<int, Type>();
+				var countOf = new Dictionary<int, Type>();
+				var ops = Ops(il).ToList();
 				int local = -1, bound = -1;
-				foreach (var (op, operand) in Ops(il))
+				for (int k = 0; k < ops.Count; k++)
 				{
-					if (bound > 0 && (op.Name.StartsWith("blt") || op.Name.StartsWith("clt") || op.Name.StartsWith("ble")))
+					var (op, operand) = ops[k];
+					bool below = op.Name.StartsWith("blt") || op.Name.StartsWith("clt") || op.Name.StartsWith("ble");
+					if (bound > 0 && below)
 						bounds[local] = Math.Max(bound + (op.Name.StartsWith("ble") ? 1 : 0), bounds.TryGetValue(local, out var b) ? b : 0);
 					bound = local >= 0 && bound < 0 && op.Name.StartsWith("ldc.i4") ? Number(op, operand) : -1;
 					if (bound < 0) local = Local(op, operand);
+					var counted = k > 0 ? Counted(module, ops[k - 1]) : null;
+					if (below && counted != null)
+					{
+						int r = k - 2;
+						while (r > 0 && (ops[r].Item1.Name == "ldfld" || ops[r].Item1.Name.StartsWith("call") && Resolve(module, ops[r].Item2)?.Name.StartsWith("get_") == true)) r--;
+						if (r > 0 && Local(ops[r - 1].Item1, ops[r - 1].Item2) >= 0) walks[Local(ops[r - 1].Item1, ops[r - 1].Item2)] = counted;
+					}
+					// A count (or a local that holds one) compared with a number: the parts owned == 6.
+					if (counted != null && op.Name.StartsWith("stloc")) countOf[Local(op, operand, "stloc")] = counted;
+					if (k >= 2 && new[] { "ceq", "cgt", "clt", "beq", "bne", "bge", "bgt", "ble", "blt" }.Any(op.Name.StartsWith) && ops[k - 1].Item1.Name.StartsWith("ldc.i4")
+						&& (Counted(module, ops[k - 2]) ?? (countOf.TryGetValue(Local(ops[k - 2].Item1, ops[k - 2].Item2), out var c) ? c : null)) is Type kind)
+						compared[kind] = Math.Max(Number(ops[k - 1].Item1, ops[k - 1].Item2), compared.TryGetValue(kind, out var n) ? n : 0);
 				}
 				int field = 0, number = -1, step = 0;
+				Type along = null;
 				var seq = new List<(string op, int operand)>();
 				var stepped = new Dictionary<int, int>();
-				foreach (var (op, operand) in Ops(il))
+				foreach (var (op, operand) in ops)
 				{
 					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
+					{
 						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
+						if (along != null) walked[field] = along;
+					}
+					along = null;
 					if (op.Name == "ldfld") { field = operand; step = 1; }
 					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = Number(op, operand); step = 2; }
 					else if (step == 1 && bounds.TryGetValue(Local(op, operand), out var n)) { number = n - 1; step = 2; }
+					else if (step == 1 && (Local(op, operand) >= 0 || op.Name.StartsWith("ldarg"))) { number = 2; along = walks.TryGetValue(Local(op, operand), out var t) ? t : null; step = 2; }
 					else step = 0;
 					seq.Add((op.Name, operand));
 					int count = seq.Count;
@@ -342,9 +371,18 @@ namespace UnityEngine
 						sizedBy[seq[count - 1].operand] = seq[count - 5].operand;
 				}
 			}
+			foreach (var walk in walked)
+				if (compared.TryGetValue(walk.Value, out var n)) counts[walk.Key] = Math.Max(n, counts[walk.Key]);
 			foreach (var link in sizedBy)
 				if (counts.TryGetValue(link.Key, out var n)) counts[link.Value] = Math.Max(n, counts.TryGetValue(link.Value, out var c) ? c : 0);
 			return counts;
+		}
+		// The kind of a collection whose count a call takes (List<T>.Count, Enumerable.Count<T>), or null.
+		static Type Counted(Module module, (OpCode op, int operand) call)
+		{
+			var m = call.op.Name.StartsWith("call") ? Resolve(module, call.operand) : null;
+			var args = m?.Name == "get_Count" && m.DeclaringType.IsGenericType ? m.DeclaringType.GetGenericArguments() : m?.Name == "Count" && m.IsGenericMethod ? m.GetGenericArguments() : null;
+			return args?.Length == 1 ? args[0] : null;
 		}
 		// A prefab holds the children that the code looks up in it by a fixed name. A blank one holds a blank child for
 		// each name that the code passes straight to a child lookup (FindInChildrenCheck("Animal Info"), transform.Find),
@@ -394,8 +432,8 @@ namespace UnityEngine
 			}
 		}
 		static int Number(OpCode op, int operand) { return op.Name == "ldc.i4.m1" ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[7] - '0' : operand; }
-		// The local a load reads (ldloc.0..3, ldloc.s, ldloc), or -1.
-		static int Local(OpCode op, int operand) { return !op.Name.StartsWith("ldloc") || op.Name.StartsWith("ldloca") ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[6] - '0' : operand; }
+		// The local a load reads (ldloc.0..3, ldloc.s, ldloc), or a store writes (kind "stloc"), or -1.
+		static int Local(OpCode op, int operand, string kind = "ldloc") { return !op.Name.StartsWith(kind) || op.Name.StartsWith("ldloca") ? -1 : op.OperandType == OperandType.InlineNone ? op.Name[6] - '0' : operand; }
 		static bool ResolvesTo(Module module, int token, string name) { return Resolve(module, token)?.Name == name; }
 		static MethodBase Resolve(Module module, int token)
 		{
