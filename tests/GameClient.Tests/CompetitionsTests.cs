@@ -95,6 +95,7 @@ namespace GameClient.Tests
 				// Karl Weiss's points: his record, shown as a hunt's summary.
 				string record = tap(session, "slotPrefab(Clone)/locationBtn#2", Map + " > StateDisplayCurrentChampionship > StateUnifiedFreeHuntFinished");
 				Assert.Contains("text locationName: \"Kenai Forest\"", record);
+				Assert.Contains("text yourResultCount: \"140.00\"", record);
 				tap(session, "button", Map + " > StateDisplayCurrentChampionship");
 				session.type("tap switchButton");
 				string previous = session.screenWhen(screen => screen.Contains("Training Grounds\""));
