@@ -96,14 +96,11 @@ namespace GameServer
 				var hunted = (request.hits ?? new ShotRequest.AnimalHit[0]).Where(h => h.hunted.killed).Select(h =>
 				{
 					var animal = player.spawnedAnimals[h.idSpawnedAnimal];
-					return new HuntedAnimalWithIdMessage { id = h.idSpawnedAnimal, description = new HuntedAnimalMessage { idAnimal = animal.idAnimal, weaponId = player.huntWeaponId, weight = animal.weight, distance = h.distance, damage = h.damage, distanceFactor = 1, damageFactor = 1, points = animal.pts, target = (int)h.target, basePoints = animal.pts } };
+					var description = new HuntedAnimalMessage { idAnimal = animal.idAnimal, weaponId = player.huntWeaponId, weight = animal.weight, distance = h.distance, damage = h.damage, distanceFactor = 1, damageFactor = 1, points = animal.pts, target = (int)h.target, basePoints = animal.pts };
+					give(animal.rewards.list);
+					player.huntedAnimals.Add(new HuntedAnimalForSummary { id = h.idSpawnedAnimal, description = description, rewards = animal.rewards.list });
+					return new HuntedAnimalWithIdMessage { id = h.idSpawnedAnimal, description = description };
 				}).ToArray();
-				foreach (var h in hunted)
-				{
-					var rewards = player.spawnedAnimals[h.id].rewards.list;
-					give(rewards);
-					player.huntedAnimals.Add(new HuntedAnimalForSummary { id = h.id, description = h.description, rewards = rewards });
-				}
 				return new ShotResponse { huntedAnimals = hunted, missionsStateMessage = new MissionsStateMessage(), wallet = Player.refs(player.wallet) };
 			});
 			on<DisposeAnimalRequest, MissionsStateMessage>(EMessageCode.DisposeAnimalRequest, EMessageCode.MissionsStateMessage, request => new MissionsStateMessage());
