@@ -120,16 +120,33 @@ namespace GameClient.Tests
 
 		// The start as the program lays it, in this process but with statics of its own (its assemblies
 		// loaded apart), so that the test can make the billing stand-in answer paid.
-		internal sealed class IsolatedGame : AssemblyLoadContext
+		internal sealed class IsolatedGame : AssemblyLoadContext, IDisposable
 		{
 			readonly string m_folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
 
-			public IsolatedGame(string server) : base(true)
+			IsolatedGame(string server) : base(true)
 			{
 				call("GameClient", "SocialConnection.Android.SocialApiMobile", "serverAddress", server);
 				call("UnityEngine", "UnityEngine.Application", "persistentDataPath", Path.Combine(Path.GetTempPath(), "gameclient-test-" + Guid.NewGuid().ToString("N")));
 				call("Start", "Program", "ShowStates");
 				call("Start", "Program", "LayScene", false, null, null);
+			}
+
+			// The game against the game server's stand-in, also run in this process, on a free port, once the
+			// world map shows; disposing it stops both.
+			public static IsolatedGame onTheStandIn()
+			{
+				int port = new Random().Next(20000, 60000);
+				GameServer.Game.start(port);
+				var game = new IsolatedGame("localhost:" + port);
+				game.screenWhen(null, screen => screen.Contains("> ChooseRegion\n") && screen.Contains("usernameText"), 90);
+				return game;
+			}
+
+			public void Dispose()
+			{
+				GameServer.Game.stop();
+				Unload();
 			}
 
 			protected override Assembly Load(AssemblyName name)
@@ -171,12 +188,8 @@ namespace GameClient.Tests
 		[Fact]
 		public void OnlyATestsPaymentCompletesAGoldPackPurchaseAndItsGoldArrives()
 		{
-			int port = new Random().Next(20000, 60000);
-			GameServer.Game.start(port);
-			var game = new IsolatedGame("localhost:" + port);
-			try
+			using (var game = IsolatedGame.onTheStandIn())
 			{
-				game.screenWhen(null, screen => screen.Contains("> ChooseRegion\n") && screen.Contains("usernameText"), 90);
 				game.call("Prime31", "Prime31.GoogleIAB", "payPurchasesForTest", true);
 				game.screenWhen("tap addGoldButton", screen => screen.Contains("prefab/buyButton#1"));
 				string complete = game.screenWhen("tap prefab/buyButton#1", screen => screen.Contains("> StatePurchaseComplete"));
@@ -184,11 +197,6 @@ namespace GameClient.Tests
 
 				Assert.Contains("states: House > ChooseRegion > StateDisplayBuyGold > StatePurchaseComplete", complete);
 				Assert.Contains("goldText: \"150\"", gold);
-			}
-			finally
-			{
-				GameServer.Game.stop();
-				game.Unload();
 			}
 		}
 

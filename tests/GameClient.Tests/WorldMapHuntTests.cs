@@ -118,12 +118,9 @@ namespace GameClient.Tests
 			var error = Console.Error;
 			Console.SetOut(output);
 			Console.SetError(output);
-			int port = new Random().Next(20000, 60000);
-			GameServer.Game.start(port);
-			var game = new ShopTests.IsolatedGame("localhost:" + port);
 			try
 			{
-				game.screenWhen(null, screen => screen.Contains("> ChooseRegion\n") && screen.Contains("usernameText"), 90);
+				using var game = ShopTests.IsolatedGame.onTheStandIn();
 				step(game, "tap buttonContinue", "> ChooseLocation");
 				step(game, "tap stateOpenNonPremium", "");
 				step(game, "tap stateSelectedNonPremium", "> StateDownloadLocation");
@@ -155,8 +152,6 @@ namespace GameClient.Tests
 			}
 			finally
 			{
-				GameServer.Game.stop();
-				game.Unload();
 				Console.SetOut(console);
 				Console.SetError(error);
 			}
