@@ -300,6 +300,7 @@ namespace UnityEngine
 		// with (the parts owned == 6: six), if more than three. An array that the code makes as long as it (new
 		// T[stats.Length]) and indexes so asks as many of it. Where the code indexes it in none of these ways, three.
 		static readonly Dictionary<Module, Dictionary<int, int>> s_Indexed = new Dictionary<Module, Dictionary<int, int>>();
+		static readonly string[] s_Comparisons = { "ceq", "cgt", "clt", "beq", "bne", "bge", "bgt", "ble", "blt" };
 		static int Slots(FieldInfo f)
 		{
 			if (!s_Indexed.TryGetValue(f.Module, out var counts)) s_Indexed[f.Module] = counts = Indexes(f.Module);
@@ -338,7 +339,7 @@ namespace UnityEngine
 					}
 					// A count (or a local that holds one) compared with a number: the parts owned == 6.
 					if (counted != null && op.Name.StartsWith("stloc")) countOf[Local(op, operand, "stloc")] = counted;
-					if (k >= 2 && new[] { "ceq", "cgt", "clt", "beq", "bne", "bge", "bgt", "ble", "blt" }.Any(op.Name.StartsWith) && ops[k - 1].Item1.Name.StartsWith("ldc.i4")
+					if (k >= 2 && s_Comparisons.Any(op.Name.StartsWith) && ops[k - 1].Item1.Name.StartsWith("ldc.i4")
 						&& (Counted(module, ops[k - 2]) ?? (countOf.TryGetValue(Local(ops[k - 2].Item1, ops[k - 2].Item2), out var c) ? c : null)) is Type kind)
 						compared[kind] = Math.Max(Number(ops[k - 1].Item1, ops[k - 1].Item2), compared.TryGetValue(kind, out var n) ? n : 0);
 				}
@@ -414,10 +415,15 @@ namespace UnityEngine
 		// The code of each method and constructor of the module.
 		static IEnumerable<byte[]> Code(Module module)
 		{
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			Type[] types;
 			try { types = module.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(x => x != null).ToArray(); }
-			return types.SelectMany(x => x.GetMethods(all).Concat<MethodBase>(x.GetConstructors(all))).Select(m => m.GetMethodBody()?.GetILAsByteArray());
+			return types.SelectMany(Methods).Select(m => m.GetMethodBody()?.GetILAsByteArray());
+		}
+		// The methods and constructors that a type declares.
+		static IEnumerable<MethodBase> Methods(Type type)
+		{
+			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+			return type.GetMethods(all).Concat<MethodBase>(type.GetConstructors(all));
 		}
 		static readonly Dictionary<short, OpCode> s_Ops = typeof(OpCodes).GetFields().Select(fi => (OpCode)fi.GetValue(null)).ToDictionary(op => op.Value);
 		static IEnumerable<(OpCode, int)> Ops(byte[] il)
@@ -470,10 +476,9 @@ namespace UnityEngine
 		static Type[] Casts(Type owner)
 		{
 			if (s_Casts.TryGetValue(owner, out var found)) return found;
-			const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 			var casts = new List<Type>();
 			for (var t = owner; t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
-				foreach (var m in t.GetMethods(all))
+				foreach (var m in Methods(t))
 					foreach (var (op, operand) in Ops(m.GetMethodBody()?.GetILAsByteArray()))
 						if (op.Value == OpCodes.Castclass.Value)
 							try { casts.Add(t.Module.ResolveType(operand, t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null)); }
