@@ -229,10 +229,10 @@ namespace Animals
 			// Delta is clamped to [0.001, 1]. A zero delta would stall SmoothDamp, and a long
 			// hitch would make it overshoot.
 			float timeDelta = Mathf.Min (1, Mathf.Max (0.001f, Time.deltaTime));
+			// The multiplier scales the target before smoothing, so the speed eases towards the
+			// scaled target.
+			m_targetMoveSpeed *= moveSpeedMultiplier;
 			m_moveSpeed = Mathf.SmoothDamp (m_moveSpeed, m_targetMoveSpeed, ref m_moveSpeedChangeVelocity, owner.TimeToChangeMoveParameters, System.Single.PositiveInfinity, timeDelta);
-			// The multiplier scales the value after smoothing, so the next frame smooths from the
-			// scaled speed. Any value other than 1 compounds each frame.
-			m_moveSpeed *= moveSpeedMultiplier;
 			m_rotationSpeed = Mathf.SmoothDamp (m_rotationSpeed, rotationSpeedTarget, ref m_rotationSpeedChangeVelocity, owner.TimeToChangeRotationParameters, System.Single.PositiveInfinity, timeDelta);
 		}
 
