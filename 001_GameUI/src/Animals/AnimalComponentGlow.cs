@@ -20,8 +20,8 @@ namespace Animals
 
 		public AnimalComponentGlow (AnimalBehaviour an_owner) : base (an_owner)
 		{			
-			m_outlineWidth10 = an_owner.settings.getFloat ("animalOutlineWidth60");
-			m_outlineWidth60 = an_owner.settings.getFloat ("animalOutlineWidth10");
+			m_outlineWidth10 = an_owner.settings.getFloat ("animalOutlineWidth10");
+			m_outlineWidth60 = an_owner.settings.getFloat ("animalOutlineWidth60");
 
 			m_outlineShader = Shader.Find ("Lets Hunt/Animal Outline");
 			if (m_outlineShader == null)
