@@ -223,7 +223,7 @@ public class ProbabilityTexture {
 
         // Scales an integer draw in 0..10000 across the weight span, so the target stays between
         // minWeight and maxWeight.
-        int randInRangeWeight = ((maxWeight - minWeight) * (int)UnityEngine.Random.Range(0.0f, 10000.0f))/10000;
+        int randInRangeWeight = (int)(((long)(maxWeight - minWeight) * (int)UnityEngine.Random.Range(0.0f, 10000.0f))/10000);
         int idx = binarySearchCell(new FindCellByWeight(minWeight + randInRangeWeight));
         return cellToPosition(m_cells[idx], xToWorld, zToWorld, y);
     }
