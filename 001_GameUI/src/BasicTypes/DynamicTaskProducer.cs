@@ -21,11 +21,14 @@ namespace BasicTypes
 
 
 		/// <summary>
-		/// Unlike add and remove, this does not take the list lock.
+		/// Like add and remove, this takes the list lock.
 		/// </summary>
 		public void clear()
 		{
-			m_producers.Clear();
+			lock (m_producers)
+			{
+				m_producers.Clear();
+			}
 		}
 
 		public void removeTask(TaskProducer task)
