@@ -51,6 +51,10 @@ namespace BasicTypes
 
         private void handleQueues()
         {
+            if (m_broadcasting)
+            {
+                return;
+            }
             while (m_events_queue.Count > 0)
             {
                 Pair<bool, go> obj = m_events_queue.Dequeue();
@@ -71,12 +75,19 @@ namespace BasicTypes
             // one.
             handleQueues();
 
+            bool was_broadcasting = m_broadcasting;
             m_broadcasting = true;
-            foreach (go function in listener_list)
+            try
             {
-                function.Invoke(obj);
+                foreach (go function in listener_list)
+                {
+                    function.Invoke(obj);
+                }
             }
-            m_broadcasting = false;
+            finally
+            {
+                m_broadcasting = was_broadcasting;
+            }
         }
     }
 }
