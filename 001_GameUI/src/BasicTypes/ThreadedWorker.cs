@@ -47,6 +47,14 @@ namespace BasicTypes
 
 		public void start()
 		{
+			if (m_thread != null && m_thread.IsAlive)
+			{
+				if (m_continue_thread)
+				{
+					return;
+				}
+				m_thread.Join();
+			}
 			m_continue_thread = true;
 			m_thread = new Thread(new ThreadStart(threadLoop));
 			m_thread.Start();
