@@ -44,9 +44,24 @@ namespace BasicTypes
 
 		public override string ToString()
 		{
-			// Joins the decimal text of both halves, which is not the decimal value once hi is
-			// nonzero.
-			return hi.ToString() + lo.ToString();
+			// Repeatedly divides by 10^9 over four 32-bit limbs to build the decimal text.
+			if (hi == 0)
+				return lo.ToString();
+			uint[] d = { (uint)(hi >> 32), (uint)hi, (uint)(lo >> 32), (uint)lo };
+			string s = "";
+			while (d[0] != 0 || d[1] != 0 || d[2] != 0 || d[3] != 0)
+			{
+				ulong r = 0;
+				for (int i = 0; i < 4; i++)
+				{
+					ulong cur = (r << 32) | d[i];
+					d[i] = (uint)(cur / 1000000000UL);
+					r = cur % 1000000000UL;
+				}
+				bool last = d[0] == 0 && d[1] == 0 && d[2] == 0 && d[3] == 0;
+				s = (last ? r.ToString() : r.ToString("D9")) + s;
+			}
+			return s;
 		}
 
 		/// <summary>
