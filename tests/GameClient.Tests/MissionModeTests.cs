@@ -24,6 +24,15 @@ namespace GameClient.Tests
 			return session.screenWhen(screen => screen.Contains(shown));
 		}
 
+		// A location's state that names a mission the client does not know: that mission is left aside
+		// (a warning) and the rest of the state is read.
+		[Fact]
+		public void TheStateOfAMissionThatTheClientDoesNotKnowIsLeftAside()
+		{
+			var state = new ClientConnection.MissionStateMessage { idMission = 424242 };
+			Assert.Null(Record.Exception(() => ClientConnection.Extensions.Extensions.ToModel(state, new int[0])));
+		}
+
 		[Fact]
 		public void TheAdventuresDuelTaskLeadsToTheDuels()
 		{

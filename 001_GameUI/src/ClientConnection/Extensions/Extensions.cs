@@ -621,6 +621,7 @@ namespace ClientConnection.Extensions
             if (!Missions.Mission.Dictionary.ContainsKey(missionState.idMission))
             {
                 UnityEngine.Debug.LogWarning("no such mission in dictionary: " + missionState.idMission + " total missions: " + Missions.Mission.Dictionary.Count);
+                return;
             }
             // The state message updates a mission that is already loaded and makes it visible
             // again.
