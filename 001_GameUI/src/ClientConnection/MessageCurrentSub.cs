@@ -6,9 +6,11 @@ public class MessageCurrentSub:MessageQuery<CurrentSubRequest,CurrentSubResponse
 {
     public delegate void OnSuccess();
     /// <summary>
-    /// Static, so the last request's listener gets the reply, even for an earlier request.
+    /// Static, it holds the last request's listener; each request's reply goes to its own.
     /// </summary>
     public static OnSuccess m_successListener;
+
+    private readonly OnSuccess m_instanceSuccessListener;
         
     /// <summary>
     /// Fetches the active subscription; the handler is the same as in MessageCollectSub.
@@ -16,6 +18,7 @@ public class MessageCurrentSub:MessageQuery<CurrentSubRequest,CurrentSubResponse
     public MessageCurrentSub(OnSuccess successListener = null):base(EnumTypes.EMessageCode.CurrentSubRequest,EnumTypes.EMessageCode.CurrentSubResponse)
     {
         m_successListener = successListener;
+        m_instanceSuccessListener = successListener;
         m_data = new CurrentSubRequest ();
     }
     
@@ -41,8 +44,8 @@ public class MessageCurrentSub:MessageQuery<CurrentSubRequest,CurrentSubResponse
         }
         
         
-        if(m_successListener != null)
-            m_successListener();
+        if(m_instanceSuccessListener != null)
+            m_instanceSuccessListener();
     }
 }
 }

@@ -13,15 +13,18 @@ namespace ClientConnection
     {
         public delegate void OnSuccess();
         /// <summary>
-        /// The listener is static, so each new instance replaces the callback for every pending
-        /// gift request.
+        /// The listener is static and holds the callback of the latest instance; each request
+        /// answers its own callback.
         /// </summary>
         public static OnSuccess m_successListener;
+
+        private readonly OnSuccess m_instanceSuccessListener;
 
         public MessageGiveGift(OnSuccess successListener, Model.Profile recipient, uint giftIndex)
             : base(EnumTypes.EMessageCode.GiveGiftRequest, EnumTypes.EMessageCode.OkayResponse)
         {
             m_successListener = successListener;
+            m_instanceSuccessListener = successListener;
 
             m_data = new ClientConnection.GiveGiftRequest
             {
@@ -38,9 +41,9 @@ namespace ClientConnection
 
         protected override void HandleExpectedResponse(OkayResponse msg)
 		{
-                        if (m_successListener != null)
+                        if (m_instanceSuccessListener != null)
                             {
-								m_successListener();
+								m_instanceSuccessListener();
 							}
 		}
 	}

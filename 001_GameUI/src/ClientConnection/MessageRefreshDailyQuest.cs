@@ -13,23 +13,26 @@ namespace ClientConnection
     {
         public delegate void OnSuccess(ClientConnection.RefreshDailyQuestResponse response);
         /// <summary>
-        /// Static listener: a later request replaces the callback for earlier ones.
+        /// Static listener: it holds the latest request's callback; each request answers its own.
         /// </summary>
         public static OnSuccess m_successListener;
+
+        private readonly OnSuccess m_instanceSuccessListener;
 
         public MessageRefreshDailyQuest(OnSuccess successListener)
             : base(EnumTypes.EMessageCode.RefreshDailyQuestRequest, EnumTypes.EMessageCode.RefreshDailyQuestResponse)
         {
             m_successListener = successListener;
+            m_instanceSuccessListener = successListener;
 
             m_data = new ClientConnection.RefreshDailyQuestRequest();
         }
 
         protected override void HandleExpectedResponse(ClientConnection.RefreshDailyQuestResponse msg)
         {
-            if (m_successListener != null)
+            if (m_instanceSuccessListener != null)
             {
-                m_successListener(msg);
+                m_instanceSuccessListener(msg);
             }
         }
     }
