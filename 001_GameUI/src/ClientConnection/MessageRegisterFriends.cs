@@ -26,9 +26,9 @@ namespace ClientConnection
                 foreach (var element in msg.profiles)
                 {
 					var profile = Model.Profile.fromServer(element);
-                    // Add throws if a friend is already in the list, so repeated registration with
-                    // the same ids fails.
-                    Model.Profile.Friends.Add(profile.PortalId, profile);
+                    // An existing friend is replaced, so repeated registration with
+                    // the same ids updates the stored profile.
+                    Model.Profile.Friends[profile.PortalId] = profile;
                 }
             }
             else
