@@ -21,13 +21,13 @@ namespace ClientConnection
 			try
 			{
 				m_socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-				// Only the first resolved address is tried, and the socket is IPv4 only.
+				// Only the first resolved IPv4 address is tried, and the socket is IPv4 only.
 				m_iep = new IPEndPoint(IPAddress.Parse(Resolve(m_host)), m_port);
 
 				// Completion arrives on a thread-pool thread through onConnection, so the status
 				// becomes CONNECTING before the connect can finish.
-				m_socket.BeginConnect(m_iep, new AsyncCallback(onConnection), m_socket);
 				changeStatus(ConnectionStatus.CONNECTING);
+				m_socket.BeginConnect(m_iep, new AsyncCallback(onConnection), m_socket);
 			}
 			catch(Exception e)
 			{
@@ -115,7 +115,7 @@ namespace ClientConnection
 				try
 				{
 					sent = m_socket.Send(m_send_buffer, m_send_buffer_offset,
-						m_send_buffer_len, SocketFlags.None);
+						sendBufferLeft(), SocketFlags.None);
 				}
 				catch(SocketException e)
 				{
@@ -171,6 +171,14 @@ namespace ClientConnection
 			Array AddrList = iphe.AddressList;
 
 			String resolvedIP = AddrList.GetValue(0).ToString();
+			foreach(IPAddress addr in iphe.AddressList)
+			{
+				if(addr.AddressFamily == AddressFamily.InterNetwork)
+				{
+					resolvedIP = addr.ToString();
+					break;
+				}
+			}
 			Log.Info("Name resolved to " + resolvedIP, Log.ECategory.DEFAULT);
 
 			return resolvedIP;
