@@ -95,7 +95,7 @@ namespace Duels
 				{
 					rv.weapon = Items.Item.Dictionary[(int) description.idWeapon] as Items.Weapon;
 					rv.ammo = Items.Item.Dictionary[(int) description.idAmmo] as Items.Ammo;
-					rv.bait = (description.idFreeHuntBuff.Value != 0)?(Items.Item.Dictionary[(int) description.idFreeHuntBuff] as Items.FreeHuntBuff):null;
+					rv.bait = (description.idFreeHuntBuff.HasValue && description.idFreeHuntBuff.Value != 0)?(Items.Item.Dictionary[(int) description.idFreeHuntBuff] as Items.FreeHuntBuff):null;
 					if (description.idPerks != null)
 					{
 						for (int i=0 ; i < description.idPerks.Length; i++)
