@@ -98,7 +98,7 @@ public static class Easing
 
     static float easeOutExpo(float current, float length)
     {
-        float x = current / length - 1.0f;
+        float x = current / length;
 
         // Never exactly 1 at the end: x=1 gives about 0.999.
         return -UnityEngine.Mathf.Pow(2, -10 * x) + 1;
