@@ -150,9 +150,9 @@ namespace EntityEditor
 		private ComponentInspectorGUI m_inspector;
 		private Component m_component;
 		/// <summary>
-		/// The window starts on the second type in the list, not the first.
+		/// The window starts on the first type in the list.
 		/// </summary>
-		private int m_which_component = 1;
+		private int m_which_component = 0;
 		private createdComponent m_callback;
 	}
 }
