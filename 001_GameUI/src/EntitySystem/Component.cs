@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -59,11 +60,23 @@ namespace EntitySystem
 		}
 
 
+		private static readonly Dictionary<string, XmlSerializer> s_serializers = new Dictionary<string, XmlSerializer>();
+
 		private static XmlSerializer serializer(Type[] componentTypes)
 		{
+			var key = componentTypes == null ? "" : string.Join("|", Array.ConvertAll(componentTypes, t => t == null ? "" : t.AssemblyQualifiedName));
 			// The extra types must list every concrete subclass that will be written or read, or
 			// XmlSerializer fails on them.
-			return new XmlSerializer(typeof(Component), componentTypes);
+			lock (s_serializers)
+			{
+				XmlSerializer ser;
+				if (!s_serializers.TryGetValue(key, out ser))
+				{
+					ser = new XmlSerializer(typeof(Component), componentTypes);
+					s_serializers[key] = ser;
+				}
+				return ser;
+			}
 		}
 
 		public string serialize(Type[] componentTypes)
