@@ -241,11 +241,12 @@ namespace EntitySystem
         }
 
         /// <summary>
-        /// Only drops message handlers; the system stays in the system manager and keeps its world.
+        /// Drops message handlers and removes the system from the system manager; the system keeps its world.
         /// </summary>
         void unregisterSystem(EntitySystemBase old_system)
         {
             m_message_manager.unregisterSystem(old_system);
+            m_system_manager.removeSystem(old_system);
         }
 
         /// <summary>
