@@ -16,7 +16,18 @@ namespace EntitySystem
 
     public class EntityWorldValidator : iPermissionManager
     {
-        SortedDictionary<Type, SystemStatistics> m_statistics = new SortedDictionary<Type, SystemStatistics>();
+        SortedDictionary<Type, SystemStatistics> m_statistics = new SortedDictionary<Type, SystemStatistics>(new TypeNameComparer());
+
+        private class TypeNameComparer : IComparer<Type>
+        {
+            public int Compare(Type a, Type b)
+            {
+                if (a == b) return 0;
+                if (a == null) return -1;
+                if (b == null) return 1;
+                return string.CompareOrdinal(a.AssemblyQualifiedName ?? a.ToString(), b.AssemblyQualifiedName ?? b.ToString());
+            }
+        }
 
         public EntityWorldValidator()
         {
