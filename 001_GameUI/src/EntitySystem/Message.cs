@@ -33,7 +33,7 @@ namespace EntitySystem
         public MessageHandlerSignature(Type msg_type)
         {
             m_msg_type = msg_type;
-            m_entity_aspects = null;
+            m_entity_aspects = new Aspect[0];
         }
 
         public MessageHandlerSignature(Type msg_type, Aspect[] entity_aspects)
@@ -68,8 +68,8 @@ namespace EntitySystem
 
         internal void registerWorld(EntityWorld world)
         {
-            // Throws if built with the one-argument constructor, since m_entity_aspects is then
-            // null.
+            // With the one-argument constructor m_entity_aspects is empty, so nothing is
+            // registered.
             foreach (var a in m_entity_aspects)
                 a.registerWorld(world);
         }
