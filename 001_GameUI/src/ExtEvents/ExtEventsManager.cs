@@ -151,9 +151,11 @@ namespace ExtEvents {
                     isIconHighlighted = true;
                 }
             }
-            foreach (var unblocked in msg.unlocked) {
-                // timeToVisible is relative, so it is anchored to the client clock here.
-                idToModel[unblocked.eventId].visibleSince = BasicTypes.TimeStamp.getNowUTS() + unblocked.timeToVisible;
+            if (msg.unlocked != null) {
+                foreach (var unblocked in msg.unlocked) {
+                    // timeToVisible is relative, so it is anchored to the client clock here.
+                    idToModel[unblocked.eventId].visibleSince = BasicTypes.TimeStamp.getNowUTS() + unblocked.timeToVisible;
+                }
             }
             PlayerInfo.Get.extEventsRewardsNum = rewardsNum;
             if (msg.unlocked == null) {
