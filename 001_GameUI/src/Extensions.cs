@@ -91,7 +91,7 @@ public static partial class Extensions
             return t;
         foreach (Transform child in t)
         {
-            var result = FindInChildren(child, name);
+            var result = FindInChildren(child, name, onlyActive);
             if (result != null)
             {
                 // Only the match's own activeSelf is tested; an inactive ancestor does not exclude
@@ -395,6 +395,7 @@ public static partial class Extensions
                     else
                     {
                         Log.Warning("Invalid position+rotation string, not a valid float format");
+                        return false;
                     }
                 }
                 for (int i = 0; i < 3; ++i)
@@ -407,6 +408,7 @@ public static partial class Extensions
                     else
                     {
                         Log.Warning("Invalid position+rotation string, not a valid float format");
+                        return false;
                     }
                 }
                 return true;
