@@ -171,10 +171,9 @@ public class FakeStereoSound : MonoBehaviour {
 		// puts a channel 2.5 units to the side.
 		m_leftGo.transform.position = transform.position + (-transform.right * channelsHorizontalOffset * m_leftSound.source.maxDistance);
 		m_rightGo.transform.position = transform.position + transform.right * channelsHorizontalOffset * m_rightSound.source.maxDistance;
-		// Translate defaults to local space, so the forward vector is read in the child's own
-		// frame, not in world space.
-		m_leftGo.transform.Translate(transform.forward * channelsVerticalOffset * m_leftSound.source.maxDistance);
-		m_rightGo.transform.Translate(transform.forward * channelsVerticalOffset * m_rightSound.source.maxDistance);
+		// Translate is given world space, since the forward vector is already a world direction.
+		m_leftGo.transform.Translate(transform.forward * channelsVerticalOffset * m_leftSound.source.maxDistance, Space.World);
+		m_rightGo.transform.Translate(transform.forward * channelsVerticalOffset * m_rightSound.source.maxDistance, Space.World);
 
 		Log.Info("Imitated stereo with fakeStereoSound.", Log.ECategory.SOUND);
 	}
@@ -189,9 +188,9 @@ public class FakeStereoSound : MonoBehaviour {
 		m_lastChannelsHorizontalOffset = channelsHorizontalOffset;
 		m_lastChannelsVerticalOffset = channelsVerticalOffset;
 		m_lastChannelsMaxDistance = channelsMaxDistance;
-		// The stored volume never equals channelsVolume, so with realTimeConfiguration the change
-		// check in Update sees a difference every frame and rebuilds the channels each time.
-		m_lastChannelsVolume = channelsVolume + FAKE_STEREO_VOLUME_CORRECTION;
+		// The stored volume matches channelsVolume, so with realTimeConfiguration the change
+		// check in Update rebuilds the channels only when a setting changes.
+		m_lastChannelsVolume = channelsVolume;
 	}
 
 }
