@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Xml;
 using SimpleXML;
 using System.Xml.Serialization;
@@ -184,10 +185,10 @@ namespace FlashAnimation
                 if (symbolNode.name == "Include")
                 {
                     FLASymbol symbol = new FLASymbol();
-                    // Only the base name is kept. loadAndParseSymbol puts back the "LIBRARY\"
+                    // The extension is dropped and any folder part kept. loadAndParseSymbol puts back the "LIBRARY\"
                     // prefix and the ".xml" extension, so "Symbol 1.xml" is read as
                     // "LIBRARY\Symbol 1.xml".
-                    symbol.href = Path.GetFileNameWithoutExtension(symbolNode.getAttribute("href", string.Empty));
+                    symbol.href = Path.ChangeExtension(symbolNode.getAttribute("href", string.Empty), null);
                     if (symbolNode.hasAttribute("itemIcon"))
                     {
                         symbol.itemIcon = parseStringInt(symbolNode.getAttribute("itemIcon", string.Empty), 0);
@@ -723,7 +724,7 @@ namespace FlashAnimation
         float parseStringFloat(string s, float def)
         {
             float parsedValue;
-            if (!float.TryParse(s, out parsedValue))
+            if (!float.TryParse(s, NumberStyles.Float, CultureInfo.InvariantCulture, out parsedValue))
             {
                 parsedValue = def;
             }
