@@ -169,7 +169,13 @@ namespace GUIEditor
 					}
 					GUIComponent gui_component = e.getComponent<GUIComponent>();
 					Entity parent_entity = m_world.getEntityById(parent.parent_entity_id);
-					// Assumes the parent entity still exists; a null lookup throws here.
+					// A parent entity that no longer exists leaves the child queued.
+					if(parent_entity == null)
+					{
+						Debug.LogWarning("Parent entity is null for entity " + e.getId().ToString() + ", probably the parent entity was removed");
+						hard_postponed.Add(e);
+						continue;
+					}
 					GUIComponent parent_gui_component = parent_entity.getComponent<GUIComponent>();
 					if(parent_gui_component == null)
 					{
@@ -221,6 +227,7 @@ namespace GUIEditor
 					e.safeRemoveComponent<GUIParentWindowComponent>();
 				}
 			}
+			m_postponed.Remove(e);
 			if(!m_relations.ContainsKey(e.getId()))
 			{
 				return;
