@@ -124,7 +124,7 @@ namespace GUIEditor
             // The name becomes the file name, so a name "button" is saved as "button.xml". On
             // load, however, the key comes from the prefab's own stored name, not from the file
             // name.
-            string file_path = Path.ChangeExtension (filename, ".xml");
+            string file_path = filename + ".xml";
 
             File.WriteAllText (file_path, writer.ToString ());
         }
