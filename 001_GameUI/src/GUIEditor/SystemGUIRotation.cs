@@ -33,12 +33,16 @@ namespace GUIEditor
       }
 
       /// <summary>
-      /// Copies rotation and both pivot rules onto the widget; the widget is assumed non-null here.
+      /// Copies rotation and both pivot rules onto the widget; does nothing while the widget is null.
       /// </summary>
       private void setRotation(Entity e)
       {
          GUIComponent c1 = e.getComponent<GUIComponent>();
          ComponentGUIRotation c2 = e.getComponent<ComponentGUIRotation>();
+         if (c1.component == null)
+         {
+            return;
+         }
          c1.component.zet_rotation = c2.zet_rotation;
          c1.component.pivot_rule_h = c2.pivot_rule_h;
          c1.component.pivot_param_h = c2.pivot_param_h;
