@@ -22,6 +22,7 @@ public class GUIPlayAnimationSound : UnityEngine.StateMachineBehaviour {
 			volume = soundVolume, pitch = soundPitch, delayBeforeFirst = soundDelay, destroyIfDuplicated = destroyDuplicatedSound, loop = loopSound, delayAfterEvery = soundDelayAfter,
 			count = wantToLoop ? unchecked((uint)-1) : 1
 		};
+		if (loopSound || wantToLoop) stopPlaying();
 		playedSound = SoundsManager.Get.playGUISound(guiSound, config);
 	}
 
