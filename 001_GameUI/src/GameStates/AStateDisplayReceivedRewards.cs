@@ -67,7 +67,7 @@ namespace GameStates {
             viewRewards = null;
             // The top bar is shown again on exit, whatever its state before start.
             ViewTopBar.Get.visible = true;
-            previousFallbackVisible = false;
+            ViewFallbackBackground.get.visible = previousFallbackVisible;
             base.finish();
         }
 

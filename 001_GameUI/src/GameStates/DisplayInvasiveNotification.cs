@@ -40,10 +40,10 @@ namespace GameStates
 				Debug.LogWarning("notification lock is set: " + InvasiveNotificationsQueue.Get.notificationLock.ToString());
 			}
 
+			previousFallbackVisible = ViewFallbackBackground.get.visible;
 			if (InvasiveNotificationsQueue.Get.needToShowNotification())
 			{
 				createUI();
-				previousFallbackVisible = ViewFallbackBackground.get.visible;
 				ViewFallbackBackground.get.visible = false;
 				ViewTopBar.Get.visible = false;
 				displayOldestNotification();
@@ -73,7 +73,7 @@ namespace GameStates
 			// Releases the lock taken in start(); this runs once per start() on every exit path.
 			--InvasiveNotificationsQueue.Get.notificationLock;
 			ViewTopBar.Get.visible = true;
-			previousFallbackVisible = false;
+			ViewFallbackBackground.get.visible = previousFallbackVisible;
 			destroyUI();
 			base.finish();
 		}

@@ -90,7 +90,7 @@ namespace GameStates
 
             ViewTopBar.Get.visible = true;
 
-            previousFallbackVisible = false;
+            ViewFallbackBackground.get.visible = previousFallbackVisible;
 
             base.finish();
 
