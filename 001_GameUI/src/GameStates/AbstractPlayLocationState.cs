@@ -535,9 +535,8 @@ namespace GameStates
 			}
 			
 			m_viewTimer.timeLeft = Mathf.Max(0, (int)secondsLeft);
-			// Fires on every unpaused frame while under 10 s remain, including when the mission
-			// has no limit and secondsLeft stays 0.
-			if (!m_missionTimer.isPaused && secondsLeft < 10){
+			// Fires on every unpaused frame while the mission has a limit and under 10 s remain.
+			if (!m_missionTimer.isPaused && m_missionTimer.hasLimits() && secondsLeft < 10){
 				GameContext.Get.localGameEvents.dispatchEvent(new GameEvent_ViewTimeProgressAlmostExpired());
 			}
 			
