@@ -198,9 +198,9 @@ namespace GameStates
 			base.update();
 
 			var hasShownRewardPopup = false;
-			// Mail is only answered here while no popup lock is held. This state holds its own
-			// lock from start(), so another owner must first release the count down to zero.
-			if (GameContext.Get.lockPopupsAutoDisplay == 0)
+			// Mail is only answered here while no popup lock other than this state's own is held.
+			// This state holds its own lock from start(), so the count may be at most one.
+			if (GameContext.Get.lockPopupsAutoDisplay <= 1)
 			{
 				hasShownRewardPopup = respondToMail();
 			}
