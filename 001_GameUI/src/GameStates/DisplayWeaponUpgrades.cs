@@ -100,6 +100,7 @@ namespace GameStates
 				openTab(Tab.PERKS_LIST);
 				m_presenter.selectAttachedPerk(m_startParameter.perkSlotIdx.Value);
 				m_startParameter.perkSlotIdx = null;
+				tabInitialized = true;
 				name = "upgrade_perks";
 			}
 
