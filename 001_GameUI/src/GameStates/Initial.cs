@@ -317,7 +317,7 @@ namespace GameStates
                 if(!isTaskDone(InitTask.INBOX_REQUESTED))
                 {
                     int howMuch = Model.ModelSettings.get.getInt("howManyMessagesToReadFromInbox", 3);
-                    // A setting of 0 sends no request, and INBOX_RESPONSE stays undone. A negative
+                    // A setting of 0 sends no request and marks INBOX_RESPONSE done. A negative
                     // setting is clamped to 0 but still sends the request.
                     if(0 != howMuch)
                     {
@@ -333,6 +333,8 @@ namespace GameStates
                         );
                         Network.AskQuery(message);
                     }
+                    else
+                        taskDone(InitTask.INBOX_RESPONSE);
                     // Marked even when no request was sent.
                     taskDone(InitTask.INBOX_REQUESTED);
                 }
