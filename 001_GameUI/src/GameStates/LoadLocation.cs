@@ -463,9 +463,11 @@ namespace GameStates
 
 			if (StartGame.Get.disableServer)
 			{
-				// Without a server, StartLocalGame.Get must exist here, unlike the weather lookup,
-				// which allows null.
-				playerPositionIndex = StartLocalGame.Get.playerPositionIndex;
+				// Without a server, StartLocalGame.Get may be null, as the weather lookup allows.
+				if (StartLocalGame.Get != null)
+				{
+					playerPositionIndex = StartLocalGame.Get.playerPositionIndex;
+				}
 			}
 			else
 			{

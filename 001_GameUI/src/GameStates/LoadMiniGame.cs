@@ -535,7 +535,10 @@ namespace GameStates
             int playerPositionIndex = 0;
             if (StartGame.Get.disableServer)
             {
-                playerPositionIndex = StartLocalGame.Get.playerPositionIndex;
+                if (StartLocalGame.Get != null)
+                {
+                    playerPositionIndex = StartLocalGame.Get.playerPositionIndex;
+                }
             }
             else
             {
