@@ -322,9 +322,8 @@ namespace GameStates
         /// <returns>true if all are locked, false otherwise.</returns>
 		private bool areAllModesLocked()
 		{
-			// Challenge availability is not part of this check, only adventure, free hunt and run
-			// hunt.
-			return m_startParameter.location.isRunHuntLocked() && m_startParameter.location.isFreeHuntLocked() && !m_startParameter.location.isAdventureAllowed();
+			// Adventure, challenge, free hunt and run hunt availability are all part of this check.
+			return m_startParameter.location.isRunHuntLocked() && m_startParameter.location.isFreeHuntLocked() && !m_startParameter.location.isAdventureAllowed() && !m_startParameter.location.isChallengeAvailable();
 		}
 
 		private void refreshRequiredTicketsOwnedCount()
