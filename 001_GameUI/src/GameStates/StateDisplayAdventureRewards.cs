@@ -74,6 +74,7 @@ namespace GameStates
 			m_viewRewards = null;
 			
 			ViewTopBar.Get.visible = true;
+			ViewFallbackBackground.get.visible = previousFallbackVisible;
 			previousFallbackVisible = false;
 		
 			base.finish();
