@@ -34,6 +34,9 @@ namespace GameStates {
 			m_showInvasiveNotifications = false;
             
             createUI();
+            if (m_uiEnergy == null) {
+                return;
+            }
             showUI();
 
             // Set after createUI, which may already have popped this state if no energy item
