@@ -468,6 +468,7 @@ namespace GameStates
 		public override void unhide()
 		{
 			this.showUI();
+			global::LetsHuntGUI.Get.pausedTimeScale = 1f;
 			base.unhide();
 			return;
 		}
@@ -475,7 +476,7 @@ namespace GameStates
 		private void showUI()
 		{
 			this.m_view.visible = true;
-			this.m_widget.visible = true;
+			this.m_widget.visible = this.m_startParameter.showListAndProfile;
 			return;
 		}
 
