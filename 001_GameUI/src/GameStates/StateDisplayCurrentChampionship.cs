@@ -175,6 +175,9 @@ namespace GameStates
 
 			// A null championship leaves the window untouched, so the preloader stays visible.
 			setupWindowAndQueryRecords (initialChampionship, rankForPlayer, canSwitchChampionship, textOnSwitchButton);
+			if (initialChampionship != null && initialChampionship == m_championshipInfo.previous) {
+				disableChampionshipHuntButtons ();
+			}
 		}
 
 
@@ -343,11 +346,11 @@ namespace GameStates
 
 			// The bracket that was requested decides which view is filled, even if the screen has
 			// since switched.
-			if ( modelRanked.species.Count > 0) {
-				m_viewSpeciesChampionship.records = buildSpeciesRecords (response.player, response.records, modelRanked);
-			}
-			else if (modelRanked.location != null) {
+			if (modelRanked.location != null) {
 				m_viewLocationChampionship.records = buildLocationRecords (response.player, response.records, modelRanked);
+			}
+			else if ( modelRanked.species.Count > 0) {
+				m_viewSpeciesChampionship.records = buildSpeciesRecords (response.player, response.records, modelRanked);
 			} else {
 				Log.Warning ("Undefined championship type?");
 				m_viewSpeciesChampionship.visible = false;
