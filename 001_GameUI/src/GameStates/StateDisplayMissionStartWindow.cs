@@ -87,12 +87,17 @@ namespace GameStates
                 if (m_startParameter.weapon != null)
                 {
                     // A weapon from the caller takes priority; otherwise one is chosen by
-                    // refreshQuest during update, which has not run yet at this point.
+                    // refreshQuest below.
                     onWeaponSet(m_startParameter.weapon);
                 }
-                // Runs before any update, so nextBtn.isDiscouraged still has its default value
-                // here.
-                tryGoingToLocation();
+                // Runs before any update, so the quest and button state are computed here first.
+                m_dirtyQuestParameters = false;
+                refreshQuest(m_questToStart);
+                if (m_currentWeapon != null)
+                {
+                    updateStateButtons();
+                    tryGoingToLocation();
+                }
             }
         }
 
@@ -392,7 +397,7 @@ namespace GameStates
                     showNeedToBuyWeaponPopup();
                 }
 
-                if (m_currentWeapon.owned && !QuestHelper.testIfWeaponMetRequirements(m_questToStart.requirements, m_currentWeapon))
+                else if (!QuestHelper.testIfWeaponMetRequirements(m_questToStart.requirements, m_currentWeapon))
                 {
                     showNeedToUpgradePopup();
                 }
