@@ -93,9 +93,8 @@ namespace GameStates
 			m_view.textShadowColor = m_startParameter.textShadowColor;
 			m_view.locationSprite = m_startParameter.locationSprite;
 			
-			// The button is wired to onClickReturn, so it only closes the popup and gotoNext is
-			// not invoked from here.
-			m_view.addButtonListener(onClickReturn);
+			// The button is wired to onClickNext, so it closes the popup and then invokes gotoNext.
+			m_view.addButtonListener(onClickNext);
 		}
 		
 		protected override void onClickReturn()
