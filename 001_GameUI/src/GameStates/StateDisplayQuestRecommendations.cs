@@ -38,6 +38,10 @@ namespace GameStates
         /// Null means the weapon meets every requirement.
         /// </summary>
         StartNewQuest.ReqItem m_requirementUnmet;
+        /// <summary>
+        /// Set once the upgrade window was opened, so the player's return closes this state.
+        /// </summary>
+        bool m_upgradeWindowShown;
 
         public StateDisplayQuestRecommendations()
             : base()
@@ -55,6 +59,7 @@ namespace GameStates
 
             m_dirtyQuestParameters = true;
             m_tryStratingMissionImmediately = false;
+            m_upgradeWindowShown = false;
 
             createUI();
             showUI();
@@ -130,11 +135,16 @@ namespace GameStates
         private void refreshUI()
         {
             m_requirementUnmet = StartNewQuest.Requirements.calculateUnmetRequirementForWeapon(m_questToStart.requirements, m_weaponForQuest);
-            // No unmet requirement means nothing to recommend, so the state reports the weapon and
-            // closes.
-            if (m_requirementUnmet == null)
+            // No unmet requirement means nothing to recommend, and a return from the upgrade window
+            // means the player is done with it: the state reports the weapon and closes.
+            if (m_requirementUnmet == null || m_upgradeWindowShown)
             {
                 onClickReturn();
+            }
+            else
+            {
+                m_upgradeWindowShown = true;
+                gotoWeaponUpgradeWindow(m_requirementUnmet);
             }
                 
         }
