@@ -96,6 +96,11 @@ namespace GameStates
 
         private void onMoveResponse(ClientConnection.MissionsStateMessage response)
         {
+            if (m_view == null)
+            {
+                return;
+            }
+
             // Re-enabled and refreshed on any reply so the view shows the new mission state.
             m_view.canActivate = true;
             m_view.refresh();
