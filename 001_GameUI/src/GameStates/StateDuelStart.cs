@@ -336,6 +336,8 @@ namespace GameStates
 						m_viewStart.resetToNoBuff();
 					}
 
+					updateStateButtons();
+
 					// HUNT still requires the next button not to be discouraged; if it is, the
 					// matching purchase popup is shown instead.
 					onUserAction(new ViewStartCommon.UserAction(ViewStartCommon.UserAction.EAction.HUNT));
