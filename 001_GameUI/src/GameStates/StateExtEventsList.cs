@@ -11,6 +11,7 @@ namespace GameStates
 	class StateExtEventsList : LetsHuntState
 	{
 		private ViewExtEventsList view;
+		private bool isFinished;
 		/// <summary>
 		/// Starting at -1 makes the first update with a view refresh the slots unless the count is
 		/// itself -1.
@@ -27,6 +28,7 @@ namespace GameStates
 		public override void start(SimpleStateMachine.StartParameter parameter)
 		{
 			base.start(parameter);
+			isFinished = false;
 			
 			// The UI is built only when the server answers, so until then view is null and every
 			// view access is guarded.
@@ -55,6 +57,10 @@ namespace GameStates
 		
 		private void onExtEventsState()
 		{
+			if (isFinished)
+			{
+				return;
+			}
 			createUI();
 			showUI();
 			
@@ -64,6 +70,7 @@ namespace GameStates
 		
 		public override void finish()
 		{
+			isFinished = true;
 			disposeUI();
 			
 			base.finish();
