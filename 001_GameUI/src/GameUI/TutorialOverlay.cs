@@ -100,6 +100,7 @@ namespace GameUI
 
             // Children are built before positioning because refreshRectangles indexes all four
             // rectangles.
+            clearChildren();
             createRectangles();
             refreshRectangles();
             visible = true;
