@@ -54,7 +54,7 @@ namespace GameUI
 
                 // Frames are numbered from 1, while calculateFrame counts from 0.
                 int frameIndex = calculateFrame(t) + 1;
-                string counterString = frameIndex.ToString("D" + counterSize);
+                string counterString = Mathf.Min(frameIndex, numFrames).ToString("D" + counterSize);
                 string iconPath = framesPath + counterString;
 
                 // Only ONE_TIME can reach numFrames + 1, because its clamp includes numFrames; the
