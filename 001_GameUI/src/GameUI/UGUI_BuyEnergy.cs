@@ -108,6 +108,7 @@ namespace GameUI
 
 			m_label_banknotes.height_mode    = ESizeMode.eWrap;
 			m_label_banknotes.min_height     = 26f;
+			m_label_banknotes.zet_order      = 20;
 			// The 37-pixel left padding leaves room for the 35-wide gold icon drawn at the label's
 			// left edge.
 			m_label_banknotes.padding_left   = 37f;
