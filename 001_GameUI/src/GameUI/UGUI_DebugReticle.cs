@@ -145,6 +145,10 @@ namespace GameUI
 
 				// Point icons are rebuilt from scratch on each change rather than moved.
 				clearChildren();
+				addChild(m_labelDescription);
+				addRule(m_labelDescription, new RuleDescription() { 
+					h_rule = EPositioning.eCenter, h_param = 0f, v_rule = EPositioning.eTop, v_param = 0f			
+				});
 				for ( int i = 0; i < points.Count; i++ )
 				{
 					UGUI_Icon target = new UGUI_Icon() { 
