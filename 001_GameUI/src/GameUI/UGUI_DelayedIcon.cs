@@ -110,8 +110,8 @@ namespace GameUI
 				m_dirtyPath = false;
 				// Remove previous texture query
 				removeTextureQuery();
-				// Show waiting icon
-				m_iconWait.visible = true;
+				// Show waiting icon only when a request will be placed
+				m_iconWait.visible = !string.IsNullOrEmpty(path.m_asset);
 				// Restarting the clock begins the throbber at its first frame.
 				m_iconWait.animationStart = Time.realtimeSinceStartup;
 				// Create empty icon
