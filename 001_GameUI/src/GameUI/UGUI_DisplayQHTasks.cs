@@ -52,8 +52,10 @@ public class UGUI_DisplayQHTasks : UGUI.UGUI_HBox {
     public List<QuestTaskDescription> tasks {
         get { return m_tasks; }
         set {
-            this.m_tasks.Clear();
-            this.m_tasks.AddRange(value);
+            if (!ReferenceEquals(value, this.m_tasks)) {
+                this.m_tasks.Clear();
+                this.m_tasks.AddRange(value);
+            }
             m_dirtyTasks = true;
             invalidateProperties();
         }
