@@ -153,6 +153,11 @@ namespace GameUI
 		
 		private void profileChanged ()
 		{
+			if (m_map_icon == null)
+			{
+				return;
+			}
+			
 			// Exactly one of the two icons is visible: the map icon with no profile, the avatar
 			// with one.
 			m_map_icon.visible = (m_profile == null);
@@ -180,6 +185,11 @@ namespace GameUI
 		
 		private void satisfiedChanged ()
 		{
+			if (m_box_requirement_failed == null)
+			{
+				return;
+			}
+			
 			// Exactly one state box is visible; the default false shows the missing-requirement
 			// box.
 			m_box_requirement_failed.visible = (m_satisfied == false);
