@@ -172,7 +172,7 @@ parent.addRule(child, rule_description);
             // Resize both together.
             m_layout_record.addDisplayElement(new UGUI_DisplayElementBitmap()
             {
-                m_state = "never",
+                m_state = string.Empty,
                 icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/record_bg"),
                 m_rectangle = new Rect(0, 0, 282, 125),
                 m_rule_h = UGUI_Component.EPositioning.eAbsolute,
