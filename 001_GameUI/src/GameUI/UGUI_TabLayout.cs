@@ -71,6 +71,7 @@ namespace GameUI
 				}
 			}
 			m_pages.Clear();
+			m_current_tab = -1;
 		}
 		
 		public void addTab(string text, UGUI_Component page=null)
