@@ -54,12 +54,13 @@ namespace GameUI
             {
                 visible = false;
                 changeMode(EAnimationMode.DONE);
-                // The callback is cleared after it is invoked, so it fires only once for each
+                // The callback is cleared before it is invoked, so it fires only once for each
                 // animateInAndOut call.
                 if (m_onFinishCallback != null)
                 {
-                    m_onFinishCallback();
+                    OnFinish callback = m_onFinishCallback;
                     m_onFinishCallback = null;
+                    callback();
                 }
             }
         }
