@@ -200,7 +200,7 @@ namespace GameUI
 		//------------------------------------------
 		private void onClickLocation(UGUI_Event ev)
 		{
-			if(m_actionListener != null)
+			if(m_actionListener != null && selectedButton >= 0 && selectedButton < locations.Count)
 			{
 				m_actionListener(new UserAction()
 				{
