@@ -151,15 +151,18 @@ namespace GameUI
 		{
 			if(listenerOnUserAction != null)
 			{
-				// Stays 0 when the score has neither hunted nor locationScore. This expects score
-				// to be set and, once a branch is taken, its weapon to be non-null.
+				// Stays 0 when there is no score, when the score has neither hunted nor
+				// locationScore, or when the hunted entry has no weapon.
 				int weaponID = 0;
 
-				if(score.hunted != null)
+				if(score != null && score.hunted != null)
 				{
-					weaponID = score.hunted.weapon.Id;
+					if(score.hunted.weapon != null)
+					{
+						weaponID = score.hunted.weapon.Id;
+					}
 				}
-				else if(score.locationScore != null)
+				else if(score != null && score.locationScore != null)
 				{
 					weaponID = score.locationScore.weapon.Id;
 				}
@@ -209,8 +212,8 @@ namespace GameUI
 		{
 			UGUI_ViewPointsTooltip tooltip = new UGUI_ViewPointsTooltip();
 
-			// Without hunted data the tooltip is returned with its value labels left unset.
-			if(score.hunted != null)
+			// Without a score or hunted data the tooltip is returned with its value labels left unset.
+			if(score != null && score.hunted != null)
 			{
 				tooltip.setLabelText("m_label_base_pts_value", score.hunted.basePoints.formatPts("0.00"));
 				tooltip.setLabelText("m_label_damage_value", score.hunted.damageFactor.formatDamageFactor("0.00"));
