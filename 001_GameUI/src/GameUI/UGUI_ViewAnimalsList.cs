@@ -292,6 +292,7 @@ namespace GameUI
 			// Icons are recreated on every refresh, and their click listeners go away with the
 			// cleared children.
 			m_hboxAnimals.clearChildren();
+			m_offset = System.Math.Max(0, System.Math.Min(m_offset, m_animals.Count - (int)ANIMALS_TO_DISPLAY));
 			for(int i = 0; i < System.Math.Min(m_animals.Count, ANIMALS_TO_DISPLAY); ++i)
 			{
 				// Safe only while m_offset <= Count - 6. For example, 9 species at offset 3 show
