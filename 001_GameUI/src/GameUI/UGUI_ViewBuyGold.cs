@@ -149,7 +149,7 @@ namespace GameUI {
 
 		private void onRefreshClock(UGUI.UGUI_Event ugui_event) {
 			float promotionSecondsLeft_ = getPromotionSecondsLeft(UnityEngine.Time.realtimeSinceStartup);
-			m_promotion_clock.visible = (promotionSecondsLeft_ > 0f);
+			m_promotion_clock.visible = (activePromotion && (promotionSecondsLeft_ > 0f));
 			// Only the top two or three units are shown. For example, 90061 s gives "1 days 1
 			// hours 1 minutes", and 3725 s gives "1 hours 02 minutes 5 seconds".
 			System.TimeSpan timeSpan = System.TimeSpan.FromSeconds((double)promotionSecondsLeft_);
