@@ -276,6 +276,8 @@ namespace GameUI
 
         void rightGoldClick(UGUI_Event ev)
         {
+            hideButtons();
+
             if (listenerOnUserAction != null)
             {
                 UserAction action = new UserAction();
