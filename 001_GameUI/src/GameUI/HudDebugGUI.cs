@@ -123,6 +123,8 @@ namespace GameUI
         private float m_points;
         private Animals.EBadge? m_badge;
         private uint m_recordMonth;
+        private string m_templateBestPersonalMonthly;
+        private string m_templateBestMonthly;
         private bool m_showShare;
         private HuntingInfo.HuntedAnimalInfo m_hunted;
 
@@ -272,10 +274,14 @@ namespace GameUI
 
         private void refreshTopResults()
         {
-            // Replaces {month} in the current label text, so after the first refresh the
-            // placeholder is gone and later month changes do not show.
-            this.m_layout_badges.m_label_points_badge_best_personal_monthly.text = Model.Common.GetText(this.m_layout_badges.m_label_points_badge_best_personal_monthly.text.Replace("{month}", this.m_recordMonth.ToString()));
-            this.m_layout_badges.m_label_points_badge_best_monthly.text = Model.Common.GetText(this.m_layout_badges.m_label_points_badge_best_monthly.text.Replace("{month}", this.m_recordMonth.ToString()));
+            // The label texts holding the "{month}" placeholder are kept from the first refresh, so
+            // later month changes show.
+            if (this.m_templateBestPersonalMonthly == null)
+                this.m_templateBestPersonalMonthly = this.m_layout_badges.m_label_points_badge_best_personal_monthly.text;
+            if (this.m_templateBestMonthly == null)
+                this.m_templateBestMonthly = this.m_layout_badges.m_label_points_badge_best_monthly.text;
+            this.m_layout_badges.m_label_points_badge_best_personal_monthly.text = Model.Common.GetText(this.m_templateBestPersonalMonthly.Replace("{month}", this.m_recordMonth.ToString()));
+            this.m_layout_badges.m_label_points_badge_best_monthly.text = Model.Common.GetText(this.m_templateBestMonthly.Replace("{month}", this.m_recordMonth.ToString()));
             this.m_layout_badges.m_layout_points_badge_best_ever.visible = false;
             this.m_layout_badges.m_layout_points_badge_best_monthly.visible = false;
             this.m_layout_badges.m_layout_points_badge_best_personal_ever.visible = false;

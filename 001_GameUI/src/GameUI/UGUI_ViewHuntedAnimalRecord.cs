@@ -19,6 +19,8 @@ namespace GameUI
         EBadge?        m_badge;
         //********************************
         bool           m_dirtyBadge;
+        string         m_templateBestPersonalMonthly;
+        string         m_templateBestMonthly;
 
         public UInt32                 recordMonth;
         public HuntingInfo.HuntedAnimalInfo hunted;
@@ -64,10 +66,15 @@ namespace GameUI
         //********************************
         void refreshBadge()
         {
-            // The "{month}" placeholder is replaced in the label's current text, so after the
-            // first call it is gone and later calls cannot pick up a changed recordMonth.
-            m_layout_badges.m_label_points_badge_best_personal_monthly.text = Model.Common.GetText( m_layout_badges.m_label_points_badge_best_personal_monthly.text.Replace("{month}", recordMonth.ToString()) );
-            m_layout_badges.m_label_points_badge_best_monthly.text          = Model.Common.GetText( m_layout_badges.m_label_points_badge_best_monthly.text.Replace("{month}", recordMonth.ToString()) );
+            // The label texts holding the "{month}" placeholder are kept from the first call, so
+            // later calls can pick up a changed recordMonth.
+            if (m_templateBestPersonalMonthly == null)
+                m_templateBestPersonalMonthly = m_layout_badges.m_label_points_badge_best_personal_monthly.text;
+            if (m_templateBestMonthly == null)
+                m_templateBestMonthly = m_layout_badges.m_label_points_badge_best_monthly.text;
+
+            m_layout_badges.m_label_points_badge_best_personal_monthly.text = Model.Common.GetText( m_templateBestPersonalMonthly.Replace("{month}", recordMonth.ToString()) );
+            m_layout_badges.m_label_points_badge_best_monthly.text          = Model.Common.GetText( m_templateBestMonthly.Replace("{month}", recordMonth.ToString()) );
 
             // All four badge layouts are hidden first, so a null badge shows none and a changed
             // badge never leaves the previous one visible.
