@@ -106,8 +106,11 @@ namespace GameUI
             // throws from AddRange, and an empty list hides every button.
             set
             {
-                m_buttonsToShow.Clear();
-                m_buttonsToShow.AddRange(value);
+                if (!ReferenceEquals(value, m_buttonsToShow))
+                {
+                    m_buttonsToShow.Clear();
+                    m_buttonsToShow.AddRange(value);
+                }
                 m_dirtyButtonsToShow = true;
 
                 invalidateProperties();
