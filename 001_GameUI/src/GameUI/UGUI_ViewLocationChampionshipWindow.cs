@@ -85,8 +85,9 @@ namespace GameUI {
             // The contents are copied; changing an element later is not shown until records is
             // assigned again.
             set {
+                List<PlayerRecord> copy = new List<PlayerRecord>(value);
                 m_records.Clear();
-                m_records.AddRange(value);
+                m_records.AddRange(copy);
                 m_dirtyRecords = true;
                 invalidateProperties();
             }
