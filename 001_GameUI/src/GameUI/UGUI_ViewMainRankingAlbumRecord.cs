@@ -153,7 +153,7 @@ namespace GameUI
 		
 		private void onClickWeapon(UGUI_Event ugui_event)
 		{
-			if(listenerOnUserAction != null)
+			if(listenerOnUserAction != null && score != null && score.favoriteWeapon != null)
 			{
 				listenerOnUserAction(new UserAction
 				{
