@@ -99,6 +99,7 @@ namespace GameUI
             {
                 m_profile_parameters = value;
                 m_dirty_profile_parameters = true;
+                m_dirtyPlayer = true;
                 invalidateProperties();
             }
         }
