@@ -168,8 +168,8 @@ namespace GameUI
                             modelRecord = action.modelRecord
                         });
                     break;
-                // Rows send CLICK_MORE without player data, so index is 0 and playerId and
-                // modelRecord are null here.
+                // Rows send CLICK_MORE with their player data; playerId is null when the row has
+                // no profile.
                 case ViewTournamentRecord.UserAction.EAction.CLICK_MORE:
                     m_userActionListener(new TournamentRankingViewUserAction
                     {
@@ -388,11 +388,13 @@ namespace GameUI
         {
             if (listenerOnUserAction != null)
             {
-                // Only the action is filled in; playerId, playerIndex and modelRecord keep their
-                // defaults.
+                // playerId is null when the row has no profile.
                 listenerOnUserAction(new UserAction
                     {
                         action = UserAction.EAction.CLICK_MORE,
+                        playerId = profile != null ? profile.PortalId : null,
+                        modelRecord = modelRecord,
+                        playerIndex = playerIndex
                     });
             }
         }
