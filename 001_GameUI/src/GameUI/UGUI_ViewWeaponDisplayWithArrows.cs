@@ -130,11 +130,11 @@ namespace GameUI
 				invalidateProperties();
 			}
 			
-			if (m_dirtyOffset && m_weaponsList != null)
+			if (m_dirtyOffset && !m_dirtyWeaponItem && m_weaponsList != null)
 			{
 				m_dirtyOffset = false;
-				// An empty list throws here, because m_offset is 0 and there is no index 0.
-				m_weaponItem = m_weaponsList[m_offset];
+				// An offset outside the list, as with an empty list, selects no weapon.
+				m_weaponItem = (m_offset >= 0 && m_offset < m_weaponsList.Count) ? m_weaponsList[m_offset] : null;
 				setupWeapon();
 				// This fires for arrow scrolling and list changes, and also after
 				// trySettingWeapon, because that path ends here too.
