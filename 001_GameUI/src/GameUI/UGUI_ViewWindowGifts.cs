@@ -176,9 +176,9 @@ namespace GameUI {
 			base.commitProperties();
 			
 			if (m_dirtyRecipient) {
-				// A null recipient here would throw, since setting recipient to null also marks
-				// the name dirty.
-				m_recipient_name.text					= m_recipient.Username;
+				// A null recipient here shows an empty name, since setting recipient to null also
+				// marks the name dirty.
+				m_recipient_name.text					= m_recipient != null ? m_recipient.Username : string.Empty;
 				
 				m_dirtyRecipient						= false;
 			}
