@@ -203,10 +203,10 @@ public class UGUI_ViewWindowMainRanking : UGUI_WindowMainRanking
 		m_tab_area.m_label.text = Common.GetText("ranking.filter.species.location");
 		m_tab_album.m_label.text = Common.GetText("ranking.filter.species.album");
 		
-		// All three tabs share one handler, which reads only the dropdown state.
-		m_tab_animal.addEventListener (UGUI_Event.EType.eClick, onTabClick);
-		m_tab_area.addEventListener (UGUI_Event.EType.eClick, onTabClick);
-		m_tab_album.addEventListener (UGUI_Event.EType.eClick, onTabClick);
+		// Each tab reports the dropdown state together with its own animal filter.
+		m_tab_animal.addEventListener (UGUI_Event.EType.eClick, (ev) => onTabClick(ev, EAnimalsFilter.COMMON));
+		m_tab_area.addEventListener (UGUI_Event.EType.eClick, (ev) => onTabClick(ev, EAnimalsFilter.LOCATION));
+		m_tab_album.addEventListener (UGUI_Event.EType.eClick, (ev) => onTabClick(ev, EAnimalsFilter.ALBUM));
 		
 		m_dropdown_friend.addEventListener (UGUI_Event.EType.eValueInt, onChangeFilter);
 		m_dropdown_rank.addEventListener (UGUI_Event.EType.eValueInt, onChangeFilter);
@@ -648,11 +648,17 @@ public class UGUI_ViewWindowMainRanking : UGUI_WindowMainRanking
 	/// <param name="ev">Ev.</param>
 	private void onChangeFilter(UGUI_Event ev)
 	{				
+		sendChangeFilter(m_animalFilter);
+	}
+
+	private void sendChangeFilter(EAnimalsFilter filter)
+	{
 		// The friend and rank dropdowns go through RankingUtils converters, while the time value
 		// is passed raw, so dropdown time values must match the filterTime values.
 		if (m_actionListener != null)
 			m_actionListener(new UserAction(UserAction.EAction.CHANGE_FILTER)
 			{
+				animalFilter = filter,
 				filterRank = RankingUtils.convertEnumToRank(m_dropdown_rank.enum_value),
 				filterShowFriends = RankingUtils.convertEnumToFriend(m_dropdown_friend.enum_value),
 				filterTime = m_dropdown_time.enum_value,
@@ -665,9 +671,13 @@ public class UGUI_ViewWindowMainRanking : UGUI_WindowMainRanking
 	/// </summary>
 	private void onTabClick(UGUI_Event ev)
 	{
-		// A tab click reports only the dropdown values. animalFilter is not part of the action, so
-		// the listener has to work out the tab from elsewhere.
+		// Reports the dropdown values with the current animalFilter.
 		onChangeFilter(ev);
+	}
+
+	private void onTabClick(UGUI_Event ev, EAnimalsFilter filter)
+	{
+		sendChangeFilter(filter);
 	}
 		
 }
