@@ -49,7 +49,7 @@ namespace Gui
                 foreach (var i in itemViews)
                     if (i.item.value == value.value)
                     {
-                        changeSelection(i, true);
+                        i.toggle.isOn = true;
                         break;
                     }
             }
