@@ -10,10 +10,13 @@ namespace Gui
     public class HandleToCurrentLocationGUIBackground
     {
         /// <summary>
-        /// Every call bumps this counter, so a pending bundle download only creates the background
-        /// if nothing else happened since it was requested.
+        /// Every call except showing or hiding a background bumps this counter, so a
+        /// pending bundle download only creates the background if nothing else happened since it
+        /// was requested.
         /// </summary>
         static private int m_commandsCounter = 0;
+
+        static private bool m_locationHidden = false;
 
         public static ViewBackgroundLocation currentBackground = null;
 
@@ -24,6 +27,7 @@ namespace Gui
             disposeBackground();
 
             ++m_commandsCounter;
+            m_locationHidden = false;
 
             // Loads at once when the bundle is local or already loaded; otherwise queues a
             // high-priority download.
@@ -43,6 +47,10 @@ namespace Gui
                         if (m_commandsCounter == localCounter)
                         {
                             currentBackground = new ViewBackgroundLocation(pathToPrefab);
+                            if (m_locationHidden)
+                            {
+                                currentBackground.visible = false;
+                            }
                         }
                     }, BundlesManager.EDownloadPriority.HIGH);
                 // Kicks the manager so the queued download starts now instead of waiting for its
@@ -65,15 +73,11 @@ namespace Gui
 
         public static void showFallbackBackground()
         {
-            ++m_commandsCounter;
-
             ViewFallbackBackground.get.showBackground(false);
         }
 
         public static void hideFallbackBackground()
         {
-            ++m_commandsCounter;
-
             ViewFallbackBackground.get.hideBackground();
         }
 
@@ -83,7 +87,7 @@ namespace Gui
         /// </summary>
         public static void showLocationBackground()
         {
-            ++m_commandsCounter;
+            m_locationHidden = false;
 
             if (currentBackground != null)
             {
@@ -98,7 +102,7 @@ namespace Gui
 
         public static void hideLocationBackground()
         {
-            ++m_commandsCounter;
+            m_locationHidden = true;
 
             if (currentBackground != null)
             {
