@@ -113,8 +113,8 @@ namespace Gui {
             var missionTasksInOrder = 0;
 
             // Each reward task is keyed by the number of mission tasks before it. Two reward tasks
-            // with no mission task between them share a key, and Add throws.
-            var chestTasks = new Dictionary<int, Task>();
+            // with no mission task between them share a key.
+            var chestTasks = new List<KeyValuePair<int, Task>>();
 
             Task lastTask = null;
             for(int i = 0; i < adventure.tasksInOrder.Count; i++) {
@@ -129,7 +129,7 @@ namespace Gui {
                     lastTask = task;
                 }
                 if (task.taskMode == ClientConnection.EnumTypes.ETaskMode.REWARD) {
-                    chestTasks.Add(missionTasksInOrder, task);
+                    chestTasks.Add(new KeyValuePair<int, Task>(missionTasksInOrder, task));
                 } else {
                     missionTasksInOrder++;
                 }
