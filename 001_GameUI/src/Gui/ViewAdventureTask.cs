@@ -126,16 +126,18 @@ namespace Gui
         public void playCollectAnimation(EnhancedAnimationController.AnimationAction collectAnimationFinished)
         {
             // Clamped so a task with more rewards than slots never indexes past prizeSlots.
-            int prizesToCollect = System.Math.Min(task.rewards.Count, prizeSlots.Length);
+            // Fixed rewards follow the random rewards in the slots, as laid out by fillDescription.
+            int firstPrize = System.Math.Min(task.randomRewards.Count, prizeSlots.Length);
+            int prizesToCollect = System.Math.Min(firstPrize + task.rewards.Count, prizeSlots.Length);
 
             // Only a main, accomplished, non-chest card plays the collect animation; every other
             // case reports completion immediately.
-            if(main && task.state == ClientConnection.EnumTypes.MissionNodeState.ACCOMPLISHED && task.taskMode != ClientConnection.EnumTypes.ETaskMode.REWARD)
+            if(main && task.state == ClientConnection.EnumTypes.MissionNodeState.ACCOMPLISHED && task.taskMode != ClientConnection.EnumTypes.ETaskMode.REWARD && prizesToCollect > firstPrize)
             {
                 // Only the first slot carries the finish callback, so the caller is notified once,
                 // not once per prize.
-                prizeSlots[0].collectAnimationFinished = collectAnimationFinished;
-                for (int i = 0; i < prizesToCollect; ++i)
+                prizeSlots[firstPrize].collectAnimationFinished = collectAnimationFinished;
+                for (int i = firstPrize; i < prizesToCollect; ++i)
                 {
                     prizeSlots[i].playCollectAnimation();
                 }
@@ -383,6 +385,7 @@ namespace Gui
             }
             else
             { 
+                starsPanel.gameObject.SetActive(true);
                 for (uint i = 0; i < hitStars; i++)
                 {
                     stars[i].SetActive(false);
