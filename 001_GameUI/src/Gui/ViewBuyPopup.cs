@@ -93,7 +93,7 @@ namespace Gui
 						{
 							// A single unit costs 10 and the bundle of 5 costs 40, so 40/50 gives
 							// 0.8 and the discount is ceil(-20) = -20.
-							offers[1].discount = (int)Math.Ceiling((-100) * (1 - (double)packagePrice / (double)totalPriceIfBoughtSeparately));
+							offers[1].discount = (int)Math.Ceiling((-100.0) * (double)(totalPriceIfBoughtSeparately - packagePrice) / (double)totalPriceIfBoughtSeparately);
 							offers[1].oldPrice = totalPriceIfBoughtSeparately.ToString();
 						}
 					}
