@@ -400,8 +400,8 @@ namespace Gui {
 			connector.challenge.restartButton.onClick.RemoveAllListeners();
 			connector.challenge.restartButton.onClick.AddListener(createListener(UserAction.EAction.RESTART, "Restart"));
 
-			// This listener is added without clearing, so each call adds another WALK_AWAY
-			// handler.
+			// Listeners are cleared first, so each call leaves a single WALK_AWAY handler.
+			connector.challenge.walkAwayButton.onClick.RemoveAllListeners();
 			connector.challenge.walkAwayButton.onClick.AddListener(createListener(UserAction.EAction.WALK_AWAY, "Failure"));
 			// The restart price comes from model settings on every fill.
 			connector.challenge.restartPrice.text = Model.ModelSettings.get.getInt("restartChallengePrice").ToString();
