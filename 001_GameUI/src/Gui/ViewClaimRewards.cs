@@ -136,6 +136,7 @@ namespace Gui {
 				connector.prizeAnimator.SetTrigger (ANIMATION_START_TRIGGER);
 				m_currentPrizeIndex++;
 			} else if (m_cup != null) {
+				m_renderingSystem.weapon = null;
 				setupCup ();
 				connector.prizeAnimator.SetTrigger (ANIMATION_START_TRIGGER);
 				// Clearing the cup means it is shown only once, and the next call reaches
