@@ -63,11 +63,12 @@ namespace Gui{
         public void setIconType(EIconType icon) {
             buildIconsDictionary();
 
+            Image chosen;
+            m_iconsDict.TryGetValue(icon, out chosen);
             foreach(KeyValuePair<EIconType, Image> pair in m_iconsDict) {
-                // Only turns the chosen icon on; other icons keep their current state. A type with
-                // a null image does nothing.
-                if(pair.Key == icon && pair.Value != null) {
-                    pair.Value.gameObject.SetActive(pair.Key == icon);
+                // Turns the chosen icon on and every other icon off. Null images are skipped.
+                if(pair.Value != null) {
+                    pair.Value.gameObject.SetActive(pair.Value == chosen);
                 }
             }
         }
