@@ -80,7 +80,7 @@ namespace Gui
         /// </summary>
         public static void reconnected()
         {
-            if (m_singleton != null)
+            if (m_singleton != null && m_singleton.connector != null)
             {
                 m_singleton.connector.button.interactable = true;
                 m_singleton.connector.bg.interactable = true;
