@@ -213,6 +213,7 @@ namespace Gui
 
 		public void totalHuntedCount()
 		{
+			this.totalHuntedAnimals = 0;
 			for (int i = 0; i < Math.Min(this.m_huntedSpecies.Count, this.animals.Length); i++)
 			{
 				this.totalHuntedAnimals += this.m_huntedSpecies[i].amount;

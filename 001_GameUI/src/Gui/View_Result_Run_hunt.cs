@@ -244,11 +244,11 @@ namespace Gui
 
 
 		/// <summary>
-		/// Adds onto the running total and does not reset it, so calling this twice counts the
-		/// animals twice. Only species that have an icon slot are counted.
+		/// Counts from zero on each call. Only species that have an icon slot are counted.
 		/// </summary>
 		public void totalHuntedCount()
 		{
+			totalHuntedAnimals = 0;
 			int max = Math.Min(m_huntedSpecies.Count, animals.Length);
 			for (int i = 0; i < max; i++)
 			{
