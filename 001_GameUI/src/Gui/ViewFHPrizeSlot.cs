@@ -37,6 +37,7 @@ namespace Gui
 			{
 				this.connector.amount.text = this.m_itemRef.Amount.ToString();
 				this.connector.bg.sprite = this.connector.bgSuccess;
+				this.connector.prizeImage.image.material = null;
 			}
 			else
 			{
