@@ -142,6 +142,7 @@ namespace Gui
 			{
 				this.m_prizesSlots[i].setItemRef(this.m_rewards[i], success);
 				this.m_prizesSlots[i].setTooltip(this.m_rewards[i].Item.Name);
+				this.m_prizesSlots[i].visible = true;
 			}
 			for (int j = i; j < num; j++)
 			{
