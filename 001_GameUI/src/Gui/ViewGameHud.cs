@@ -465,8 +465,11 @@ namespace Gui
 			{
 				previousIsZoomVisibleState = zoomInfoShouldBeActive;
 				setWeaponZoomTextureSetInitialy = false;
-				weaponForZoomTexture = (Player.Get.equipped as EquipWeapon).weapon;
-				connector.zoomTexture.sprite = weaponForZoomTexture.getZoomSprite();
+				if (Player.Get.equipped is EquipWeapon)
+				{
+					weaponForZoomTexture = (Player.Get.equipped as EquipWeapon).weapon;
+					connector.zoomTexture.sprite = weaponForZoomTexture.getZoomSprite();
+				}
 				connector.zoomTexture.gameObject.SetActive(zoomInfoShouldBeActive);
 			}
 
@@ -763,7 +766,7 @@ namespace Gui
 				return Task.doesTaskApplyToGameMode(task, m_gameMode);
 			}
 			return task.state == EnumTypes.MissionNodeState.ACTIVE ||
-				!fhTaskHeader.animationFinished;
+				(fhTaskHeader != null && !fhTaskHeader.animationFinished);
 		}
 
 		public GameObject scoreCounterPrefab
