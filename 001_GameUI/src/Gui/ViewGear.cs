@@ -48,9 +48,8 @@ namespace Gui
 			{
 				buffs[num].buff = item;
 				buffs[num].visible = true;
-				// Stops once every buff has been placed. If there are more buffs than slots,
-				// buffs[num] goes out of bounds first.
-				if (++num == list.Count)
+				// Stops once every slot has been filled; any further buffs are not shown.
+				if (++num == buffs.Length)
 				{
 					break;
 				}
