@@ -98,6 +98,7 @@ namespace Gui
 
 		public ViewGoldPack(ViewConnectorGoldPack readyConnector) : base(readyConnector)
 		{
+			connector.buyButton.onClick.RemoveAllListeners();
 			connector.buyButton.onClick.AddListener(onClickBuy);
 		}
 
