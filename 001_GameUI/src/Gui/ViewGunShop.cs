@@ -449,9 +449,8 @@ namespace Gui
 		// of the gui
 		public Vector2 getScreenCenterForWeapon()
 		{
-			// Adds both button positions without halving, so this is their sum, not their
-			// midpoint.
-			Vector3 p = connector.buttonNext.transform.position + connector.buttonPrevious.transform.position;
+			// Takes the midpoint of both button positions.
+			Vector3 p = (connector.buttonNext.transform.position + connector.buttonPrevious.transform.position) * 0.5f;
 			return RectTransformUtility.WorldToScreenPoint(null, p);
 		}
 		#endregion
@@ -583,9 +582,8 @@ namespace Gui
 			animationsManager.stopAndRewindAllAnimations();
 			if (!m_isFrozen) 
 			{
-				// upgrades must hold an entry for this index; a button past the list end would
-				// throw here.
-				if (!upgrades[upgradeIndex].topOwned) // there is no upgrade available (user already maxed it)
+				// A button past the end of upgrades has no entry and is ignored.
+				if (upgradeIndex < upgrades.Count && !upgrades[upgradeIndex].topOwned) // there is no upgrade available (user already maxed it)
 				{
 					if (m_userActionListener != null) {
 						m_userActionListener(new UserAction{ action = UserAction.EAction.BUY_UPGRADE, index = upgradeIndex, upgradeItem = upgrades[upgradeIndex].upgrade});
@@ -607,7 +605,7 @@ namespace Gui
 				animationsManager.stopAndRewindAllAnimations();
 				if (!m_isFrozen) 
 				{
-					if (!upgrades[upgradeIndex].topOwned) // there is no upgrade available (user already maxed it)
+					if (upgradeIndex < upgrades.Count && !upgrades[upgradeIndex].topOwned) // there is no upgrade available (user already maxed it)
 					{
 						if (m_userActionListener != null) {
 							m_userActionListener(new UserAction{ action = UserAction.EAction.SELECT_UPGRADE, index = upgradeIndex, upgradeItem = upgrades[upgradeIndex].upgrade});
