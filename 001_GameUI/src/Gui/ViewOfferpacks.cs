@@ -283,6 +283,8 @@ namespace Gui
         }
 
         public void freeze() {
+            if (views == null)
+                return;
             foreach (ViewOfferpack view in views)
             {
                 view.freeze();
@@ -303,6 +305,8 @@ namespace Gui
 		public void unfreeze()
         {
             visible = true;
+            if (views == null)
+                return;
             for (int i = 0; i < views.Count; ++i) {
                 ViewOfferpack view = views[i];
                 view.unfreeze();
