@@ -226,6 +226,8 @@ namespace Gui
 				GameObject.Destroy(m_helperRenderTex2);
 			}
 
+			destroyGameTexture();
+
 			m_singleton = null;
 		}
 	}
