@@ -46,7 +46,10 @@ namespace Gui
 
                 // Showing is deferred until data exists; hiding always passes through.
                 if (m_achievementsDataForView != null || !value)
+                {
                     base.visible = value;
+                    waitingForServerResponse = false;
+                }
                 else
                     waitingForServerResponse = true;
             }
