@@ -91,7 +91,10 @@ namespace Gui
 		private void setupPrize()
 		{
 			// A perk whose color is not listed keeps whatever sprite the slot showed before.
-			if (this.m_itemRef.Item is Items.Perk)
+			if (this.m_itemRef == null)
+			{
+			}
+			else if (this.m_itemRef.Item is Items.Perk)
 			{
 				Items.Perk perk = (Items.Perk)this.m_itemRef.Item;
 				switch (perk.getColor())
