@@ -88,13 +88,18 @@ namespace Gui
 			if (score.locationScore != null)
 			{
 				Location location;
-				// Looks up the icon by record.subjectId; the result is used without checking
-				// whether the lookup succeeded.
-				Location.Dictionary.TryGetValue(record.subjectId, out location);
-				slot.location.path = location.getPathToMainIcon();
-				slot.setupWeaponTooltip(score.locationScore.weapon);
-				slot.weapon.path = score.locationScore.weapon.getPathToIconSlot();
-				addWeaponListener(slot, score.locationScore.weapon.Id, onUserAction);
+				// Looks up the icon by record.subjectId; the icon is only set when the lookup
+				// succeeded.
+				if (Location.Dictionary.TryGetValue(record.subjectId, out location) && location != null)
+				{
+					slot.location.path = location.getPathToMainIcon();
+				}
+				if (score.locationScore.weapon != null)
+				{
+					slot.setupWeaponTooltip(score.locationScore.weapon);
+					slot.weapon.path = score.locationScore.weapon.getPathToIconSlot();
+					addWeaponListener(slot, score.locationScore.weapon.Id, onUserAction);
+				}
 				var goToLocationRankParam = new ViewRanking.UserAction(ViewRanking.UserAction.EAction.CLICK_MORE)
 				{
 					clickedSubjectID = record.subjectId
