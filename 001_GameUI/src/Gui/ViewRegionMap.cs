@@ -47,6 +47,7 @@ namespace Gui
 			}
 
 			m_locations.Clear();
+			m_selectedLocationView = null;
 		}
 
 		/// <summary>
