@@ -31,12 +31,11 @@ namespace Gui
 		}
 
 		/// <summary>
-		/// Same as gold packs: wrappers are rebuilt each call, and packs beyond the slot count are
+		/// Wrappers are created once per slot and reused on later calls, and packs beyond the slot count are
 		/// skipped with a warning.
 		/// </summary>
 		public void updateSilverPacks(List<Items.SilverPack> infos)
 		{
-			m_silverPackGuis.Clear();
 			for (int i = 0; i < infos.Count; ++i)
 			{
 				if (i >= connector.goldpacks.Length)
@@ -44,10 +43,18 @@ namespace Gui
 					Log.Warning("Not enough silverpack GUIs defined to show this");
 					continue;
 				}
-				ViewSilverPack gui = new ViewSilverPack(connector.goldpacks[i].injectedInstance.GetComponent<ViewConnectorGoldPack>());
+				ViewSilverPack gui;
+				if (i < m_silverPackGuis.Count)
+				{
+					gui = m_silverPackGuis[i];
+				}
+				else
+				{
+					gui = new ViewSilverPack(connector.goldpacks[i].injectedInstance.GetComponent<ViewConnectorGoldPack>());
+					m_silverPackGuis.Add(gui);
+				}
 				gui.item = infos[i];
 				gui.onUserAction = silverPackUserAction;
-				m_silverPackGuis.Add(gui);
 			}
 		}
 		/// <summary>
