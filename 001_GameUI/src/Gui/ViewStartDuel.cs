@@ -182,6 +182,11 @@ namespace Gui
                     viewPerks[i].connector.tooltip.onClick.AddListener(() => { onPerkClick(weapon, slotIdx); });
                 }
             }
+            for (int i = perks.Count; i < viewPerks.Length; i++)
+            {
+                viewPerks[i].setPerk(null);
+                viewPerks[i].connector.tooltip.onClick.RemoveAllListeners();
+            }
         }
 
         public void onUnfreeze()

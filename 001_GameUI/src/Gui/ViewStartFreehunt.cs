@@ -152,8 +152,8 @@ namespace Gui
         }
 
         /// <summary>
-        /// Rebinds perk slots to the given weapon. Slots beyond the attached perk count keep their
-        /// previous content.
+        /// Rebinds perk slots to the given weapon. Slots beyond the attached perk count are
+        /// cleared.
         /// </summary>
         public void updatePerks(Items.Weapon weapon)
         {
@@ -181,6 +181,11 @@ namespace Gui
                     int slotIdx = i;
                     viewPerks[i].connector.tooltip.onClick.AddListener(() => { OnPerkClick(weapon, slotIdx); });
                 }
+            }
+            for (int i = perkList.Count; i < viewPerks.Length; i++)
+            {
+                viewPerks[i].setPerk(null);
+                viewPerks[i].connector.tooltip.onClick.RemoveAllListeners();
             }
         }
 

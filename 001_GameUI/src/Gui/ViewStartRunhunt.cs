@@ -122,7 +122,7 @@ namespace Gui
         }
 
         /// <summary>
-        /// Slots beyond the attached perk count keep their previous content.
+        /// Slots beyond the attached perk count are cleared.
         /// </summary>
         public void updatePerks(Weapon weapon)
         {
@@ -147,6 +147,11 @@ namespace Gui
                     int slotIdx = i;
                     viewPerks[i].connector.tooltip.onClick.AddListener(() => { OnPerkClick(weapon, slotIdx); });
                 }
+            }
+            for (int i = perkList.Count; i < viewPerks.Length; i++)
+            {
+                viewPerks[i].setPerk(null);
+                viewPerks[i].connector.tooltip.onClick.RemoveAllListeners();
             }
         }
 
