@@ -223,7 +223,7 @@ namespace Gui
                 // With no active adventure task, the first task in order is shown. An empty task
                 // list throws here.
                 currentTask = location.adventure.activeTask ?? location.adventure.tasksInOrder[0];
-                tip.label.text = "adventure.tip.label";
+                tip.label.text = Model.Common.GetText("adventure.tip.label");
             }
             else if (taskSource == EnumTypes.ETaskSource.CHALLENGE)
             {
