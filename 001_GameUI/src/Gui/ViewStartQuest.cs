@@ -208,6 +208,11 @@ namespace Gui
 			{
 				nextBtn.dispose();
 			}
+
+			if (viewAmmo != null)
+			{
+				viewAmmo.dispose();
+			}
 		}
 
 		public void refreshOwnedCount()
