@@ -23,6 +23,7 @@ namespace Gui
 		{
 			set
 			{
+				m_item = value;
 				if(value.Item is Perk)
 				{
 					var perk = value.Item as Perk;
