@@ -115,6 +115,7 @@ namespace Gui
 				}
 				else
 				{
+					connector.ok.gameObject.SetActive(false);
 					connector.taskCount1.gameObject.SetActive(true);
 					connector.taskCount2.gameObject.SetActive(true);
 				}
