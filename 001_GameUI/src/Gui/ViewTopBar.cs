@@ -150,7 +150,7 @@ namespace Gui
 			var progress = (m_currentProgress/100f) - lvlDeltaToAnimate + delta;
 			// Keeps only the fractional part so a level-up wraps the bar back to the start instead
 			// of overflowing past 1.
-			progress -= (int)progress;
+			progress -= Mathf.Floor(progress);
 			connector.licenceBar.progress = progress;
 			lvlDeltaToAnimate -= delta;
 			
@@ -360,11 +360,12 @@ namespace Gui
 		public delegate void OnAction(Action action);
 
         /// <summary>
-        /// The game event listener added in the constructor is not removed here.
+        /// Removes the listeners added in the constructor.
         /// </summary>
         public override void dispose() {
             PlayerInfo.Get.storehouse.removeListener(onItemsChange);
             PlayerInfo.Get.profile.removeListener(onProfileChange);
+            GameContext.Get.localGameEvents.removeListener(onGameEvent);
 
             base.dispose();
         }
