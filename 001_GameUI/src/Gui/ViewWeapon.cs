@@ -177,6 +177,10 @@ namespace Gui
 		public void refreshBuyButton()
 		{
 			// This needs at least one weapon and an index within range.
+			if (m_weaponIdx < 0 || m_weaponIdx >= m_weaponsList.Count)
+			{
+				return;
+			}
 			Weapon weapon = m_weaponsList[m_weaponIdx];
 			if (weapon.owned)
 			{
@@ -225,7 +229,7 @@ namespace Gui
 		/// </summary>
 		private void onClickUpgrade()
 		{
-			if (onUserAction != null && m_weaponsList.Count > 0)
+			if (onUserAction != null && m_weaponIdx >= 0 && m_weaponIdx < m_weaponsList.Count)
 			{
 				Weapon weapon = m_weaponsList[m_weaponIdx];
 				ViewStartCommon.UserAction obj = new ViewStartCommon.UserAction(ViewStartCommon.UserAction.EAction.UPGRADE_WEAPON)
@@ -238,6 +242,10 @@ namespace Gui
 
 		private ITooltip createTooltip()
 		{
+			if (m_weaponIdx < 0 || m_weaponIdx >= m_weaponsList.Count)
+			{
+				return null;
+			}
 			Weapon weapon = m_weaponsList[m_weaponIdx];
 			if (weapon != null)
 			{
