@@ -284,9 +284,11 @@ namespace HuntingInfo {
                 if (null != response.scores[i].hunted)
                 {
                     var info = HuntedAnimalInfo.fromBackend(response.scores[i].hunted);
-                    // Add throws if the species is already present, so a second reply for the same
-                    // list, or two scores of one species, would fail here.
-                    oldMedals.Add(info.animal.Species, info.medal);
+                    // If the species is already present, the higher of the two medals is kept.
+                    HuntedAnimalInfo.EMedalType known;
+                    if (!oldMedals.TryGetValue(info.animal.Species, out known) || known < info.medal) {
+                        oldMedals[info.animal.Species] = info.medal;
+                    }
                 }
             }
         }
