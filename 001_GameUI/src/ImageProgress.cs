@@ -85,7 +85,7 @@ public class ImageProgress : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		if (m_image != null || progressBarMaterial == null)
+		if (m_image == null || progressBarMaterial == null)
 		{
 			setup();
 		}
