@@ -89,8 +89,8 @@ namespace Items.Equipped
 			//Idle Animation
 			idleLayer = null;
 			// Layer 0 is the base layer, so the search starts at 1. The Idle layer starts at
-			// weight 0 and is faded in by update. This line runs even when no Animator was found.
-			for( int i=1; i<m_animator.layerCount; i++ ) {
+			// weight 0 and is faded in by update. The search is skipped when no Animator was found.
+			for( int i=1; m_animator != null && i<m_animator.layerCount; i++ ) {
 				if ( m_animator.GetLayerName(i) == "Idle" ) {
 					idleLayer = i;
 					m_animator.SetLayerWeight( idleLayer.Value, 0f );
@@ -104,10 +104,10 @@ namespace Items.Equipped
 			GameObject.transform.localPosition = weapon.Template.transform.localPosition;
 			GameObject.transform.localRotation = weapon.Template.transform.localRotation;
 			GameObject.transform.localScale = weapon.Template.transform.localScale;
-			if (m_animator.cullingMode != AnimatorCullingMode.AlwaysAnimate) {
+			if (m_animator != null && m_animator.cullingMode != AnimatorCullingMode.AlwaysAnimate) {
 				Log.Warning("Item animator must have cullingMode = Always");
 			}
-			if (m_animator.applyRootMotion != false) {
+			if (m_animator != null && m_animator.applyRootMotion != false) {
 				Log.Warning("Item animator must have applyRootMotion = false");
 			}
 
