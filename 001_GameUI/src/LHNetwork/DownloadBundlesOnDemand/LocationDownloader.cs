@@ -79,9 +79,12 @@ namespace LHNetwork.DownloadBundlesOnDemand
 			
 			if (m_sizeToDownload > 0)
 			{
-				// Dropping the previous downloader makes state report IDLE, so download() will
-				// build a new one for the refreshed list.
-				m_assetDownloader = null;
+				// Dropping a previous downloader that is not running makes state report IDLE, so
+				// download() will build a new one for the refreshed list.
+				if (state != EState.DOWNLOADING)
+				{
+					m_assetDownloader = null;
+				}
 				return true;
 			}
 			
