@@ -72,9 +72,8 @@ namespace LocalGame.LocalModel
             {
                 uint star = stars[starsIndex];
                 // Zero stars adds nothing. Example: xmlId "deer", female, 2 stars, albino gives
-                // "deer.female2..albino", since the star text ends in a dot and the colour suffix
-                // starts with one.
-                string starStr = (star > 0) ? star.ToString() + "." : string.Empty;
+                // "deer.female.2.albino".
+                string starStr = (star > 0) ? "." + star.ToString() : string.Empty;
                 for (int genderIndex = 0; genderIndex < genders.Length; genderIndex++)
                 {
                     EnumTypes.Gender gender = genders[genderIndex];

@@ -78,7 +78,7 @@ namespace LocalGame.LocalModel
                 for (uint starsIndex = 0; starsIndex < stars.Length; ++starsIndex)
                 {
                     uint star = stars[starsIndex];
-                    string starStr = (star > 0) ? star.ToString() + "." : string.Empty;                
+                    string starStr = (star > 0) ? "." + star.ToString() : string.Empty;                
 
                     for (int colorIndex = 0; colorIndex < colors.Length; ++colorIndex)
                     {
