@@ -225,7 +225,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons
                 rifleStocks[2].maxLevel = 2;
                 rifleStocks[3].maxLevel = 10000;
                 rifleStocks[4].maxLevel = 10000;
-                rifleStocks[4].maxLevel = 10000;
+                rifleStocks[5].maxLevel = 10000;
             }
         }
     }

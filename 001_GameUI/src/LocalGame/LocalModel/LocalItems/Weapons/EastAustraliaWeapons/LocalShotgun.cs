@@ -270,7 +270,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 			stockModel [3].maxLevel = 10000;
 			stockModel [4].maxLevel = 10000;
 			
-			stockModel[4].maxLevel = 10000;
+			stockModel[5].maxLevel = 10000;
 		}
 	}
 }	

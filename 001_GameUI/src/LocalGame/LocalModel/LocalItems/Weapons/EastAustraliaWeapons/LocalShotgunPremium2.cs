@@ -231,7 +231,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 			array3[2].maxLevel = 4u;
 			array3[3].maxLevel = 10000u;
 			array3[4].maxLevel = 10000u;
-			array3[4].maxLevel = 10000u;
+			array3[5].maxLevel = 10000u;
 		}
 	}
 }

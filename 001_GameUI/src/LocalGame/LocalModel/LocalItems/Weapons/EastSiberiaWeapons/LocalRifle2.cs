@@ -219,7 +219,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastSiberiaWeapons
 			stockArr[2].maxLevel = 2;
 			stockArr[3].maxLevel = 10000;
 			stockArr[4].maxLevel = 10000;
-			stockArr[4].maxLevel = 10000;
+			stockArr[5].maxLevel = 10000;
 		}
 	}
 }

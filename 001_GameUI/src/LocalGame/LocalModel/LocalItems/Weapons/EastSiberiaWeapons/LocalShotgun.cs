@@ -227,7 +227,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastSiberiaWeapons
             stocks[2].maxLevel = 4;
             stocks[3].maxLevel = 10000;
             stocks[4].maxLevel = 10000;
-            stocks[4].maxLevel = 10000;
+            stocks[5].maxLevel = 10000;
         }
 
     }

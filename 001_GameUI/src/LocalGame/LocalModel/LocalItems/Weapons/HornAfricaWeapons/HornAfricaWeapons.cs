@@ -558,7 +558,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 			stockModel [3].maxLevel = 10000;
 			stockModel [4].maxLevel = 10000;
 			
-			stockModel[4].maxLevel = 10000;
+			stockModel[5].maxLevel = 10000;
 		}
 	}
 }	

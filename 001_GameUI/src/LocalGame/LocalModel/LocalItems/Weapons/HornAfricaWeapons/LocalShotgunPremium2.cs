@@ -224,14 +224,13 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
 				array3[(int)num6] = upgrade5;
 			}
-			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3 and 4 get 10000; level 5 is not
-			// assigned.
+			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3, 4 and 5 get 10000.
 			array3[0].maxLevel = 0u;
 			array3[1].maxLevel = 1u;
 			array3[2].maxLevel = 4u;
 			array3[3].maxLevel = 10000u;
 			array3[4].maxLevel = 10000u;
-			array3[4].maxLevel = 10000u;
+			array3[5].maxLevel = 10000u;
 		}
 	}
 }
