@@ -227,14 +227,14 @@ namespace LocalGame.LocalModel.LocalItems.Weapons
                     Items.Item.Dictionary[currentStock.Id] = currentStock;
                     rifleStocks[i] = currentStock;
                 }
-                // Stocks at levels 0, 1 and 2 are capped at their own level. Levels 3 and 4 get
+                // Stocks at levels 0, 1 and 2 are capped at their own level. Levels 3, 4 and 5 get
                 // 10000, which works as an effectively unbounded limit.
                 rifleStocks[0].maxLevel = 0;
                 rifleStocks[1].maxLevel = 1;
                 rifleStocks[2].maxLevel = 2;
                 rifleStocks[3].maxLevel = 10000;
                 rifleStocks[4].maxLevel = 10000;
-                rifleStocks[4].maxLevel = 10000;
+                rifleStocks[5].maxLevel = 10000;
             }
         }
     }
