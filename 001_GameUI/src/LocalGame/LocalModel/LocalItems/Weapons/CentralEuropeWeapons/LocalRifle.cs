@@ -91,7 +91,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.CentralEuropeWeapons{
 			for(uint i=1; i<=5; ++i){
 				Upgrade sniperMuzzle = new Upgrade(){
 					Id = nextId++,
-					Xmlid = localXmlid("upgrade.rifle.1.muzzle."+i),
+					Xmlid = localXmlid("item.upgrade.rifle.1.muzzle."+i),
 					Category = sniperMuzzleCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.1/upgrades/muzzles/silencer"+i.ToString("00")+"/prefab",
 					localExtraIconSubdir = "../",

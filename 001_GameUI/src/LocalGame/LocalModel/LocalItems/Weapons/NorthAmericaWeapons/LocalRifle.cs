@@ -129,7 +129,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			for (uint num = 1u; num <= 5u; num += 1u) {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("upgrade.north.america.rifle.1.muzzle." + num, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.muzzle." + num, string.Empty, string.Empty),
 					Category = category,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/muzzles/silencer" + num.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",

@@ -75,7 +75,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
             {
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
-                    Xmlid = localXmlid("upgrade.north.america.rifle.2.muzzle." + index, string.Empty, string.Empty),
+                    Xmlid = localXmlid("item.upgrade.north.america.rifle.2.muzzle." + index, string.Empty, string.Empty),
                     Category = category1,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.2/upgrades/muzzles/silencer" + index.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
