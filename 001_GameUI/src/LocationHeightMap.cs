@@ -94,9 +94,9 @@ public class LocationHeightMap : ScriptableObject
                 // mesh.
                 if (y == float.PositiveInfinity)
                     y = 200f;
-                vertices[x + z * width] = new Vector3(origin[0] + (x + 0.5f) * SQUARE_SIZE,
+                vertices[x + z * width] = new Vector3(origin[0] + (x + 0.5f) * m_squareSize,
                                                       y,
-                                                      origin[1] + (z + 0.5f) * SQUARE_SIZE);
+                                                      origin[1] + (z + 0.5f) * m_squareSize);
             }
         }
         mesh.vertices = vertices;
