@@ -243,6 +243,11 @@ namespace Locations
 			for (int i = 0; i < meshFilters.Length; i++)
 			{
 				MeshFilter mf = meshFilters[i];
+				if (mf == null || isUnderHiddenObject(mf.transform.parent))
+				{
+					// removed together with a hidden parent
+					continue;
+				}
 				GameObject go = mf.gameObject;
 
 				// Objects on the "Hide In Game" layer are destroyed outright and never combined.
@@ -267,6 +272,18 @@ namespace Locations
 				}
 			}
 		}
+		private bool isUnderHiddenObject(Transform t)
+		{
+			for (; t != null; t = t.parent)
+			{
+				if (t.gameObject.layer == m_layerHideInGame && t.GetComponent<MeshFilter>() != null)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
 		private void finishCombine()
 		{
 			foreach (var combinedMeshes in m_combine)
