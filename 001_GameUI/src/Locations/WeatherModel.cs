@@ -134,7 +134,7 @@ namespace Locations {
 		}
 
 		/// <summary>
-		/// m_faces must be a dictionary by now or the writes throw.
+		/// m_faces is created here when it is not a dictionary yet.
 		/// </summary>
 		private void loadWeatherFromGameObject(GameObject go) {
 			CubeMapContainer cubeMapContainer = go.GetComponent<CubeMapContainer>();
@@ -143,6 +143,9 @@ namespace Locations {
 					Log.Warning("More than one CubeMapContainer (for multiple weathers) in the same weather bundle");
 				}
 				m_hasCubeMap = true;
+				if (m_faces == null) {
+					m_faces = new Dictionary<CubemapFace, Texture2D>();
+				}
 				m_faces[CubemapFace.PositiveX] = cubeMapContainer.PositiveX;
 				m_faces[CubemapFace.PositiveY] = cubeMapContainer.PositiveY;
 				m_faces[CubemapFace.PositiveZ] = cubeMapContainer.PositiveZ;
