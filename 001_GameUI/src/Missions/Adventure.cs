@@ -75,8 +75,8 @@ namespace Missions
             {
                 foreach (Task task in tasksInOrder)
                 {
-                    // Returns the first task whose state is UNAVAILABLE.
-                    if (task.state == EnumTypes.MissionNodeState.UNAVAILABLE)
+                    // Returns the first task whose state is not ACCOMPLISHED.
+                    if (task.state != EnumTypes.MissionNodeState.ACCOMPLISHED)
                         return task;
                 }
 
