@@ -146,11 +146,11 @@ namespace Missions {
 
             // measuring the time with regarding to the current time scale
             // the time scale is changed during the guarded players onboarding
-            delta *= LetsHuntGUI.Get.tutorialTimeScale;
+            float scaledDelta = delta * LetsHuntGUI.Get.tutorialTimeScale;
 
             // The mission timer has no limit, so its duration is added directly instead of via
             // Timer.update.
-            this.m_missionTimer.duration += delta;
+            this.m_missionTimer.duration += scaledDelta;
             this.m_timerDuel.update(delta);
 
             this.m_taskTimer.update(delta);
