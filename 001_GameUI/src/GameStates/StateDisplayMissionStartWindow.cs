@@ -269,7 +269,8 @@ namespace GameStates
 
         private void updateWeaponRequirements()
         {
-            List<StartNewQuest.RequirementsMet> reqMet = m_questToStart.requirements.calculateRequirementsForWeapon(m_currentWeapon);
+            StartNewQuest.Requirements requirements = m_questToStart.requirements;
+            List<StartNewQuest.RequirementsMet> reqMet = requirements != null && requirements.items != null ? requirements.calculateRequirementsForWeapon(m_currentWeapon) : new List<StartNewQuest.RequirementsMet>();
 
             m_viewStartQuest.weaponRequirements = reqMet;
         }

@@ -100,6 +100,10 @@ namespace Missions {
 			}
 
 
+			if (requirements == null || requirements.items == null) {
+				return true;
+			}
+
 			List<StartNewQuest.RequirementsMet> reqs = requirements.calculateRequirementsForWeapon(weapon);
 
 			foreach(StartNewQuest.RequirementsMet req in reqs) {
