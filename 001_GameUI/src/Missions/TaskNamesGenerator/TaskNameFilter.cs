@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace Missions.TaskNamesGenerator {
     /// <summary>
     /// Replaces or removes one placeholder tag in a task name; the mode picks which on filter.
@@ -35,7 +37,12 @@ namespace Missions.TaskNamesGenerator {
         }
 
         internal void clear(ref string text) {
-            text = text.Replace(this.m_mask, string.Empty);
+            if(this.m_mask.EndsWith("}")) {
+                text = text.Replace(this.m_mask, string.Empty);
+            }
+            else {
+                text = Regex.Replace(text, Regex.Escape(this.m_mask) + @"\d+\}", string.Empty);
+            }
         }
 
     }
