@@ -77,7 +77,7 @@ namespace Model
 
         public GameContext()
         {
-            // This is the only place onGameEvent is subscribed. Reading localGameEvents here also
+            // onGameEvent is subscribed here and again by dispose(). Reading localGameEvents here also
             // creates the event hub on first use.
             localGameEvents.addListener(onGameEvent);
         }
@@ -384,6 +384,7 @@ namespace Model
             m_localGameEvents.removeListener(onGameEvent);
             m_localGameEvents.dispose();
             m_localGameEvents = null;
+            localGameEvents.addListener(onGameEvent);
 
             // Runs on the old manager before it is replaced, so its current step is cleaned up.
             tutorials.cleanupAfterStep(); // cleanup tutorial caused by Unity objects recreation
