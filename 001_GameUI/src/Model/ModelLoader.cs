@@ -1089,6 +1089,8 @@ namespace Model
         void parseDailyQuest(ModelResponse msg)
         {
             DailyQuest.DailyQuestState dqState = GameContext.Get.dailyQuestState;
+            dqState.tasks.Clear();
+            dqState.rewardSets.Clear();
 
             if(msg.dailyQuest.tasks != null)
             {   
