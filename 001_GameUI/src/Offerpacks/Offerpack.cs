@@ -104,8 +104,9 @@ namespace Offerpacks
 
             var itemPack = Model.GameContext.Get.goldpacksModel.findItemPack(storeId);
             if(itemPack == null) {
-                // The error is logged but execution goes on into itemPack.id.
+                // The error is logged and null is returned.
                 Log.Error("No defined itemPack of id: " + storeId);
+                return null;
             }
             return m_storeIdPlusTier = itemPack.id;
         }
