@@ -59,7 +59,15 @@ namespace PathFinding.Algorithm
             }
 
             setMembers(graph, startPosition, endPosition, costExponent, validTexture);
-            checkInput();
+            try
+            {
+                checkInput();
+            }
+            catch
+            {
+                ClearGraphState();
+                throw;
+            }
             fillDictionaries(startingVector);
         }
 
