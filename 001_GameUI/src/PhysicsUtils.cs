@@ -111,6 +111,7 @@ public static class PhysicsUtils
 
     public static void recursivelySetLayerPlayerOnTop(string name, GameObject go)
     {
+        initializeLayers();
         go.layer = m_layerPlayerOnTop;
         foreach (Transform childTransform in go.transform)
             recursivelySetLayer(name, childTransform.gameObject, m_layerPlayerOnTop);
@@ -118,6 +119,7 @@ public static class PhysicsUtils
 
     public static void recursivelySetLayerPlayerOnTopAmmo(string name, GameObject go)
     {
+        initializeLayers();
         go.layer = m_layerPlayerOnTopAmmo;
         foreach (Transform childTransform in go.transform)
             recursivelySetLayer(name, childTransform.gameObject, m_layerPlayerOnTopAmmo);
@@ -125,6 +127,7 @@ public static class PhysicsUtils
 
     public static void recursivelySetLayerAnimal(string name, GameObject go)
     {
+        initializeLayers();
         go.layer = m_layerAnimal;
         foreach (Transform childTransform in go.transform)
             recursivelySetLayer(name, childTransform.gameObject, m_layerAnimal);
