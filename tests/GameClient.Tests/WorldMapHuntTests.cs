@@ -147,6 +147,8 @@ namespace GameClient.Tests
 				string list = step(game, "tap prefab/button", "> StateHuntedAnimalsUnifiedFHFinished");
 				Assert.Contains("text money: \"30\"", list);
 				Assert.Contains("text exp: \"20\"", list);
+				// The shot hit the animal's body (its collider names no organ): a body shot, not a head shot.
+				Assert.Contains("text shotTarget: \"hunted.animal.target.body.shot\"", list);
 				step(game, "tap buttonBack", "> StateUnifiedFreeHuntFinished\n");
 				step(game, "tap ButtonNextMain(Clone)/button", "> StateChoosePlayMode\n");
 			}

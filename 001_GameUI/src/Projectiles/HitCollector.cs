@@ -152,9 +152,9 @@ namespace Projectiles
 						animalHit.idSpawnedAnimal = collectedHit.animalBehaviour.id;
 						animalHit.damage = 0.0f;
 						animalHit.distance = 0.0f;
-						// Starting at HEAD is harmless, since selectBetterShootingTarget returns
-						// the first real target when both are equal or ranks it by priority.
-						animalHit.target = (uint)EnumTypes.ShootingTarget.HEAD;
+						// Starting at the first hit's target, so selectBetterShootingTarget only
+						// ranks real targets by priority.
+						animalHit.target = collectedHit.hitMessage.target;
 
 						ClientConnection.ShotRequest.AnimalHit.Hunted hunted = new ClientConnection.ShotRequest.AnimalHit.Hunted(); {
 							hunted.shotCount = 0;
@@ -174,10 +174,10 @@ namespace Projectiles
 				kVP.Key.wounds.commitDamage();
 				if (!kVP.Key.Alive) {
 					kVP.Value.hunted.killed = true;
-					// Distance is averaged only for kills; for example two pellets at 40 and 44
-					// give 42, while survivors keep the summed distance.
-					kVP.Value.distance /= (float)kVP.Value.hunted.shotCount;
 				}
+				// Distance is averaged over all pellets; for example two pellets at 40 and 44
+				// give 42.
+				kVP.Value.distance /= (float)kVP.Value.hunted.shotCount;
 			}
 
 			return new List<ClientConnection.ShotRequest.AnimalHit>(animalHits.Values);
@@ -293,6 +293,9 @@ namespace Projectiles
 			}
 
 			foreach (ClientConnection.ShotRequest.AnimalHit a in animalsShotButStillAlive) {
+				if (a.hunted.killed) {
+					continue;
+				}
 				Model.GameContext.Get.localGameEvents.dispatchEvent(new GameEvent_NotInvasiveNotification {
 					shotButStillAlive = new GameEvent_NotInvasiveNotification.ShotButStillAlive {
 						animalId = a.idSpawnedAnimal,
