@@ -55,9 +55,9 @@ namespace SimpleGraphics
 		{
 			set
 			{
-				// Only a texture change marks the icon dirty; a new IconData with the same texture
-				// but different uv is ignored and not stored.
-				if (m_icon_item.m_texture != value.m_texture)
+				// Any different IconData is stored and marks the icon dirty; assigning the same
+				// instance again costs nothing.
+				if (m_icon_item != value)
 				{
 					m_icon_item = value;
 					m_dirty_icon_item = true;
@@ -126,7 +126,7 @@ namespace SimpleGraphics
 		{
 			set
 			{
-				if (m_icon_background.m_texture != value.m_texture)
+				if (m_icon_background != value)
 				{
 					m_icon_background = value;
 					m_dirty_icon_background = true;

@@ -82,7 +82,7 @@ namespace SimpleGraphics
 		{
 			set
 			{
-				if (m_icon_background.m_texture != value.m_texture)
+				if (m_icon_background != value)
 				{
 					m_icon_background = value;
 					m_dirty_icon_background = true;
