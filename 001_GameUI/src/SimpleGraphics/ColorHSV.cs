@@ -35,10 +35,14 @@ namespace SimpleGraphics
             } 
             else
             {
-                // When delta is 0 (a grey that isn't black), the hue divisions below give NaN,
-                // because s=0 but fmax is non-zero.
+                // When delta is 0 (a grey that isn't black), s=0 and the hue divisions below
+                // are skipped, leaving h at 0.
                 s = delta/fmax;
-                if (r == fmax)
+                if (0f == delta)
+                {
+                    h = 0f;
+                }
+                else if (r == fmax)
                 {
                     h = (g - b)/delta;
                 }
