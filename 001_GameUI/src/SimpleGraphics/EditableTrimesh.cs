@@ -134,6 +134,10 @@ namespace SimpleGraphics {
             {
                 HalfEdge he1 = he0.previous;
                 HalfEdge he2 = he0.next;
+                // Remove the edges
+                m_edges.Remove(new Point2i(he1.start_vertex, he1.end_vertex));
+                m_edges.Remove(new Point2i(he2.start_vertex, he2.end_vertex));
+                m_edges.Remove(new Point2i(v0, v1));
                 if (null != he1.opposite)
                 {
                     // The two outer edges of the removed triangle become opposites of each other,
@@ -143,16 +147,12 @@ namespace SimpleGraphics {
                 if (null != he2.opposite)
                 {
                     he2.opposite.opposite = he1.opposite;
-                    // Remove vertex at end of he1.opposite.end
+                    // Remove vertex at end of he2.opposite.end
                     // Add it back with end = v0
-                    m_edges.Remove(new Point2i(he1.opposite.start_vertex, he1.opposite.end_vertex));
-                    he1.opposite.end_vertex = v0;
-                    m_edges.Add(new Point2i(he1.opposite.start_vertex, he1.opposite.end_vertex), he1.opposite);
+                    m_edges.Remove(new Point2i(he2.opposite.start_vertex, he2.opposite.end_vertex));
+                    he2.opposite.end_vertex = v0;
+                    m_edges.Add(new Point2i(he2.opposite.start_vertex, he2.opposite.end_vertex), he2.opposite);
                 }
-                // Remove the edges
-                m_edges.Remove(new Point2i(he1.start_vertex, he1.end_vertex));
-                m_edges.Remove(new Point2i(he2.start_vertex, he2.end_vertex));
-                m_edges.Remove(new Point2i(v0, v1));
             }
             HalfEdge opp;
             // Handles the triangle on the other side of the edge (v1→v0), if one exists.
@@ -160,22 +160,22 @@ namespace SimpleGraphics {
             {
                 he0 = opp.previous;
                 HalfEdge he1 = opp.next;
+                // Remove the edges
+                m_edges.Remove(new Point2i(he0.start_vertex, he0.end_vertex));
+                m_edges.Remove(new Point2i(he1.start_vertex, he1.end_vertex));
+                m_edges.Remove(new Point2i(v1, v0));
                 if (null != he0.opposite)
                 {
                     he0.opposite.opposite = he1.opposite;
                     // Remap
                     m_edges.Remove(new Point2i(he0.opposite.start_vertex, he0.opposite.end_vertex));
-                    he0.opposite.end_vertex = v0;
+                    he0.opposite.start_vertex = v0;
                     m_edges.Add(new Point2i(he0.opposite.start_vertex, he0.opposite.end_vertex), he0.opposite);
                 }
                 if (null != he1.opposite)
                 {
                     he1.opposite.opposite = he0.opposite;
                 }
-                // Remove the edges
-                m_edges.Remove(new Point2i(he0.start_vertex, he0.end_vertex));
-                m_edges.Remove(new Point2i(he1.start_vertex, he1.end_vertex));
-                m_edges.Remove(new Point2i(v1, v0));
             }
         }
     }
