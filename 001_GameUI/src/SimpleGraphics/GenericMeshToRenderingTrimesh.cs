@@ -69,7 +69,7 @@ namespace SimpleGraphics
                 rt.clear();
             }
             // Empty input returns before EndSample, so the begun profiler sample is left open.
-            // Shadow settings are not copied on this path.
+            // Shadow settings are not copied when the input is empty.
             if (gm.m_vertices_indices.Count == 0 || gm.m_vertices.Count == 0)
             {
                 Console.WriteLine("converting fast an empty GM: " + gm.m_position);
@@ -100,6 +100,9 @@ namespace SimpleGraphics
                 return convert(gm, rt);
             }
 
+            // Transfer shadow details
+            rt.m_shadowCastingMode = gm.m_shadowCastingMode;
+            rt.m_receive_shadows = gm.m_receive_shadows;
             // This many vertices, normals and texcoords
             // Finally, set the trimesh vertex data
             rt.m_vertices.AddRange(gm.m_vertices);
