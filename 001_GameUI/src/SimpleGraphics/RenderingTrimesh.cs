@@ -111,9 +111,10 @@ namespace SimpleGraphics
                 float t1 = w2.y - w1.y;
                 float t2 = w3.y - w1.y;
 
-                // Degenerate UVs make the denominator 0, so r becomes infinite and NaN spreads
-                // into every vertex of that triangle.
-                float r = 1.0f / (s1 * t2 - s2 * t1);
+                // Degenerate UVs make the denominator 0, so such a triangle contributes nothing
+                // to its vertices.
+                float denom = s1 * t2 - s2 * t1;
+                float r = denom != 0.0f ? 1.0f / denom : 0.0f;
                 Vector3 sdir = new Vector3((t2 * x1 - t1 * x2) * r, (t2 * y1 - t1 * y2) * r, (t2 * z1 - t1 * z2) * r);
                 Vector3 tdir = new Vector3((s1 * x2 - s2 * x1) * r, (s1 * y2 - s2 * y1) * r, (s1 * z2 - s2 * z1) * r);
 
@@ -146,9 +147,8 @@ namespace SimpleGraphics
 
         public void makeUnityMesh(Mesh unity_mesh)
         {
-            // An empty mesh clears the target. Having only transparent indices also lands here, so
-            // a transparent-only mesh is emptied.
-            if (0 == m_indices.Count || 0 == m_vertices.Count)
+            // An empty mesh clears the target. A mesh with only transparent indices is still built.
+            if ((0 == m_indices.Count && 0 == m_transparent_indices.Count) || 0 == m_vertices.Count)
             {
                 unity_mesh.Clear();
                 return;
