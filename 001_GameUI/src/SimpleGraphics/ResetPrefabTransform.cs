@@ -23,10 +23,9 @@ namespace SimpleGraphics
                 Vector3[] v = source_mf.sharedMesh.vertices;
                 for (int i = 0; i < v.Length; ++i)
                 {
-                    // TransformPoint yields world space. Subtracting the local position gives that
-                    // world offset only when the parent sits at the origin with identity rotation
-                    // and scale.
-                    v[i] = source.transform.TransformPoint(v[i]) - pos;
+                    // Only the local rotation and scale are applied, so the result stays relative
+                    // to the local position whatever the parent transform is.
+                    v[i] = source.transform.localRotation * Vector3.Scale(source.transform.localScale, v[i]);
                 }
 
                 MeshFilter target_mf = target.GetComponent<MeshFilter>();
@@ -43,6 +42,7 @@ namespace SimpleGraphics
                 // so only normals, tangents and vertices are rewritten.
                 if (target != source)
                 {
+                    target_mf.sharedMesh.vertices = v;
                     for (int i = 0; i < source_mf.sharedMesh.subMeshCount; i++)
                     {
                         target_mf.sharedMesh.SetTriangles(source_mf.sharedMesh.GetTriangles(i), i);
@@ -54,7 +54,7 @@ namespace SimpleGraphics
                 Vector3[] n = source_mf.sharedMesh.normals;
                 for (int i = 0; i < n.Length; i++)
                 {
-                    n[i] = source.transform.TransformDirection(n[i]);
+                    n[i] = source.transform.localRotation * n[i];
                     n[i].Normalize();
                 }
                 target_mf.sharedMesh.normals = n;
@@ -62,10 +62,10 @@ namespace SimpleGraphics
                 Vector4[] t = source_mf.sharedMesh.tangents;
                 for (int i = 0; i < t.Length; i++)
                 {
-                    // Converting the Vector4 to Vector3 drops w. The bitangent sign becomes 0 here
-                    // and is not restored.
-                    t[i] = source.transform.TransformDirection(t[i]);
-                    t[i].Normalize();
+                    // Only xyz is transformed; w keeps the bitangent sign.
+                    Vector3 d = source.transform.localRotation * (Vector3)t[i];
+                    d.Normalize();
+                    t[i] = new Vector4(d.x, d.y, d.z, t[i].w);
                 }
                 target_mf.sharedMesh.tangents = t;
 
