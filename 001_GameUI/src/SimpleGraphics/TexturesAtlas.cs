@@ -94,7 +94,8 @@ namespace SimpleGraphics
             {
                 // Any alpha-capable source makes the whole atlas ARGB32; otherwise RGB24 keeps the
                 // atlas smaller.
-                if (item.Value.format == TextureFormat.RGBA32 || item.Value.format == TextureFormat.ARGB32 || item.Value.format == TextureFormat.DXT5)
+                if (item.Value.format == TextureFormat.RGBA32 || item.Value.format == TextureFormat.ARGB32 || item.Value.format == TextureFormat.DXT5 ||
+                    item.Value.format == TextureFormat.BGRA32 || item.Value.format == TextureFormat.ARGB4444 || item.Value.format == TextureFormat.RGBA4444)
                 {
                     atlas_contains_alpha = true;
                 }
@@ -298,6 +299,10 @@ namespace SimpleGraphics
                 atlas_size_x = (int)m_texture.width;
                 atlas_size_y = (int)m_texture.height;
 
+                if (null != m_texture_shifted)
+                {
+                    UnityEngine.GameObject.Destroy(m_texture_shifted);
+                }
                 m_texture_shifted = new Texture2D(atlas_size_x, atlas_size_y, atlas_format, atlas_contains_mipmaps);
                 m_texture_shifted.name = "atlas_shifted";
 
