@@ -121,5 +121,19 @@ namespace GameClient.Tests
 			Assert.Equal(new[] { "C.freeze", "C.hide", "A.finish", "A.start", "A.unfreeze" }, Recorded.log);
 			Assert.Equal(State.EInternalState.ACTIVE, a.internalState);
 		}
+
+		[Fact]
+		public void PushingAStackedStateThatIsHiddenShowsItAgainOnTop()
+		{
+			machine.dispatchTransition(typeof(A), StateMachine.ECommandMode.PUSH);
+			machine.dispatchTransition(typeof(B), StateMachine.ECommandMode.PUSH);
+			machine.dispatchTransition(typeof(A), StateMachine.ECommandMode.PUSH);
+			machine.forceEatCommands();
+
+			Assert.Same(a, machine.getCurrentState());
+			Assert.False(a.m_isHidden);
+			Assert.True(b.m_isHidden);
+			Assert.Contains("A.unhide", Recorded.log);
+		}
 	}
 }

@@ -182,6 +182,11 @@ namespace SimpleStateMachine
 
                 // move to top
                 m_stackedStates.Add(state);
+                if (state.m_isHidden)
+                {
+                    state.unhide();
+                    state.m_isHidden = false;
+                }
 
                 hideAncestors(m_stackedStates.Count - 1);
 
