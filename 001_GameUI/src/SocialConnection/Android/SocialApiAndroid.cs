@@ -156,7 +156,7 @@ namespace SocialConnection.Android {
                 m_gpgManager.signOut();
                 callListenerWithResult(SocialApi.EPlayerServiceResult.FAILED);
             } else {
-                Debug.Log("credentials loaded fine: login: " + credentials.login);
+                Debug.Log("credentials loaded fine: login: " + (credentials != null ? credentials.login : "none"));
                 // Asks the server how this portal id and this Google Play Games id are bound. The
                 // credentials are captured in the closure for the decision that follows.
                 Network.AskQuery(new MessageGetGooglePlayGamesBindInfo(Model.PlayerInfo.Get.profile.PortalId, m_gpgManager.getGPGId()
