@@ -100,8 +100,12 @@ namespace SocialConnection.Android
 		}
 		public string getKeyInstallAndroidLoginForDev(string devName)
 		{
-			// The key set depends only on the staging flag. Staging and production credentials are
-			// stored apart, so an account from one server is never sent to the other.
+			// The key set depends on the dev name and the staging flag. Dev, staging and production
+			// credentials are stored apart, so an account from one server is never sent to another.
+			if (!string.IsNullOrEmpty(devName))
+			{
+				return KEY_DEV_BUILD_INSTALL_ANDROID_LOGIN;
+			}
 			if (switchToStaging)
 			{
 				return KEY_STAGING_INSTALL_ANDROID_LOGIN;
@@ -113,6 +117,10 @@ namespace SocialConnection.Android
 		}
 		public string getKeyInstallAndroidPasswordForDev(string devName)
 		{
+			if (!string.IsNullOrEmpty(devName))
+			{
+				return KEY_DEV_BUILD_INSTALL_ANDROID_PASSWORD;
+			}
 			if (switchToStaging)
 			{
 				return KEY_STAGING_INSTALL_ANDROID_PASSWORD;
@@ -124,6 +132,10 @@ namespace SocialConnection.Android
 		}
 		public string getKeyAndroidLoginForDev(string devName)
 		{
+			if (!string.IsNullOrEmpty(devName))
+			{
+				return KEY_DEV_BUILD_ANDROID_LOGIN;
+			}
 			if (switchToStaging)
 			{
 				return KEY_STAGING_ANDROID_LOGIN;
@@ -135,6 +147,10 @@ namespace SocialConnection.Android
 		}
 		public string getKeyAndroidPasswordForDev(string devName)
 		{
+			if (!string.IsNullOrEmpty(devName))
+			{
+				return KEY_DEV_BUILD_ANDROID_PASSWORD;
+			}
 			if (switchToStaging)
 			{
 				return KEY_STAGING_ANDROID_PASSWORD;
@@ -336,8 +352,8 @@ namespace SocialConnection.Android
 		private void onUIDevChange(string devName, ViewCustomUiLogin ui)
 		{
 			m_devName = devName;
-			// Refills the form from the credentials stored under the key set chosen by the staging
-			// flag.
+			// Refills the form from the credentials stored under the key set chosen by the dev name
+			// and the staging flag.
 			PlayerCredentials cachedCredentials = getCurrentCredentials();
 			ui.setPassword(cachedCredentials.pass);
 			ui.setUserName(cachedCredentials.login);
