@@ -45,6 +45,7 @@ namespace SocialConnection.CustomUi
         private string m_serverAddr;
         private int m_serverPort;
         private bool m_askAndSendCustomUiStartupInfo;
+        private string m_devName;
 
         #region Constructors
 
@@ -146,7 +147,7 @@ namespace SocialConnection.CustomUi
 
         void initServerFields(string devName)
         {
-            if (m_serverAddr == null)
+            if (m_serverAddr == null || m_devName != devName)
             {
                 m_protocol = "http:";
 
@@ -155,6 +156,7 @@ namespace SocialConnection.CustomUi
                 m_serverAddr = "huntdev-" + devName + ".devs.example";
                 if (!huntDevToPort.TryGetValue(devName, out m_serverPort))
                     throw new Exception("Undefined huntdev name " + devName);
+                m_devName = devName;
             }
         }
 
