@@ -265,6 +265,8 @@ namespace Sounds {
 					m_manager.forceStop(m_heartbeatSound);
 					m_manager.forceStop(m_heartbeatBreathSound);
 					m_heartbeat = false;
+					if (m_aiming == false)
+						m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, 22000f, 0.5f, null);
 					break;
 				default: break;
 			}
