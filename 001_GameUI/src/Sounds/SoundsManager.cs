@@ -164,9 +164,9 @@ namespace Sounds {
 			PlayNow();
 
 			if (m_config.count > 0) {
-				// The gap uses the raw clip length, not divided by pitch, and is measured from
-				// this play's start.
-				m_playOrReplayTime = Time.realtimeSinceStartup + m_source.clip.length + m_config.delayAfterEvery;
+				// The gap uses the clip length divided by config.pitch, as destroyTime does, and is
+				// measured from this play's start.
+				m_playOrReplayTime = Time.realtimeSinceStartup + m_source.clip.length / m_config.pitch + m_config.delayAfterEvery;
 			} else {
 				m_playOrReplayTime = float.PositiveInfinity;
 			}
@@ -192,14 +192,14 @@ namespace Sounds {
 
 		/// <summary>
 		/// Returns true for every pausable sound, playing or not, so each one gets its timers
-		/// shifted on unpause; only playing ones are marked paused.
+		/// shifted on unpause; every pausable one is marked paused.
 		/// </summary>
 		public bool processPause() {
 			if (config.pausable) {
 				if (m_source.isPlaying) {
 					m_source.Pause();
-					m_paused = true;
 				}
+				m_paused = true;
 				return true;
 			}
 			return false;
@@ -214,7 +214,7 @@ namespace Sounds {
 				m_playOrReplayTime += pauseDuration;
 				m_destroyTime += pauseDuration;
 				if (m_paused) {
-					m_source.Play();
+					m_source.UnPause();
 					m_paused = false;
 				}
 				return true;
@@ -452,8 +452,8 @@ namespace Sounds {
 			if (s.moving) {
 				m_movingSounds.Remove(s);
 			}
-			// Only sounds marked paused leave the paused list here; a pausable sound that was not
-			// playing stays listed until unpause clears it.
+			// Only sounds marked paused leave the paused list here; every pausable sound is
+			// marked while paused.
 			if (s.paused) {
 				m_pausedSounds.Remove(s);
 			}
@@ -800,15 +800,15 @@ namespace Sounds {
 		}
 
 		/// <summary>
-		/// The setter only pushes to the sounds when the value changes; the pushed product reaches
-		/// each sound after another multiply by this setting.
+		/// The setter only pushes to the sounds when the value changes; each sound multiplies the
+		/// pushed volume by this setting.
 		/// </summary>
 		public float gameSettingsVolume {
 			get { return m_gameSettingsVolume; }
 			set {
 				if (m_gameSettingsVolume != value) {
 					m_gameSettingsVolume = value;
-					m_soundsListsController.volume = m_volume * m_gameSettingsVolume;
+					m_soundsListsController.volume = m_volume;
 				}
 			}
 		}
@@ -818,7 +818,7 @@ namespace Sounds {
 			set {
 				if (m_volume != value) {
 					m_volume = value;
-					m_soundsListsController.volume = m_volume * m_gameSettingsVolume;
+					m_soundsListsController.volume = m_volume;
 				}
 			}
 		}
