@@ -31,6 +31,7 @@ namespace Tutorials
 			if (!float.TryParse(border, out m_border)) { m_border = 25f; }
 			string alpha = context.getActionParameter(action, "alpha", "1");
 			if (!float.TryParse(alpha, out m_alpha)) { m_alpha = 1.0f; }
+			if ( m_blend != null ) { m_blend.dispose(); }
 			m_blend = new ViewBlend(SortLayer.MASK);
 			refreshBlendTarget(context);
 			return true;

@@ -15,7 +15,9 @@ namespace Tutorials
 		override public bool test(TutorialAction action, TutorialContext context)
 		{
 			// The hand animation is created as soon as the step is tested and lives until endStep
-			// disposes it.
+			// disposes it; a view from an earlier test in the step is disposed first.
+			if (m_view != null)
+				m_view.dispose();
 			m_view = new ViewHandsAnimation(getPathForId(context.getActionParameter(action, "id", String.Empty)));
 			return true;
 		}
