@@ -15,9 +15,11 @@ namespace Tutorials
 				// Records whether the game was already paused before this step pauses it.
 				context.m_pausedBeforeStep = GameStates.AbstractPlayLocationState.currentPlayState.isGamePaused();
 				GameStates.AbstractPlayLocationState.currentPlayState.pauseGame();
-				// Marks that this step paused play so endStep knows to unpause; if no play state
-				// exists, nothing is paused and the step still passes.
-				context.m_pausedInStep = true;
+				// Marks that this step paused play so endStep knows to unpause; a later test in the
+				// same step leaves the mark. If no play state exists, nothing is paused and the step
+				// still passes.
+				if (!context.m_pausedBeforeStep)
+					context.m_pausedInStep = true;
 			}
 			return true;
 		}
