@@ -27,8 +27,8 @@ namespace Tutorials
 
         /// <summary>
         /// Always succeeds, so the action never blocks the step. A missing window only adds to the
-        /// debug error text, and the tooltip is still created hidden. Each call builds new tooltips
-        /// over the old fields without disposing them.
+        /// debug error text, and the tooltip is still created hidden. Each call disposes the old
+        /// tooltip before building a new one in its field.
         /// </summary>
         override public bool test(ClientConnection.TutorialAction action, TutorialContext context)
         {
@@ -42,6 +42,7 @@ namespace Tutorials
                     Debug.Log("Can not find UI: " + m_windowName);
                 }
             }
+            disposeTooltip(ref m_tooltip);
             m_tooltip = new ViewTooltipForTutorial("", Model.Common.GetText(context.getActionParameter(action, "text")), SortLayer.OVER_MASK, false);
             refreshTooltip(context, m_tooltip, m_windowName);
             
@@ -60,6 +61,7 @@ namespace Tutorials
                         Debug.Log("Can not find UI: " + m_windowName2);
                     }
                 }
+                disposeTooltip(ref m_tooltip2);
                 m_tooltip2 = new ViewTooltipForTutorial("", Model.Common.GetText(context.getActionParameter(action, "text2")), SortLayer.OVER_MASK, false);
                 refreshTooltip(context, m_tooltip2, m_windowName2);
             }
