@@ -17,10 +17,12 @@ namespace Tutorials
 
         /// <summary>
         /// Always passes at once, and builds a new view each time it is tested. The previous view
-        /// is overwritten without being disposed.
+        /// is disposed first.
         /// </summary>
         override public bool test(ClientConnection.TutorialAction action, TutorialContext context)
         {
+            if (m_viewWisdom != null)
+                m_viewWisdom.dispose();
             m_viewWisdom = new ViewTutorWisdom(context.getActionParameter(action, "window"));
             m_viewWisdom.title = Model.Common.GetText(context.getActionParameter(action, "title"));
             m_viewWisdom.text = Model.Common.GetText(context.getActionParameter(action, "text"));
