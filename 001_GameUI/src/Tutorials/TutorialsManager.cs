@@ -34,6 +34,8 @@ namespace Tutorials
 
         private bool m_resetTutorials = false;
 
+        private bool m_statesLoaded = false;
+
         private char[] SEPARATORS = new char[] { ' ', ',' };
 
 	    public TutorialsManager()
@@ -73,7 +75,7 @@ namespace Tutorials
 
         /// <summary>
         /// Add throws on duplicate tutorial names from the server. States are cleared until the
-        /// async reply arrives, so during that gap every tutorial looks unaccomplished.
+        /// async reply arrives, so no tutorial starts during that gap.
         /// </summary>
         public void importTutorialsFromServer(ClientConnection.Tutorial[] tutorials)
         {
@@ -87,6 +89,7 @@ namespace Tutorials
             }
 
             m_states.Clear();
+            m_statesLoaded = false;
             Network.AskQuery(new ClientConnection.MessageRequestStateOfTutorials(onStateResponse));
         }
 
@@ -107,6 +110,7 @@ namespace Tutorials
                     });
                 }
             }
+            m_statesLoaded = true;
         }
 
 	    /// <summary>
@@ -206,7 +210,7 @@ namespace Tutorials
                 return;
             }
 
-            if (!Model.GameContext.Get.gameStates.isEmptyCommandsQueue() || Model.GameContext.Get.doNotStartTutorial)
+            if (!Model.GameContext.Get.gameStates.isEmptyCommandsQueue() || Model.GameContext.Get.doNotStartTutorial || !m_statesLoaded)
             {
                 return;
             }
@@ -394,8 +398,14 @@ namespace Tutorials
         {
             cleanupAfterStep();
 
-            // The state entry is known to exist, because canBeStarted created it before the start.
-            TutorialState state = m_states[m_context.current];
+            // A server reply may have replaced the state table since the start, so a missing
+            // entry is created here.
+            TutorialState state;
+            if (!m_states.TryGetValue(m_context.current, out state))
+            {
+                state = new TutorialState() { name = m_context.current };
+                m_states.Add(m_context.current, state);
+            }
             state.accomplished = true;
             state.timestamp = BasicTypes.TimeStamp.getNowUTS();
 
