@@ -75,7 +75,9 @@ namespace GameClient.Tests
 				screenWhen(session, screen => screen.Contains("text label: "));
 				tap(session, "button");
 				string modes = screenWhen(session, screen => screen.Contains("> StateChoosePlayMode\n"));
-				tap(session, "modes[2]", "button", "nextWeaponButton", "ButtonNextItemMain(Clone)/button");
+				tap(session, "modes[2]", "button", "prefab/button#1", "silverButton");
+				string buff = screenWhen(session, screen => screen.Contains("silverText: \"500\""));
+				tap(session, "nextWeaponButton", "ButtonNextItemMain(Clone)/button");
 				screenWhen(session, screen => screen.Contains("tapToContinueButton"));
 				tap(session, "tapToContinueButton");
 				screenWhen(session, screen => screen.Contains("> StateUnifiedFreeHuntFinished"));
@@ -89,6 +91,7 @@ namespace GameClient.Tests
 				Assert.DoesNotContain("joinWeaponPartsBtn", joined);
 				Assert.DoesNotContain("IndexOutOfRangeException", session.output);
 				Assert.Contains("text amount: \"3/5\"", modes);
+				Assert.Contains("> StateDisplayFHStart\n", buff);
 				Assert.Contains("text amount: \"2/5\"", after);
 				Assert.DoesNotContain("no handler for ReplenishAmmoRequest", session.output);
 			}

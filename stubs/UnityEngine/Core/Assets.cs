@@ -294,7 +294,8 @@ namespace UnityEngine
 		// A prefab's array is a fixed set of slots that the code indexes. A blank one holds as many blank slots (named
 		// field[0], field[1]...) as the most that the code's ways of indexing it ask, in all its methods: by a number
 		// (offers[1]: two; navigationButtons[3]: four), by a variable that a loop holds under a number (i < 4: four), by
-		// a counter stepped at each use (rows[i++] seven times: seven), by another variable (the game modes, the perks,
+		// a counter stepped at each use (rows[i++] seven times: seven), by a variable that holds a number where it is
+		// used before the method's first branch (i = 0, offers[i], i++, offers[i]: two), by another variable (the game modes, the perks,
 		// the task tiers), three; by a variable that a loop holds under the count of a collection (parts[i] for each
 		// of a weapon's parts), as many as the largest number that the code compares a count of that collection's kind
 		// with (the parts owned == 6: six), if more than three. An array that the code makes as long as it (new
@@ -347,8 +348,18 @@ namespace UnityEngine
 				Type along = null;
 				var seq = new List<(string op, int operand)>();
 				var stepped = new Dictionary<int, int>();
+				var held = new Dictionary<int, int>();
 				foreach (var (op, operand) in ops)
 				{
+					// Before the first branch each local that is set to a number, or stepped by one, holds a known number.
+					if (op.FlowControl == FlowControl.Branch || op.FlowControl == FlowControl.Cond_Branch) held = null;
+					int set = Local(op, operand, "stloc"), before = seq.Count;
+					if (held != null && set >= 0)
+					{
+						if (before >= 1 && seq[before - 1].op.StartsWith("ldc.i4")) held[set] = Number(ops[before - 1].Item1, ops[before - 1].Item2);
+						else if (before >= 3 && seq[before - 1].op == "add" && seq[before - 2].op == "ldc.i4.1" && Local(ops[before - 3].Item1, ops[before - 3].Item2) == set && held.TryGetValue(set, out var was)) held[set] = was + 1;
+						else held.Remove(set);
+					}
 					if (step == 2 && (op.Name.StartsWith("ldelem") || (op.Name == "callvirt" || op.Name == "call") && ResolvesTo(module, operand, "get_Item")))
 					{
 						counts[field] = Math.Max(number + 1, counts.TryGetValue(field, out var c) ? c : 0);
@@ -358,6 +369,7 @@ namespace UnityEngine
 					if (op.Name == "ldfld") { field = operand; step = 1; }
 					else if (step == 1 && op.Name.StartsWith("ldc.i4")) { number = Number(op, operand); step = 2; }
 					else if (step == 1 && bounds.TryGetValue(Local(op, operand), out var n)) { number = n - 1; step = 2; }
+					else if (step == 1 && held != null && held.TryGetValue(Local(op, operand), out var h)) { number = h; step = 2; }
 					else if (step == 1 && (Local(op, operand) >= 0 || op.Name.StartsWith("ldarg"))) { number = 2; along = walks.TryGetValue(Local(op, operand), out var t) ? t : null; step = 2; }
 					else step = 0;
 					seq.Add((op.Name, operand));
