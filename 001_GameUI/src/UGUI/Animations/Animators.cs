@@ -263,12 +263,12 @@ namespace UGUI.Animations
       }
 
       /// <summary>
-      /// m_from and m_to are not read; the result is false for the first half of the eased range
-      /// and true after.
+      /// The result is m_from for the first half of the eased range
+      /// and m_to after.
       /// </summary>
       private bool calculateBoolValue()
       {
-         return calculateFloatValue(0, 1) < 0.5f ? false : true;
+         return calculateFloatValue(0, 1) < 0.5f ? m_from : m_to;
       }
    }
 } // end of namespace
