@@ -642,7 +642,7 @@ namespace UGUI
 					pivot.x = rect.x + rect.width * pivot_param_h * 0.01f;
 					break;
 				case EPositioning.ePercentRight:
-					pivot.x = rect.x + pivot_param_h;
+					pivot.x = rect.xMax + rect.width * pivot_param_h * 0.01f;
 					break;
 				case EPositioning.ePercentCenter:
 					pivot.x = rect.x + rect.width * (0.5f + pivot_param_h * 0.01f);
@@ -658,16 +658,19 @@ namespace UGUI
 					pivot.y = rect.y + pivot_param_v;
 					break;
 				case UGUI_Component.EPositioning.eRight:
+				case UGUI_Component.EPositioning.eBottom:
 					pivot.y = rect.yMax + pivot_param_v;
 					break;
 				case UGUI_Component.EPositioning.eCenter:
 					pivot.y = rect.y + rect.height * 0.5f + pivot_param_v;
 					break;
 				case UGUI_Component.EPositioning.ePercentLeft:
+				case UGUI_Component.EPositioning.ePercentTop:
 					pivot.y = rect.y + rect.height * pivot_param_v * 0.01f;
 					break;
 				case UGUI_Component.EPositioning.ePercentRight:
-					pivot.y = rect.y + pivot_param_v;
+				case UGUI_Component.EPositioning.ePercentBottom:
+					pivot.y = rect.yMax + rect.height * pivot_param_v * 0.01f;
 					break;
 				case UGUI_Component.EPositioning.ePercentCenter:
 					pivot.y = rect.y + rect.height * (0.5f + pivot_param_v * 0.01f);
@@ -1359,6 +1362,7 @@ namespace UGUI
 				if (m_report_mouse_over != value) {
 					m_report_mouse_over = value;
 					m_dirty_report_mouse_over = true;
+					this.invalidateProperties();
 				}
 			}
 		}
