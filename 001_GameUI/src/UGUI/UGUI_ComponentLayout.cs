@@ -145,7 +145,9 @@ namespace UGUI
 
                 // Size is set before positioning because the right, bottom and center rules depend
                 // on element_width and element_height.
-                child.setActualSize(child.constraintWidth(element_width), child.constraintHeight(element_height));
+                element_width = child.constraintWidth(element_width);
+                element_height = child.constraintHeight(element_height);
+                child.setActualSize(element_width, element_height);
 
                 // eTop and eBottom act as left and right on this axis. Example with w 180 and
                 // element 60: eRight with param -5 gives 115, eCenter with 0 gives 60,
