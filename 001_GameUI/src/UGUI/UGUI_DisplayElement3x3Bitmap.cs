@@ -47,6 +47,7 @@ void paint(Rect window_rectangle, bool down = false)
 			if (null == m_texture)
 			{
 				Log.Info("painting null bitmap: " + m_rectangle);
+				return;
 			}
 	
 			Rect paint_rect = calculatePaintRectangle(window_rectangle);
@@ -125,7 +126,7 @@ void paint(Rect window_rectangle, bool down = false)
 					              m_texture_uv.y + m_texture_uv.height - const_top/texture_height,
 					              m_texture_uv.width - (const_left+const_right)/texture_width,
 					              const_top/texture_height);
-					if (horizontal_tiling)
+					if (horizontal_tiling && uv.width > 0)
 					{
 						// One tile is the middle strip at its native texel width. Full tiles are
 						// laid left to right, and the last tile is cut short instead of being
@@ -229,7 +230,7 @@ void paint(Rect window_rectangle, bool down = false)
 						m_texture_uv.y + const_bottom/texture_height,
 						m_texture_uv.width - (const_left+const_right)/texture_width,
 						m_texture_uv.height - (const_bottom+const_top)/texture_height);
-					if (horizontal_tiling)
+					if (horizontal_tiling && uv.width > 0)
 					{
 						float middleHTileWidth = m_texture.width*uv.width;
 						
@@ -337,7 +338,7 @@ void paint(Rect window_rectangle, bool down = false)
 					                   m_texture_uv.width - (const_left+const_right)/texture_width,
 					                   const_bottom/texture_height);
 					
-					if (horizontal_tiling)
+					if (horizontal_tiling && uv.width > 0)
 					{
 						float middleHTileWidth = m_texture.width * uv.width;
 						
