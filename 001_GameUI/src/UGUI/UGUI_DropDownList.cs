@@ -144,6 +144,10 @@ namespace UGUI
           {
             enum_value = m_enums[0].first;
           }
+          else
+          {
+            m_enum_dirty = true;
+          }
         }
       }
       if (m_enum_dirty)
