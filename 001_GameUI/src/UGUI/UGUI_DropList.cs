@@ -211,9 +211,19 @@ namespace UGUI
 			{
 				return;
 			}
-			// When the current item is hidden from the list, one entry fewer is shown. With a
+			// When the current item is hidden from the list, its entries are not counted. With a
 			// single enum and the current item hidden the count is 0 and nothing opens.
-			int enums_to_process_count = show_current_item_in_drop_list ? m_enums.Count : m_enums.Count - 1;
+			int enums_to_process_count = m_enums.Count;
+			if ( !show_current_item_in_drop_list )
+			{
+				for ( int i = 0; i < m_enums.Count; ++i )
+				{
+					if ( m_enums[i].first == m_enum_value )
+					{
+						--enums_to_process_count;
+					}
+				}
+			}
 			if ( enums_to_process_count <= 0 )
 			{
 				return;
@@ -261,8 +271,7 @@ namespace UGUI
 				for ( int i = 0; i < m_enums.Count; ++i )
 				{
 					// The current value is skipped by its id, so every entry whose id equals it is
-					// left out. Duplicates of the current id therefore show fewer rows than the
-					// counted height.
+					// left out, and none of them are counted in the height.
 					if( !show_current_item_in_drop_list && m_enums[i].first == enum_value )
 					{
 						continue;
