@@ -59,7 +59,7 @@ namespace UGUI
 		public override void updateDisplayList (float unscaled_width, float unscaled_height)
 		{
 			base.updateDisplayList (unscaled_width, unscaled_height);
-			m_hbox_client_area.y = m_scroll_offset_x;
+			m_hbox_client_area.x = m_scroll_offset_x;
 		}
 
 		public int current_item
