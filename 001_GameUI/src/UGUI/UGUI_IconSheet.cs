@@ -24,8 +24,10 @@ namespace UGUI
 			set {
 				// The given list is copied into the component's own list, so later changes to the
 				// caller's list have no effect.
-				m_frames.Clear();
-				m_frames.AddRange(value);
+				if(!ReferenceEquals(value, m_frames)) {
+					m_frames.Clear();
+					m_frames.AddRange(value);
+				}
 				
 				m_dirtyFrames = true;
 				invalidateProperties();
