@@ -15,7 +15,7 @@ namespace UGUI
 		public string						clip_text_replacement = "...";
 		private bool						m_show_text_shadow;
 		public bool							show_text_outline;
-		private Color						m_shadow_color = new Color(0.0f, 0.0f, 0.0f, 255.0f);
+		private Color						m_shadow_color = new Color(0.0f, 0.0f, 0.0f, 1.0f);
 		private Vector2						m_shadow_offset = new Vector2(0.0f, 0.0f);
 		private bool						m_rich_text;
 		private int							m_max_lines;
