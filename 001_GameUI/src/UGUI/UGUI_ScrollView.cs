@@ -365,7 +365,7 @@ namespace UGUI
 			float client_height = m_client_area.height;
 			// Heights are rechecked after layout because the client area can change size during
 			// base.updateDisplayList.
-			if (client_height < desired_height)
+			if (client_height <= desired_height)
 			{
 				if (m_vscrollbar.visible)
 				{
