@@ -243,6 +243,7 @@ namespace UGUI
 
                 m_pages_layout.detachChild(comp2);
             }
+            m_active_page = -1;
         }
 
         public void removePage(int index)
@@ -257,6 +258,19 @@ namespace UGUI
 
             UGUI_Component page2 = m_pages_layout.m_children[index];
             m_pages_layout.detachChild(page2);
+
+            if (index < m_active_page)
+            {
+                m_active_page--;
+            }
+            else if (index == m_active_page)
+            {
+                m_active_page = -1;
+                if (numPages() > 0)
+                {
+                    active_page = Mathf.Min(index, numPages() - 1);
+                }
+            }
         }
 
         private void onPageButton(UGUI_Event ugui_event)
