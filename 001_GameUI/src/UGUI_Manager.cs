@@ -669,8 +669,11 @@ public class UGUI_Manager {
 		
 		if( Event.current.type == EventType.Repaint ) {
 			MemoryProfiler.CpuProfiler.BeginSample("06-generate enter frame events");
-			// The delta is measured between Repaint events only. The first Repaint uses 0 as the
-			// last time, so its delta is the whole time since startup.
+			// The delta is measured between Repaint events only. The first Repaint uses its own
+			// time as the last time, so its delta is 0.
+			if( m_last_enter_frame == 0 ) {
+				m_last_enter_frame = real_time_since_startup;
+			}
 			m_enter_frame_delta = real_time_since_startup - m_last_enter_frame;
 			m_num_enter_frame_events = 0;
 			generateEnterFrameEvents( m_root );
