@@ -160,8 +160,8 @@ public class ViewDebugQuestSelector : Gui.ViewBase<ViewConnectorDebugQuestSelect
     void initTasks()
     {
         questsSelector.clear();
-        // A null m_currentLocation is not handled here, so callers must leave one set.
-        if (m_currentLocation.adventure == null) return;
+        // A null m_currentLocation shows no tasks.
+        if (m_currentLocation == null || m_currentLocation.adventure == null) return;
 
         for (int i = 0; i < m_currentLocation.adventure.tasksInOrder.Count; i++ )
         {
