@@ -27,8 +27,9 @@ public class ViewRegionsScroll : BaseViewScrollSelector<BaseViewConnectorScrollS
 
     public override void clear()
     {
-        // Clears only the lookup; m_activeEntry still references the disposed tab after clear.
+        // Clears the lookup and drops the active tab reference.
         m_locationToEntry.Clear();
+        m_activeEntry = null;
         base.clear();
     }
 
