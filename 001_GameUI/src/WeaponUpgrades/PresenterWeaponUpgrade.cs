@@ -372,6 +372,7 @@ namespace WeaponUpgrades
         public void dispose()
         {
             PlayerInfo.Get.storehouse.removeListener(onStorehouseChange);
+            m_weaponsScheduledToBuy.Clear();
 
             if (m_renderingSystem != null)
             {
