@@ -130,14 +130,14 @@ namespace WeaponUpgrades
 				float currentTime = Time.realtimeSinceStartup;
 
 				// After the slide, the old display is released and the new one is placed at the
-				// origin; this also runs when the new weapon is null, which needs m_weaponDisplay
-				// to be set.
+				// origin; this also runs when the new weapon is null, in which case only the old
+				// display is released.
 				if (currentTime > m_weaponChangeStart + m_weaponChangeDuration)
 				{
 					m_oldWeaponDisplay.dispose();
 					m_oldWeaponDisplay = null;
 
-					m_weaponDisplay.position = Vector3.zero;
+					if (m_weaponDisplay != null) m_weaponDisplay.position = Vector3.zero;
 				}
 				else
 				{
@@ -152,11 +152,11 @@ namespace WeaponUpgrades
 					m_oldWeaponDisplay.wrapperPosition = Vector3.left * toSide * progressAnim;
 					// Equals toSide * (1 - progressAnim), so the new weapon starts 3 units to the
 					// side and ends at 0.
-					m_weaponDisplay.wrapperPosition = Vector3.right * (toSide + (-toSide) * progressAnim);
+					if (m_weaponDisplay != null) m_weaponDisplay.wrapperPosition = Vector3.right * (toSide + (-toSide) * progressAnim);
 				}
 			}
 
-			if (m_weaponDragEndTime != null)
+			if (m_weaponDragEndTime != null && m_weaponDisplay != null)
 			{
 				var now = Time.realtimeSinceStartup;
 				// After a drag, the weapon slerps back to identity over m_weaponDragEnableTime
