@@ -574,13 +574,13 @@ namespace WeaponUpgrades
 				activateInitialRegionButton();
 			}
 
-			// This step only marks the stats dirty. The stats step above has already run in this
-			// pass, so the red requirement bars are redrawn in a later commit pass, not in this
-			// one.
+			// The stats step above has already run in this pass, so the stats are refreshed here
+			// again to redraw the red requirement bars in this same pass.
 			if (m_dirtyRequirementToMeet)
 			{
 				m_dirtyRequirementToMeet = false;
-				m_dirtyPrimaryStats = true;
+				m_dirtyPrimaryStats = false;
+				refreshPrimaryStats();
 			}
 
 			if (m_dirtyIconWait)
@@ -716,7 +716,7 @@ namespace WeaponUpgrades
 		/// </summary>
 		private Locations.Region getCurrentRegion()
 		{		
-			if (m_regionsList != null && m_regionsList.Count > 0)
+			if (m_regionsList != null && m_regionsList.Count > 0 && m_regionButtonsDictionary != null)
 			{
 				foreach(KeyValuePair<UGUI_RegionChooseButton, Locations.Region> entry in m_regionButtonsDictionary)
 				{
