@@ -155,8 +155,8 @@ namespace WeaponUpgrades
 
         public float damage(Ammo ammo, ShootingTarget target, float distance, Animals.Animal animal)
         {
-            // A null ammo is only logged. The ammo.damageMod lookup below still requires a
-            // non-null ammo.
+            // A null ammo is only logged. The ammo.damageMod lookup below is skipped for a
+            // null ammo.
             if (ammo == null)
                 Log.Warning("ammo is null!");
 
@@ -174,7 +174,7 @@ namespace WeaponUpgrades
             result *= Utils.MapRange(distance, rangeInfo.range.Min, rangeInfo.range.Max, 1f, rangeInfo.rangeMaxFactor);
 
             float damageMod;
-            if (ammo.damageMod.TryGetValue(target, out damageMod))
+            if (ammo != null && ammo.damageMod.TryGetValue(target, out damageMod))
                 result *= damageMod;
 
             // The perk bonus is a fraction added to 1. A bonus of 0.2 multiplies damage by 1.2.
