@@ -117,7 +117,10 @@ namespace WeaponUpgrades
                 Log.Error("Missing WeaponUpgrade pivot inside weapon " + m_weapon.Name);
             }
             // The pivot is read in world space before the model is reparented.
-            m_pivot = pivot.transform.position;
+            else
+            {
+                m_pivot = pivot.transform.position;
+            }
 
             // With worldPositionStays false the prefab keeps its local offset, which is taken as
             // the final position.
