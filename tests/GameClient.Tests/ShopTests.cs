@@ -97,6 +97,25 @@ namespace GameClient.Tests
 			}
 		}
 
+		// A weapon's buy tapped while the connection is dropped is lost; after the refresh it is bought.
+		[Fact]
+		public void AWeaponBuyLostWithTheDroppedConnectionIsSentAgainAfterTheRefresh()
+		{
+			using (var session = new ServerSession())
+			{
+				session.worldMap();
+				tap(session, "buttonShop", "buttonNext");
+				screenWhen(session, screen => screen.Contains("buttonBuyGold/button"));
+				session.server("drop");
+				screenWhen(session, screen => screen.Contains("buttonRefresh"));
+				tap(session, "buttonBuyGold/button", "buttonRefresh");
+				screenWhen(session, screen => screen.Contains("states: House > ChooseRegion\n") && screen.Contains("usernameText: \"Jack"));
+				tap(session, "buttonShop", "buttonNext", "buttonBuyGold/button");
+
+				Assert.Contains("goldText: \"30\"", screenWhen(session, screen => screen.Contains("goldText: \"30\"")));
+			}
+		}
+
 		// The new player's subscription has a day's gold waiting.
 		[Fact]
 		public void AGoldPackStartedByThePlayerEndsUnpaidAndTheSubscriptionsDailyGoldIsCollected()

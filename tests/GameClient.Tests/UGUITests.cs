@@ -49,5 +49,22 @@ namespace GameClient.Tests
 			manager.m_events_manager.processEvents();
 			Assert.Equal("down", button.window_state);
 		}
+
+		[Fact]
+		public void ARelativeLayoutPlacesARightAlignedChildByItsClampedWidth()
+		{
+			var layout = new UGUI_RelativeLayout { width = 200, height = 100 };
+			UGUI_Manager.instance.addWindow(layout);
+			var child = new UGUI_Component { width = 150, height = 20, max_width = 60 };
+			layout.addChild(child);
+			layout.addRule(child, new UGUI_RelativeLayout.RuleDescription { h_rule = UGUI_Component.EPositioning.eRight, v_rule = UGUI_Component.EPositioning.eTop });
+
+			layout.commitProperties();
+			layout.measure();
+			layout.updateDisplayList(200, 100);
+
+			Assert.Equal(60, child.width);
+			Assert.Equal(140, child.x);
+		}
 	}
 }
