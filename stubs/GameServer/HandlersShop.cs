@@ -1,7 +1,7 @@
-// The game server's stand-in: the shop's requests (issue 15): buying an item of the shop with gold or
+// The game server's stand-in: the shop's requests: buying an item of the shop with gold or
 // silver and what a bought item gives (a chest is opened into the mailbox, a licence's unlock item
 // opens its licence, with the licences' tutorial the first time), a perk attached to a weapon, the offerpacks, and the store's HTTP paths: the gold packs, a
-// transaction opened for a store product, and its receipt, which gives the product once paid. Issue 22:
+// transaction opened for a store product, and its receipt, which gives the product once paid; also
 // a weapon joined from its parts, a weapon's infinite ammo replenished, a location's ticket used, the
 // subscription's daily gold collected.
 using System.Collections.Generic;

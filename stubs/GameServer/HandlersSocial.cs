@@ -1,4 +1,4 @@
-// The game server's stand-in: the social requests (issue 17): the player's album, the chosen name, the
+// The game server's stand-in: the social requests: the player's album, the chosen name, the
 // chat's tokens and its JSON-RPC path (poll, post, report), gifts, friends and the mailbox's delete.
 // The other players are data.json's hunters; one of them answers the player's chat line, and a hunter
 // given a gift gives one back by mail, each only in answer to what the player did.

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace GameClient.Tests
 {
-	// Issue 18's jobs against the game server's stand-in, as their user runs them (see ServerSession):
+	// The settings and tools jobs against the game server's stand-in, as their user runs them (see ServerSession):
 	// the game settings, the tutorial, the silent connection and the debug tools.
 	[Collection("one game")]
 	public class SettingsAndToolsTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace GameClient.Tests
 {
-	// The shop, weapons and purchases (issue 15), each job played from the start against the game
+	// The shop, weapons and purchases, each job played from the start against the game
 	// server's stand-in (see ServerSession).
 	[Collection("one game")]
 	public class ShopTests

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace GameClient.Tests
 {
-	// Issue 17's jobs as their user plays them against the game server's stand-in (see ServerSession):
+	// The social jobs as their user plays them against the game server's stand-in (see ServerSession):
 	// the chat, gifts and friends, the mail a gift brings, the server's notices, the player's profile.
 	[Collection("one game")]
 	public class SocialTests
