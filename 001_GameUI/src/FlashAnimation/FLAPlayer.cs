@@ -150,9 +150,9 @@ namespace FlashAnimation
       this.applyMatrix(Matrix4x4.TRS(new Vector3(this.m_position.x, this.m_position.y, 0f), Quaternion.identity, s));
       // This path is used only to label the nesting in bitmap log messages.
       this.m_currentSymbolInstance = "MOVIE";
-      foreach (FLALayer fLALayer in this.m_movie.timeline.layers)
+      foreach (FLALayer layer in this.m_movie.timeline.layers)
       {
-        this.renderLayer(this.m_currentFrame, fLALayer);
+        this.renderLayer(this.m_currentFrame, layer);
       }
       this.popMatrix();
       // Every push must be matched by a pop, so after a full render only the base GUI.matrix is
@@ -223,12 +223,12 @@ namespace FlashAnimation
       {
         return;
       }
-      int num = this.findFrameIndex(layer, frame);
-      if (num < 0)
+      int frameIndex = this.findFrameIndex(layer, frame);
+      if (frameIndex < 0)
       {
         return;
       }
-      FLAFrame fLAFrame = layer.frames[num];
+      FLAFrame fLAFrame = layer.frames[frameIndex];
       // Nested symbols see time relative to the start of this keyframe.
       float frame2 = frame - (float) fLAFrame.index;
       FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(fLAFrame.elements);
@@ -237,23 +237,23 @@ namespace FlashAnimation
         return;
       }
       this.pushMatrix();
-      this.applyMatrix(this.calculateMatrixForLayer(layer, num, frame));
+      this.applyMatrix(this.calculateMatrixForLayer(layer, frameIndex, frame));
       Color color = GUI.color;
-      this.applyColor(this.calculateColorForLayer(layer, num, frame));
-      FLASymbolInstance fLASymbolInstance = firstElementInstance as FLASymbolInstance;
-      FLABitmapInstance fLABitmapInstance = firstElementInstance as FLABitmapInstance;
-      FLAStaticText fLAStaticText = firstElementInstance as FLAStaticText;
-      if (fLASymbolInstance != null)
+      this.applyColor(this.calculateColorForLayer(layer, frameIndex, frame));
+      FLASymbolInstance symbolInstance = firstElementInstance as FLASymbolInstance;
+      FLABitmapInstance bitmapInstance = firstElementInstance as FLABitmapInstance;
+      FLAStaticText textInstance = firstElementInstance as FLAStaticText;
+      if (symbolInstance != null)
       {
-        this.renderSymbolInstance(fLASymbolInstance, frame2);
+        this.renderSymbolInstance(symbolInstance, frame2);
       }
-      else if (fLABitmapInstance != null)
+      else if (bitmapInstance != null)
       {
-        this.renderBitmapInstance(fLABitmapInstance, frame2);
+        this.renderBitmapInstance(bitmapInstance, frame2);
       }
-      else if (fLAStaticText != null)
+      else if (textInstance != null)
       {
-        this.renderTextInstance(fLAStaticText, frame2);
+        this.renderTextInstance(textInstance, frame2);
       }
       GUI.color = color;
       this.popMatrix();
@@ -265,13 +265,13 @@ namespace FlashAnimation
     /// </summary>
     private int findFrameIndex(FLALayer layer, float frame)
     {
-      int num = (int) frame;
+      int wholeFrame = (int) frame;
       for (int i = 0; i < layer.frames.Count; i++)
       {
-        if (layer.frames[i].index <= num)
+        if (layer.frames[i].index <= wholeFrame)
         {
-          int num2 = num - layer.frames[i].index;
-          if (layer.frames[i].duration == 0 || layer.frames[i].duration > num2)
+          int offset = wholeFrame - layer.frames[i].index;
+          if (layer.frames[i].duration == 0 || layer.frames[i].duration > offset)
           {
             return i;
           }
@@ -334,21 +334,21 @@ namespace FlashAnimation
 
     private Matrix4x4 buildMatrixFromFrameTransformation(FLAFrameTransformation m)
     {
-      Matrix4x4 identity = Matrix4x4.identity;
+      Matrix4x4 matrix = Matrix4x4.identity;
       // Degrees are turned to radians and negated, so a positive angle turns the opposite way in
       // GUI space.
       float f = -m.matrix.rotation * 0.0174532924f;
-      float num = Mathf.Cos(f);
-      float num2 = Mathf.Sin(f);
-      identity.SetRow(0, new Vector4(m.matrix.scale.x * num, m.matrix.scale.x * -num2, 0f, m.matrix.translation.x));
-      identity.SetRow(1, new Vector4(m.matrix.scale.y * num2, m.matrix.scale.y * num, 0f, m.matrix.translation.y));
-      Matrix4x4 matrix4x = Matrix4x4.identity;
-      matrix4x.SetRow(0, new Vector4(1f, 0f, 0f, -m.transformationPoint.x));
-      matrix4x.SetRow(1, new Vector4(0f, 1f, 0f, -m.transformationPoint.y));
+      float cos = Mathf.Cos(f);
+      float sin = Mathf.Sin(f);
+      matrix.SetRow(0, new Vector4(m.matrix.scale.x * cos, m.matrix.scale.x * -sin, 0f, m.matrix.translation.x));
+      matrix.SetRow(1, new Vector4(m.matrix.scale.y * sin, m.matrix.scale.y * cos, 0f, m.matrix.translation.y));
+      Matrix4x4 toPivot = Matrix4x4.identity;
+      toPivot.SetRow(0, new Vector4(1f, 0f, 0f, -m.transformationPoint.x));
+      toPivot.SetRow(1, new Vector4(0f, 1f, 0f, -m.transformationPoint.y));
       // The pivot is subtracted before scale and rotation, so the element turns about its
       // transformation point. The stored translation is applied after that.
-      identity *= matrix4x;
-      return identity;
+      matrix *= toPivot;
+      return matrix;
     }
 
     /// <summary>
@@ -388,28 +388,28 @@ namespace FlashAnimation
 
     private FLAFrameTransformation getFrameTransformation(FLAFrame frame)
     {
-      FLAFrameTransformation fLAFrameTransformation = new FLAFrameTransformation();
+      FLAFrameTransformation transformation = new FLAFrameTransformation();
       FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(frame.elements);
       if (firstElementInstance != null)
       {
-        fLAFrameTransformation.matrix.rotation = firstElementInstance.ft.matrix.rotation;
-        fLAFrameTransformation.matrix.scale = firstElementInstance.ft.matrix.scale;
-        fLAFrameTransformation.matrix.translation = firstElementInstance.ft.matrix.translation;
-        fLAFrameTransformation.transformationPoint = firstElementInstance.ft.transformationPoint;
-        fLAFrameTransformation.center = firstElementInstance.ft.center;
+        transformation.matrix.rotation = firstElementInstance.ft.matrix.rotation;
+        transformation.matrix.scale = firstElementInstance.ft.matrix.scale;
+        transformation.matrix.translation = firstElementInstance.ft.matrix.translation;
+        transformation.transformationPoint = firstElementInstance.ft.transformationPoint;
+        transformation.center = firstElementInstance.ft.center;
       }
-      return fLAFrameTransformation;
+      return transformation;
     }
 
     private FLAColor getFrameColor(FLAFrame frame)
     {
-      FLAColor fLAColor = new FLAColor();
+      FLAColor color = new FLAColor();
       FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(frame.elements);
       if (firstElementInstance != null)
       {
-        fLAColor.alphaMultiplier = firstElementInstance.color.alphaMultiplier;
+        color.alphaMultiplier = firstElementInstance.color.alphaMultiplier;
       }
-      return fLAColor;
+      return color;
     }
 
     /// <summary>
@@ -420,15 +420,15 @@ namespace FlashAnimation
     {
       for (int i = 0; i < elements.Count; i++)
       {
-        FLAElementGroup fLAElementGroup = elements[i] as FLAElementGroup;
-        if (fLAElementGroup != null)
+        FLAElementGroup group = elements[i] as FLAElementGroup;
+        if (group != null)
         {
-          return this.getFirstElementInstance(fLAElementGroup.members);
+          return this.getFirstElementInstance(group.members);
         }
-        FLAElementWithTransformation fLAElementWithTransformation = elements[i] as FLAElementWithTransformation;
-        if (fLAElementWithTransformation != null)
+        FLAElementWithTransformation element = elements[i] as FLAElementWithTransformation;
+        if (element != null)
         {
-          return fLAElementWithTransformation;
+          return element;
         }
       }
       return null;
@@ -464,9 +464,9 @@ namespace FlashAnimation
         // symbol's path.
         string currentSymbolInstance = this.m_currentSymbolInstance;
         this.m_currentSymbolInstance = this.m_currentSymbolInstance + "/" + symbolInstance.libraryItemName;
-        foreach (FLALayer fLALayer in fLASymbol.timeline.layers)
+        foreach (FLALayer layer in fLASymbol.timeline.layers)
         {
-          this.renderLayer(num, fLALayer);
+          this.renderLayer(num, layer);
         }
         this.m_currentSymbolInstance = currentSymbolInstance;
         break;
