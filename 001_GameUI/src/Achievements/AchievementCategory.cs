@@ -68,15 +68,15 @@ namespace Achievements
         /// </summary>
         public int countRewards()
         {
-            int num = 0;
-            foreach (bool flag in this.rewardsClaimed.Values)
+            int claimed = 0;
+            foreach (bool isClaimed in this.rewardsClaimed.Values)
             {
-                if (flag)
+                if (isClaimed)
                 {
-                    num++;
+                    claimed++;
                 }
             }
-            return (this.accomplished.Count - num);
+            return (this.accomplished.Count - claimed);
         }
 
         public void calculateProgress(out int accomplishedTasks, out int totalTasks)

@@ -307,16 +307,16 @@ namespace GameStates
 		//---------------------------------------------------------------------
 		private int collectAmountOfRewardFromTasks(List<Task> tasks, Item item, bool onlySuccess)
 		{
-			int num = 0;
+			int amount = 0;
 			for (int i = 0; i < tasks.Count; i++)
 			{
 				// When onlySuccess is false, rewards from every task count, whatever its state.
 				if (!onlySuccess || tasks[i].state == EnumTypes.MissionNodeState.ACCOMPLISHED)
 				{
-					num += AnimalsUtils.getAmountOfRewards(tasks[i].rewards, item);
+					amount += AnimalsUtils.getAmountOfRewards(tasks[i].rewards, item);
 				}
 			}
-			return num;
+			return amount;
 		}
 
 		//---------------------------------------------------------------------

@@ -65,13 +65,13 @@ namespace GameStates
 		{
 			view = new ViewHuntedAnimal(onUserAction, m_startParameter.species.Name);
 			// Sorts a copy so the caller's list keeps its order.
-			List<HuntedAnimalForSummary> list = new List<HuntedAnimalForSummary>(m_startParameter.animals);
-			list.Sort(sortComparator);
-			List<ViewHuntedAnimal.AnimalDescription> list2 = new List<ViewHuntedAnimal.AnimalDescription>();
-			foreach (HuntedAnimalForSummary item in list)
+			List<HuntedAnimalForSummary> sorted = new List<HuntedAnimalForSummary>(m_startParameter.animals);
+			sorted.Sort(sortComparator);
+			List<ViewHuntedAnimal.AnimalDescription> descriptions = new List<ViewHuntedAnimal.AnimalDescription>();
+			foreach (HuntedAnimalForSummary item in sorted)
 			{
 				Animal animal = item.description.animal;
-				list2.Add(new ViewHuntedAnimal.AnimalDescription
+				descriptions.Add(new ViewHuntedAnimal.AnimalDescription
 				{
 					animal = animal,
 					isBoss = animal.isBoss,
@@ -87,7 +87,7 @@ namespace GameStates
 					recordMonth = RankingUtils.getNumForCurrentMonth()
 				});
 			}
-			view.setAnimals(list2);
+			view.setAnimals(descriptions);
 		}
 
 		private void disposeUI()
@@ -178,30 +178,30 @@ namespace GameStates
 		/// </summary>
 		private int sortComparator(HuntedAnimalForSummary x, HuntedAnimalForSummary y)
 		{
-			EBadge? eBadge = AnimalsUtils.calculateBadge(x);
-			EBadge? eBadge2 = AnimalsUtils.calculateBadge(y);
+			EBadge? badgeX = AnimalsUtils.calculateBadge(x);
+			EBadge? badgeY = AnimalsUtils.calculateBadge(y);
 			// Math.Sign keeps the result to -1, 0 or 1 whatever the size of the point gap.
-			int a = Math.Sign(y.description.points - x.description.points);
-			if (!eBadge2.HasValue && !eBadge.HasValue)
+			int pointsOrder = Math.Sign(y.description.points - x.description.points);
+			if (!badgeY.HasValue && !badgeX.HasValue)
 			{
-				return a;
+				return pointsOrder;
 			}
-			if (!eBadge.HasValue)
+			if (!badgeX.HasValue)
 			{
 				return 1;
 			}
-			if (!eBadge2.HasValue)
+			if (!badgeY.HasValue)
 			{
 				return -1;
 			}
 			// Subtracts the enum values, so the ordering follows the declared order of EBadge.
-			int num = eBadge2.Value - eBadge.Value;
-			if (num != 0)
+			int badgeOrder = badgeY.Value - badgeX.Value;
+			if (badgeOrder != 0)
 			{
-				Log.Info("compared " + eBadge2.Value + " vs " + eBadge.Value + " -> " + num);
-				return num;
+				Log.Info("compared " + badgeY.Value + " vs " + badgeX.Value + " -> " + badgeOrder);
+				return badgeOrder;
 			}
-			return a;
+			return pointsOrder;
 		}
 	}
 }

@@ -92,10 +92,10 @@ namespace GameUI {
 			// thank-you labels return only when a promotion property is set again.
 			if (m_dirtyPromotion) {
 				m_dirtyPromotion = false;
-				bool flag = !activePromotion || (getPromotionSecondsLeft(UnityEngine.Time.realtimeSinceStartup) <= 0f);
-				m_label_thanks_description.visible = flag;
-				m_label_thanks_title.visible = flag;
-				m_promotion_clock.visible = !flag;
+				bool promotionOver = !activePromotion || (getPromotionSecondsLeft(UnityEngine.Time.realtimeSinceStartup) <= 0f);
+				m_label_thanks_description.visible = promotionOver;
+				m_label_thanks_title.visible = promotionOver;
+				m_promotion_clock.visible = !promotionOver;
 			}
 		}
 

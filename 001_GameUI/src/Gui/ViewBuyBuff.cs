@@ -82,15 +82,15 @@ namespace Gui
 
 		public void refresh()
 		{
-			uint num = ((m_buff != null) ? ((uint)Model.PlayerInfo.Get.ownedCount(m_buff)) : 0u);
+			uint owned = ((m_buff != null) ? ((uint)Model.PlayerInfo.Get.ownedCount(m_buff)) : 0u);
 			// With no buff the count is 0 and the limit is 10, so an empty slot shows "0/10".
 			uint limit = ((m_buff == null) ? 10u : Items.ShopItem.findByItem(m_buff).limit);
-			setupAmount(num, limit);
+			setupAmount(owned, limit);
 			if (m_buyButton != null)
 			{
 				// The buy button hides once the owned count reaches the limit. For example, at 5/5
 				// it hides and at 4/5 it shows.
-				m_buyButton.visible = num < limit;
+				m_buyButton.visible = owned < limit;
 			}
 		}
 

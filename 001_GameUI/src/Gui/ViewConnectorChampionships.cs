@@ -53,14 +53,14 @@ namespace Gui
 			int nowUTS = BasicTypes.TimeStamp.getNowUTS();
 			// Seconds since the data was refreshed, e.g. refreshed at 1000, now 1030, start 20
 			// gives -10: already started.
-			int num = nowUTS - this.m_refreshLocalTimestamp;
-			int num2 = this.m_secondsToStart - num;
-			int num3 = this.m_secondsToFinish - num;
-			if (num2 > 0)
+			int secondsSinceRefresh = nowUTS - this.m_refreshLocalTimestamp;
+			int secondsToStart = this.m_secondsToStart - secondsSinceRefresh;
+			int secondsToFinish = this.m_secondsToFinish - secondsSinceRefresh;
+			if (secondsToStart > 0)
 			{
 				this.timeLeft.text = Model.Common.GetText("championship.clock.before", null);
 			}
-			else if (num3 > 0)
+			else if (secondsToFinish > 0)
 			{
 				this.timeLeft.text = Model.Common.GetText("championship.clock.to.finish", null);
 			}

@@ -36,9 +36,9 @@ namespace Gui
 		{
 			this.m_callback = callback;
 			this.m_playerRecord = playerRecord;
-			bool flag = playerRecord.playerProfile != null;
-			this.profileComponent.setHasPlayerProfile(flag);
-			if (flag)
+			bool hasProfile = playerRecord.playerProfile != null;
+			this.profileComponent.setHasPlayerProfile(hasProfile);
+			if (hasProfile)
 			{
 				this.profileComponent.load(playerRecord.playerProfile);
 			}

@@ -24,21 +24,21 @@ namespace Gui
 		/// </summary>
 		public void setItemRef(Items.ItemRef itemRef, bool animate)
 		{
-			bool flag = false;
+			bool changed = false;
 			string text = itemRef.Amount.ToString();
 			if (this.amount.text != text)
 			{
-				flag = true;
+				changed = true;
 			}
 			// Compares references, so an equal path held in a different string object also counts
 			// as a change.
 			if (!object.ReferenceEquals(this.prizeImage.path, itemRef.Item.getPathToMainIcon()))
 			{
-				flag = true;
+				changed = true;
 			}
 			this.amount.text = text;
 			this.prizeImage.path = itemRef.Item.getPathToMainIcon();
-			if (flag || animate)
+			if (changed || animate)
 			{
 				this.startAnimation();
 			}

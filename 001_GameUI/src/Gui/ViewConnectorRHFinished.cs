@@ -52,14 +52,14 @@ namespace Gui
 			}
 			else if (this.m_animationState < this.accomplishments.Length)
 			{
-				float num = Time.realtimeSinceStartup - this.m_startTime;
-				if (num > 0.2f)
+				float elapsed = Time.realtimeSinceStartup - this.m_startTime;
+				if (elapsed > 0.2f)
 				{
 					this.accomplishments[this.m_animationState].injectedInstance.GetComponent<ViewConnectorRHAccomplishment>().playAnimation();
 					this.m_animationState++;
 					// Advances by the measured gap, so each delay counts from the previous trigger
 					// frame.
-					this.m_startTime += num;
+					this.m_startTime += elapsed;
 				}
 			}
 		}

@@ -43,9 +43,9 @@ namespace Gui
 		{
 			this.m_callback = callback;
 			this.m_playerRecord = playerRecord;
-			bool flag = playerRecord.playerProfile != null;
-			this.profileComponent.setHasPlayerProfile(flag);
-			if (flag)
+			bool hasProfile = playerRecord.playerProfile != null;
+			this.profileComponent.setHasPlayerProfile(hasProfile);
+			if (hasProfile)
 			{
 				this.profileComponent.load(playerRecord.playerProfile);
 			}
@@ -62,12 +62,12 @@ namespace Gui
 			this.position.text = playerRecord.position;
 			this.score.text = playerRecord.points;
 			this.scoreLab.text = Model.Common.GetText("score.pts.name", null);
-			Text[] array = this.speciesScore;
+			Text[] texts = this.speciesScore;
 			// All columns start at "0", so species the player has no record for show zero instead
 			// of a previous row's value.
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < texts.Length; i++)
 			{
-				Text text = array[i];
+				Text text = texts[i];
 				text.text = "0";
 			}
 			using (System.Collections.Generic.List<ViewSpeciesChampionships.PlayerRecord.Animal>.Enumerator enumerator = playerRecord.animals.GetEnumerator())
@@ -75,14 +75,14 @@ namespace Gui
 				while (enumerator.MoveNext())
 				{
 					ViewSpeciesChampionships.PlayerRecord.Animal animal = enumerator.Current;
-					int num = species.IndexOf(animal.species);
+					int column = species.IndexOf(animal.species);
 					// Points show with two decimals, e.g. 12.5 becomes "12.50".
-					this.speciesScore[num].text = animal.points.ToString("0.00");
-					this.speciesButtons[num].onClick.RemoveAllListeners();
+					this.speciesScore[column].text = animal.points.ToString("0.00");
+					this.speciesButtons[column].onClick.RemoveAllListeners();
 					// Captured per animal so each tooltip keeps its own data; a null description
 					// gives no tooltip.
 					HuntingInfo.HuntedAnimalInfo animalHuntingPointsSlot = animal.huntedAnimalForSummary.description;
-					this.animalPointsToolTip[num].createTooltip = delegate
+					this.animalPointsToolTip[column].createTooltip = delegate
 					{
 						if (animalHuntingPointsSlot != null)
 						{
@@ -93,18 +93,18 @@ namespace Gui
 					// Captured in a local so each click passes its own animal, not the last one in
 					// the loop.
 					HuntingInfo.HuntedAnimalForSummary hafs = animal.huntedAnimalForSummary;
-					this.animalPointsToolTip[num].onClick.RemoveAllListeners();
-					this.animalPointsToolTip[num].onClick.AddListener(delegate
+					this.animalPointsToolTip[column].onClick.RemoveAllListeners();
+					this.animalPointsToolTip[column].onClick.AddListener(delegate
 					{
 						this.speciesClick(hafs);
 					});
 				}
 			}
-			array = this.speciesScoreLab;
-			for (int i = 0; i < array.Length; i++)
+			texts = this.speciesScoreLab;
+			for (int i = 0; i < texts.Length; i++)
 			{
-				Text text2 = array[i];
-				text2.text = Model.Common.GetText("score.pts.name", null);
+				Text scoreLabel = texts[i];
+				scoreLabel.text = Model.Common.GetText("score.pts.name", null);
 			}
 			this.playerBtn.onClick.RemoveAllListeners();
 			this.prizesBtn.onClick.RemoveAllListeners();

@@ -168,11 +168,11 @@ namespace Gui
 			Debug.Log(buff);
 			// A view that is not in the list sets the index to buffs.Length, which reads as "none
 			// selected".
-			int num = Array.IndexOf(buffs, buff);
-			if (num >= 0)
+			int index = Array.IndexOf(buffs, buff);
+			if (index >= 0)
 			{
-				Debug.Log("changing buff to: " + num);
-				m_buffIdx = num;
+				Debug.Log("changing buff to: " + index);
+				m_buffIdx = index;
 			}
 			else
 			{

@@ -44,8 +44,8 @@ namespace Gui
                 }
 
                 //populate anims
-                int num = Math.Min(m_animalDescriptions.Count, animals.Length);
-                for (int i = 0; i < num; i++)
+                int shownCount = Math.Min(m_animalDescriptions.Count, animals.Length);
+                for (int i = 0; i < shownCount; i++)
                 {
                     animals[i].visible = true;
                     animals[i].amount = m_animalDescriptions[i].counter;

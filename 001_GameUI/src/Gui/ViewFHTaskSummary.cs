@@ -18,12 +18,12 @@ namespace Gui
 		public ViewFHTaskSummary(ViewConnectorFHTaskSummary vct) : base(vct)
 		{
 			this.m_prizesSlots = new ViewFHPrizeSlot[this.connector.prizes.Length];
-			int num = 0;
+			int slot = 0;
 			InjectPrefab[] prizes = this.connector.prizes;
 			for (int i = 0; i < prizes.Length; i++)
 			{
 				InjectPrefab injectPrefab = prizes[i];
-				this.m_prizesSlots[num++] = new ViewFHPrizeSlot(injectPrefab.injectedInstance.GetComponent<ViewConnectorFHPrizeSlot>());
+				this.m_prizesSlots[slot++] = new ViewFHPrizeSlot(injectPrefab.injectedInstance.GetComponent<ViewConnectorFHPrizeSlot>());
 			}
 		}
 
@@ -135,16 +135,16 @@ namespace Gui
 		/// </summary>
 		private void renderPrizes(bool success)
 		{
-			int num = this.connector.prizes.Length;
-			int num2 = Mathf.Min(this.m_rewards.Count, num);
+			int slotCount = this.connector.prizes.Length;
+			int shownCount = Mathf.Min(this.m_rewards.Count, slotCount);
 			int i;
-			for (i = 0; i < num2; i++)
+			for (i = 0; i < shownCount; i++)
 			{
 				this.m_prizesSlots[i].setItemRef(this.m_rewards[i], success);
 				this.m_prizesSlots[i].setTooltip(this.m_rewards[i].Item.Name);
 				this.m_prizesSlots[i].visible = true;
 			}
-			for (int j = i; j < num; j++)
+			for (int j = i; j < slotCount; j++)
 			{
 				this.m_prizesSlots[j].visible = false;
 			}

@@ -16,9 +16,9 @@ namespace Gui
 
 		public ViewFinishInfoSuccess(string prefabPath, GuiUtils.SortLayer sortLayer = GuiUtils.SortLayer.MAIN, Transform parentTransform = null) : base(prefabPath, sortLayer, parentTransform)
 		{
-			int num = this.connector.rewardsSlots.Length;
-			this.m_prizesSlots = new ViewPrizeSlot[num];
-			for (int i = 0; i < num; i++)
+			int slotCount = this.connector.rewardsSlots.Length;
+			this.m_prizesSlots = new ViewPrizeSlot[slotCount];
+			for (int i = 0; i < slotCount; i++)
 			{
 				this.m_prizesSlots[i] = new ViewPrizeSlot(this.connector.rewardsSlots[i].injectedInstance.GetComponent<ViewConnectorPrizeSlot>());
 			}
@@ -49,14 +49,14 @@ namespace Gui
 		/// </summary>
 		private void setupRewards()
 		{
-			int num = this.connector.rewardsSlots.Length;
-			int num2 = Mathf.Min(this.m_rewards.Count, num);
+			int slotCount = this.connector.rewardsSlots.Length;
+			int filledCount = Mathf.Min(this.m_rewards.Count, slotCount);
 			int i;
-			for (i = 0; i < num2; i++)
+			for (i = 0; i < filledCount; i++)
 			{
 				this.m_prizesSlots[i].itemRef = this.m_rewards[i];
 			}
-			for (int j = i; j < num; j++)
+			for (int j = i; j < slotCount; j++)
 			{
 				this.m_prizesSlots[j].visible = false;
 			}

@@ -78,16 +78,16 @@ namespace Gui
 		public void refresh()
 		{
 			// With no lure the count is 0 and the limit is 10, in the same way as ViewBuyBuff.
-			uint num = ((m_buff == null) ? 0u : ((uint)PlayerInfo.Get.ownedCount(m_buff)));
+			uint owned = ((m_buff == null) ? 0u : ((uint)PlayerInfo.Get.ownedCount(m_buff)));
 			uint limit = ((m_buff == null) ? 10u : ShopItem.findByItem(m_buff).limit);
-			connector.amount.text = num + "/" + limit;
-			connector.amount.color = ColorsHelper.amountColor(num, limit);
+			connector.amount.text = owned + "/" + limit;
+			connector.amount.color = ColorsHelper.amountColor(owned, limit);
 			// The buy button shows below the limit. The max panel shows only at exactly the limit,
 			// so a count above the limit shows neither.
-			bool active = !(num >= limit);
-			bool active2 = num == limit;
-			connector.button.gameObject.SetActive(active);
-			connector.maxPanel.gameObject.SetActive(active2);
+			bool showButton = !(owned >= limit);
+			bool showMaxPanel = owned == limit;
+			connector.button.gameObject.SetActive(showButton);
+			connector.maxPanel.gameObject.SetActive(showMaxPanel);
 			// This reads m_buff and affectedSpecies[0] with no null check, so a lure with at least
 			// one affected species has to be assigned.
 			connector.tooltip.createTooltip = createFHBuffTooltip(m_buff.Xmlid + ".name");

@@ -43,21 +43,21 @@ namespace Gui
 			// The difference is cast to int, which assumes order values that are close enough for
 			// the subtraction to stay in range.
 			list.Sort((EquipmentBuff x, EquipmentBuff y) => (int)(x.order - y.order));
-			int num = 0;
+			int slot = 0;
 			foreach (EquipmentBuff item in list)
 			{
-				buffs[num].buff = item;
-				buffs[num].visible = true;
+				buffs[slot].buff = item;
+				buffs[slot].visible = true;
 				// Stops once every slot has been filled; any further buffs are not shown.
-				if (++num == buffs.Length)
+				if (++slot == buffs.Length)
 				{
 					break;
 				}
 			}
 			// Any slot left without a buff is hidden.
-			for (; num < buffs.Length; num++)
+			for (; slot < buffs.Length; slot++)
 			{
-				buffs[num].visible = false;
+				buffs[slot].visible = false;
 			}
 		}
 

@@ -77,10 +77,10 @@ namespace Gui
     {
       // levelMaxExp of zero would throw; the result is capped at 99 so the bar never reads full,
       // e.g. 1000/1000 shows 99%.
-      int num = 100 * this.m_playerProfile.playerExp / this.m_playerProfile.levelMaxExp;
-      if (num >= 100)
-        num = 99;
-      return num;
+      int percent = 100 * this.m_playerProfile.playerExp / this.m_playerProfile.levelMaxExp;
+      if (percent >= 100)
+        percent = 99;
+      return percent;
     }
 
     private void setupNavitagion()

@@ -151,12 +151,12 @@ namespace Gui
 
 		public void setSelectedWeapon(Weapon selectedWeapon)
 		{
-			int num = m_weaponsList.IndexOf(selectedWeapon);
+			int index = m_weaponsList.IndexOf(selectedWeapon);
 			// A weapon that is not in the list is ignored and leaves the current selection
 			// unchanged.
-			if (num != -1)
+			if (index != -1)
 			{
-				m_weaponIdx = num;
+				m_weaponIdx = index;
 				connector.weaponScroll.goToTargetH(m_weaponIdx);
 				setupWeapon();
 			}

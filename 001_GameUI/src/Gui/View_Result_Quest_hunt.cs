@@ -31,9 +31,9 @@ namespace Gui
 		{
 			// One task summary view per injected task slot; the slot count comes from the prefab,
 			// not from the quest.
-			int num = connector.tasks.Length;
-			m_tasks = new ViewTaskSummary[num];
-			for (int i = 0; i < num; i++)
+			int slotCount = connector.tasks.Length;
+			m_tasks = new ViewTaskSummary[slotCount];
+			for (int i = 0; i < slotCount; i++)
 			{
 				m_tasks[i] = new ViewTaskSummary(connector.tasks[i].injectedInstance.GetComponent<ViewConnectorTaskSummary>());
 			}

@@ -57,12 +57,12 @@ namespace LHNetwork
 				return new WWW(text);
 			}
 			
-			WWWForm wWWForm = new WWWForm();
-			foreach (KeyValuePair<string, string> current in getFields())
+			WWWForm form = new WWWForm();
+			foreach (KeyValuePair<string, string> field in getFields())
 			{
-				wWWForm.AddField(current.Key, current.Value);
+				form.AddField(field.Key, field.Value);
 			}
-			return new WWW(this.url, wWWForm);
+			return new WWW(this.url, form);
 		}
 
 		public abstract Dictionary<string, string> getFields();

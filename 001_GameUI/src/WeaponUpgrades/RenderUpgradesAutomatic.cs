@@ -165,11 +165,11 @@ namespace WeaponUpgrades
 				// With eased progress e, the new model sits at x = ±3·(1−e) and the old one at x =
 				// ∓3·e. For e = 0.75 and scrolling left, the new model is at 0.75 and the old one
 				// at -2.25.
-				float num = (realtimeSinceStartup - m_weaponChangeStart) / m_weaponChangeDuration;
-				float num2 = (scrollWeaponToRight ? (-3f) : 3f);
-				float num3 = Easing.ease(Easing.EasingType.EASE_OUT, num, 1f);
-				m_oldWeaponDisplay.wrapperPosition = Vector3.left * num2 * num3 + yOffset;
-				m_weaponDisplay.wrapperPosition = Vector3.right * (num2 + -num2 * num3) + yOffset;
+				float progress = (realtimeSinceStartup - m_weaponChangeStart) / m_weaponChangeDuration;
+				float slideDistance = (scrollWeaponToRight ? (-3f) : 3f);
+				float eased = Easing.ease(Easing.EasingType.EASE_OUT, progress, 1f);
+				m_oldWeaponDisplay.wrapperPosition = Vector3.left * slideDistance * eased + yOffset;
+				m_weaponDisplay.wrapperPosition = Vector3.right * (slideDistance + -slideDistance * eased) + yOffset;
 			}
 		}
 
@@ -205,26 +205,26 @@ namespace WeaponUpgrades
 			{
 				m_rotation.x += delta.x * rotationSpeed;
 				float num = (float)Screen.width / 2f;
-				float num2 = (0f - delta.y) * rotationSpeed;
+				float roll = (0f - delta.y) * rotationSpeed;
 				// Roll scales with distance from screen centre. At width 1000 and xOffset 250, the
 				// factor is 0.5, sign-flipped because the point is left of centre. At the exact
 				// centre, there is no roll.
-				num2 *= Mathf.Abs((xOffset - num) / num);
+				roll *= Mathf.Abs((xOffset - num) / num);
 				if (xOffset < num)
 				{
-					num2 = 0f - num2;
+					roll = 0f - roll;
 				}
-				float num3 = Mathf.Repeat(m_rotation.x, 360f);
+				float yaw = Mathf.Repeat(m_rotation.x, 360f);
 				// Past 90–270 degrees of yaw the model faces away, so roll is inverted to follow
 				// the drag on screen.
-				if (num3 >= 90f && num3 <= 270f)
+				if (yaw >= 90f && yaw <= 270f)
 				{
-					num2 = 0f - num2;
+					roll = 0f - roll;
 				}
-				m_rotation.y += num2;
-				Quaternion quaternion = Quaternion.AngleAxis(m_rotation.x, -base.camera.transform.up);
-				Quaternion quaternion2 = Quaternion.AngleAxis(m_rotation.y, base.camera.transform.forward);
-				m_weaponDisplay.wrapperOutside.transform.rotation = quaternion * quaternion2;
+				m_rotation.y += roll;
+				Quaternion yawRotation = Quaternion.AngleAxis(m_rotation.x, -base.camera.transform.up);
+				Quaternion rollRotation = Quaternion.AngleAxis(m_rotation.y, base.camera.transform.forward);
+				m_weaponDisplay.wrapperOutside.transform.rotation = yawRotation * rollRotation;
 			}
 		}
 
@@ -252,14 +252,14 @@ namespace WeaponUpgrades
 			if (loaded)
 			{
 				// A zero input counts as zoom-in.
-				float num = ((zoomOut > 0f) ? 1f : (-1f));
+				float direction = ((zoomOut > 0f) ? 1f : (-1f));
 				// Reversing direction drops the leftover velocity so the motion does not keep
 				// going the old way.
-				if (num * m_lastZoomOutDirection == -1f)
+				if (direction * m_lastZoomOutDirection == -1f)
 				{
 					m_zoomChangeVelocity = 0f;
 				}
-				m_lastZoomOutDirection = num;
+				m_lastZoomOutDirection = direction;
 				float target = m_zoom + zoomOut * base.properties.ZoomChangeDistance;
 				// Clamped to 0.001–1 s so a zero or very long frame cannot stall or jump the
 				// smoothing.
