@@ -126,18 +126,18 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 
 			// Scope levels start at 1, so level n is stored at index n - 1 (level 5 at index 4).
 			Items.Scope[] array = new Items.Scope[5];
-			for (uint num = 1u; num <= 5u; num += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.scope." + num, string.Empty, string.Empty),
-					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/scopes/scope" + num + "/prefab",
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.scope." + level, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/scopes/scope" + level + "/prefab",
 					localExtraIconSubdir = "../",
 					Category = category2,
-					level = num,
+					level = level,
 					order = 4u
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
-				array[(int)(num - 1u)] = scope;
+				array[(int)(level - 1u)] = scope;
 			}
 
 			Items.Ammo ammo = new Items.Ammo {
@@ -151,14 +151,14 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 			// the weapon is already registered.
 			weapon.infiniteAmmo = ammo;
 
-			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.muzzle." + num2, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.muzzle." + level, string.Empty, string.Empty),
 					Category = category,
-					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/muzzles/Muzzle" + num2.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/muzzles/Muzzle" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num2,
+					level = level,
 					order = 6u
 				};
 				Items.Item.Dictionary[upgrade.Id] = upgrade;
@@ -166,25 +166,25 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 
 			// Barrel, magazine, lock and stock loops run from level 0 to 5, six items each, while
 			// muzzles and scopes run from 1 to 5.
-			for (uint num3 = 0u; num3 <= 5u; num3 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade2 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.barrel." + num3, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.barrel." + level, string.Empty, string.Empty),
 					Category = category3,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/barrels/prefab",
-					level = num3,
+					level = level,
 					order = 2u
 				};
 				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
 			}
 
-			for (uint num4 = 0u; num4 <= 5u; num4 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade3 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.magazine." + num4, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.magazine." + level, string.Empty, string.Empty),
 					Category = category4,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/magazines/prefab",
-					level = num4,
+					level = level,
 					order = 5u
 				};
 				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
@@ -193,36 +193,36 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 			// Lock upgrades are kept by level so a cap can be set afterwards; index equals level
 			// here because the loop starts at 0.
 			Items.Upgrade[] array2 = new Items.Upgrade[6];
-			for (uint num5 = 0u; num5 <= 5u; num5 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade4 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.lock." + num5, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.lock." + level, string.Empty, string.Empty),
 					Category = category5,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/locks/prefab",
 					localExtraIconSubdir = "../",
-					level = num5,
+					level = level,
 					order = 1u
 				};
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
-				array2[(int)num5] = upgrade4;
+				array2[(int)level] = upgrade4;
 			}
 			// Only the level 0 lock gets a maxLevel; the other locks keep whatever the type's
 			// default is.
 			array2[0].maxLevel = 4u;
 
 			Items.Upgrade[] array3 = new Items.Upgrade[6];
-			for (uint num6 = 0u; num6 <= 5u; num6 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade5 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.stock." + num6, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.stock." + level, string.Empty, string.Empty),
 					Category = category6,
-					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num6,
+					level = level,
 					order = 3u
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array3[(int)num6] = upgrade5;
+				array3[(int)level] = upgrade5;
 			}
 			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3 and 4 get 10000; level 5 is not
 			// assigned.

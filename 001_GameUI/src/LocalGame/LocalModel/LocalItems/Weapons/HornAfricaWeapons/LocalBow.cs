@@ -136,50 +136,50 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			// Links the arrow's shop entry back to the bow it is fired from.
 			item4.Related.Add(local1);
 			// Each category's loop makes five parts, levels 1 to 5, each with its own Id.
-			uint num1 = 1;
-			while (num1 <= 5)
+			uint camsLevel = 1;
+			while (camsLevel <= 5)
 			{
 				Upgrade upgrade1 = new Upgrade();
 				upgrade1.Id = nextId++;
-				upgrade1.Xmlid = localXmlid("item.upgrade.bow.1.cams." + num1.ToString(), "", "");
+				upgrade1.Xmlid = localXmlid("item.upgrade.bow.1.cams." + camsLevel.ToString(), "", "");
 				upgrade1.Category = category1;
 				upgrade1.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/cams/";
-				upgrade1.level = num1;
+				upgrade1.level = camsLevel;
 				Upgrade upgrade2 = upgrade1;
 				Item.Dictionary[upgrade2.Id] = upgrade2;
-				num1++;
+				camsLevel++;
 			}
-			uint num2 = 1;
-			while (num2 <= 5)
+			uint limbsLevel = 1;
+			while (limbsLevel <= 5)
 			{
 				Upgrade upgrade3 = new Upgrade();
 				upgrade3.Id = nextId++;
-				upgrade3.Xmlid = localXmlid("item.upgrade.bow.1.limbs." + num2.ToString(), "", "");
+				upgrade3.Xmlid = localXmlid("item.upgrade.bow.1.limbs." + limbsLevel.ToString(), "", "");
 				upgrade3.Category = category2;
 				upgrade3.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/limbs/";
-				upgrade3.level = num2;
+				upgrade3.level = limbsLevel;
 				Upgrade upgrade4 = upgrade3;
 				Item.Dictionary[upgrade4.Id] = upgrade4;
-				num2++;
+				limbsLevel++;
 			}
 			// The riser parts are kept in this array only so their maxLevel can be set after the
 			// loop.
 			Upgrade[] upgradeArray1 = new Upgrade[5];
-			uint num3 = 1;
-			while (num3 <= 5)
+			uint riserLevel = 1;
+			while (riserLevel <= 5)
 			{
 				Upgrade upgrade5 = new Upgrade();
 				upgrade5.Id = nextId++;
-				upgrade5.Xmlid = localXmlid("item.upgrade.bow.1.riser." + num3.ToString(), "", "");
+				upgrade5.Xmlid = localXmlid("item.upgrade.bow.1.riser." + riserLevel.ToString(), "", "");
 				upgrade5.Category = category17;
 				// ToString("00") pads the level, so level 3 gives the folder Riser_upgradeLV03.
-				upgrade5.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/risers/Riser_upgradeLV" + num3.ToString("00") + "/prefab";
-				upgrade5.level = num3;
+				upgrade5.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/risers/Riser_upgradeLV" + riserLevel.ToString("00") + "/prefab";
+				upgrade5.level = riserLevel;
 				upgrade5.localExtraIconSubdir = "../";
 				Upgrade upgrade6 = upgrade5;
 				Item.Dictionary[upgrade6.Id] = upgrade6;
-				upgradeArray1[num3 - 1] = upgrade6;
-				num3++;
+				upgradeArray1[riserLevel - 1] = upgrade6;
+				riserLevel++;
 			}
 			// Riser levels 1 to 5 get maxLevel 2, 3, 4, 1000 and 1000, by array index 0 to 4.
 			upgradeArray1[0].maxLevel = 2;
@@ -187,50 +187,50 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			upgradeArray1[2].maxLevel = 4;
 			upgradeArray1[3].maxLevel = 1000;
 			upgradeArray1[4].maxLevel = 1000;
-			uint num4 = 1;
-			while (num4 <= 5)
+			uint sightLevel = 1;
+			while (sightLevel <= 5)
 			{
 				Upgrade upgrade7 = new Upgrade();
 				upgrade7.Id = nextId++;
-				upgrade7.Xmlid = localXmlid("item.upgrade.bow.1.sight." + num4.ToString(), "", "");
+				upgrade7.Xmlid = localXmlid("item.upgrade.bow.1.sight." + sightLevel.ToString(), "", "");
 				upgrade7.Category = category18;
-				upgrade7.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/sights/SIGHT_upgradeLV" + num4.ToString("00") + "/prefab";
-				upgrade7.level = num4;
+				upgrade7.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/sights/SIGHT_upgradeLV" + sightLevel.ToString("00") + "/prefab";
+				upgrade7.level = sightLevel;
 				upgrade7.localExtraIconSubdir = "../";
 				Upgrade upgrade8 = upgrade7;
 				Item.Dictionary[upgrade8.Id] = upgrade8;
 				// Every sight part gets maxLevel 1000.
 				upgrade8.maxLevel = 1000;
-				num4++;
+				sightLevel++;
 			}
-			uint num5 = 1;
-			while (num5 <= 5)
+			uint stabilizerLevel = 1;
+			while (stabilizerLevel <= 5)
 			{
 				Upgrade upgrade9 = new Upgrade();
 				upgrade9.Id = nextId++;
-				upgrade9.Xmlid = localXmlid("item.upgrade.bow.1.stabilizer." + num5.ToString(), "", "");
+				upgrade9.Xmlid = localXmlid("item.upgrade.bow.1.stabilizer." + stabilizerLevel.ToString(), "", "");
 				upgrade9.Category = category19;
-				upgrade9.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/stabilizers/STABILIZER_upgradeLV" + num5.ToString("00") + "/prefab";
-				upgrade9.level = num5;
+				upgrade9.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/stabilizers/STABILIZER_upgradeLV" + stabilizerLevel.ToString("00") + "/prefab";
+				upgrade9.level = stabilizerLevel;
 				upgrade9.localExtraIconSubdir = "../";
 				Upgrade upgrade10 = upgrade9;
 				Item.Dictionary[upgrade10.Id] = upgrade10;
 				// Every stabilizer part gets maxLevel 1000.
 				upgrade10.maxLevel = 1000;
-				num5++;
+				stabilizerLevel++;
 			}
-			uint num6 = 1;
-			while (num6 <= 5)
+			uint stringsLevel = 1;
+			while (stringsLevel <= 5)
 			{
 				Upgrade upgrade11 = new Upgrade();
 				upgrade11.Id = nextId++;
-				upgrade11.Xmlid = localXmlid("item.upgrade.bow.1.strings." + num6.ToString(), "", "");
+				upgrade11.Xmlid = localXmlid("item.upgrade.bow.1.strings." + stringsLevel.ToString(), "", "");
 				upgrade11.Category = category20;
 				upgrade11.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/strings/";
-				upgrade11.level = num6;
+				upgrade11.level = stringsLevel;
 				Upgrade upgrade12 = upgrade11;
 				Item.Dictionary[upgrade12.Id] = upgrade12;
-				num6++;
+				stringsLevel++;
 			}
 		}
 	}

@@ -115,20 +115,20 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			Scope[] scopeArray1 = new Scope[5];
 			// Scope levels run 1 to 5 and belong to category2; scopeArray1 is filled but not read
 			// again below.
-			uint num1 = 1;
-			while (num1 <= 5)
+			uint scopeLevel = 1;
+			while (scopeLevel <= 5)
 			{
 				Scope scope2 = new Scope();
 				scope2.Id = nextId++;
-				scope2.Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + num1.ToString(), "", "");
-				scope2.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + num1.ToString() + "/prefab";
+				scope2.Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + scopeLevel.ToString(), "", "");
+				scope2.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + scopeLevel.ToString() + "/prefab";
 				scope2.localExtraIconSubdir = "../";
 				scope2.Category = category2;
-				scope2.level = num1;
+				scope2.level = scopeLevel;
 				Scope scope3 = scope2;
 				Item.Dictionary[scope3.Id] = scope3;
-				scopeArray1[num1 - 1] = scope3;
-				num1++;
+				scopeArray1[scopeLevel - 1] = scope3;
+				scopeLevel++;
 			}
 			Ammo ammo1 = new Ammo();
 			ammo1.Id = nextId++;
@@ -140,79 +140,79 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			// The bolt is the weapon's infinite ammo and gets no shop entry here.
 			local1.infiniteAmmo = ammo2;
 
-			uint num2 = 1;
-			while (num2 <= 5)
+			uint muzzleLevel = 1;
+			while (muzzleLevel <= 5)
 			{
 				Upgrade upgrade1 = new Upgrade();
 				upgrade1.Id = nextId++;
-				upgrade1.Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + num2.ToString(), "", "");
+				upgrade1.Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + muzzleLevel.ToString(), "", "");
 				upgrade1.Category = category1;
-				upgrade1.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + num2.ToString("00") + "/prefab";
+				upgrade1.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + muzzleLevel.ToString("00") + "/prefab";
 				upgrade1.localExtraIconSubdir = "../";
-				upgrade1.level = num2;
+				upgrade1.level = muzzleLevel;
 				Upgrade upgrade2 = upgrade1;
 				Item.Dictionary[upgrade2.Id] = upgrade2;
-				num2++;
+				muzzleLevel++;
 			}
 			// Barrel, magazine, lock and stock loops start at 0, so each makes six parts, levels 0
 			// to 5, while muzzles make five.
-			uint num3 = 0;
-			while (num3 <= 5)
+			uint barrelLevel = 0;
+			while (barrelLevel <= 5)
 			{
 				Upgrade upgrade3 = new Upgrade();
 				upgrade3.Id = nextId++;
-				upgrade3.Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + num3.ToString(), "", "");
+				upgrade3.Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + barrelLevel.ToString(), "", "");
 				upgrade3.Category = category17;
 				upgrade3.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/barrels/prefab";
-				upgrade3.level = num3;
+				upgrade3.level = barrelLevel;
 				Upgrade upgrade4 = upgrade3;
 				Item.Dictionary[upgrade4.Id] = upgrade4;
-				num3++;
+				barrelLevel++;
 			}
-			uint num4 = 0;
-			while (num4 <= 5)
+			uint magazineLevel = 0;
+			while (magazineLevel <= 5)
 			{
 				Upgrade upgrade5 = new Upgrade();
 				upgrade5.Id = nextId++;
-				upgrade5.Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + num4.ToString(), "", "");
+				upgrade5.Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + magazineLevel.ToString(), "", "");
 				upgrade5.Category = category18;
 				upgrade5.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/magazines/prefab";
-				upgrade5.level = num4;
+				upgrade5.level = magazineLevel;
 				Upgrade upgrade6 = upgrade5;
 				Item.Dictionary[upgrade6.Id] = upgrade6;
-				num4++;
+				magazineLevel++;
 			}
-			uint num5 = 0;
-			while (num5 <= 5)
+			uint lockLevel = 0;
+			while (lockLevel <= 5)
 			{
 				Upgrade upgrade7 = new Upgrade();
 				upgrade7.Id = nextId++;
-				upgrade7.Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + num5.ToString(), "", "");
+				upgrade7.Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + lockLevel.ToString(), "", "");
 				upgrade7.Category = category19;
 				upgrade7.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/locks/";
-				upgrade7.level = num5;
+				upgrade7.level = lockLevel;
 				Upgrade upgrade8 = upgrade7;
 				Item.Dictionary[upgrade8.Id] = upgrade8;
-				num5++;
+				lockLevel++;
 			}
 			// Six slots because the stock loop runs levels 0 to 5; the index is the level itself,
 			// with no minus one.
 			Upgrade[] upgradeArray1 = new Upgrade[6];
-			uint num6 = 0;
-			while (num6 <= 5)
+			uint stockLevel = 0;
+			while (stockLevel <= 5)
 			{
 				Upgrade upgrade9 = new Upgrade();
 				upgrade9.Id = nextId++;
-				upgrade9.Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + num6.ToString(), "", "");
+				upgrade9.Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + stockLevel.ToString(), "", "");
 				upgrade9.Category = category20;
 				// Level 4 gives the folder stockUPGRADE04.
-				upgrade9.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab";
+				upgrade9.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + stockLevel.ToString("00") + "/prefab";
 				upgrade9.localExtraIconSubdir = "../";
-				upgrade9.level = num6;
+				upgrade9.level = stockLevel;
 				Upgrade upgrade10 = upgrade9;
 				Item.Dictionary[upgrade10.Id] = upgrade10;
-				upgradeArray1[num6] = upgrade10;
-				num6++;
+				upgradeArray1[stockLevel] = upgrade10;
+				stockLevel++;
 			}
 			// Only stock levels 0 and 3 get a maxLevel: 1 and 10000.
 			upgradeArray1[0].maxLevel = 1;

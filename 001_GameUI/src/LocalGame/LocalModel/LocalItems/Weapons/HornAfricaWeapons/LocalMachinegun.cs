@@ -114,20 +114,20 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			Scope[] scopeArray1 = new Scope[5];
 			// Five scope parts, levels 1 to 5, in category2; no level-0 scope is assigned to
 			// sniper here.
-			uint num1 = 1;
-			while (num1 <= 5)
+			uint scopeLevel = 1;
+			while (scopeLevel <= 5)
 			{
 				Scope scope1 = new Scope();
 				scope1.Id = nextId++;
-				scope1.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.scope." + num1.ToString(), "", "");
-				scope1.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + num1.ToString() + "/prefab";
+				scope1.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.scope." + scopeLevel.ToString(), "", "");
+				scope1.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + scopeLevel.ToString() + "/prefab";
 				scope1.localExtraIconSubdir = "../";
 				scope1.Category = category2;
-				scope1.level = num1;
+				scope1.level = scopeLevel;
 				Scope scope2 = scope1;
 				Item.Dictionary[scope2.Id] = scope2;
-				scopeArray1[num1 - 1] = scope2;
-				num1++;
+				scopeArray1[scopeLevel - 1] = scope2;
+				scopeLevel++;
 			}
 			Ammo ammo1 = new Ammo();
 			ammo1.Id = nextId++;
@@ -138,77 +138,77 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			Ammo ammo2 = ammo1;
 			Item.Dictionary[ammo2.Id] = ammo2;
 			local1.infiniteAmmo = ammo2;
-			uint num2 = 1;
-			while (num2 <= 5)
+			uint muzzleLevel = 1;
+			while (muzzleLevel <= 5)
 			{
 				Upgrade upgrade1 = new Upgrade();
 				upgrade1.Id = nextId++;
-				upgrade1.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.muzzle." + num2.ToString(), "", "");
+				upgrade1.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.muzzle." + muzzleLevel.ToString(), "", "");
 				upgrade1.Category = category1;
-				upgrade1.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + num2.ToString("00") + "/prefab";
+				upgrade1.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + muzzleLevel.ToString("00") + "/prefab";
 				upgrade1.localExtraIconSubdir = "../";
-				upgrade1.level = num2;
+				upgrade1.level = muzzleLevel;
 				Upgrade upgrade2 = upgrade1;
 				Item.Dictionary[upgrade2.Id] = upgrade2;
-				num2++;
+				muzzleLevel++;
 			}
 			// Barrel, magazine, lock and stock run from level 0, giving six parts each; muzzles
 			// run 1 to 5, giving five.
-			uint num3 = 0;
-			while (num3 <= 5)
+			uint barrelLevel = 0;
+			while (barrelLevel <= 5)
 			{
 				Upgrade upgrade3 = new Upgrade();
 				upgrade3.Id = nextId++;
-				upgrade3.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.barrel." + num3.ToString(), "", "");
+				upgrade3.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.barrel." + barrelLevel.ToString(), "", "");
 				upgrade3.Category = category17;
 				upgrade3.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab";
-				upgrade3.level = num3;
+				upgrade3.level = barrelLevel;
 				Upgrade upgrade4 = upgrade3;
 				Item.Dictionary[upgrade4.Id] = upgrade4;
-				num3++;
+				barrelLevel++;
 			}
-			uint num4 = 0;
-			while (num4 <= 5)
+			uint magazineLevel = 0;
+			while (magazineLevel <= 5)
 			{
 				Upgrade upgrade5 = new Upgrade();
 				upgrade5.Id = nextId++;
-				upgrade5.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.magazine." + num4.ToString(), "", "");
+				upgrade5.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.magazine." + magazineLevel.ToString(), "", "");
 				upgrade5.Category = category18;
 				upgrade5.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab";
-				upgrade5.level = num4;
+				upgrade5.level = magazineLevel;
 				Upgrade upgrade6 = upgrade5;
 				Item.Dictionary[upgrade6.Id] = upgrade6;
-				num4++;
+				magazineLevel++;
 			}
-			uint num5 = 0;
-			while (num5 <= 5)
+			uint lockLevel = 0;
+			while (lockLevel <= 5)
 			{
 				Upgrade upgrade7 = new Upgrade();
 				upgrade7.Id = nextId++;
-				upgrade7.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.lock." + num5.ToString(), "", "");
+				upgrade7.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.lock." + lockLevel.ToString(), "", "");
 				upgrade7.Category = category19;
 				upgrade7.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/";
-				upgrade7.level = num5;
+				upgrade7.level = lockLevel;
 				Upgrade upgrade8 = upgrade7;
 				Item.Dictionary[upgrade8.Id] = upgrade8;
-				num5++;
+				lockLevel++;
 			}
 			// Six slots hold stock levels 0 to 5, indexed by level.
 			Upgrade[] upgradeArray1 = new Upgrade[6];
-			uint num6 = 0;
-			while (num6 <= 5)
+			uint stockLevel = 0;
+			while (stockLevel <= 5)
 			{
 				Upgrade upgrade9 = new Upgrade();
 				upgrade9.Id = nextId++;
-				upgrade9.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.stock." + num6.ToString(), "", "");
+				upgrade9.Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.stock." + stockLevel.ToString(), "", "");
 				upgrade9.Category = category20;
-				upgrade9.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab";
+				upgrade9.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + stockLevel.ToString("00") + "/prefab";
 				upgrade9.localExtraIconSubdir = "../";
-				upgrade9.level = num6;
+				upgrade9.level = stockLevel;
 				Upgrade upgrade10 = upgrade9;
 				Item.Dictionary[upgrade10.Id] = upgrade10;
-				upgradeArray1[num6] = upgrade10;
-				num6++;
+				upgradeArray1[stockLevel] = upgrade10;
+				stockLevel++;
 			}
 			// Only stock levels 0 and 3 get maxLevel values, 1 and 10000; the others keep the
 			// default.

@@ -121,19 +121,19 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			weapon.region = LocalLocations.region;
 
 			Items.Scope[] array = new Items.Scope[5];
-			for (uint num = 1u; num <= 5u; num += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + num, string.Empty, string.Empty),
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + num + "/prefab",
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + level, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + level + "/prefab",
 					localExtraIconSubdir = "../",
 					Category = category2,
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
 				// Level n is stored at index n - 1; the scope array is filled but only read within
 				// this method.
-				array[(int)(num - 1u)] = scope;
+				array[(int)(level - 1u)] = scope;
 			}
 
 			Items.Ammo ammo = new Items.Ammo {
@@ -146,65 +146,65 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			// One bolt per shot; set as the weapon's infinite ammo.
 			weapon.infiniteAmmo = ammo;
 
-			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + num2, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + level, string.Empty, string.Empty),
 					Category = category,
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + num2.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num2
+					level = level
 				};
 				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
-			for (uint num3 = 0u; num3 <= 5u; num3 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade2 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + num3, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + level, string.Empty, string.Empty),
 					Category = category3,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
-					level = num3
+					level = level
 				};
 				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
 			}
 
-			for (uint num4 = 0u; num4 <= 5u; num4 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade3 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + num4, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + level, string.Empty, string.Empty),
 					Category = category4,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
-					level = num4
+					level = level
 				};
 				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
 			}
 
 			// The lock path is a folder with no prefab file name, unlike the other upgrade paths.
-			for (uint num5 = 0u; num5 <= 5u; num5 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade4 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + num5, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + level, string.Empty, string.Empty),
 					Category = category5,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
-					level = num5
+					level = level
 				};
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
 			}
 
 			// Stocks are kept by level (0 to 5) so caps can be set after the loop.
 			Items.Upgrade[] array2 = new Items.Upgrade[6];
-			for (uint num6 = 0u; num6 <= 5u; num6 += 1u) {
+			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade5 = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + num6, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + level, string.Empty, string.Empty),
 					Category = category6,
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + num6.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num6
+					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[(int)num6] = upgrade5;
+				array2[(int)level] = upgrade5;
 			}
 			// Only stocks at levels 0 and 3 get a cap, 1 and 10000; the rest keep the default.
 			array2[0].maxLevel = 1u;

@@ -126,31 +126,31 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 
 			// Muzzle levels 1 to 5; ToString("00") pads the folder name, so level 3 loads
 			// silencer03.
-			for (uint num = 1u; num <= 5u; num += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.muzzle." + num, string.Empty, string.Empty),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.muzzle." + level, string.Empty, string.Empty),
 					Category = category,
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/muzzles/silencer" + num.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/muzzles/silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			// Scopes are created after the muzzles here, so their Ids follow the five muzzle Ids.
 			Items.Scope[] array = new Items.Scope[5];
-			for (uint num2 = 1u; num2 <= 5u; num2 += 1u) {
+			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.scope." + num2, string.Empty, string.Empty),
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/scopes/scope" + num2 + "/prefab",
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.scope." + level, string.Empty, string.Empty),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/scopes/scope" + level + "/prefab",
 					localExtraIconSubdir = "../",
 					Category = category2,
-					level = num2
+					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
-				array[(int)(num2 - 1u)] = scope;
+				array[(int)(level - 1u)] = scope;
 			}
 		}
 	}

@@ -149,20 +149,20 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			// Scope levels 1 to 5 go into slots 0 to 4; level 0 is the sniper scope built inline
 			// with the weapon and has no Category set.
 			Items.Scope[] array = new Items.Scope[5];
-			for (uint num = 1u; num <= 5; num++)
+			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Scope scope = new Items.Scope
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + num),
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + num + "/prefab",
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + level),
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + level + "/prefab",
 					localExtraIconSubdir = "../",
 					Category = category2,
-					level = num
+					level = level
 				};
 				Items.Scope scope2 = scope;
 				Items.Item.Dictionary[scope2.Id] = scope2;
-				array[num - 1] = scope2;
+				array[level - 1] = scope2;
 			}
 			Items.Ammo ammo = new Items.Ammo
 			{
@@ -177,71 +177,71 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			weapon2.infiniteAmmo = ammo;
 			// Muzzle parts start at level 1, while barrel, magazine, lock and stock parts start at
 			// level 0, so muzzles have five levels and the others six.
-			for (uint num = 1u; num <= 5; num++)
+			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + num),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + level),
 					Category = category,
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + num.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade2 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + num),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + level),
 					Category = category3,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade3 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + num),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + level),
 					Category = category4,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade4 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + num),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + level),
 					Category = category5,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
 			}
 			// Stocks are kept in an array indexed by level so single levels can be adjusted after
 			// the loop.
 			Items.Upgrade[] array2 = new Items.Upgrade[6];
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade5 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + num),
+					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + level),
 					Category = category6,
-					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + num.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[num] = upgrade5;
+				array2[level] = upgrade5;
 			}
 			// Only stock levels 3 and 4 get a maxLevel; the others keep whatever default Upgrade
 			// has.

@@ -86,20 +86,20 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
       weapon2.region = LocalLocations.region;
       // Slots 0 to 4 hold scope levels 1 to 5; the inline sniper scope is level 0.
       Items.Scope[] array = new Items.Scope[5];
-      for (uint num = 1u; num <= 5; num++)
+      for (uint level = 1u; level <= 5; level++)
       {
         Items.Scope scope = new Items.Scope
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + num),
-          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + num + "/prefab",
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + level),
+          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + level + "/prefab",
           localExtraIconSubdir = "../",
           Category = category2,
-          level = num
+          level = level
         };
         Items.Scope scope2 = scope;
         Items.Item.Dictionary[scope2.Id] = scope2;
-        array[num - 1] = scope2;
+        array[level - 1] = scope2;
       }
       // This ammo gets a fresh id while sharing its Xmlid with the first rifle's ammo item.
       Items.Ammo ammo = new Items.Ammo
@@ -112,70 +112,70 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
       Items.Item.Dictionary[ammo.Id] = ammo;
       weapon2.infiniteAmmo = ammo;
       // Muzzle levels run from 1 to 5, while the four loops after it run from 0 to 5.
-      for (uint num = 1u; num <= 5; num++)
+      for (uint level = 1u; level <= 5; level++)
       {
         Items.Upgrade upgrade = new Items.Upgrade
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + num),
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + level),
           Category = category,
-          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + num.ToString("00") + "/prefab",
+          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
           localExtraIconSubdir = "../",
-          level = num
+          level = level
         };
         Items.Item.Dictionary[upgrade.Id] = upgrade;
       }
-      for (uint num = 0u; num <= 5; num++)
+      for (uint level = 0u; level <= 5; level++)
       {
         Items.Upgrade upgrade2 = new Items.Upgrade
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + num),
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + level),
           Category = category3,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
-          level = num
+          level = level
         };
         Items.Item.Dictionary[upgrade2.Id] = upgrade2;
       }
-      for (uint num = 0u; num <= 5; num++)
+      for (uint level = 0u; level <= 5; level++)
       {
         Items.Upgrade upgrade3 = new Items.Upgrade
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + num),
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + level),
           Category = category4,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
-          level = num
+          level = level
         };
         Items.Item.Dictionary[upgrade3.Id] = upgrade3;
       }
-      for (uint num = 0u; num <= 5; num++)
+      for (uint level = 0u; level <= 5; level++)
       {
         Items.Upgrade upgrade4 = new Items.Upgrade
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + num),
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + level),
           Category = category5,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
-          level = num
+          level = level
         };
         Items.Item.Dictionary[upgrade4.Id] = upgrade4;
       }
       // Indexed by level so the maxLevel overrides below can reach levels 3 and 4.
       Items.Upgrade[] array2 = new Items.Upgrade[6];
-      for (uint num = 0u; num <= 5; num++)
+      for (uint level = 0u; level <= 5; level++)
       {
         Items.Upgrade upgrade5 = new Items.Upgrade
         {
           Id = nextId++,
-          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + num),
+          Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + level),
           Category = category6,
-          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + num.ToString("00") + "/prefab",
+          localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
           localExtraIconSubdir = "../",
-          level = num
+          level = level
         };
         Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-        array2[num] = upgrade5;
+        array2[level] = upgrade5;
       }
       // Same caps as the first rifle: level 3 is capped at 4 and level 4 at 10000.
       array2[3].maxLevel = 4u;

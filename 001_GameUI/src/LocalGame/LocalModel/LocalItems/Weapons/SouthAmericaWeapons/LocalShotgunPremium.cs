@@ -134,20 +134,20 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
 			weapon2.region = LocalLocations.region;
 			Items.Scope[] array = new Items.Scope[5];
-			for (uint num = 1u; num <= 5; num++)
+			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Scope scope = new Items.Scope
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.scope." + num),
-					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/scopes/premiumSHOTGAN01_scope_LV" + num.ToString("00") + "/prefab",
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.scope." + level),
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/scopes/premiumSHOTGAN01_scope_LV" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					Category = category2,
-					level = num
+					level = level
 				};
 				Items.Scope scope2 = scope;
 				Items.Item.Dictionary[scope2.Id] = scope2;
-				array[num - 1] = scope2;
+				array[level - 1] = scope2;
 			}
 			// shots = 10 here against 1 for rifle ammo; each shell fires ten.
 			Items.Ammo ammo = new Items.Ammo
@@ -160,70 +160,70 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			Items.Item.Dictionary[ammo.Id] = ammo;
 			weapon2.infiniteAmmo = ammo;
 			// Muzzle levels format as 01 to 05 in the prefab name through ToString("00").
-			for (uint num = 1u; num <= 5; num++)
+			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.muzzle." + num),
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.muzzle." + level),
 					Category = category,
-					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/muzzles/shotgunPREMIUM_Muzzle" + num.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/muzzles/shotgunPREMIUM_Muzzle" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade2 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.barrel." + num),
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.barrel." + level),
 					Category = category3,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/barrels/prefab",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade3 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.magazine." + num),
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.magazine." + level),
 					Category = category4,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/magazines/",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
 			}
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade4 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.lock." + num),
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.lock." + level),
 					Category = category5,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/locks/",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
 			}
 			// Array slot equals stock level, which is what the overrides below depend on.
 			Items.Upgrade[] array2 = new Items.Upgrade[6];
-			for (uint num = 0u; num <= 5; num++)
+			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade5 = new Items.Upgrade
 				{
 					Id = nextId++,
-					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.stock." + num),
+					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.stock." + level),
 					Category = category6,
-					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/stocks/stockUPGRADE" + num.ToString("00") + "/prefab",
+					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					level = num
+					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[num] = upgrade5;
+				array2[level] = upgrade5;
 			}
 			// Stock levels 3, 4 and 5 all get maxLevel 10000, unlike the rifles, where only levels
 			// 3 and 4 change and with different caps.
