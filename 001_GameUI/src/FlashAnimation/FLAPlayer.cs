@@ -347,8 +347,7 @@ namespace FlashAnimation
       toPivot.SetRow(1, new Vector4(0f, 1f, 0f, -m.transformationPoint.y));
       // The pivot is subtracted before scale and rotation, so the element turns about its
       // transformation point. The stored translation is applied after that.
-      matrix *= toPivot;
-      return matrix;
+      return matrix * toPivot;
     }
 
     /// <summary>

@@ -76,8 +76,7 @@ namespace FlashAnimation
       translation.SetRow(1, new Vector4(0f, 1f, 0f, m.matrix.translation.y));
       // The order is: move to the pivot, scale and rotate, return by the pivot, then apply the
       // translation.
-      matrix = translation * matrix * toPivot;
-      return matrix;
+      return translation * matrix * toPivot;
     }
 
     public static FLAFrameTransformation buildFrameTransformation(FLAMatrix matrix, Vector2 center, Vector2 transformPoint)

@@ -100,8 +100,7 @@ namespace Gui
 			connector.amount.color = ColorsHelper.amountColor(ownedCount, limit);
 			// The max marker appears at or above the limit, which is the same condition that hides
 			// the buy button.
-			bool value = ownedCount >= limit;
-			connector.max.gameObject.SetActive(value);
+			connector.max.gameObject.SetActive(ownedCount >= limit);
 		}
 
 		private void onClick()

@@ -67,8 +67,7 @@ namespace Gui
 				{
 					noBuff.dispose();
 				}
-				IViewFreehuntBuff[] array = buffs;
-				foreach (IViewFreehuntBuff viewFreehuntBuff in array)
+				foreach (IViewFreehuntBuff viewFreehuntBuff in buffs)
 				{
 					ViewFreehuntBuff ownedBuff = viewFreehuntBuff as ViewFreehuntBuff;
 					if (ownedBuff != null)
@@ -108,8 +107,7 @@ namespace Gui
 		/// </summary>
 		public override void dispose()
 		{
-			IViewFreehuntBuff[] array = buffs;
-			foreach (IViewFreehuntBuff viewFreehuntBuff in array)
+			foreach (IViewFreehuntBuff viewFreehuntBuff in buffs)
 			{
 				viewFreehuntBuff.dispose();
 			}

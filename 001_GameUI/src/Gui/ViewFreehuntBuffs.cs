@@ -73,8 +73,7 @@ namespace Gui
 				{
 					noBuff.dispose();
 				}
-				IViewFreehuntBuff[] array = buffs;
-				foreach (IViewFreehuntBuff viewFreehuntBuff in array)
+				foreach (IViewFreehuntBuff viewFreehuntBuff in buffs)
 				{
 					ViewFreehuntBuff ownedBuff = viewFreehuntBuff as ViewFreehuntBuff;
 					if (ownedBuff != null)

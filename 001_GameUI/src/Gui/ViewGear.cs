@@ -66,8 +66,7 @@ namespace Gui
 		/// </summary>
 		public void refreshOwnedCount()
 		{
-			ViewBuyBuff[] array = buffs;
-			foreach (ViewBuyBuff viewBuyBuff in array)
+			foreach (ViewBuyBuff viewBuyBuff in buffs)
 			{
 				viewBuyBuff.refresh();
 			}

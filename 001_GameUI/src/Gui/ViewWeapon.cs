@@ -83,8 +83,7 @@ namespace Gui
 			// up in the scroll content.
 			if (weaponIcons != null)
 			{
-				ViewWeaponIcon[] array = weaponIcons;
-				foreach (ViewWeaponIcon viewWeaponIcon in array)
+				foreach (ViewWeaponIcon viewWeaponIcon in weaponIcons)
 				{
 					viewWeaponIcon.dispose();
 				}
