@@ -125,7 +125,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 			weapon.region = LocalLocations.region;
 
 			// Scope levels start at 1, so level n is stored at index n - 1 (level 5 at index 4).
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
@@ -137,7 +137,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 					order = 4u
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
-				array[(int)(level - 1u)] = scope;
+				scopes[(int)(level - 1u)] = scope;
 			}
 
 			Items.Ammo ammo = new Items.Ammo {
@@ -192,7 +192,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 
 			// Lock upgrades are kept by level so a cap can be set afterwards; index equals level
 			// here because the loop starts at 0.
-			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			Items.Upgrade[] locks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade4 = new Items.Upgrade {
 					Id = nextId++,
@@ -204,13 +204,13 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 					order = 1u
 				};
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
-				array2[(int)level] = upgrade4;
+				locks[(int)level] = upgrade4;
 			}
 			// Only the level 0 lock gets a maxLevel; the other locks keep whatever the type's
 			// default is.
-			array2[0].maxLevel = 4u;
+			locks[0].maxLevel = 4u;
 
-			Items.Upgrade[] array3 = new Items.Upgrade[6];
+			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade5 = new Items.Upgrade {
 					Id = nextId++,
@@ -222,15 +222,15 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons {
 					order = 3u
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array3[(int)level] = upgrade5;
+				stocks[(int)level] = upgrade5;
 			}
 			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3, 4 and 5 get 10000.
-			array3[0].maxLevel = 0u;
-			array3[1].maxLevel = 1u;
-			array3[2].maxLevel = 4u;
-			array3[3].maxLevel = 10000u;
-			array3[4].maxLevel = 10000u;
-			array3[5].maxLevel = 10000u;
+			stocks[0].maxLevel = 0u;
+			stocks[1].maxLevel = 1u;
+			stocks[2].maxLevel = 4u;
+			stocks[3].maxLevel = 10000u;
+			stocks[4].maxLevel = 10000u;
+			stocks[5].maxLevel = 10000u;
 		}
 	}
 }

@@ -120,7 +120,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
 			weapon.region = LocalLocations.region;
 
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
@@ -133,7 +133,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				Items.Item.Dictionary[scope.Id] = scope;
 				// Level n is stored at index n - 1; the scope array is filled but only read within
 				// this method.
-				array[(int)(level - 1u)] = scope;
+				scopes[(int)(level - 1u)] = scope;
 			}
 
 			Items.Ammo ammo = new Items.Ammo {
@@ -193,7 +193,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			}
 
 			// Stocks are kept by level (0 to 5) so caps can be set after the loop.
-			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade5 = new Items.Upgrade {
 					Id = nextId++,
@@ -204,11 +204,11 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[(int)level] = upgrade5;
+				stocks[(int)level] = upgrade5;
 			}
 			// Only stocks at levels 0 and 3 get a cap, 1 and 10000; the rest keep the default.
-			array2[0].maxLevel = 1u;
-			array2[3].maxLevel = 10000u;
+			stocks[0].maxLevel = 1u;
+			stocks[3].maxLevel = 10000u;
 		}
 	}
 }

@@ -124,7 +124,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
 			weapon.region = LocalLocations.region;
 
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
@@ -136,7 +136,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
 				// Level n goes to index n - 1, so the five scopes fill indices 0 to 4.
-				array[(int)(level - 1u)] = scope;
+				scopes[(int)(level - 1u)] = scope;
 			}
 
 			Items.Ammo ammo = new Items.Ammo {
@@ -198,7 +198,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			}
 
 			// Stocks indexed by level so that specific levels can be capped below.
-			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
 				Items.Upgrade upgrade5 = new Items.Upgrade {
 					Id = nextId++,
@@ -209,12 +209,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[(int)level] = upgrade5;
+				stocks[(int)level] = upgrade5;
 			}
 			// Stock level 0 is capped at 1 and level 3 at 10000; the other stock levels keep the
 			// default.
-			array2[0].maxLevel = 1u;
-			array2[3].maxLevel = 10000u;
+			stocks[0].maxLevel = 1u;
+			stocks[3].maxLevel = 10000u;
 		}
 	}
 }

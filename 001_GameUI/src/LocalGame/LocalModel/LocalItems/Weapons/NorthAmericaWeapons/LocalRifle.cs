@@ -139,7 +139,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			}
 
 			// Scopes are created after the muzzles here, so their Ids follow the five muzzle Ids.
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5u; level += 1u) {
 				Items.Scope scope = new Items.Scope {
 					Id = nextId++,
@@ -150,7 +150,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
-				array[(int)(level - 1u)] = scope;
+				scopes[(int)(level - 1u)] = scope;
 			}
 		}
 	}

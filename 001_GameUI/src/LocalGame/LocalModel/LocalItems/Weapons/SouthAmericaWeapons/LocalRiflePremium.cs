@@ -148,7 +148,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			weapon2.region = LocalLocations.region;
 			// Scope levels 1 to 5 go into slots 0 to 4; level 0 is the sniper scope built inline
 			// with the weapon and has no Category set.
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Scope scope = new Items.Scope
@@ -162,7 +162,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				};
 				Items.Scope scope2 = scope;
 				Items.Item.Dictionary[scope2.Id] = scope2;
-				array[level - 1] = scope2;
+				scopes[level - 1] = scope2;
 			}
 			Items.Ammo ammo = new Items.Ammo
 			{
@@ -228,7 +228,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			}
 			// Stocks are kept in an array indexed by level so single levels can be adjusted after
 			// the loop.
-			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade5 = new Items.Upgrade
@@ -241,12 +241,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[level] = upgrade5;
+				stocks[level] = upgrade5;
 			}
 			// Only stock levels 3 and 4 get a maxLevel; the others keep whatever default Upgrade
 			// has.
-			array2[3].maxLevel = 4u;
-			array2[4].maxLevel = 10000u;
+			stocks[3].maxLevel = 4u;
+			stocks[4].maxLevel = 10000u;
 		}
 	}
 }

@@ -85,7 +85,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
       LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
       weapon2.region = LocalLocations.region;
       // Slots 0 to 4 hold scope levels 1 to 5; the inline sniper scope is level 0.
-      Items.Scope[] array = new Items.Scope[5];
+      Items.Scope[] scopes = new Items.Scope[5];
       for (uint level = 1u; level <= 5; level++)
       {
         Items.Scope scope = new Items.Scope
@@ -99,7 +99,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
         };
         Items.Scope scope2 = scope;
         Items.Item.Dictionary[scope2.Id] = scope2;
-        array[level - 1] = scope2;
+        scopes[level - 1] = scope2;
       }
       // This ammo gets a fresh id while sharing its Xmlid with the first rifle's ammo item.
       Items.Ammo ammo = new Items.Ammo
@@ -162,7 +162,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
         Items.Item.Dictionary[upgrade4.Id] = upgrade4;
       }
       // Indexed by level so the maxLevel overrides below can reach levels 3 and 4.
-      Items.Upgrade[] array2 = new Items.Upgrade[6];
+      Items.Upgrade[] stocks = new Items.Upgrade[6];
       for (uint level = 0u; level <= 5; level++)
       {
         Items.Upgrade upgrade5 = new Items.Upgrade
@@ -175,11 +175,11 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
           level = level
         };
         Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-        array2[level] = upgrade5;
+        stocks[level] = upgrade5;
       }
       // Same caps as the first rifle: level 3 is capped at 4 and level 4 at 10000.
-      array2[3].maxLevel = 4u;
-      array2[4].maxLevel = 10000u;
+      stocks[3].maxLevel = 4u;
+      stocks[4].maxLevel = 10000u;
     }
   }
 }

@@ -133,7 +133,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			// on the order the weapon definitions run.
 			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
 			weapon2.region = LocalLocations.region;
-			Items.Scope[] array = new Items.Scope[5];
+			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5; level++)
 			{
 				Items.Scope scope = new Items.Scope
@@ -147,7 +147,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				};
 				Items.Scope scope2 = scope;
 				Items.Item.Dictionary[scope2.Id] = scope2;
-				array[level - 1] = scope2;
+				scopes[level - 1] = scope2;
 			}
 			// shots = 10 here against 1 for rifle ammo; each shell fires ten.
 			Items.Ammo ammo = new Items.Ammo
@@ -210,7 +210,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
 			}
 			// Array slot equals stock level, which is what the overrides below depend on.
-			Items.Upgrade[] array2 = new Items.Upgrade[6];
+			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5; level++)
 			{
 				Items.Upgrade upgrade5 = new Items.Upgrade
@@ -223,13 +223,13 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					level = level
 				};
 				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				array2[level] = upgrade5;
+				stocks[level] = upgrade5;
 			}
 			// Stock levels 3, 4 and 5 all get maxLevel 10000, unlike the rifles, where only levels
 			// 3 and 4 change and with different caps.
-			array2[3].maxLevel = 10000u;
-			array2[4].maxLevel = 10000u;
-			array2[5].maxLevel = 10000u;
+			stocks[3].maxLevel = 10000u;
+			stocks[4].maxLevel = 10000u;
+			stocks[5].maxLevel = 10000u;
 		}
 	}
 }
