@@ -99,7 +99,7 @@ namespace GameUI
             if (loop == EAnimationMode.ONE_TIME)
             {
                 float clampedIter = t * framesPerSecond;
-                return (int)Mathf.Clamp(clampedIter, 0f, (float)numFrames);
+                return (int)Mathf.Clamp(clampedIter, 0f, numFrames);
             }
 
             return 0;

@@ -45,9 +45,9 @@ namespace GameUI
             m_label_state.font_name = "arial";
             m_label_state.font_size = 14;
             m_label_state.font_style = FontStyle.Normal;
-            m_label_state.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_state.content_color = new Color32(255, 255, 255, 255);
             m_label_state.show_text_shadow = false;
-            m_label_state.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_state.shadow_color = new Color32(0, 0, 0, 255);
             m_label_state.shadow_offset = new Vector2(0, 0);
             m_label_state.show_text_outline = false;
             // State label at the left edge, name 60 units to its right.
@@ -65,9 +65,9 @@ namespace GameUI
             m_label_name.font_name = "arial";
             m_label_name.font_size = 14;
             m_label_name.font_style = FontStyle.Normal;
-            m_label_name.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_name.content_color = new Color32(255, 255, 255, 255);
             m_label_name.show_text_shadow = false;
-            m_label_name.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_name.shadow_color = new Color32(0, 0, 0, 255);
             m_label_name.shadow_offset = new Vector2(0, 0);
             m_label_name.show_text_outline = false;
             this.addRule(m_label_name, new RuleDescription { h_rule = EPositioning.eTop, v_rule = EPositioning.eCenter, h_param = 60, v_param = 0 });
@@ -85,9 +85,9 @@ namespace GameUI
             m_label_size.font_name = "arial";
             m_label_size.font_size = 14;
             m_label_size.font_style = FontStyle.Normal;
-            m_label_size.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_size.content_color = new Color32(255, 255, 255, 255);
             m_label_size.show_text_shadow = false;
-            m_label_size.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_size.shadow_color = new Color32(0, 0, 0, 255);
             m_label_size.shadow_offset = new Vector2(0, 0);
             m_label_size.show_text_outline = false;
             // Size sits 70 units left of the right edge, making room for the speed label.
@@ -105,9 +105,9 @@ namespace GameUI
             m_label_speed.font_name = "arial";
             m_label_speed.font_size = 14;
             m_label_speed.font_style = FontStyle.Normal;
-            m_label_speed.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_speed.content_color = new Color32(255, 255, 255, 255);
             m_label_speed.show_text_shadow = false;
-            m_label_speed.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_speed.shadow_color = new Color32(0, 0, 0, 255);
             m_label_speed.shadow_offset = new Vector2(0, 0);
             m_label_speed.show_text_outline = false;
             this.addRule(m_label_speed, new RuleDescription { h_rule = EPositioning.eRight, v_rule = EPositioning.eCenter, h_param = 0, v_param = 0 });

@@ -195,7 +195,7 @@ namespace GameUI
 			m_animateChangeRight = query.animateRight;
 
 			var prefab_asset = bundle.LoadAsset(query.prefab) as GameObject;
-			m_currentCup = MonoBehaviour.Instantiate(prefab_asset, Vector3.zero, Quaternion.AngleAxis(0, Vector3.up)) as GameObject;
+			m_currentCup = MonoBehaviour.Instantiate(prefab_asset, Vector3.zero, Quaternion.AngleAxis(0, Vector3.up));
 			var pedestal = Extensions.FindInChildren(m_scene, "pedestal");
 			// worldPositionStays false keeps the zero local position and rotation under the
 			// pedestal.

@@ -45,11 +45,11 @@ namespace GameUI
       decorateMe();
       // Holds everything shown for a chosen boost, so the whole group can be handled as one.
       m_ring = new UGUI_RelativeLayout();
-      addChild((UGUI_Component) m_ring);
+      addChild(m_ring);
       m_ring.m_name = "m_ring";
       m_ring.width = 156f;
       m_ring.height = 132f;
-      addRule((UGUI_Component) m_ring, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_ring, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -59,7 +59,7 @@ namespace GameUI
       // Green, red and thin rings all sit at the same centre with zero offset and their own
       // texture size. They overlap fully, so only one is meant to be visible at a time.
       m_ringGreen = new UGUI_Icon();
-      m_ring.addChild((UGUI_Component) m_ringGreen);
+      m_ring.addChild(m_ringGreen);
       m_ringGreen.m_name = "m_ringGreen";
       m_ringGreen.icon_data = new IconData()
       {
@@ -68,7 +68,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/buff_ring_green"
       };
       m_ringGreen.mode = UGUI_Icon.EMode.eOriginal;
-      m_ring.addRule((UGUI_Component) m_ringGreen, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_ringGreen, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -76,7 +76,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_ringRed = new UGUI_Icon();
-      m_ring.addChild((UGUI_Component) m_ringRed);
+      m_ring.addChild(m_ringRed);
       m_ringRed.m_name = "m_ringRed";
       m_ringRed.icon_data = new IconData()
       {
@@ -85,7 +85,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/buff_ring_red"
       };
       m_ringRed.mode = UGUI_Icon.EMode.eOriginal;
-      m_ring.addRule((UGUI_Component) m_ringRed, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_ringRed, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -93,7 +93,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_ringThin = new UGUI_Icon();
-      m_ring.addChild((UGUI_Component) m_ringThin);
+      m_ring.addChild(m_ringThin);
       m_ringThin.m_name = "m_ringThin";
       m_ringThin.icon_data = new IconData()
       {
@@ -102,7 +102,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/buff_ring_thin"
       };
       m_ringThin.mode = UGUI_Icon.EMode.eOriginal;
-      m_ring.addRule((UGUI_Component) m_ringThin, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_ringThin, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -112,9 +112,9 @@ namespace GameUI
       // Bottom-anchored at -12, the same spot as m_maxLabel. The button and the limit badge
       // overlap, so keep their offsets equal.
       m_buttonBuy = new UGUI_ButtonGreenBuy();
-      m_ring.addChild((UGUI_Component) m_buttonBuy);
+      m_ring.addChild(m_buttonBuy);
       m_buttonBuy.m_name = "m_buttonBuy";
-      m_ring.addRule((UGUI_Component) m_buttonBuy, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_buttonBuy, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eBottom,
@@ -122,10 +122,10 @@ namespace GameUI
         v_param = -12f
       });
       m_icon = new UGUI_ViewItem();
-      m_ring.addChild((UGUI_Component) m_icon);
+      m_ring.addChild(m_icon);
       m_icon.m_name = "m_icon";
       // The icon is lifted 20 above centre so it clears the count and the button below it.
-      m_ring.addRule((UGUI_Component) m_icon, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_icon, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -133,11 +133,11 @@ namespace GameUI
         v_param = -20f
       });
       m_ownCount = new UGUI_ViewLabelItemsCount();
-      m_ring.addChild((UGUI_Component) m_ownCount);
+      m_ring.addChild(m_ownCount);
       m_ownCount.m_name = "m_ownCount";
       // Bottom-anchored at -36, which is 24 above the button's -12. This stacks the owned count
       // just over the button.
-      m_ring.addRule((UGUI_Component) m_ownCount, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_ownCount, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eBottom,
@@ -145,7 +145,7 @@ namespace GameUI
         v_param = -36f
       });
       m_buffEventQuality = new UGUI_HBox();
-      m_ring.addChild((UGUI_Component) m_buffEventQuality);
+      m_ring.addChild(m_buffEventQuality);
       m_buffEventQuality.m_name = "m_buffEventQuality";
       // The box wraps its content. Three 38-wide symbols with 4 gaps give 3*38 + 2*4 = 122, which
       // fits inside the 156-wide ring. A fourth symbol would make 164 and spill over.
@@ -155,7 +155,7 @@ namespace GameUI
       // The symbols are centred inside the box, so hiding some still leaves the rest centred. The
       // box itself sits 12 above the slot's centre.
       m_buffEventQuality.auto_layout = UGUI_Component.EPositioning.eCenter;
-      m_ring.addRule((UGUI_Component) m_buffEventQuality, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_buffEventQuality, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -163,7 +163,7 @@ namespace GameUI
         v_param = -12f
       });
       m_buffEventQualitySymbol = new UGUI_Icon();
-      m_buffEventQuality.addChild((UGUI_Component) m_buffEventQualitySymbol);
+      m_buffEventQuality.addChild(m_buffEventQualitySymbol);
       m_buffEventQualitySymbol.m_name = "m_buffEventQualitySymbol";
       m_buffEventQualitySymbol.width = 38f;
       m_buffEventQualitySymbol.height = 38f;
@@ -178,9 +178,9 @@ namespace GameUI
       m_buffEventQualitySymbol.mode = UGUI_Icon.EMode.eOriginal;
       // Each symbol gets an equal weight of 10. A new symbol should get the same weight to keep
       // the spacing even.
-      m_buffEventQuality.addWeight((UGUI_Component) m_buffEventQualitySymbol, 10);
+      m_buffEventQuality.addWeight(m_buffEventQualitySymbol, 10);
       m_buffEventQualitySymbol2 = new UGUI_Icon();
-      m_buffEventQuality.addChild((UGUI_Component) m_buffEventQualitySymbol2);
+      m_buffEventQuality.addChild(m_buffEventQualitySymbol2);
       m_buffEventQualitySymbol2.m_name = "m_buffEventQualitySymbol2";
       m_buffEventQualitySymbol2.width = 38f;
       m_buffEventQualitySymbol2.height = 38f;
@@ -191,9 +191,9 @@ namespace GameUI
         m_name = "GUI_Elements/freehunt/event_gold"
       };
       m_buffEventQualitySymbol2.mode = UGUI_Icon.EMode.eOriginal;
-      m_buffEventQuality.addWeight((UGUI_Component) m_buffEventQualitySymbol2, 10);
+      m_buffEventQuality.addWeight(m_buffEventQualitySymbol2, 10);
       m_buffEventQualitySymbol3 = new UGUI_Icon();
-      m_buffEventQuality.addChild((UGUI_Component) m_buffEventQualitySymbol3);
+      m_buffEventQuality.addChild(m_buffEventQualitySymbol3);
       m_buffEventQualitySymbol3.m_name = "m_buffEventQualitySymbol3";
       m_buffEventQualitySymbol3.width = 38f;
       m_buffEventQualitySymbol3.height = 38f;
@@ -204,9 +204,9 @@ namespace GameUI
         m_name = "GUI_Elements/freehunt/event_gold"
       };
       m_buffEventQualitySymbol3.mode = UGUI_Icon.EMode.eOriginal;
-      m_buffEventQuality.addWeight((UGUI_Component) m_buffEventQualitySymbol3, 10);
+      m_buffEventQuality.addWeight(m_buffEventQualitySymbol3, 10);
       m_maxLabel = new UGUI_Label();
-      m_ring.addChild((UGUI_Component) m_maxLabel);
+      m_ring.addChild(m_maxLabel);
       m_maxLabel.m_name = "m_maxLabel";
       // 78 by 28 matches the rectangle of the background bitmap below, so the dark backing fits
       // the badge exactly.
@@ -222,12 +222,12 @@ namespace GameUI
       m_maxLabel.font_name = "bebasneue";
       m_maxLabel.font_size = 20;
       m_maxLabel.font_style = FontStyle.Normal;
-      m_maxLabel.content_color = (Color) new Color32((byte) 121, (byte) 176, (byte) 20, byte.MaxValue);
+      m_maxLabel.content_color = (Color) new Color32(121, 176, 20, byte.MaxValue);
       m_maxLabel.show_text_shadow = false;
-      m_maxLabel.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_maxLabel.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_maxLabel.shadow_offset = new Vector2(0.0f, 0.0f);
       m_maxLabel.show_text_outline = false;
-      m_maxLabel.addDisplayElement((UGUI_DisplayElement) new UGUI_DisplayElementBitmap()
+      m_maxLabel.addDisplayElement(new UGUI_DisplayElementBitmap()
       {
         m_state = string.Empty,
         icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/max_black_bg"),
@@ -235,7 +235,7 @@ namespace GameUI
         m_rule_h = UGUI_Component.EPositioning.eCenter,
         m_rule_v = UGUI_Component.EPositioning.eCenter
       });
-      m_ring.addRule((UGUI_Component) m_maxLabel, new UGUI_RelativeLayout.RuleDescription()
+      m_ring.addRule(m_maxLabel, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eBottom,
@@ -245,9 +245,9 @@ namespace GameUI
       m_noBuffContainer = new UGUI_RelativeLayout();
       // Added to the slot itself, not to m_ring, so changing m_ring's visibility leaves the
       // placeholder alone.
-      addChild((UGUI_Component) m_noBuffContainer);
+      addChild(m_noBuffContainer);
       m_noBuffContainer.m_name = "m_noBuffContainer";
-      addRule((UGUI_Component) m_noBuffContainer, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_noBuffContainer, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -255,7 +255,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_noBuffBg = new UGUI_Icon();
-      m_noBuffContainer.addChild((UGUI_Component) m_noBuffBg);
+      m_noBuffContainer.addChild(m_noBuffBg);
       m_noBuffBg.m_name = "m_noBuffBg";
       m_noBuffBg.width_mode = UGUI_Component.ESizeMode.eWrap;
       m_noBuffBg.height_mode = UGUI_Component.ESizeMode.eWrap;
@@ -266,7 +266,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/weapon_icon_decoration_small"
       };
       m_noBuffBg.mode = UGUI_Icon.EMode.eOriginal;
-      m_noBuffContainer.addRule((UGUI_Component) m_noBuffBg, new UGUI_RelativeLayout.RuleDescription()
+      m_noBuffContainer.addRule(m_noBuffBg, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -274,7 +274,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_noBuffLabel = new UGUI_Label();
-      m_noBuffContainer.addChild((UGUI_Component) m_noBuffLabel);
+      m_noBuffContainer.addChild(m_noBuffLabel);
       m_noBuffLabel.m_name = "m_noBuffLabel";
       // 100 wide and as tall as the slot (132), so the localised text wraps within the
       // decoration's centre.
@@ -286,12 +286,12 @@ namespace GameUI
       m_noBuffLabel.font_name = "bebasneue";
       m_noBuffLabel.font_size = 24;
       m_noBuffLabel.font_style = FontStyle.Normal;
-      m_noBuffLabel.content_color = (Color) new Color32((byte) 138, (byte) 138, (byte) 138, byte.MaxValue);
+      m_noBuffLabel.content_color = (Color) new Color32(138, 138, 138, byte.MaxValue);
       m_noBuffLabel.show_text_shadow = false;
-      m_noBuffLabel.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_noBuffLabel.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_noBuffLabel.shadow_offset = new Vector2(0.0f, 0.0f);
       m_noBuffLabel.show_text_outline = false;
-      m_noBuffContainer.addRule((UGUI_Component) m_noBuffLabel, new UGUI_RelativeLayout.RuleDescription()
+      m_noBuffContainer.addRule(m_noBuffLabel, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,

@@ -24,9 +24,9 @@ namespace GameUI
       base.createChildren();
       decorateMe();
       m_buff = new UGUI_FreeHuntBuffBase();
-      addChild((UGUI_Component) m_buff);
+      addChild(m_buff);
       m_buff.m_name = "m_buff";
-      addRule((UGUI_Component) m_buff, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_buff, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -34,10 +34,10 @@ namespace GameUI
         v_param = 0.0f
       });
       m_leftArrow = new UGUI_GreenArrowLeftSmall();
-      addChild((UGUI_Component) m_leftArrow);
+      addChild(m_leftArrow);
       m_leftArrow.m_name = "m_leftArrow";
       // The arrows pin to the outer edges with no offset. Only the slot in the middle is centred.
-      addRule((UGUI_Component) m_leftArrow, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_leftArrow, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eLeft,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -45,9 +45,9 @@ namespace GameUI
         v_param = 0.0f
       });
       m_rightArrow = new UGUI_GreenArrowRightSmall();
-      addChild((UGUI_Component) m_rightArrow);
+      addChild(m_rightArrow);
       m_rightArrow.m_name = "m_rightArrow";
-      addRule((UGUI_Component) m_rightArrow, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_rightArrow, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eRight,
         v_rule = UGUI_Component.EPositioning.eCenter,

@@ -28,9 +28,9 @@ namespace GameUI
       base.createChildren();
       decorateMe();
       m_buff1 = new UGUI_FreeHuntBuffBase();
-      addChild((UGUI_Component) m_buff1);
+      addChild(m_buff1);
       m_buff1.m_name = "m_buff1";
-      addRule((UGUI_Component) m_buff1, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_buff1, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eCenter,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -38,7 +38,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_leftRing = new UGUI_Icon();
-      addChild((UGUI_Component) m_leftRing);
+      addChild(m_leftRing);
       m_leftRing.m_name = "m_leftRing";
       // 24 by 132 matches the slot's height, so the ring spans the full slot vertically.
       m_leftRing.width = 24f;
@@ -50,7 +50,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/buff_arrows_ring"
       };
       m_leftRing.mode = UGUI_Icon.EMode.eOriginal;
-      addRule((UGUI_Component) m_leftRing, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_leftRing, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eLeft,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -58,11 +58,11 @@ namespace GameUI
         v_param = 0.0f
       });
       m_leftArrow = new UGUI_GreenArrowLeftSmall();
-      addChild((UGUI_Component) m_leftArrow);
+      addChild(m_leftArrow);
       m_leftArrow.m_name = "m_leftArrow";
       // The arrows sit at offset 0 at the outer edges, inside the 20-wide margin outside each
       // ring.
-      addRule((UGUI_Component) m_leftArrow, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_leftArrow, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eLeft,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -70,7 +70,7 @@ namespace GameUI
         v_param = 0.0f
       });
       m_rightRing = new UGUI_Icon();
-      addChild((UGUI_Component) m_rightRing);
+      addChild(m_rightRing);
       m_rightRing.m_name = "m_rightRing";
       m_rightRing.width = 24f;
       m_rightRing.height = 132f;
@@ -81,7 +81,7 @@ namespace GameUI
         m_name = "GUI_Elements/common_new/buff_arrows_ring"
       };
       m_rightRing.mode = UGUI_Icon.EMode.eOriginal;
-      addRule((UGUI_Component) m_rightRing, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_rightRing, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eRight,
         v_rule = UGUI_Component.EPositioning.eCenter,
@@ -89,9 +89,9 @@ namespace GameUI
         v_param = 0.0f
       });
       m_rightArrow = new UGUI_GreenArrowRightSmall();
-      addChild((UGUI_Component) m_rightArrow);
+      addChild(m_rightArrow);
       m_rightArrow.m_name = "m_rightArrow";
-      addRule((UGUI_Component) m_rightArrow, new UGUI_RelativeLayout.RuleDescription()
+      addRule(m_rightArrow, new UGUI_RelativeLayout.RuleDescription()
       {
         h_rule = UGUI_Component.EPositioning.eRight,
         v_rule = UGUI_Component.EPositioning.eCenter,

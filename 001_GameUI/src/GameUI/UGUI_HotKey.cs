@@ -23,11 +23,11 @@ namespace GameUI
 			font_name      = "Arial_Bold";
 			font_size      = 14;
 			font_style     = UnityEngine.FontStyle.Bold;
-			content_color  = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			content_color  = new Color32(0, 0, 0, 255);
 			
 			show_text_shadow = true;
 			// A white shadow under black text keeps the key legible over the badge bitmap.
-			shadow_color     = new Color32((byte) 255, (byte) 255, (byte) 255, (byte) 255);
+			shadow_color     = new Color32(255, 255, 255, 255);
 			shadow_offset = new Vector2(1, 1);
 			
 			show_text_outline = false;

@@ -47,9 +47,9 @@ namespace GameUI
             m_title_label.font_style = FontStyle.Normal;
             // Both labels use white text with a black shadow 2 pixels below, matching the other
             // hud texts.
-            m_title_label.content_color = ((Color) new Color32((byte) 255, (byte) 255, (byte) 255, (byte) 255));
+            m_title_label.content_color = ((Color) new Color32(255, 255, 255, 255));
             m_title_label.show_text_shadow = true;
-            m_title_label.shadow_color = ((Color) new Color32((byte) 0, (byte) 0, (byte) 0, (byte) 255));
+            m_title_label.shadow_color = ((Color) new Color32(0, 0, 0, 255));
             m_title_label.shadow_offset = new Vector2(0, -2);
             m_title_label.show_text_outline = false;
             
@@ -70,9 +70,9 @@ namespace GameUI
             m_counter_label.font_name = "bebasneue";
             m_counter_label.font_size = 26;
             m_counter_label.font_style = FontStyle.Normal;
-            m_counter_label.content_color = ((Color) new Color32((byte) 255, (byte) 255, (byte) 255, (byte) 255));
+            m_counter_label.content_color = ((Color) new Color32(255, 255, 255, 255));
             m_counter_label.show_text_shadow = true;
-            m_counter_label.shadow_color = ((Color) new Color32((byte) 0, (byte) 0, (byte) 0, (byte) 255));
+            m_counter_label.shadow_color = ((Color) new Color32(0, 0, 0, 255));
             m_counter_label.shadow_offset = new Vector2(0, -2);
             m_counter_label.show_text_outline = false;
             // The count is anchored to the bottom centre while the title stays top left, so the

@@ -62,9 +62,9 @@ namespace GameUI
 			m_label_mode_progress.font_name						= "bebasneue";
 			m_label_mode_progress.font_size						= 18;
 			m_label_mode_progress.font_style						= UnityEngine.FontStyle.Normal;
-			m_label_mode_progress.content_color					= (UnityEngine.Color) new UnityEngine.Color32( (byte) 255, (byte) 255, (byte) 255, (byte) 255 );
+			m_label_mode_progress.content_color					= (UnityEngine.Color) new UnityEngine.Color32( 255, 255, 255, 255 );
 			m_label_mode_progress.show_text_shadow				= false;
-			m_label_mode_progress.shadow_color					= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_progress.shadow_color					= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_progress.shadow_offset					= new UnityEngine.Vector2( 0.0f, 0.0f );
 			m_label_mode_progress.show_text_outline				= false;
 			// The counter's backing plate is a 55 by 21 bitmap centred on the label and raised by
@@ -90,11 +90,11 @@ namespace GameUI
 			m_label_mode_name.font_name							= "bebasneue";
 			m_label_mode_name.font_size							= 26;
 			m_label_mode_name.font_style							= UnityEngine.FontStyle.Normal;
-			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 255, (byte) 255, (byte) 255, (byte) 255 );
+			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( 255, 255, 255, 255 );
 			// A black shadow offset by one unit down keeps the white name readable over the
 			// background.
 			m_label_mode_name.show_text_shadow					= true;
-			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_name.shadow_offset						= new UnityEngine.Vector2( 0.0f, -1f );
 			m_label_mode_name.show_text_outline					= false;
 			// The name is centred on the bottom edge with a 1 unit offset, inside the bottom strip

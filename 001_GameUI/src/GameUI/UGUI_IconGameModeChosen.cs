@@ -60,9 +60,9 @@ namespace GameUI
 			m_label_mode_progress.font_style						= UnityEngine.FontStyle.Normal;
 			// On this panel the counter is drawn in a yellow-green instead of white to mark the
 			// chosen mode.
-			m_label_mode_progress.content_color					= (UnityEngine.Color) new UnityEngine.Color32( (byte) 224, (byte) 243, (byte) 12, (byte) 255 );
+			m_label_mode_progress.content_color					= (UnityEngine.Color) new UnityEngine.Color32( 224, 243, 12, 255 );
 			m_label_mode_progress.show_text_shadow				= false;
-			m_label_mode_progress.shadow_color					= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_progress.shadow_color					= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_progress.shadow_offset					= new UnityEngine.Vector2( 0.0f, 0.0f );
 			m_label_mode_progress.show_text_outline				= false;
 			// Same 55 by 21 plate as the active panel, centred on the label and raised by 2.
@@ -89,9 +89,9 @@ namespace GameUI
 			m_label_mode_name.font_style							= UnityEngine.FontStyle.Normal;
 			// The name here is black with no shadow, presumably to stand out on the chosen
 			// background.
-			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_name.show_text_shadow					= false;
-			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_name.shadow_offset						= new UnityEngine.Vector2( 0.0f, 0.0f );
 			m_label_mode_name.show_text_outline					= false;
 			// Same bottom-centre rule and 1 unit offset as the active panel.

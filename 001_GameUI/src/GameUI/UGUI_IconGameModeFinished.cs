@@ -52,9 +52,9 @@ namespace GameUI
 			// settings, so the label's own defaults apply.
 			m_label_mode_name.font_size							= 18;
 			m_label_mode_name.font_style						= UnityEngine.FontStyle.Normal;
-			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 255, (byte) 255, (byte) 255, (byte) 255 );
+			m_label_mode_name.content_color						= (UnityEngine.Color) new UnityEngine.Color32( 255, 255, 255, 255 );
 			m_label_mode_name.show_text_shadow					= true;
-			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( (byte) 0, (byte) 0, (byte) 0, (byte) 255 );
+			m_label_mode_name.shadow_color						= (UnityEngine.Color) new UnityEngine.Color32( 0, 0, 0, 255 );
 			m_label_mode_name.shadow_offset						= new UnityEngine.Vector2( 0.0f, -1f );
 			m_label_mode_name.show_text_outline					= false;
 			// The caption sits 17 units above the bottom edge, higher than the names on the other

@@ -92,9 +92,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_title.font_name			= "bebasneue"																									;
 		m_label_title.font_size			= 36																											;
 		m_label_title.font_style		= UnityEngine.FontStyle.Normal																					;
-		m_label_title.content_color		= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)											;
+		m_label_title.content_color		= new UnityEngine.Color32(255, 255, 255, 255)											;
 		m_label_title.show_text_shadow	= true																											;
-		m_label_title.shadow_color		= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)													;
+		m_label_title.shadow_color		= new UnityEngine.Color32(0, 0, 0, 255)													;
 		m_label_title.shadow_offset		= new Vector2( 0 , -2)																							;
 		m_label_title.show_text_outline	= false																											;
 		addRule(m_label_title, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eCenter, v_rule=UGUI.UGUI_Component.EPositioning.eTop, h_param=0, v_param=0});
@@ -122,9 +122,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_description.font_name	= "arial"																										;
 		m_label_description.font_size	= 14																											;
 		m_label_description.font_style	= UnityEngine.FontStyle.Normal																					;
-		m_label_description.content_color	= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)										;
+		m_label_description.content_color	= new UnityEngine.Color32(255, 255, 255, 255)										;
 		m_label_description.show_text_shadow	= false																										;
-		m_label_description.shadow_color	= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)												;
+		m_label_description.shadow_color	= new UnityEngine.Color32(0, 0, 0, 255)												;
 		m_label_description.shadow_offset	= new Vector2( 0 , 0)																						;
 		m_label_description.show_text_outline	= false																									;
 		// x 266 puts the description to the right of the clock column and left of the prize art.
@@ -143,9 +143,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_position.font_name		= "bebasneue"																									;
 		m_label_position.font_size		= 22																											;
 		m_label_position.font_style		= UnityEngine.FontStyle.Normal																					;
-		m_label_position.content_color	= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)											;
+		m_label_position.content_color	= new UnityEngine.Color32(255, 255, 255, 255)											;
 		m_label_position.show_text_shadow	= true																										;
-		m_label_position.shadow_color	= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)													;
+		m_label_position.shadow_color	= new UnityEngine.Color32(0, 0, 0, 255)													;
 		m_label_position.shadow_offset	= new Vector2( 0 , -2)																							;
 		m_label_position.show_text_outline	= false																									    ;
 		// Header x positions (0, 82, 766) with widths 80, 188, 118 mark out the ranking columns;
@@ -163,9 +163,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_player.font_name		= "bebasneue"																									;
 		m_label_player.font_size		= 22																											;
 		m_label_player.font_style		= UnityEngine.FontStyle.Normal																					;
-		m_label_player.content_color	= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)											;
+		m_label_player.content_color	= new UnityEngine.Color32(255, 255, 255, 255)											;
 		m_label_player.show_text_shadow	= true																											;
-		m_label_player.shadow_color	= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)														;
+		m_label_player.shadow_color	= new UnityEngine.Color32(0, 0, 0, 255)														;
 		m_label_player.shadow_offset	= new Vector2( 0 , -2)																							;
 		m_label_player.show_text_outline	= false																										;
 		addRule(m_label_player, new UGUI.UGUI_RelativeLayout.RuleDescription{h_rule=UGUI.UGUI_Component.EPositioning.eLeft, v_rule=UGUI.UGUI_Component.EPositioning.eTop, h_param=82, v_param=124});
@@ -181,9 +181,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_reward.font_name		= "bebasneue"																									;
 		m_label_reward.font_size		= 22																											;
 		m_label_reward.font_style		= UnityEngine.FontStyle.Normal																					;
-		m_label_reward.content_color	= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)											;
+		m_label_reward.content_color	= new UnityEngine.Color32(255, 255, 255, 255)											;
 		m_label_reward.show_text_shadow	= true																											;
-		m_label_reward.shadow_color	= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)														;
+		m_label_reward.shadow_color	= new UnityEngine.Color32(0, 0, 0, 255)														;
 		m_label_reward.shadow_offset	= new Vector2( 0 , -2)																							;
 		m_label_reward.show_text_outline	= false																										;
 		// 766 + 118 = 884, leaving the rightmost column inside the 912 px client width.
@@ -223,9 +223,9 @@ public class UGUI_LocationChampionshipWindow : UGUI.UGUI_RelativeLayout
 		m_label_location_name.font_name			= "bebasneue"																						;
 		m_label_location_name.font_size			= 20																								;
 		m_label_location_name.font_style		= UnityEngine.FontStyle.Normal																		;
-		m_label_location_name.content_color		= new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255)								;
+		m_label_location_name.content_color		= new UnityEngine.Color32(255, 255, 255, 255)								;
 		m_label_location_name.show_text_shadow	= true																								;
-		m_label_location_name.shadow_color		= new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255)										;
+		m_label_location_name.shadow_color		= new UnityEngine.Color32(0, 0, 0, 255)										;
 		m_label_location_name.shadow_offset		= new Vector2( 0 , -2)																				;
 		m_label_location_name.show_text_outline	= false																								;
 		// A 16x26 source cut with 5 px fixed borders; the percentage modes stretch the middle to

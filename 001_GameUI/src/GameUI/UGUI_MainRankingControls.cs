@@ -89,9 +89,9 @@ namespace GameUI
 			m_label_animal_name.font_name = "bebasneue";
 			m_label_animal_name.font_size = 18;
 			m_label_animal_name.font_style = FontStyle.Normal;
-			m_label_animal_name.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_animal_name.content_color = new Color32(255, 255, 255, 255);
 			m_label_animal_name.show_text_shadow = false;
-			m_label_animal_name.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_animal_name.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_animal_name.shadow_offset = new Vector2(0, 0);
 			m_label_animal_name.show_text_outline = false;
 			m_vbox_animal_name.addWeight(m_label_animal_name, 2);
@@ -124,9 +124,9 @@ namespace GameUI
 			m_label_player_name.font_name = "BEBASNEUE";
 			m_label_player_name.font_size = 18;
 			m_label_player_name.font_style = FontStyle.Normal;
-			m_label_player_name.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_player_name.content_color = new Color32(255, 255, 255, 255);
 			m_label_player_name.show_text_shadow = false;
-			m_label_player_name.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_player_name.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_player_name.shadow_offset = new Vector2(0, 0);
 			m_label_player_name.show_text_outline = false;
 			addRule(m_label_player_name, new RuleDescription {h_rule = EPositioning.eLeft, v_rule = EPositioning.eCenter, h_param = 275, v_param = 0});
@@ -173,9 +173,9 @@ namespace GameUI
 			m_label_points.font_name = "bebasneue";
 			m_label_points.font_size = 36;
 			m_label_points.font_style = FontStyle.Normal;
-			m_label_points.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_points.content_color = new Color32(255, 255, 255, 255);
 			m_label_points.show_text_shadow = false;
-			m_label_points.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_points.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_points.shadow_offset = new Vector2(0, 0);
 			m_label_points.show_text_outline = false;
 			
@@ -197,9 +197,9 @@ namespace GameUI
 			m_label_points_name.font_size = 18;
 			m_label_points_name.font_style = FontStyle.Normal;
 			// Grey, so the unit reads as secondary to the white value.
-			m_label_points_name.content_color = new Color32((byte)138, (byte)138, (byte)138, (byte)255);
+			m_label_points_name.content_color = new Color32(138, 138, 138, 255);
 			m_label_points_name.show_text_shadow = false;
-			m_label_points_name.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_points_name.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_points_name.shadow_offset = new Vector2(0, 0);
 			m_label_points_name.show_text_outline = false;
 			
@@ -248,9 +248,9 @@ namespace GameUI
 			m_label_to_click_animal.font_name = "bebasneue";
 			m_label_to_click_animal.font_size = 14;
 			m_label_to_click_animal.font_style = FontStyle.Normal;
-			m_label_to_click_animal.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_to_click_animal.content_color = new Color32(255, 255, 255, 255);
 			m_label_to_click_animal.show_text_shadow = false;
-			m_label_to_click_animal.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_to_click_animal.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_to_click_animal.shadow_offset = new Vector2(0, 0);
 			m_label_to_click_animal.show_text_outline = false;
 			addRule(m_label_to_click_animal, new RuleDescription {h_rule = EPositioning.eLeft, v_rule = EPositioning.eCenter, h_param = 0, v_param = 0});
@@ -275,9 +275,9 @@ namespace GameUI
 			m_label_to_click_points.font_name = "bebasneue";
 			m_label_to_click_points.font_size = 14;
 			m_label_to_click_points.font_style = FontStyle.Normal;
-			m_label_to_click_points.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_to_click_points.content_color = new Color32(255, 255, 255, 255);
 			m_label_to_click_points.show_text_shadow = false;
-			m_label_to_click_points.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_to_click_points.shadow_color = new Color32(0, 0, 0, 255);
 			m_label_to_click_points.shadow_offset = new Vector2(0, 0);
 			m_label_to_click_points.show_text_outline = false;
 			addRule(m_label_to_click_points, new RuleDescription {h_rule = EPositioning.eRight, v_rule = EPositioning.eCenter, h_param = -130, v_param = 0});

@@ -143,7 +143,7 @@ namespace GameUI {
 			int			max_energy_value						= ModelSettings.get.getInt("energyMax");
 			// Energy is shown as raw progress against energyMax, not as a percentage. For example,
 			// 7 of 20 shows the label "7/20".
-			m_layoutMiddle.m_progress_energy.progress			= (float)currentEnergy;
+			m_layoutMiddle.m_progress_energy.progress			= currentEnergy;
 			m_layoutMiddle.m_progress_energy.progress_max		= max_energy_value;
 			m_layoutMiddle.m_label_energy.text					= currentEnergy.ToString()+"/"+max_energy_value.ToString();
 		}
@@ -286,7 +286,7 @@ namespace GameUI {
 				// next point, minus the time now. For example, with a stamp of 100, an interval of
 				// 300 and a current time of 250, 150 seconds remain. Values below zero are clamped
 				// to 0.
-				var energyProgress = PlayerInfo.Get.profile.details.stats.localTimeStamp - UnityEngine.Time.realtimeSinceStartup + (float)PlayerInfo.Get.profile.details.stats.timeToEnergyIncreasing;
+				var energyProgress = PlayerInfo.Get.profile.details.stats.localTimeStamp - UnityEngine.Time.realtimeSinceStartup + PlayerInfo.Get.profile.details.stats.timeToEnergyIncreasing;
 				energyProgress = UnityEngine.Mathf.Max(0, energyProgress);
 				localizedText							= Common.GetText("top.bar.energy.tooltip").Replace("{time}", convertTimeToStringWithMinutesAndSeconds(energyProgress));
 				m_layoutMiddle.m_button_add_energy.enabled	= true;

@@ -70,17 +70,17 @@ namespace GameUI
              // text, so a long translation shrinks the title and does not push the number out.
              m_label_base_pts_title.text = Model.Common.GetText("tooltip.hunted.animal.base.pts", null);
              m_label_base_pts_title.text_horizontal_alignment = EPositioning.eLeft;
-             m_label_base_pts_title.rich_text = (bool)false;
+             m_label_base_pts_title.rich_text = false;
              m_label_base_pts_title.font_name = "arial";
-             m_label_base_pts_title.font_size = (Int32)13;
+             m_label_base_pts_title.font_size = 13;
              m_label_base_pts_title.font_style = UnityEngine.FontStyle.Normal;
              m_label_base_pts_title.content_color = UnityEngine.Color.white;
-             m_label_base_pts_title.show_text_shadow = (bool)true;
+             m_label_base_pts_title.show_text_shadow = true;
              // Title shadows fall downwards by one unit while value shadows use -1; keep the sign
              // per label type if the styles are copied between rows.
-             m_label_base_pts_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_base_pts_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_base_pts_title.shadow_offset = new UnityEngine.Vector2(0f, 1f);
-             m_label_base_pts_title.show_text_outline = (bool)false;
+             m_label_base_pts_title.show_text_outline = false;
             m_hbox_base_points.addWeight(m_label_base_pts_title, 1);
             m_label_base_pts_value = new UGUI_Label();
             m_hbox_base_points.addChild(m_label_base_pts_value);
@@ -92,19 +92,19 @@ namespace GameUI
              // decimal is literal text, not formatted by culture.
              m_label_base_pts_value.text = "1000";
              m_label_base_pts_value.text_horizontal_alignment = EPositioning.eCenter;
-             m_label_base_pts_value.rich_text = (bool)false;
-             m_label_base_pts_value.clip_text = (bool)false;
+             m_label_base_pts_value.rich_text = false;
+             m_label_base_pts_value.clip_text = false;
              // A max_lines of 0 together with clip_text false lets large values stay fully visible
              // and widen the row, since the value label wraps its width.
-             m_label_base_pts_value.max_lines = (Int32)0;
+             m_label_base_pts_value.max_lines = 0;
              m_label_base_pts_value.font_name = "bebasneue";
-             m_label_base_pts_value.font_size = (Int32)20;
+             m_label_base_pts_value.font_size = 20;
              m_label_base_pts_value.font_style = UnityEngine.FontStyle.Normal;
              m_label_base_pts_value.content_color = UnityEngine.Color.white;
-             m_label_base_pts_value.show_text_shadow = (bool)true;
-             m_label_base_pts_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_base_pts_value.show_text_shadow = true;
+             m_label_base_pts_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_base_pts_value.shadow_offset = new UnityEngine.Vector2(0f, -1f);
-             m_label_base_pts_value.show_text_outline = (bool)false;
+             m_label_base_pts_value.show_text_outline = false;
             m_hbox_base_points.addWeight(m_label_base_pts_value, 2);
             m_hbox_damage_multiplier = new UGUI_HBox();
             addChild(m_hbox_damage_multiplier);
@@ -127,15 +127,15 @@ namespace GameUI
              m_label_damage_title.height_mode = ESizeMode.eWrap;
              m_label_damage_title.text = Model.Common.GetText("tooltip.hunted.animal.damage.multiplier", null);
              m_label_damage_title.text_horizontal_alignment = EPositioning.eLeft;
-             m_label_damage_title.rich_text = (bool)false;
+             m_label_damage_title.rich_text = false;
              m_label_damage_title.font_name = "arial";
-             m_label_damage_title.font_size = (Int32)13;
+             m_label_damage_title.font_size = 13;
              m_label_damage_title.font_style = UnityEngine.FontStyle.Normal;
              m_label_damage_title.content_color = UnityEngine.Color.white;
-             m_label_damage_title.show_text_shadow = (bool)true;
-             m_label_damage_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_damage_title.show_text_shadow = true;
+             m_label_damage_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_damage_title.shadow_offset = new UnityEngine.Vector2(0f, 1f);
-             m_label_damage_title.show_text_outline = (bool)false;
+             m_label_damage_title.show_text_outline = false;
             m_hbox_damage_multiplier.addWeight(m_label_damage_title, 1);
             m_label_damage_value = new UGUI_Label();
             m_hbox_damage_multiplier.addChild(m_label_damage_value);
@@ -150,17 +150,17 @@ namespace GameUI
              m_label_damage_value.padding_bottom = 0f;
              m_label_damage_value.text = "1";
              m_label_damage_value.text_horizontal_alignment = EPositioning.eCenter;
-             m_label_damage_value.rich_text = (bool)false;
-             m_label_damage_value.clip_text = (bool)false;
-             m_label_damage_value.max_lines = (Int32)0;
+             m_label_damage_value.rich_text = false;
+             m_label_damage_value.clip_text = false;
+             m_label_damage_value.max_lines = 0;
              m_label_damage_value.font_name = "bebasneue";
-             m_label_damage_value.font_size = (Int32)20;
+             m_label_damage_value.font_size = 20;
              m_label_damage_value.font_style = UnityEngine.FontStyle.Normal;
              m_label_damage_value.content_color = UnityEngine.Color.white;
-             m_label_damage_value.show_text_shadow = (bool)true;
-             m_label_damage_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_damage_value.show_text_shadow = true;
+             m_label_damage_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_damage_value.shadow_offset = new UnityEngine.Vector2(0f, -1f);
-             m_label_damage_value.show_text_outline = (bool)false;
+             m_label_damage_value.show_text_outline = false;
             {
                 UGUI_DisplayElementBitmap bitmap = new UGUI_DisplayElementBitmap();
                  // An empty state name attaches the bitmap without tying it to a named state like
@@ -194,15 +194,15 @@ namespace GameUI
              m_label_distance_title.height_mode = ESizeMode.eWrap;
              m_label_distance_title.text = Model.Common.GetText("tooltip.hunted.animal.distance.multiplier", null);
              m_label_distance_title.text_horizontal_alignment = EPositioning.eLeft;
-             m_label_distance_title.rich_text = (bool)false;
+             m_label_distance_title.rich_text = false;
              m_label_distance_title.font_name = "arial";
-             m_label_distance_title.font_size = (Int32)13;
+             m_label_distance_title.font_size = 13;
              m_label_distance_title.font_style = UnityEngine.FontStyle.Normal;
              m_label_distance_title.content_color = UnityEngine.Color.white;
-             m_label_distance_title.show_text_shadow = (bool)true;
-             m_label_distance_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_distance_title.show_text_shadow = true;
+             m_label_distance_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_distance_title.shadow_offset = new UnityEngine.Vector2(0f, 1f);
-             m_label_distance_title.show_text_outline = (bool)false;
+             m_label_distance_title.show_text_outline = false;
             m_hbox_distance_multiplier.addWeight(m_label_distance_title, 1);
             m_label_distance_value = new UGUI_Label();
             m_hbox_distance_multiplier.addChild(m_label_distance_value);
@@ -217,17 +217,17 @@ namespace GameUI
              // both multiplier columns start at the same offset.
              m_label_distance_value.text = "1,5";
              m_label_distance_value.text_horizontal_alignment = EPositioning.eCenter;
-             m_label_distance_value.rich_text = (bool)false;
-             m_label_distance_value.clip_text = (bool)false;
-             m_label_distance_value.max_lines = (Int32)0;
+             m_label_distance_value.rich_text = false;
+             m_label_distance_value.clip_text = false;
+             m_label_distance_value.max_lines = 0;
              m_label_distance_value.font_name = "bebasneue";
-             m_label_distance_value.font_size = (Int32)20;
+             m_label_distance_value.font_size = 20;
              m_label_distance_value.font_style = UnityEngine.FontStyle.Normal;
              m_label_distance_value.content_color = UnityEngine.Color.white;
-             m_label_distance_value.show_text_shadow = (bool)true;
-             m_label_distance_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_distance_value.show_text_shadow = true;
+             m_label_distance_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_distance_value.shadow_offset = new UnityEngine.Vector2(0f, -1f);
-             m_label_distance_value.show_text_outline = (bool)false;
+             m_label_distance_value.show_text_outline = false;
             {
                 UGUI_DisplayElementBitmap bitmap = new UGUI_DisplayElementBitmap();
                  bitmap.m_state = string.Empty;
@@ -259,18 +259,18 @@ namespace GameUI
              m_label_pts_title.height_mode = ESizeMode.eWrap;
              m_label_pts_title.text = Model.Common.GetText("tooltip.hunted.animal.result.pts", null);
              m_label_pts_title.text_horizontal_alignment = EPositioning.eLeft;
-             m_label_pts_title.rich_text = (bool)false;
+             m_label_pts_title.rich_text = false;
              m_label_pts_title.font_name = "bebasneue";
-             m_label_pts_title.font_size = (Int32)20;
+             m_label_pts_title.font_size = 20;
              m_label_pts_title.font_style = UnityEngine.FontStyle.Normal;
              // The result title alone is orange and uses the display font at 20 points, matching
              // the values rather than the 13-point arial of the other titles, to set the total
              // apart.
-             m_label_pts_title.content_color = (UnityEngine.Color)new UnityEngine.Color32((byte)255, (byte)168, (byte)0, (byte)255);
-             m_label_pts_title.show_text_shadow = (bool)true;
-             m_label_pts_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_pts_title.content_color = (UnityEngine.Color)new UnityEngine.Color32(255, 168, 0, 255);
+             m_label_pts_title.show_text_shadow = true;
+             m_label_pts_title.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_pts_title.shadow_offset = new UnityEngine.Vector2(0f, 1f);
-             m_label_pts_title.show_text_outline = (bool)false;
+             m_label_pts_title.show_text_outline = false;
             m_hbox_result_points.addWeight(m_label_pts_title, 1);
             m_label_pts_value = new UGUI_Label();
             m_hbox_result_points.addChild(m_label_pts_value);
@@ -279,19 +279,19 @@ namespace GameUI
              m_label_pts_value.height_mode = ESizeMode.eWrap;
              m_label_pts_value.text = "1500";
              m_label_pts_value.text_horizontal_alignment = EPositioning.eCenter;
-             m_label_pts_value.rich_text = (bool)false;
-             m_label_pts_value.clip_text = (bool)false;
-             m_label_pts_value.max_lines = (Int32)0;
+             m_label_pts_value.rich_text = false;
+             m_label_pts_value.clip_text = false;
+             m_label_pts_value.max_lines = 0;
              m_label_pts_value.font_name = "bebasneue";
              // At 36 points the total is the tallest text; the 3-unit top padding on its row keeps
              // it from touching the distance row given the negative box gap.
-             m_label_pts_value.font_size = (Int32)36;
+             m_label_pts_value.font_size = 36;
              m_label_pts_value.font_style = UnityEngine.FontStyle.Normal;
              m_label_pts_value.content_color = UnityEngine.Color.white;
-             m_label_pts_value.show_text_shadow = (bool)true;
-             m_label_pts_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+             m_label_pts_value.show_text_shadow = true;
+             m_label_pts_value.shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
              m_label_pts_value.shadow_offset = new UnityEngine.Vector2(0f, -1f);
-             m_label_pts_value.show_text_outline = (bool)false;
+             m_label_pts_value.show_text_outline = false;
             m_hbox_result_points.addWeight(m_label_pts_value, 2);
             m_icon_separator = new UGUI_Icon();
             addChild(m_icon_separator);

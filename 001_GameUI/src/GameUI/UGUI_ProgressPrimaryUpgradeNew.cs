@@ -79,9 +79,9 @@ namespace GameUI
 						m_label_name.font_name = "bebasneue";
 						m_label_name.font_size = 16;
 						m_label_name.font_style = FontStyle.Normal;
-						m_label_name.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+						m_label_name.content_color = new Color32 (255, 255, 255, 255);
 						m_label_name.show_text_shadow = false;
-						m_label_name.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_label_name.shadow_color = new Color32 (0, 0, 0, 255);
 						m_label_name.shadow_offset = new Vector2 (0, 1);
 						m_label_name.show_text_outline = false;
 
@@ -110,9 +110,9 @@ namespace GameUI
 						m_label_progress.font_name = "bebasneue";
 						m_label_progress.font_size = 16;
 						m_label_progress.font_style = FontStyle.Normal;
-						m_label_progress.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+						m_label_progress.content_color = new Color32 (255, 255, 255, 255);
 						m_label_progress.show_text_shadow = false;
-						m_label_progress.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_label_progress.shadow_color = new Color32 (0, 0, 0, 255);
 						m_label_progress.shadow_offset = new Vector2 (0, 1);
 						m_label_progress.show_text_outline = false;
 
@@ -160,9 +160,9 @@ namespace GameUI
 						m_max_label.font_name = "bebasneue";
 						m_max_label.font_size = 12;
 						m_max_label.font_style = FontStyle.Normal;
-						m_max_label.content_color = new Color32 ((byte)138, (byte)138, (byte)138, (byte)255);
+						m_max_label.content_color = new Color32 (138, 138, 138, 255);
 						m_max_label.show_text_shadow = false;
-						m_max_label.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_max_label.shadow_color = new Color32 (0, 0, 0, 255);
 						m_max_label.shadow_offset = new Vector2 (0, 0);
 						m_max_label.show_text_outline = false;
 
@@ -381,9 +381,9 @@ namespace GameUI
 						m_additional_info_label.font_name = "bebasneue";
 						m_additional_info_label.font_size = 14;
 						m_additional_info_label.font_style = FontStyle.Normal;
-						m_additional_info_label.content_color = new Color32 ((byte)121, (byte)176, (byte)20, (byte)255);
+						m_additional_info_label.content_color = new Color32 (121, 176, 20, 255);
 						m_additional_info_label.show_text_shadow = false;
-						m_additional_info_label.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_additional_info_label.shadow_color = new Color32 (0, 0, 0, 255);
 						m_additional_info_label.shadow_offset = new Vector2 (0, 0);
 						m_additional_info_label.show_text_outline = false;
 

@@ -61,9 +61,9 @@ namespace GameUI
 						m_label_name.font_name = "arial_bold";
 						m_label_name.font_size = 12;
 						m_label_name.font_style = FontStyle.Normal;
-						m_label_name.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+						m_label_name.content_color = new Color32 (255, 255, 255, 255);
 						m_label_name.show_text_shadow = true;
-						m_label_name.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_label_name.shadow_color = new Color32 (0, 0, 0, 255);
 						m_label_name.shadow_offset = new Vector2 (1, 1);
 						m_label_name.show_text_outline = false;
 
@@ -90,9 +90,9 @@ namespace GameUI
 						m_label_progress.font_name = "arial";
 						m_label_progress.font_size = 12;
 						m_label_progress.font_style = FontStyle.Normal;
-						m_label_progress.content_color = new Color32 ((byte)204, (byte)204, (byte)204, (byte)255);
+						m_label_progress.content_color = new Color32 (204, 204, 204, 255);
 						m_label_progress.show_text_shadow = true;
-						m_label_progress.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+						m_label_progress.shadow_color = new Color32 (0, 0, 0, 255);
 						m_label_progress.shadow_offset = new Vector2 (1, 1);
 						m_label_progress.show_text_outline = false;
 

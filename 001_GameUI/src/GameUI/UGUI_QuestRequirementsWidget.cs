@@ -119,7 +119,7 @@ namespace GameUI
 				float separatorWidth = this.m_separators[0].width;
 				// Worked example: 3 indicators of 90 and separators of 35 in a 550 row give (550 -
 				// (270 + 70)) / 2 = 105.
-				this.m_separators[0].width = (this.width - ((float)count * indicatorWidth + (float)(count - 1) * separatorWidth)) / 2f;
+				this.m_separators[0].width = (this.width - (count * indicatorWidth + (count - 1) * separatorWidth)) / 2f;
 			}
 		}
 

@@ -37,7 +37,7 @@ namespace GameUI
             font_style = UnityEngine.FontStyle.Normal;
             content_color = UnityEngine.Color.white;
             show_text_shadow = true;
-            shadow_color = (UnityEngine.Color)new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            shadow_color = (UnityEngine.Color)new UnityEngine.Color32(0, 0, 0, 255);
             shadow_offset = new UnityEngine.Vector2(0f, 1f);
             show_text_outline = false;
 

@@ -34,7 +34,7 @@ namespace GameUI
              m_radio_friends.m_name = "m_radio_friends";
              m_radio_friends.text = Model.Common.GetText("ranking.filter.friends.only", null);
              m_radio_friends.text_horizontal_alignment = EPositioning.eCenter;
-             m_radio_friends.rich_text = (bool)false;
+             m_radio_friends.rich_text = false;
             // The weights 0 and 1 here follow child order, with the friends button first.
             addWeight(m_radio_friends, 0);
             m_radio_all = new UGUI_RadioButtonRanking();
@@ -44,7 +44,7 @@ namespace GameUI
              // filter prefix like the first button.
              m_radio_all.text = Model.Common.GetText("ranking.filter.friends.all", null);
              m_radio_all.text_horizontal_alignment = EPositioning.eCenter;
-             m_radio_all.rich_text = (bool)false;
+             m_radio_all.rich_text = false;
             addWeight(m_radio_all, 1);
         }
 

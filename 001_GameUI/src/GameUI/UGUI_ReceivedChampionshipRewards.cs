@@ -53,9 +53,9 @@ namespace GameUI {
             m_label_title.font_name = "bebasneue";
             m_label_title.font_size = 36;
             m_label_title.font_style = FontStyle.Normal;
-            m_label_title.content_color = new Color32((byte)255, (byte)167, (byte)0, (byte)255);
+            m_label_title.content_color = new Color32(255, 167, 0, 255);
             m_label_title.show_text_shadow = true;
-            m_label_title.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_title.shadow_color = new Color32(0, 0, 0, 255);
             m_label_title.shadow_offset = new Vector2(0f,-2f);
             m_label_title.show_text_outline = false;
             this.addRule(m_label_title, new UGUI.UGUI_RelativeLayout.RuleDescription{
@@ -144,9 +144,9 @@ namespace GameUI {
             m_label_upper_description.font_name = "bebasneue";
             m_label_upper_description.font_size = 26;
             m_label_upper_description.font_style = FontStyle.Normal;
-            m_label_upper_description.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_upper_description.content_color = new Color32(255, 255, 255, 255);
             m_label_upper_description.show_text_shadow = true;
-            m_label_upper_description.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_upper_description.shadow_color = new Color32(0, 0, 0, 255);
             m_label_upper_description.shadow_offset = new Vector2(0f,-2f);
             m_label_upper_description.show_text_outline = false;
             this.m_vbox_inner_description.addWeight(m_label_upper_description, 1);
@@ -163,9 +163,9 @@ namespace GameUI {
             m_label_lower_description.font_name = "bebasneue";
             m_label_lower_description.font_size = 18;
             m_label_lower_description.font_style = FontStyle.Normal;
-            m_label_lower_description.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_lower_description.content_color = new Color32(255, 255, 255, 255);
             m_label_lower_description.show_text_shadow = true;
-            m_label_lower_description.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_lower_description.shadow_color = new Color32(0, 0, 0, 255);
             m_label_lower_description.shadow_offset = new Vector2(0f,-2f);
             m_label_lower_description.show_text_outline = false;
             this.m_vbox_inner_description.addWeight(m_label_lower_description, 2);
@@ -208,9 +208,9 @@ namespace GameUI {
             m_label_rewards.font_name = string.Empty;
             m_label_rewards.font_size = 0;
             m_label_rewards.font_style = FontStyle.Normal;
-            m_label_rewards.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_rewards.content_color = new Color32(255, 255, 255, 255);
             m_label_rewards.show_text_shadow = false;
-            m_label_rewards.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_rewards.shadow_color = new Color32(0, 0, 0, 255);
             m_label_rewards.shadow_offset = new Vector2(0f,0f);
             m_label_rewards.show_text_outline = false;
             this.addRule(m_label_rewards, new UGUI.UGUI_RelativeLayout.RuleDescription{

@@ -72,9 +72,9 @@ namespace GameUI {
             m_label_amount.font_name = "bebasneue";
             m_label_amount.font_size = 18;
             m_label_amount.font_style = FontStyle.Normal;
-            m_label_amount.content_color = new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+            m_label_amount.content_color = new Color32(255, 255, 255, 255);
             m_label_amount.show_text_shadow = false;
-            m_label_amount.shadow_color = new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+            m_label_amount.shadow_color = new Color32(0, 0, 0, 255);
             m_label_amount.shadow_offset = new Vector2(0f,0f);
             m_label_amount.show_text_outline = false;
             // Label weight 1 and icon weight 0; the icon keeps its original size because the mode

@@ -63,9 +63,9 @@ namespace GameUI {
 			m_region_number_label_active.font_name 					= "bebasneue";
 			m_region_number_label_active.font_size 					= 18;
 			m_region_number_label_active.font_style 				= FontStyle.Normal;
-			m_region_number_label_active.content_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_region_number_label_active.content_color 				= new Color32(0, 0, 0, 255);
 			m_region_number_label_active.show_text_shadow 			= false;
-			m_region_number_label_active.shadow_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_region_number_label_active.shadow_color 				= new Color32(0, 0, 0, 255);
 			m_region_number_label_active.shadow_offset 				= new Vector2(0.0f, 0.0f);
 			m_region_number_label_active.show_text_outline 			= false;
 			// Pointer bitmap drawn at the label's top left, at the same 27x36 size as the label.
@@ -102,9 +102,9 @@ namespace GameUI {
 			m_region_name_label.font_name 					= "bebasneue";
 			m_region_name_label.font_size 					= 20;
 			m_region_name_label.font_style 					= FontStyle.Normal;
-			m_region_name_label.content_color 				= new Color32((byte)233, (byte)231, (byte)25, (byte)255);
+			m_region_name_label.content_color 				= new Color32(233, 231, 25, 255);
 			m_region_name_label.show_text_shadow 			= false;
-			m_region_name_label.shadow_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_region_name_label.shadow_color 				= new Color32(0, 0, 0, 255);
 			m_region_name_label.shadow_offset 				= new Vector2(0.0f, 0.0f);
 			m_region_name_label.show_text_outline 			= false;
 			// Nine-slice background: 10 px fixed caps left and right, with the middle stretched to
@@ -187,9 +187,9 @@ namespace GameUI {
 			m_region_number_label_inactive.font_name 				= "bebasneue";
 			m_region_number_label_inactive.font_size 				= 18;
 			m_region_number_label_inactive.font_style 				= FontStyle.Normal;
-			m_region_number_label_inactive.content_color 			= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_region_number_label_inactive.content_color 			= new Color32(0, 0, 0, 255);
 			m_region_number_label_inactive.show_text_shadow 		= false;
-			m_region_number_label_inactive.shadow_color 			= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_region_number_label_inactive.shadow_color 			= new Color32(0, 0, 0, 255);
 			m_region_number_label_inactive.shadow_offset 			= new Vector2(0.0f, 0.0f);
 			m_region_number_label_inactive.show_text_outline 		= false;
 			// Pointer bitmap centred in the label instead of drawn at the top left, unlike the

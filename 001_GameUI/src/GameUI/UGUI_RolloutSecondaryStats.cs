@@ -61,9 +61,9 @@ namespace GameUI {
 			m_button_title.font_name			= "arial_bold";
 			m_button_title.font_size			= 14;
 			m_button_title.font_style			= FontStyle.Normal;
-			m_button_title.content_color		= new Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_button_title.content_color		= new Color32(255, 255, 255, 255);
 			m_button_title.show_text_shadow		= true;
-			m_button_title.shadow_color			= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_button_title.shadow_color			= new Color32(0, 0, 0, 255);
 			m_button_title.shadow_offset		= new Vector2(1.0f, 1.0f);
 			m_button_title.show_text_outline	= false;
 			m_button_title.padding_left			= 10.0f;

@@ -46,9 +46,9 @@ namespace GameUI
 			m_label_description.font_name            = "arial";
 			m_label_description.font_size            = 12;
 			m_label_description.font_style           = UnityEngine.FontStyle.Normal;
-			m_label_description.content_color        = new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_description.content_color        = new UnityEngine.Color32(255, 255, 255, 255);
 			m_label_description.show_text_shadow     = true;
-			m_label_description.shadow_color         = new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_description.shadow_color         = new UnityEngine.Color32(0, 0, 0, 255);
 			m_label_description.shadow_offset        = new UnityEngine.Vector2(1f, 1f);
 			m_label_description.show_text_outline    = false;
 
@@ -69,9 +69,9 @@ namespace GameUI
 			m_label_progress.font_name            = "arial";
 			m_label_progress.font_size            = 12;
 			m_label_progress.font_style           = UnityEngine.FontStyle.Normal;
-			m_label_progress.content_color        = new UnityEngine.Color32((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_progress.content_color        = new UnityEngine.Color32(255, 255, 255, 255);
 			m_label_progress.show_text_shadow     = true;
-			m_label_progress.shadow_color         = new UnityEngine.Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_progress.shadow_color         = new UnityEngine.Color32(0, 0, 0, 255);
 			m_label_progress.shadow_offset        = new UnityEngine.Vector2(1f, 1f);
 			m_label_progress.show_text_outline    = false;
 			

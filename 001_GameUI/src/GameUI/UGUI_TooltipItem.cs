@@ -32,7 +32,7 @@ namespace GameUI
       base.createChildren();
       decorateMe();
       m_label_top = new UGUI_Label();
-      addChild((UGUI_Component) m_label_top);
+      addChild(m_label_top);
       m_label_top.m_name = "m_label_top";
       // The title's width wraps to its text while its height stays fixed at 23, so a long title
       // widens the tooltip instead of wrapping.
@@ -46,14 +46,14 @@ namespace GameUI
       m_label_top.font_name = "bebasneue";
       m_label_top.font_size = 20;
       m_label_top.font_style = FontStyle.Normal;
-      m_label_top.content_color = (Color) new Color32((byte) 224, (byte) 243, (byte) 12, byte.MaxValue);
+      m_label_top.content_color = (Color) new Color32(224, 243, 12, byte.MaxValue);
       m_label_top.show_text_shadow = false;
-      m_label_top.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_label_top.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_label_top.shadow_offset = new Vector2(0.0f, 0.0f);
       m_label_top.show_text_outline = false;
-      base.addWeight((UGUI_Component) m_label_top, 10);
+      base.addWeight(m_label_top, 10);
       m_icon_separator = new UGUI_Icon();
-      addChild((UGUI_Component) m_icon_separator);
+      addChild(m_icon_separator);
       m_icon_separator.m_name = "m_icon_separator";
       // The separator is 150 wide and stretched from its texture. It is narrower than the 300-wide
       // description, so the description sets the tooltip's minimum width of 300 + 10 + 10 = 320.
@@ -61,9 +61,9 @@ namespace GameUI
       m_icon_separator.height = 2f;
       m_icon_separator.icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common_new/separator");
       m_icon_separator.mode = UGUI_Icon.EMode.eStretch;
-      base.addWeight((UGUI_Component) m_icon_separator, 30);
+      base.addWeight(m_icon_separator, 30);
       m_label_bottom = new UGUI_Label();
-      addChild((UGUI_Component) m_label_bottom);
+      addChild(m_label_bottom);
       m_label_bottom.m_name = "m_label_bottom";
       // A fixed 300 width with wrapped height: long descriptions grow downward, and max_lines 0
       // sets no limit on the line count.
@@ -82,10 +82,10 @@ namespace GameUI
       m_label_bottom.font_style = FontStyle.Normal;
       m_label_bottom.content_color = (Color) new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
       m_label_bottom.show_text_shadow = false;
-      m_label_bottom.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_label_bottom.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_label_bottom.shadow_offset = new Vector2(0.0f, 0.0f);
       m_label_bottom.show_text_outline = false;
-      base.addWeight((UGUI_Component) m_label_bottom, 40);
+      base.addWeight(m_label_bottom, 40);
     }
 
     private void decorateMe()

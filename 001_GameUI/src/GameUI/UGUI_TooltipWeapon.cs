@@ -32,7 +32,7 @@ namespace GameUI
       base.createChildren();
       decorateMe();
       m_label_top = new UGUI_Label();
-      addChild((UGUI_Component) m_label_top);
+      addChild(m_label_top);
       m_label_top.m_name = "m_label_top";
       // The title wraps in width with a fixed height of 23. Long names widen the tooltip to fit.
       m_label_top.width_mode = UGUI_Component.ESizeMode.eWrap;
@@ -47,12 +47,12 @@ namespace GameUI
       m_label_top.font_style = FontStyle.Normal;
       m_label_top.content_color = Color.white;
       m_label_top.show_text_shadow = false;
-      m_label_top.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_label_top.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_label_top.shadow_offset = new Vector2(0.0f, 0.0f);
       m_label_top.show_text_outline = false;
-      base.addWeight((UGUI_Component) m_label_top, 10);
+      base.addWeight(m_label_top, 10);
       m_icon_separator = new UGUI_Icon();
-      addChild((UGUI_Component) m_icon_separator);
+      addChild(m_icon_separator);
       m_icon_separator.m_name = "m_icon_separator";
       m_icon_separator.width = 150f;
       m_icon_separator.height = 2f;
@@ -60,9 +60,9 @@ namespace GameUI
       m_icon_separator.mode = UGUI_Icon.EMode.eStretch;
       // The weights 10, 30 and 40 are the same as in UGUI_TooltipItem. Change them in both
       // tooltips together so the two stay consistent.
-      base.addWeight((UGUI_Component) m_icon_separator, 30);
+      base.addWeight(m_icon_separator, 30);
       m_label_bottom = new UGUI_Label();
-      addChild((UGUI_Component) m_label_bottom);
+      addChild(m_label_bottom);
       m_label_bottom.m_name = "m_label_bottom";
       // 300 is the width the description wraps to, which sets the tooltip width to at least 320
       // with padding. With clipping on and max_lines 0, its height follows the text.
@@ -80,10 +80,10 @@ namespace GameUI
       m_label_bottom.font_style = FontStyle.Normal;
       m_label_bottom.content_color = (Color) new Color32(byte.MaxValue, byte.MaxValue, byte.MaxValue, byte.MaxValue);
       m_label_bottom.show_text_shadow = false;
-      m_label_bottom.shadow_color = (Color) new Color32((byte) 0, (byte) 0, (byte) 0, byte.MaxValue);
+      m_label_bottom.shadow_color = (Color) new Color32(0, 0, 0, byte.MaxValue);
       m_label_bottom.shadow_offset = new Vector2(0.0f, 0.0f);
       m_label_bottom.show_text_outline = false;
-      base.addWeight((UGUI_Component) m_label_bottom, 40);
+      base.addWeight(m_label_bottom, 40);
     }
 
     private void decorateMe()

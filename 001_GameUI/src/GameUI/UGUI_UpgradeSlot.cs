@@ -87,9 +87,9 @@ namespace GameUI {
 			m_label_level.font_name 				= "bebasneue";
 			m_label_level.font_size 				= 14;
 			m_label_level.font_style 				= FontStyle.Normal;
-			m_label_level.content_color 			= new Color32((byte)153, (byte)153, (byte)153, (byte)255);
+			m_label_level.content_color 			= new Color32(153, 153, 153, 255);
 			m_label_level.show_text_shadow 			= true;
-			m_label_level.shadow_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_level.shadow_color 				= new Color32(0, 0, 0, 255);
 			// The shadow is offset upward by 1 px, not downward like the other shadows.
 			m_label_level.shadow_offset 			= new Vector2(0.0f, -1.0f);
 			m_label_level.show_text_outline 		= false;
@@ -132,9 +132,9 @@ namespace GameUI {
 			m_max_label.font_name 					= "bebasneue";
 			m_max_label.font_size 					= 20;
 			m_max_label.font_style 					= FontStyle.Normal;
-			m_max_label.content_color 				= new Color32((byte)121, (byte)176, (byte)20, (byte)255);
+			m_max_label.content_color 				= new Color32(121, 176, 20, 255);
 			m_max_label.show_text_shadow 			= false;
-			m_max_label.shadow_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_max_label.shadow_color 				= new Color32(0, 0, 0, 255);
 			m_max_label.shadow_offset 				= new Vector2(0.0f, 0.0f);
 			m_max_label.show_text_outline 			= false;
 			m_max_label.addDisplayElement(new UGUI_DisplayElementBitmap() {

@@ -183,7 +183,7 @@ namespace GameUI
                         {
                             // Rounds up, for example 75 of 100 gives ceil(25.0) = "-25%". "<size>"
                             // tags size the percent sign.
-                            m_promo.text = "-" + System.Math.Ceiling(100.0 * (double)(packageOldPrice - packagePrice) / (double)packageOldPrice) + "<size=16>%</size>";
+                            m_promo.text = "-" + System.Math.Ceiling(100.0 * (packageOldPrice - packagePrice) / packageOldPrice) + "<size=16>%</size>";
 
                             m_promo.visible = true;
 

@@ -413,8 +413,8 @@ namespace GameUI
                 {
                     // The casts to object force reference comparison, so an overloaded equality
                     // operator on Item is not used.
-                    if ((object)it.Item != (object)Item.Special[SpecialType.EXPERIENCE] &&
-                        (object)it.Item != (object)Item.Special[SpecialType.SILVER])
+                    if (it.Item != Item.Special[SpecialType.EXPERIENCE] &&
+                        it.Item != Item.Special[SpecialType.SILVER])
                     {
                         customItem = it.Item;
                         break;

@@ -359,7 +359,7 @@ namespace GameUI
                     rowView.m_reward_coins.visible = true;
                     rowView.m_reward_coins.refresh(itemRef.Item);
                     if (m_animate)
-                        CommonAnimations.get.numberCounter(rowView.m_reward_coins.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo{delay = delay});
+                        CommonAnimations.get.numberCounter(rowView.m_reward_coins.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo{delay = delay});
                     else
                         rowView.m_reward_coins.m_label_count.text = itemRef.Amount.ToString();
                 }
@@ -368,7 +368,7 @@ namespace GameUI
                     rowView.m_reward_exp.visible = true;
                     rowView.m_reward_exp.refresh(itemRef.Item);
                     if (m_animate)
-                        CommonAnimations.get.numberCounter(rowView.m_reward_exp.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
+                        CommonAnimations.get.numberCounter(rowView.m_reward_exp.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
                     else
                         rowView.m_reward_exp.m_label_count.text = itemRef.Amount.ToString();
                 }
@@ -377,7 +377,7 @@ namespace GameUI
                     rowView.m_reward_custom.visible = true;
                     rowView.m_reward_custom.refresh(itemRef.Item);
                     if (m_animate)
-                        CommonAnimations.get.numberCounter(rowView.m_reward_custom.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
+                        CommonAnimations.get.numberCounter(rowView.m_reward_custom.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
                     else
                         rowView.m_reward_custom.m_label_count.text = itemRef.Amount.ToString();
                 }
@@ -408,7 +408,7 @@ namespace GameUI
                     m_rewards_summary.m_reward_coins.refresh(itemRef.Item);
                     if (m_animate)
                     {
-                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_coins.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo
+                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_coins.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo
                         {
                             delay = mydelay,
                             bumpAtEnd = false,
@@ -429,7 +429,7 @@ namespace GameUI
                     m_rewards_summary.m_reward_exp.refresh(itemRef.Item);
                     if (m_animate)
                     {
-                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_exp.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo
+                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_exp.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo
                         {
                             delay = mydelay,
                             bumpAtEnd = false,
@@ -447,7 +447,7 @@ namespace GameUI
                     m_rewards_summary.m_reward_custom.visible = true;
                     m_rewards_summary.m_reward_custom.refresh(itemRef.Item);
                     if (m_animate)
-                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_custom.m_label_count, (float)itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
+                        CommonAnimations.get.numberCounter(m_rewards_summary.m_reward_custom.m_label_count, itemRef.Amount, new CommonAnimations.NumberCounterInfo { delay = delay });
                     else
                         m_rewards_summary.m_reward_custom.m_label_count.text = itemRef.Amount.ToString();
                 }

@@ -284,10 +284,10 @@ namespace GameUI
 			{
 				m_actionListener(new UserAction(UserAction.EAction.CHANGE_FILTER)
 				{
-					filterRank			= filterRank		= RankingUtils.convertEnumToRank( (int)m_dropdown_rank.enum_value )
-				,	filterShowFriends	= RankingUtils.convertEnumToFriend( (int)m_dropdown_friend.enum_value )
+					filterRank			= filterRank		= RankingUtils.convertEnumToRank( m_dropdown_rank.enum_value )
+				,	filterShowFriends	= RankingUtils.convertEnumToFriend( m_dropdown_friend.enum_value )
 				,	animalFilter		= UGUI_ViewWindowMainRanking.EAnimalsFilter.COMMON 
-				,	filterTime			= (int)m_dropdown_time.enum_value
+				,	filterTime			= m_dropdown_time.enum_value
 				,	regionToShow		= null
 				});
 			}

@@ -87,7 +87,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_icon_rendering.percent_height = 100;
         // The background gets z order 0 and m_layout_main gets 10. The main layout therefore draws
         // over the stretched background even though both fill the same area.
-        m_icon_rendering.zet_order = (int)0;
+        m_icon_rendering.zet_order = 0;
         // Stretch mode, so the background can fill 100% by 100% without keeping the texture's
         // aspect ratio.
         m_icon_rendering.mode = UGUI_Icon.EMode.eStretch;
@@ -98,7 +98,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_layout_main.m_name="m_layout_main";
         m_layout_main.percent_width = 100;
         m_layout_main.percent_height = 100;
-        m_layout_main.zet_order = (int)10;
+        m_layout_main.zet_order = 10;
         m_layout_main.padding_left = 0;
         m_layout_main.padding_right = 0;
         // The 40 px top padding moves every eTop rule below down. The weapon row's 66 and the
@@ -151,9 +151,9 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_label_weapon.text_horizontal_alignment = UGUI_Component.EPositioning.eCenter;
         m_label_weapon.rich_text = false;
         m_label_weapon.clip_text = false;
-        m_label_weapon.max_lines = (int)0;
+        m_label_weapon.max_lines = 0;
         m_label_weapon.font_name = "arial_bold";
-        m_label_weapon.font_size = (int)40;
+        m_label_weapon.font_size = 40;
         m_label_weapon.font_style = FontStyle.Normal;
         m_label_weapon.content_color = new Color32(31, 31, 31, 255);
         m_label_weapon.show_text_shadow = true;
@@ -187,9 +187,9 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_label_upgrades.text_horizontal_alignment = UGUI_Component.EPositioning.eTop;
         m_label_upgrades.rich_text = false;
         m_label_upgrades.clip_text = false;
-        m_label_upgrades.max_lines = (int)0;
+        m_label_upgrades.max_lines = 0;
         m_label_upgrades.font_name = "arial_bold";
-        m_label_upgrades.font_size = (int)18;
+        m_label_upgrades.font_size = 18;
         m_label_upgrades.font_style = FontStyle.Normal;
         m_label_upgrades.content_color = new Color32(255, 255, 255, 255);
         m_label_upgrades.show_text_shadow = true;
@@ -201,8 +201,8 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
             // the label's percentage size without distorting its edges.
             m_label_upgrades.addDisplayElement(new UGUI_DisplayElement3x3Bitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/common/header_bar"), 
                m_rectangle = new Rect(0,0,32,38),
-              m_rule_h = UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI_Component.EPositioning.eCenter, const_left = (float)5, const_right = (float)5,
-              const_top = (float)5, const_bottom = (float)5, m_width_mode=ESizeMode.ePercentage, m_height_mode=ESizeMode.ePercentage, horizontal_tiling = false, 
+              m_rule_h = UGUI_Component.EPositioning.eCenter, m_rule_v = UGUI_Component.EPositioning.eCenter, const_left = 5, const_right = 5,
+              const_top = 5, const_bottom = 5, m_width_mode=ESizeMode.ePercentage, m_height_mode=ESizeMode.ePercentage, horizontal_tiling = false, 
               vertical_tiling = false}, false);
         
         // The weights are 1 for the header and 2 for the buy block. Their fixed heights are 38 and
@@ -237,9 +237,9 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         // rather than shown.
         m_label_weapon_buy.rich_text = true;
         m_label_weapon_buy.clip_text = false;
-        m_label_weapon_buy.max_lines = (int)0;
+        m_label_weapon_buy.max_lines = 0;
         m_label_weapon_buy.font_name = "arial_bold";
-        m_label_weapon_buy.font_size = (int)16;
+        m_label_weapon_buy.font_size = 16;
         m_label_weapon_buy.font_style = FontStyle.Normal;
         m_label_weapon_buy.content_color = new Color32(255, 255, 255, 255);
         m_label_weapon_buy.show_text_shadow = true;
@@ -274,7 +274,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_weapon_buy_silver.text_horizontal_alignment = UGUI_Component.EPositioning.eTop;
         m_weapon_buy_silver.rich_text = false;
         m_weapon_buy_silver.font_name = "arial_bold";
-        m_weapon_buy_silver.font_size = (int)26;
+        m_weapon_buy_silver.font_size = 26;
         m_weapon_buy_silver.font_style = FontStyle.Normal;
             // The coin icon is 27 by 20 px, placed 12 px in from the eBottom horizontal end. That
             // is the same end the price text is aligned to.
@@ -298,9 +298,9 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_weapon_buy_silver_amount.text_horizontal_alignment = UGUI_Component.EPositioning.eBottom;
         m_weapon_buy_silver_amount.rich_text = false;
         m_weapon_buy_silver_amount.clip_text = false;
-        m_weapon_buy_silver_amount.max_lines = (int)0;
+        m_weapon_buy_silver_amount.max_lines = 0;
         m_weapon_buy_silver_amount.font_name = "arial_bold";
-        m_weapon_buy_silver_amount.font_size = (int)26;
+        m_weapon_buy_silver_amount.font_size = 26;
         m_weapon_buy_silver_amount.font_style = FontStyle.Normal;
         m_weapon_buy_silver_amount.content_color = new Color32(255, 255, 255, 255);
         m_weapon_buy_silver_amount.show_text_shadow = true;
@@ -323,7 +323,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_weapon_buy_gold.text_horizontal_alignment = UGUI_Component.EPositioning.eTop;
         m_weapon_buy_gold.rich_text = false;
         m_weapon_buy_gold.font_name = "arial_bold";
-        m_weapon_buy_gold.font_size = (int)26;
+        m_weapon_buy_gold.font_size = 26;
         m_weapon_buy_gold.font_style = FontStyle.Normal;
             m_weapon_buy_gold.addDisplayElement(new UGUI_DisplayElementBitmap(){m_state = string.Empty, icon_data = UGUI_Manager.layout_manager.m_textures_manager.get("GUI_Elements/shop/shop_item_button_buy_banknotes"), 
                m_rectangle = new Rect(-12,0,35,26),
@@ -343,9 +343,9 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_weapon_buy_gold_amount.text_horizontal_alignment = UGUI_Component.EPositioning.eBottom;
         m_weapon_buy_gold_amount.rich_text = false;
         m_weapon_buy_gold_amount.clip_text = false;
-        m_weapon_buy_gold_amount.max_lines = (int)0;
+        m_weapon_buy_gold_amount.max_lines = 0;
         m_weapon_buy_gold_amount.font_name = "arial_bold";
-        m_weapon_buy_gold_amount.font_size = (int)26;
+        m_weapon_buy_gold_amount.font_size = 26;
         m_weapon_buy_gold_amount.font_style = FontStyle.Normal;
         m_weapon_buy_gold_amount.content_color = new Color32(255, 255, 255, 255);
         m_weapon_buy_gold_amount.show_text_shadow = true;
@@ -368,7 +368,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_button_continue.text_horizontal_alignment = UGUI_Component.EPositioning.eCenter;
         m_button_continue.rich_text = false;
         m_button_continue.font_name = "arial_bold";
-        m_button_continue.font_size = (int)26;
+        m_button_continue.font_size = 26;
         m_button_continue.font_style = FontStyle.Normal;
 
         // The button is anchored 15 px in from the right and bottom edges, the same margin the
@@ -394,7 +394,7 @@ public class UGUI_WeaponUpgrade : UGUI_RelativeLayout
         m_shortcut_label.text_horizontal_alignment = UGUI_Component.EPositioning.eCenter;
         m_shortcut_label.rich_text = false;
         m_shortcut_label.font_name = "arial_bold";
-        m_shortcut_label.font_size = (int)14;
+        m_shortcut_label.font_size = 14;
         m_shortcut_label.font_style = FontStyle.Normal;
         m_shortcut_label.content_color = new Color32(255, 255, 255, 255);
         m_shortcut_label.show_text_shadow = true;

@@ -87,9 +87,9 @@ namespace GameUI
 			m_label_title.font_name = "bebasneue";
 			m_label_title.font_size = 36;
 			m_label_title.font_style = FontStyle.Normal;
-			m_label_title.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_title.content_color = new Color32 (255, 255, 255, 255);
 			m_label_title.show_text_shadow = false;
-			m_label_title.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_title.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_title.shadow_offset = new Vector2 (0.0f, -1.0f);
 			m_label_title.show_text_outline = false;
 			// The title is anchored 10 units in from the left edge at the top, so it shares the
@@ -155,9 +155,9 @@ namespace GameUI
 			m_label_column_animal.font_name = "bebasneue";
 			m_label_column_animal.font_size = 22;
 			m_label_column_animal.font_style = FontStyle.Normal;
-			m_label_column_animal.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_column_animal.content_color = new Color32 (255, 255, 255, 255);
 			m_label_column_animal.show_text_shadow = false;
-			m_label_column_animal.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_column_animal.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_column_animal.shadow_offset = new Vector2 (0.0f, 0.0f);
 			m_label_column_animal.show_text_outline = false;
 			// The column offsets are measured from the horizontal centre. From left to right they
@@ -186,9 +186,9 @@ namespace GameUI
 			m_label_column_player.font_name = "bebasneue";
 			m_label_column_player.font_size = 22;
 			m_label_column_player.font_style = FontStyle.Normal;
-			m_label_column_player.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_column_player.content_color = new Color32 (255, 255, 255, 255);
 			m_label_column_player.show_text_shadow = false;
-			m_label_column_player.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_column_player.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_column_player.shadow_offset = new Vector2 (0.0f, 0.0f);
 			m_label_column_player.show_text_outline = false;
 			addRule (m_label_column_player, 
@@ -213,9 +213,9 @@ namespace GameUI
 			m_label_column_weapon.font_name = "bebasneue";
 			m_label_column_weapon.font_size = 22;
 			m_label_column_weapon.font_style = FontStyle.Normal;
-			m_label_column_weapon.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_column_weapon.content_color = new Color32 (255, 255, 255, 255);
 			m_label_column_weapon.show_text_shadow = false;
-			m_label_column_weapon.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_column_weapon.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_column_weapon.shadow_offset = new Vector2 (0.0f, 0.0f);
 			m_label_column_weapon.show_text_outline = false;
 			addRule (m_label_column_weapon, 
@@ -240,9 +240,9 @@ namespace GameUI
 			m_label_column_points.font_name = "bebasneue";
 			m_label_column_points.font_size = 22;
 			m_label_column_points.font_style = FontStyle.Normal;
-			m_label_column_points.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_column_points.content_color = new Color32 (255, 255, 255, 255);
 			m_label_column_points.show_text_shadow = false;
-			m_label_column_points.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_column_points.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_column_points.shadow_offset = new Vector2 (0.0f, 0.0f);
 			m_label_column_points.show_text_outline = false;
 			addRule (m_label_column_points, 
@@ -309,9 +309,9 @@ namespace GameUI
 			m_label_column_position.font_name = "bebasneue";
 			m_label_column_position.font_size = 22;
 			m_label_column_position.font_style = FontStyle.Normal;
-			m_label_column_position.content_color = new Color32 ((byte)255, (byte)255, (byte)255, (byte)255);
+			m_label_column_position.content_color = new Color32 (255, 255, 255, 255);
 			m_label_column_position.show_text_shadow = false;
-			m_label_column_position.shadow_color = new Color32 ((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_column_position.shadow_color = new Color32 (0, 0, 0, 255);
 			m_label_column_position.shadow_offset = new Vector2 (0.0f, 0.0f);
 			m_label_column_position.show_text_outline = false;
 			// The position column is created last but is the leftmost header, at -411 from the

@@ -35,7 +35,7 @@ namespace GameUI.DebugViews.FeaturesControls
             {
                 // The item value is used as the masterTextureLimit directly; each step halves
                 // texture size, e.g. 2 gives 1/4.
-                QualitySettings.masterTextureLimit = (int)enum_value;
+                QualitySettings.masterTextureLimit = enum_value;
                 UGUI_ViewFeaturesControls.get.refresh();
             }
         }
