@@ -460,13 +460,13 @@ public class AnimalBehaviour : MonoBehaviour
 
 
 		var animal=Animal.Dictionary[spawnedAnimal.idAnimal];
-		if((UnityEngine.Object)animal.Template==null)
+		if(animal.Template==null)
 		{
 			Log.Error("Animal template "+ animal.Name+" not loaded yet, server did not say that this animal is possible on this location");
 			return null;
 		}
 
-		var animalObject=GameObject.Instantiate (animal.Template,Vector3.zero,Quaternion.identity) as GameObject;
+		var animalObject=GameObject.Instantiate (animal.Template,Vector3.zero,Quaternion.identity);
 
 		m_lastAnimalId++;
 		// Ids wrap from 9999 back to 1, so names stay four digits, e.g. "0042_" plus the Xmlid.

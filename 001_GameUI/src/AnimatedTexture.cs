@@ -67,6 +67,6 @@ public class AnimatedTexture
 	{
         // This is never true while looping. Otherwise it becomes true after framesCount / fps
         // seconds, e.g. 12 frames at 24 fps gives 0.5 s.
-        get { return !Loop && (Time.realtimeSinceStartup - m_startTime) > ((float)m_framesCount / m_framesPerSecond); }
+        get { return !Loop && (Time.realtimeSinceStartup - m_startTime) > (m_framesCount / m_framesPerSecond); }
 	}
 }

@@ -97,7 +97,7 @@ public class BulletHit
 			template(effect.material),
 			effect.position,
 			Quaternion.FromToRotation(new Vector3(1, 0, 0), effect.normal)
-			) as GameObject;
+			);
 		
 		instance.transform.parent = m_goParent.transform;
 		instance.SetActive(true);

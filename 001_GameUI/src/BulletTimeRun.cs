@@ -137,7 +137,7 @@ public class BulletTimeRun
             m_pointBulletFinish = pointBulletFinish;
 
             // Вычисляем точку, где остановится камера
-            Vector3 delta = (Vector3)pointBulletFinish - pointStart; // вектор, соединяющий точку старта камеры и точку, в которую летит пуля
+            Vector3 delta = pointBulletFinish - pointStart; // вектор, соединяющий точку старта камеры и точку, в которую летит пуля
             float deltaLength = delta.magnitude; // длина delta
 
             // When the target is no farther than m_marginToTarget, bullet time is skipped and the
@@ -146,7 +146,7 @@ public class BulletTimeRun
             {
                 // Вычисляем точку, в которой bullet time завершает проигрывание движения камеры - между конечной точкой, где должен зафиксироваться 
                 // выстрел и точкой, в которой мы начали проигрывать bullet time.
-                m_pointCameraFinish =  (Vector3)pointBulletFinish - (m_marginToTarget * delta / deltaLength); // точка остановки - отодвигаем от мишени на величину m_marginToTarget
+                m_pointCameraFinish =  pointBulletFinish - (m_marginToTarget * delta / deltaLength); // точка остановки - отодвигаем от мишени на величину m_marginToTarget
                 
                 // Equals m_marginToTarget here, since the camera point lies on the line to the
                 // target.
@@ -212,7 +212,7 @@ public class BulletTimeRun
         // FlyCurve remaps linear time into path progress, giving ease-in or ease-out along the
         // straight line.
         float t = animCurve.Evaluate(currentFraction);
-        return Vector3.Lerp((Vector3)m_pointStart, (Vector3)m_pointCameraFinish, t);
+        return Vector3.Lerp(m_pointStart, m_pointCameraFinish, t);
     }
 
     public Vector3 CameraPosition

@@ -23,7 +23,7 @@ public static partial class Extensions
         byte r = byte.Parse(hex.Substring(0, 2), NumberStyles.HexNumber);
         byte g = byte.Parse(hex.Substring(2, 2), NumberStyles.HexNumber);
         byte b = byte.Parse(hex.Substring(4, 2), NumberStyles.HexNumber);
-        return new Color32(r, g, b, (byte)255);
+        return new Color32(r, g, b, 255);
     }
     public static string ToHex(this Color color)
     {

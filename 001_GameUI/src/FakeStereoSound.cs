@@ -100,7 +100,7 @@ public class FakeStereoSound : MonoBehaviour {
 		var go = new GameObject();
 		go.name = gameObject.name + (!right ? "-left" : "-right");
 		go.transform.parent = transform;
-		go.transform.position = new Vector3((float)(!right ? -1 : 1), 0, 0);
+		go.transform.position = new Vector3(!right ? -1 : 1, 0, 0);
 
 		if (right) {
 			if (rightChannel == null) {

@@ -9,7 +9,7 @@ public class FpsAccumulator {
     public float averageFps {
         get {
             // Returns -1 before any frame has been measured.
-            return m_fpsFrames == 0 ? -1 : ((float)m_fpsAccumulator / (float)m_fpsFrames);
+            return m_fpsFrames == 0 ? -1 : ((float)m_fpsAccumulator / m_fpsFrames);
         }
     }
 

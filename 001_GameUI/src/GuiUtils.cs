@@ -124,7 +124,7 @@ public static class GuiUtils
 	public static GameObject instantiateGui(GameObject guiTemplate, Transform parentTransform = null)
 	{
 
-		GameObject instance = GameObject.Instantiate(guiTemplate) as GameObject;
+		GameObject instance = GameObject.Instantiate(guiTemplate);
 
 		if (parentTransform == null) {
 			parentTransform = canvas.transform;

@@ -243,7 +243,7 @@ public abstract class ItemListGUI<T> : HeaderVBoxGUI, ITypedRefreshable<List<T>>
 				m_previousButton.visible = false;
 				m_nextButton.visible = false;
 				foreach(ItemListEntry<T> entry in m_items)
-					((ItemListEntry<T>)entry as UGUI_Component).visible = true;
+					(entry as UGUI_Component).visible = true;
 
 			}
 			else
@@ -263,20 +263,20 @@ public abstract class ItemListGUI<T> : HeaderVBoxGUI, ITypedRefreshable<List<T>>
 				// exactly goes to the next page.
 				int i=0;
 				for(; i<m_first; ++i)
-					((ItemListEntry<T>)m_items[i] as UGUI_Component).visible = false;
+					(m_items[i] as UGUI_Component).visible = false;
 
                 // updated <= to < (fixed off by one bug)
 				for(; i<m_items.Count && (current_w + m_items[i].ConstantWidth + itemsGaps) < m_availableWidth; ++i)
 				{
 					current_w += m_items[i].ConstantWidth + itemsGaps;
-					((ItemListEntry<T>)m_items[i] as UGUI_Component).visible = true;
+					(m_items[i] as UGUI_Component).visible = true;
 				}
 
 				m_nextButton.visible = true;
 				// Next stays visible but is disabled once the last entry fits on screen.
 				m_nextButton.enabled = (i < m_items.Count);
 				for(; i<m_items.Count; ++i)
-					((ItemListEntry<T>)m_items[i] as UGUI_Component).visible = false;
+					(m_items[i] as UGUI_Component).visible = false;
 			}
 		}
 	}

@@ -13,7 +13,7 @@ public static class LetsHuntVersion
 			// well.
 			if( m_revision == null )
 			{
-				Object versionResource = (Object)Resources.Load("SVNVersion", typeof(Object));
+				Object versionResource = Resources.Load("SVNVersion", typeof(Object));
 				if( versionResource != null )
 				{
 					m_revision = versionResource.ToString().Trim();

@@ -92,7 +92,7 @@ public class MAT : MonoBehaviour
      return;
    }
    // The mailbox price is in hundredths, so 499 becomes 4.99.
-   double price = ((double)pi.price) / 100d;
+   double price = pi.price / 100d;
    TuneItem item = new TuneItem();
    item.name = pi.packId;
    item.unitPrice = price;

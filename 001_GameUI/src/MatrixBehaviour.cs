@@ -24,7 +24,7 @@ public class MatrixBehaviour : MonoBehaviour
       m_extrasAdded = true;
       foreach (GameObject a in animals)
       {
-        GameObject animalText = Instantiate(TextTemplate) as GameObject;
+        GameObject animalText = Instantiate(TextTemplate);
         animalText.name = "Animal Text";
         animalText.transform.parent = a.transform;
         animalText.transform.localPosition = TextTemplate.transform.localPosition;
@@ -40,7 +40,7 @@ public class MatrixBehaviour : MonoBehaviour
         // Debug label, for example name, colour, gender and star count separated by spaces.
         textMesh.text = animal.Name + " " + animal.Color + " " + animal.Gender + " " + animal.Stars;
         animalText.SetActive(true);
-        GameObject ruler = Instantiate(RulerTemplate) as GameObject;
+        GameObject ruler = Instantiate(RulerTemplate);
         ruler.name = "Animal Ruler";
         ruler.transform.parent = a.transform;
         // The ruler sits half a unit further along local z than the template position.

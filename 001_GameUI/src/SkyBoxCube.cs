@@ -40,10 +40,10 @@ public class SkyBoxCube : MonoBehaviour
 		// Materials must exist before mr.materials is assigned below.
 		buildMaterials(1f);
 		//assign mesh
-		MeshFilter mf = gameObject.GetComponent<MeshFilter>() as MeshFilter;
+		MeshFilter mf = gameObject.GetComponent<MeshFilter>();
 		if (mf == null)
 		{
-			mf = gameObject.AddComponent<MeshFilter>() as MeshFilter;
+			mf = gameObject.AddComponent<MeshFilter>();
 		}
 		Mesh skyBox = new Mesh();
 
@@ -102,10 +102,10 @@ public class SkyBoxCube : MonoBehaviour
 		mf.mesh = skyBox;
 
 		//material
-		MeshRenderer mr = gameObject.GetComponent<MeshRenderer>() as MeshRenderer;
+		MeshRenderer mr = gameObject.GetComponent<MeshRenderer>();
 		if (mr == null)
 		{
-			mr = gameObject.AddComponent<MeshRenderer>() as MeshRenderer;
+			mr = gameObject.AddComponent<MeshRenderer>();
 		}
 		mr.materials = m_cubeMtls;
 		// The sky should neither cast nor receive shadows.

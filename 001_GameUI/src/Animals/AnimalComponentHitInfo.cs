@@ -62,7 +62,7 @@ namespace Animals
 			if (m_hitInfoGuiInstance != null)
 				Utils.destroySmart(ref m_hitInfoGuiInstance);
 
-			m_hitInfoGuiInstance = (GameObject)GameObject.Instantiate(m_hitInfoGuiTemplate);
+			m_hitInfoGuiInstance = GameObject.Instantiate(m_hitInfoGuiTemplate);
 			
 			Animator anim = m_hitInfoGuiInstance.GetComponent<Animator>();
 			// Animator speed is set so one clip length fits the display time, e.g. a duration of 2

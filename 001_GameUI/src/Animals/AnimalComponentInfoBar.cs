@@ -39,7 +39,7 @@ namespace Animals
 				// A missing child is rethrown with the animal name added.
 				m_infoGo = owner.gameObject.FindInChildrenCheck("Animal Info");
 	
-				GameObject animalInfo = GameObject.Instantiate (animalInfoPrefab) as GameObject;
+				GameObject animalInfo = GameObject.Instantiate (animalInfoPrefab);
 				animalInfo.transform.parent = m_infoGo.transform;
 				animalInfo.transform.clear ();
 

@@ -37,8 +37,8 @@ public class ProbabilityTexture {
                 // Only texels above 32 become cells. weightMax is the running total, so with
                 // weights 40, 100, 50 it reads 40, 140, 190.
                 if (probability > 32) {
-                    m_weightMax += (int)probability;
-                    m_cells.Add(new ProbabilityCell() { x = j, z = i, weight = (int)probability, weightMax = m_weightMax});
+                    m_weightMax += probability;
+                    m_cells.Add(new ProbabilityCell() { x = j, z = i, weight = probability, weightMax = m_weightMax});
                 }
             }
         }
@@ -184,8 +184,8 @@ public class ProbabilityTexture {
 
     private UnityEngine.Vector3 cellToPosition(ProbabilityCell cell, MinMax xToWorld, MinMax zToWorld, float y) {
         // Choose a random value within the cell
-        float fx = UnityEngine.Random.Range((float)cell.x/(float)m_textureWidth , (float)(cell.x + 1)/(float)m_textureWidth);
-        float fz = UnityEngine.Random.Range((float)cell.z/(float)m_textureHeight, (float)(cell.z + 1)/(float)m_textureHeight);
+        float fx = UnityEngine.Random.Range(cell.x/(float)m_textureWidth , (cell.x + 1)/(float)m_textureWidth);
+        float fz = UnityEngine.Random.Range(cell.z/(float)m_textureHeight, (cell.z + 1)/(float)m_textureHeight);
 
         // Map back to real world range
         fx = Utils.MapRange(fx, 0, 1, xToWorld.Min, xToWorld.Max);

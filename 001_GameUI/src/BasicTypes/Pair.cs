@@ -29,7 +29,7 @@ namespace BasicTypes
 			}
 
 			Pair<T, U> p = obj as Pair<T, U>;
-			if (((object)p) == null)
+			if (p == null)
 				return false;
 
 			return ((first == null && p.first == null) || (first != null && first.Equals(p.first)))

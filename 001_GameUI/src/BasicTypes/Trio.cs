@@ -34,7 +34,7 @@ namespace BasicTypes
 			}
 
 			Trio<T, U, V> p = obj as Trio<T, U, V>;
-			if (((object)p) == null)
+			if (p == null)
 				return false;
 
 			// Fields are equal when both are null or when first.Equals(second) holds, so null-safe

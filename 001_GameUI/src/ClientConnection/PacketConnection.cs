@@ -43,10 +43,10 @@ namespace ClientConnection
 
             public void readHeader(byte[] header)
             {
-                uint data = (uint)((((((uint)header[3] + ((uint)header[2] << 8)) + ((uint)header[1] << 16)) + ((uint)header[0] << 24))));
+                uint data = ((((header[3] + ((uint)header[2] << 8)) + ((uint)header[1] << 16)) + ((uint)header[0] << 24)));
                 m_size = (int)(data >> 12);
                 m_code = (int)data & 4095;
-                m_serial = (int)(((header[7] + (header[6] << 8)) + (header[5] << 16)) + (header[4] << 24));
+                m_serial = ((header[7] + (header[6] << 8)) + (header[5] << 16)) + (header[4] << 24);
             }
 
             public void writeHeader(byte[] header)

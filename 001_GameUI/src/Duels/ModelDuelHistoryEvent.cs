@@ -35,8 +35,8 @@ namespace Duels
 				rv.task = ev.task.ToModel();
 			}
 			// Missing horn points count as 0.
-			rv.hornPointsSum = ev.hornPointsSum.HasValue? (int) ev.hornPointsSum.Value : 0;
-			rv.hornPoints = ev.hornPoints.HasValue? (int) ev.hornPoints.Value : 0;
+			rv.hornPointsSum = ev.hornPointsSum.HasValue? ev.hornPointsSum.Value : 0;
+			rv.hornPoints = ev.hornPoints.HasValue? ev.hornPoints.Value : 0;
 			return rv;
 		}
 	}

@@ -40,11 +40,11 @@ namespace EntitySystem
 			}
 			if (index < 64)
 			{
-				m_components |= (ulong)((ulong)1 << (index & 63));
+				m_components |= (ulong)1 << (index & 63);
 			}
 			else
 			{
-				m_components_hi |= (ulong)((ulong)1 << ((index - 64) & 63));
+				m_components_hi |= (ulong)1 << ((index - 64) & 63);
 			}
 		}
 
@@ -58,11 +58,11 @@ namespace EntitySystem
 			{
 				// Subtraction only clears correctly if the bit is set; removing an absent bit
 				// borrows and corrupts other bits.
-				m_components -= (ulong)((ulong)1 << (index & 63));
+				m_components -= (ulong)1 << (index & 63);
 			}
 			else
 			{
-				m_components_hi -= (ulong)(((ulong)1 << ((index - 64) & 63)));
+				m_components_hi -= ((ulong)1 << ((index - 64) & 63));
 			}
 		}
 

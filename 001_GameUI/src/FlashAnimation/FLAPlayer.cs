@@ -49,7 +49,7 @@ namespace FlashAnimation
 
     public void gotoAndPlay(string label)
     {
-      this.gotoAndPlay((float) this.remapLabelToFrame(label));
+      this.gotoAndPlay(this.remapLabelToFrame(label));
     }
 
     public void gotoAndStop(float startFrame)
@@ -83,7 +83,7 @@ namespace FlashAnimation
       {
         if (this.m_movie != null && this.m_movie.timeline != null)
         {
-          return (float) this.m_movie.timeline.totalFrames;
+          return this.m_movie.timeline.totalFrames;
         }
         return 0f;
       }
@@ -118,7 +118,7 @@ namespace FlashAnimation
     public void render(float time)
     {
       float dt = 0f;
-      if ((double) this.m_recentRenderTime != 0.0)
+      if (this.m_recentRenderTime != 0.0)
       {
         dt = time - this.m_recentRenderTime;
       }
@@ -134,13 +134,13 @@ namespace FlashAnimation
       {
         // The playhead is held on the last frame index, which is total minus one, and is not
         // advanced past it.
-        this.m_currentFrame = Mathf.Min(this.m_currentFrame, (float) (this.m_movie.timeline.totalFrames - 1));
+        this.m_currentFrame = Mathf.Min(this.m_currentFrame, this.m_movie.timeline.totalFrames - 1);
       }
       else if (this.m_loopingType == FLAPlayer.ELoopingType.LOOP)
       {
         // With 30 frames, a computed frame of 31.5 wraps to 1.5. A timeline with zero frames gives
         // NaN here.
-        this.m_currentFrame = this.m_currentFrame % (float) this.m_movie.timeline.totalFrames;
+        this.m_currentFrame = this.m_currentFrame % this.m_movie.timeline.totalFrames;
       }
       this.initMatrices();
       this.pushMatrix();
@@ -230,7 +230,7 @@ namespace FlashAnimation
       }
       FLAFrame fLAFrame = layer.frames[frameIndex];
       // Nested symbols see time relative to the start of this keyframe.
-      float frame2 = frame - (float) fLAFrame.index;
+      float frame2 = frame - fLAFrame.index;
       FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(fLAFrame.elements);
       if (firstElementInstance == null)
       {
@@ -295,7 +295,7 @@ namespace FlashAnimation
         FLAFrameTransformation frameTransformation2 = this.getFrameTransformation(fLAFrame2);
         // At frame 15 of a keyframe at 10 with duration 10, t is 0.5. A duration of 0 with a
         // motion tween divides by zero.
-        fLAFrameTransformation = this.interpolateFrameTransformations(frameTransformation, frameTransformation2, (frame - (float) fLAFrame.index) / (float) fLAFrame.duration);
+        fLAFrameTransformation = this.interpolateFrameTransformations(frameTransformation, frameTransformation2, (frame - fLAFrame.index) / fLAFrame.duration);
       }
       else
       {
@@ -313,7 +313,7 @@ namespace FlashAnimation
       if (fLAFrame.tween == FLAFrame.ETween.MOTION)
       {
         FLAColor frameColor2 = this.getFrameColor(fLAFrame2);
-        result = this.interpolateFrameColor(frameColor, frameColor2, (frame - (float) fLAFrame.index) / (float) fLAFrame.duration);
+        result = this.interpolateFrameColor(frameColor, frameColor2, (frame - fLAFrame.index) / fLAFrame.duration);
       }
       else
       {
@@ -442,11 +442,11 @@ namespace FlashAnimation
       float num = frame;
       if (symbolInstance.loop == FLASymbolInstance.ELoop.SINGLE_FRAME)
       {
-        num = (float) symbolInstance.firstFrame;
+        num = symbolInstance.firstFrame;
       }
       else
       {
-        num = (float) symbolInstance.firstFrame + frame;
+        num = symbolInstance.firstFrame + frame;
       }
       // Only graphic symbols are drawn; every other symbol type draws nothing.
       switch (symbolInstance.symbolType)
@@ -457,7 +457,7 @@ namespace FlashAnimation
         FLASymbol fLASymbol = this.m_movie.symbolsDictionary[symbolInstance.libraryItemName];
         if (symbolInstance.loop == FLASymbolInstance.ELoop.LOOP && fLASymbol.timeline.totalFrames > 0)
         {
-          num %= (float) fLASymbol.timeline.totalFrames;
+          num %= fLASymbol.timeline.totalFrames;
         }
         // The nesting path is saved and then restored, so sibling symbols do not inherit this
         // symbol's path.

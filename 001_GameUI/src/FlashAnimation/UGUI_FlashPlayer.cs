@@ -72,11 +72,11 @@ namespace FlashAnimation
         // to constraints.
         if (this.width_mode == 0)
         {
-          this.m_measured_width = this.constraintWidth((float) this.movie.width);
+          this.m_measured_width = this.constraintWidth(this.movie.width);
         }
         if (this.height_mode == 0)
         {
-          this.m_measured_height = this.constraintHeight((float) this.movie.height);
+          this.m_measured_height = this.constraintHeight(this.movie.height);
         }
       }
     }
@@ -92,14 +92,14 @@ namespace FlashAnimation
         switch (this.mode)
         {
           case UGUI.UGUI_Icon.EMode.eOriginal:
-            return new Rect((this.width - (float) this.movie.width) * 0.5f, (this.height - (float) this.movie.height) * 0.5f, (float) this.movie.width, (float) this.movie.height);
+            return new Rect((this.width - this.movie.width) * 0.5f, (this.height - this.movie.height) * 0.5f, this.movie.width, this.movie.height);
           case UGUI.UGUI_Icon.EMode.eStretch:
             return new Rect(0f, 0f, this.width, this.height);
           // Expand letterboxes. A 200x100 movie in a 100x100 box leaves 50 spare height, giving
           // the rect (0, 25, 100, 50).
           case UGUI.UGUI_Icon.EMode.eExpand:
           {
-            float num = (float) this.movie.width / (float) this.movie.height;
+            float num = this.movie.width / this.movie.height;
             float num2 = this.width / this.height;
             if (num > num2)
             {
@@ -113,7 +113,7 @@ namespace FlashAnimation
           // 200, 100).
           case UGUI.UGUI_Icon.EMode.eZoom:
           {
-            float num = (float) this.movie.width / (float) this.movie.height;
+            float num = this.movie.width / this.movie.height;
             float num2 = this.width / this.height;
             if (num > num2)
             {

@@ -266,7 +266,7 @@ namespace GameSettings {
 			// Maps the horizontal mouse offset within the bar to a step; on a 200-wide bar, x=130
 			// gives round(10*130/200)=round(6.5), which Mathf.RoundToInt rounds to the even number
 			// 6.
-			int perc = Mathf.RoundToInt((float)MAX_VOLUME * windowPos.x / m_ui_settings.m_progress_volume.width);
+			int perc = Mathf.RoundToInt(MAX_VOLUME * windowPos.x / m_ui_settings.m_progress_volume.width);
 
 			// Clamps to 0..10 so that dragging past either end of the bar gives the nearest end
 			// value.
@@ -277,7 +277,7 @@ namespace GameSettings {
 		{
 			m_ui_settings.m_progress_volume.progress = volume;
 
-			float amount = (float)volume / (float)MAX_VOLUME;
+			float amount = volume / (float)MAX_VOLUME;
 			
 			// The event is sent before the setting is stored, so lastValue still holds the
 			// previous volume.

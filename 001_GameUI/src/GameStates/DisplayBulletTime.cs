@@ -46,7 +46,7 @@ namespace GameStates
             m_originalFieldOfView = FieldOfView.Get.Current;
             m_originalWeaponBlur  = WeaponBlur.Get.Current;
             FieldOfView.Get.Set( FieldOfView.Get.Normal, true );
-            ((AnimatedEffect)WeaponBlur.Get).Set( 0f, true );
+            WeaponBlur.Get.Set( 0f, true );
             // Applied at once so the first frame already shows the forced values.
             FieldOfView.Get.Update();
             WeaponBlur.Get.Update();
@@ -63,7 +63,7 @@ namespace GameStates
 		    BulletTimeRun.Get.finishState();
 
             FieldOfView.Get.Set( m_originalFieldOfView, true );
-            ((AnimatedEffect)WeaponBlur.Get).Set( m_originalWeaponBlur, true );
+            WeaponBlur.Get.Set( m_originalWeaponBlur, true );
 
 			m_view.dispose();
 			m_view = null;

@@ -348,7 +348,7 @@ namespace GameStates
 			}
 
 			// A zero total skips the update, so no division by zero.
-			if (hornsTotal > 0) viewGameHud.setDuelRed((float)hornsAdded / (float)hornsTotal);
+			if (hornsTotal > 0) viewGameHud.setDuelRed(hornsAdded / (float)hornsTotal);
 		}
 
 		void onNewFHTaskAnimEnd(string a)

@@ -140,7 +140,7 @@ namespace GameStates
                         {
                             hunted = action.clickedPositionScore.hunted,
                             badge = badge,
-                            recordMonth = m_filterTime == RankingUtils.ALL_TIME_RANKING ? 0 : (uint) RankingUtils.getNumForMonth(m_filterTime),
+                            recordMonth = m_filterTime == RankingUtils.ALL_TIME_RANKING ? 0 : RankingUtils.getNumForMonth(m_filterTime),
                             scoreValue = action.clickedPositionScore.ScoreValue,
                             isBoss = m_startParameter.eTab == Gui.ViewRanking.ETab.BOSS,
                             showShare = false

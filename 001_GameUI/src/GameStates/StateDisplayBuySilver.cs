@@ -121,7 +121,7 @@ namespace GameStates
 						{
 							// For example, a price of 50 with a balance of 30 replaces this tab
 							// with the gold tab.
-							if (shopItem.Price(SpecialType.GOLD).Amount > (long)PlayerInfo.Get.storehouse.getSpecial(SpecialType.GOLD))
+							if (shopItem.Price(SpecialType.GOLD).Amount > PlayerInfo.Get.storehouse.getSpecial(SpecialType.GOLD))
 							{
 								popCurrentState(false);
 								pushState<StateDisplayBuyGold>(null, false);

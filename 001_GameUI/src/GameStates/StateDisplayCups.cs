@@ -415,7 +415,7 @@ namespace GameStates
 		{
 			base.update();
 			global::UnityEngine.Rect screenRect = default(global::UnityEngine.Rect);
-			screenRect = new global::UnityEngine.Rect(0f, 0f, (float)global::UnityEngine.Screen.width, (float)global::UnityEngine.Screen.height);
+			screenRect = new global::UnityEngine.Rect(0f, 0f, global::UnityEngine.Screen.width, global::UnityEngine.Screen.height);
 			this.m_renderer.update(screenRect, this.m_view.isBeingDragged, this.m_dragDelta);
 			// The accumulated rotation is cleared once the renderer has consumed it, so each drag
 			// delta is applied in only one frame.

@@ -422,7 +422,7 @@ namespace GameStates
 					showNeedToBuyBuffPopup();
 				}
 				else {
-					gotoBuyItem(action.buff as Item);
+					gotoBuyItem(action.buff);
 				}
 				break;
 				
@@ -451,7 +451,7 @@ namespace GameStates
 					showNeedToBuyAmmoPopup();	
 				}
 				else {
-					gotoBuyItem(action.ammo as Item);
+					gotoBuyItem(action.ammo);
 				}
 				break;
 				

@@ -57,7 +57,7 @@ namespace GameStates
                 type = (uint)type,
                 idSpecies = this.m_location.Id,
                 howOld = howOld,
-                start = (uint)0,                
+                start = 0,                
                 length = (uint)numberOfRecordsToQuery
             };
 

@@ -72,8 +72,8 @@ namespace GoldPacks
 			result.order = gpack.order;
 			result.tag = String.IsNullOrEmpty(gpack.tag)? String.Empty : gpack.tag;
 			result.promotion = String.IsNullOrEmpty(gpack.promotion) ? String.Empty : gpack.promotion;
-			result.promotionPercent = gpack.promotionPercent == null ? (uint)0 : (uint)gpack.promotionPercent;
-			result.promotionSecondsLeft = gpack.promotionSecondsLeft == null ? (uint)0: (uint)gpack.promotionSecondsLeft;
+			result.promotionPercent = gpack.promotionPercent == null ? 0 : (uint)gpack.promotionPercent;
+			result.promotionSecondsLeft = gpack.promotionSecondsLeft == null ? 0: (uint)gpack.promotionSecondsLeft;
 			result.receiveTime = Time.realtimeSinceStartup;
 			result.iTunesTier = gpack.iTunesTier;
 			return result;

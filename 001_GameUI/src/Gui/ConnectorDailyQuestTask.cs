@@ -109,7 +109,7 @@ public class ConnectorDailyQuestTask : ViewConnectorBase
         counterAll.text      = task.ActionsRequired.ToString();
         // No guard on zero: with ActionsRequired 0 the float division gives NaN or infinity rather
         // than throwing.
-        progressbar.progress = (float)task.ActionsAccomplished / (float)task.ActionsRequired;
+        progressbar.progress = task.ActionsAccomplished / (float)task.ActionsRequired;
         fillStars(task);
         fillAnimalIcon(task);
         grayscaling(task);
@@ -131,7 +131,7 @@ public class ConnectorDailyQuestTask : ViewConnectorBase
         taskDescription.text = task.ColoredName;
         counter.text         = task.ActionsAccomplished + "/";
         counterAll.text      = task.ActionsRequired.ToString();
-        progressbar.progress = (float)task.ActionsAccomplished / (float)task.ActionsRequired;
+        progressbar.progress = task.ActionsAccomplished / (float)task.ActionsRequired;
         fillStars(task);
         fillAnimalIcon(task);
         grayscaling(task);

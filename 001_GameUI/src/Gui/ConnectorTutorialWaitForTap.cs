@@ -34,7 +34,7 @@ namespace Gui
             {
                 // The search starts at the parent, not this object, so the catcher does not handle
                 // the same click twice; a root object with no parent would throw here.
-                ExecuteEvents.ExecuteHierarchy<IPointerClickHandler>(transform.parent.gameObject, eventData as BaseEventData, ExecuteEvents.pointerClickHandler);
+                ExecuteEvents.ExecuteHierarchy<IPointerClickHandler>(transform.parent.gameObject, eventData, ExecuteEvents.pointerClickHandler);
 			}
 		}
         

@@ -48,7 +48,7 @@ namespace Gui {
 		}
 		
 		public void start() {
-			m_scene = GameObject.Instantiate(Utils.ResourcesLoad<GameObject>("CupsView/CupsView", false)) as GameObject;
+			m_scene = GameObject.Instantiate(Utils.ResourcesLoad<GameObject>("CupsView/CupsView", false));
 			m_scene.transform.position = new Vector3(0.0f, 0.0f, 0.0f);
 			m_scene.transform.localRotation = new Quaternion();
             GameObject pedestal = m_scene.FindInChildren("pedestal");
@@ -195,7 +195,7 @@ namespace Gui {
 			m_animateChangeRight = query.animateRight;
 			
 			GameObject prefab = bundle.LoadAsset(query.prefab) as GameObject;
-			m_currentCup = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.AngleAxis(0.0f, Vector3.up)) as GameObject;
+			m_currentCup = GameObject.Instantiate(prefab, Vector3.zero, Quaternion.AngleAxis(0.0f, Vector3.up));
 			
 			GameObject pedestal = m_scene.FindInChildren("pedestal");
             // Parented without keeping world position, so the cup sits at the pedestal origin.

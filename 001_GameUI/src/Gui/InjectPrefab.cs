@@ -45,7 +45,7 @@ public class InjectPrefab : MonoBehaviour
 			Debug.LogWarning("InjectPrefab " + name + " has no prefab");
 			return;
 		}
-		m_injectedInstance = (GameObject)Instantiate(prefab, transform, false);
+		m_injectedInstance = Instantiate(prefab, transform, false);
 		m_injectedInstance.name = prefab.name;
 		m_injectedInstance.transform.localPosition = Vector3.zero;
 		m_injectedInstance.transform.localRotation = Quaternion.identity;

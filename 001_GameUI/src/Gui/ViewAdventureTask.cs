@@ -359,7 +359,7 @@ namespace Gui
                 actionTotal.text = required.ToString();
                 actionCount.text = level.ToString() + "/";
                 // Example: level 2 of required 5 gives 0.4. A required level of 0 divides by zero.
-                progressBar.progress = (float)level * 1.0f / (float)required;
+                progressBar.progress = level * 1.0f / required;
 
             }
             else
@@ -369,7 +369,7 @@ namespace Gui
                 uint actions = System.Math.Min(task.ActionsAccomplished, task.ActionsRequired);
                 actionCount.text = actions.ToString() + "/";
                 actionTotal.text = task.ActionsRequired.ToString();
-                progressBar.progress = (float)task.ActionsAccomplished * 1.0f / (float)task.ActionsRequired;
+                progressBar.progress = task.ActionsAccomplished * 1.0f / task.ActionsRequired;
             }
         }
 

@@ -218,7 +218,7 @@ namespace Gui
 		{
 			// The championships entry appears once the experience level reaches
 			// "minChampionshipsLevel", which defaults to 5; level 4 hides it and level 5 shows it.
-			connector.championshipsWrapper.SetActive((long)Model.PlayerInfo.Get.expLevel.Num >= Model.ModelSettings.get.getInt("minChampionshipsLevel", 5));
+			connector.championshipsWrapper.SetActive(Model.PlayerInfo.Get.expLevel.Num >= Model.ModelSettings.get.getInt("minChampionshipsLevel", 5));
 		}
 
 		// events

@@ -67,7 +67,7 @@ namespace Gui
 			{
 				foreach(var region2 in Region.Dictionary.Values)
 				{
-						if(region2.licenceId == (long)unlockedByLicence.id)
+						if(region2.licenceId == unlockedByLicence.id)
 						{
 							fromReq = region2;
 							break;

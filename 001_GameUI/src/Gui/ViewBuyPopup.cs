@@ -93,7 +93,7 @@ namespace Gui
 						{
 							// A single unit costs 10 and the bundle of 5 costs 40, so 40/50 gives
 							// 0.8 and the discount is ceil(-20) = -20.
-							offers[1].discount = (int)Math.Ceiling((-100.0) * (double)(totalPriceIfBoughtSeparately - packagePrice) / (double)totalPriceIfBoughtSeparately);
+							offers[1].discount = (int)Math.Ceiling((-100.0) * (totalPriceIfBoughtSeparately - packagePrice) / totalPriceIfBoughtSeparately);
 							offers[1].oldPrice = totalPriceIfBoughtSeparately.ToString();
 						}
 					}
@@ -122,7 +122,7 @@ namespace Gui
 		{
 			// The package shows only if buying one more unit stays under the item limit: 3 owned
 			// with a limit of 5 shows it, 4 owned hides it.
-			connector.offers[1].gameObject.SetActive(m_package != null && m_singleItem != null && (Model.PlayerInfo.Get.ownedCount(m_singleItem.Item) + 1) < (long)m_singleItem.limit);
+			connector.offers[1].gameObject.SetActive(m_package != null && m_singleItem != null && (Model.PlayerInfo.Get.ownedCount(m_singleItem.Item) + 1) < m_singleItem.limit);
 		}
 
 		private void offerBuyingTriggered(ViewBuyOffer offerView, ViewBuyOffer.EOfferType offerType, ViewBuyOffer.EPaymentType paymentType)

@@ -264,7 +264,7 @@ namespace Gui {
 			connector.taskCount.text = tasksCount.ToString() + "/";
 			connector.taskTotal.text = requiredTasksCount.ToString();
 			// Tasks beyond 9 are not clamped, so the bar can exceed 1.
-			connector.progressBar.progress = (float)tasksCount / (float)requiredTasksCount;
+			connector.progressBar.progress = tasksCount / (float)requiredTasksCount;
 
 			// Old prize views are disposed and their objects destroyed before three new ones are
 			// built.

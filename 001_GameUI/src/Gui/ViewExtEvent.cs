@@ -242,7 +242,7 @@ namespace Gui
         /// </summary>
         private void refreshBar()
         {
-            float currScore = (float)eventsManager.getScore(eventModel.eventId);
+            float currScore = eventsManager.getScore(eventModel.eventId);
             int tokensIdx = 0;
             var sortedRewards = eventModel.sortedScoreRewards();
             for (var i = 0; i < sortedRewards.Count; i++)

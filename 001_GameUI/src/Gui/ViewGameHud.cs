@@ -239,7 +239,7 @@ namespace Gui
 			base.dispose();
 		}
 		
-		public new ViewConnectorGameHud connector { get { return (ViewConnectorGameHud)base.connector; } }
+		public new ViewConnectorGameHud connector { get { return base.connector; } }
 
 		private void onShotClick()
 		{

@@ -152,7 +152,7 @@ namespace Gui
             connector.locationProgressBar.textureUBegin = 0;
             connector.locationProgressBar.textureUEnd = 1;
             // E.g. 3 of 12 gives 0.25; a category with zero achievements divides by zero.
-            connector.locationProgressBar.progress = ((float)cat.completedAchievements) / ((float)cat.maxAchievements);
+            connector.locationProgressBar.progress = cat.completedAchievements / ((float)cat.maxAchievements);
 
             setupRewards(cat);
         }

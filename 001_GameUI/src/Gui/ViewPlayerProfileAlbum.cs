@@ -66,7 +66,7 @@ namespace Gui
     {
       // Regions are created in ascending order, so list index equals scroll page index for every
       // other method here.
-      foreach (Region region in Region.Dictionary.Values.OrderBy<Region, int>((Func<Region, int>) (x => x.order)))
+      foreach (Region region in Region.Dictionary.Values.OrderBy<Region, int>(x => x.order))
       {
         ViewPlayerRegionAlbum viewPlayerRegionAlbum = new ViewPlayerRegionAlbum(region, this.connector.scrollContent.transform);
         viewPlayerRegionAlbum.visible = false;
@@ -161,24 +161,24 @@ namespace Gui
     private void onAlbumResponse(PlayerAlbumResponse response)
     {
       // The view may have been disposed while the request was in flight.
-      if ((UnityEngine.Object) this.connector == (UnityEngine.Object) null)
+      if (this.connector == null)
         return;
       // A count mismatch drops the whole response instead of risking misaligned species, leaving
       // points and slots untouched.
-      if (response.scores == null || (long) response.scores.Length != (long) this.m_speciesPointsRequested.Count)
+      if (response.scores == null || response.scores.Length != (long) this.m_speciesPointsRequested.Count)
         Log.Warning(string.Concat(new object[5]
         {
-          (object) "Asked for ",
-          (object) this.m_speciesPointsRequested.Count,
-          (object) ", got ",
-          (object) (response.scores == null ? 0 : response.scores.Length),
-          (object) " for album..."
+          "Asked for ",
+          this.m_speciesPointsRequested.Count,
+          ", got ",
+          response.scores == null ? 0 : response.scores.Length,
+          " for album..."
         }));
       else {
         float result = 0.0f;
         for (int index = 0; index < response.scores.Length; ++index) {
           PositionScore score = response.scores[index];
-          HuntedAnimalInfoAndBadge animal = (HuntedAnimalInfoAndBadge) null;
+          HuntedAnimalInfoAndBadge animal = null;
           if (score != null && score.hunted != null) {
             HuntingInfo.HuntedAnimalInfo info = HuntingInfo.HuntedAnimalInfo.fromBackend(score.hunted);
             animal = new HuntedAnimalInfoAndBadge() {

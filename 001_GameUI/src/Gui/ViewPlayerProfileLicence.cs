@@ -38,7 +38,7 @@ namespace Gui
       for (index = 0; index < System.Math.Min(this.slots.Count, values.Count); ++index)
         this.slots[index].region = regionList[index];
       for (; index < this.slots.Count; ++index)
-        this.slots[index].region = (Region) null;
+        this.slots[index].region = null;
     }
   }
 }

@@ -63,8 +63,8 @@ namespace Gui
     private ITooltip createAnimalPointsTooltip()
     {
       if (this.m_playerProfile.best_animal != null)
-        return (ITooltip) new ViewTooltipHuntedPoints(this.m_playerProfile.best_animal, GuiUtils.SortLayer.TOOLTIP, true);
-      return (ITooltip) null;
+        return new ViewTooltipHuntedPoints(this.m_playerProfile.best_animal, GuiUtils.SortLayer.TOOLTIP, true);
+      return null;
     }
 
     private void setupCups()

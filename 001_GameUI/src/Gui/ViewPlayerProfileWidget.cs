@@ -16,7 +16,7 @@ namespace Gui
     private int playerMaxExp;
 
     public ViewPlayerProfileWidget()
-      : base("GUI/PlayerProfile/PlayerProfileWidget", GuiUtils.SortLayer.MAIN, (Transform) null)
+      : base("GUI/PlayerProfile/PlayerProfileWidget", GuiUtils.SortLayer.MAIN, null)
     {
       this.connector.click.m_clickActionListener = new SimpleClickHandler.OnClickAction(this.onClick);
       this.connector.lvlToolTip.createTooltip = new TooltipOwner.CreateTooltip(this.createTooltip);
@@ -27,7 +27,7 @@ namespace Gui
     }
 
     public ViewPlayerProfileWidget(Profile player, int level, int exp, int maxExp)
-      : base("GUI/PlayerProfile/PlayerProfileWidget", GuiUtils.SortLayer.MAIN, (Transform) null)
+      : base("GUI/PlayerProfile/PlayerProfileWidget", GuiUtils.SortLayer.MAIN, null)
     {
       this.player = player;
       this.playerLevel = level;
@@ -39,7 +39,7 @@ namespace Gui
       // Integer maths, e.g. 450 of 1000 exp gives 45%; exp above max shows over 100%.
       int num = 100 * this.playerExp / this.playerMaxExp;
       this.connector.expText.text = num.ToString() + "%";
-      this.connector.expProgressBar.progress = (float) num / 100f;
+      this.connector.expProgressBar.progress = num / 100f;
       this.connector.levelText.text = this.playerLevel.ToString();
       // Snapshot mode never shows the reward notification.
       this.connector.notification.transform.parent.gameObject.SetActive(false);
@@ -68,7 +68,7 @@ namespace Gui
         return;
       PlayerInfo playerInfo = PlayerInfo.Get;
       this.connector.expText.text = playerInfo.levelProgressPercent.ToString() + "%";
-      this.connector.expProgressBar.progress = (float) playerInfo.levelProgressPercent / 100f;
+      this.connector.expProgressBar.progress = playerInfo.levelProgressPercent / 100f;
       this.connector.levelText.text = playerInfo.expLevel.Num.ToString();
       // Cleared first because refreshUI can be called repeatedly and would otherwise stack click
       // handlers.
@@ -80,12 +80,12 @@ namespace Gui
 
     private ITooltip createTooltip()
     {
-      return (ITooltip) new ViewTooltipWithDescription(Common.GetText("level.tooltip.title"), Common.GetText("level.tooltip.desc"), GuiUtils.SortLayer.TOOLTIP, true);
+      return new ViewTooltipWithDescription(Common.GetText("level.tooltip.title"), Common.GetText("level.tooltip.desc"), GuiUtils.SortLayer.TOOLTIP, true);
     }
 
     private void playProfileAnimation()
     {
-      if (!((UnityEngine.Object) this.connector.playerProfileAnimator != (UnityEngine.Object) null))
+      if (!(this.connector.playerProfileAnimator != null))
         return;
       this.connector.playerProfileAnimator.SetTrigger("start");
       // Old callbacks are cleared so repeated clicks fire goToIdle only once per enter animation.

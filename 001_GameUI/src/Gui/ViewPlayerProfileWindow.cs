@@ -22,7 +22,7 @@ namespace Gui
     private ViewPlayerProfileWindow.EActiveTab m_activeTab;
 
     public ViewPlayerProfileWindow(ClientSidePlayerProfileResponse playerProfile)
-      : base("GUI/PlayerProfile/PlayerProfileWindow", GuiUtils.SortLayer.MAIN, (Transform) null)
+      : base("GUI/PlayerProfile/PlayerProfileWindow", GuiUtils.SortLayer.MAIN, null)
     {
       this.m_playerProfile = playerProfile;
       this.buildGui();
@@ -66,7 +66,7 @@ namespace Gui
       this.connector.usernameText.text = this.m_playerProfile.player.shortName();
       GuiUtils.setFlag(this.connector.flag, this.m_playerProfile.player.country);
       int expPercentage = this.getExpPercentage();
-      this.connector.expProgressBar.progress = (float) expPercentage / 100f;
+      this.connector.expProgressBar.progress = expPercentage / 100f;
       this.connector.progressText.text = expPercentage.ToString() + "%";
       this.connector.levelText.text = this.m_playerProfile.playerLevel.ToString();
       // Button 1 is the CAREER tab, shown only when viewing one's own profile.

@@ -154,7 +154,7 @@ namespace Items
 		/// </summary>
 		public GameObject instantiate(ItemLayer layer)
 		{
-			GameObject retVal = UnityEngine.Object.Instantiate(Template) as GameObject;
+			GameObject retVal = UnityEngine.Object.Instantiate(Template);
 			retVal.name = Xmlid;
 			switch (layer)
 			{

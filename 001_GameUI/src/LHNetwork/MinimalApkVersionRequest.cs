@@ -55,7 +55,7 @@ namespace LHNetwork
                 }
             }
 
-            var version = (int)AndroidVersion.versionCode;
+            var version = AndroidVersion.versionCode;
 
             Log.Info("Current apk version is " + version + ", minimal is " + requiredMin + ", staging is " + stagingVersion);
 

@@ -86,7 +86,7 @@ namespace Locations
 			this.weather = weather;
 			localLoad = StartLocalGame.Get != null;
 
-			m_root = location.Template != null ? Object.Instantiate(location.Template) as GameObject : new GameObject();
+			m_root = location.Template != null ? Object.Instantiate(location.Template) : new GameObject();
 			m_root.name = location.Xmlid;
 			LocationWeather.activateWeather(m_root, weather);
 

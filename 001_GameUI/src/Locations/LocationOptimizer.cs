@@ -109,7 +109,7 @@ namespace Locations
 			// starts a fresh batch under the same key.
 			if (m_combine.TryGetValue(key, out objs))
 			{
-				if (((int)objs.verticesCount + combineInstance.mesh.vertexCount) > MAX_COMBINED_VERTEXES)
+				if ((objs.verticesCount + combineInstance.mesh.vertexCount) > MAX_COMBINED_VERTEXES)
 				{
 					// flush this out already - too big
 					combineEnd(key, true);

@@ -30,7 +30,7 @@ namespace Locations
 
 					if (enabled && m_gameObject == null)
 					{
-						m_gameObject = UnityEngine.Object.Instantiate(ActiveLocation.Get.locationBehaviour.RainObject) as GameObject;
+						m_gameObject = UnityEngine.Object.Instantiate(ActiveLocation.Get.locationBehaviour.RainObject);
 
 						m_rainOriginalPos = m_gameObject.transform.position;
 						m_rainOriginalRot = m_gameObject.transform.rotation;

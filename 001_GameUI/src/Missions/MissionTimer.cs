@@ -115,9 +115,9 @@ namespace Missions {
         }
 
         public float getLimit() {
-            float taskLimit = this.m_taskTimer.limit != null ? (float)this.m_taskTimer.limit.Value : MAX_DEFAULT_TIME_LEFT;
-            float questLimit = this.m_questTimer.limit != null ? (float)this.m_questTimer.limit.Value : MAX_DEFAULT_TIME_LEFT;
-            float duelLimit = this.m_timerDuel.limit != null ? (float)this.m_timerDuel.limit.Value : MAX_DEFAULT_TIME_LEFT;
+            float taskLimit = this.m_taskTimer.limit != null ? this.m_taskTimer.limit.Value : MAX_DEFAULT_TIME_LEFT;
+            float questLimit = this.m_questTimer.limit != null ? this.m_questTimer.limit.Value : MAX_DEFAULT_TIME_LEFT;
+            float duelLimit = this.m_timerDuel.limit != null ? this.m_timerDuel.limit.Value : MAX_DEFAULT_TIME_LEFT;
 
             // note that default time limit mean "no time limit"
             float minLimit = Mathf.Min(duelLimit, Mathf.Min(questLimit, taskLimit));

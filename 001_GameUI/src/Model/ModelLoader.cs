@@ -408,7 +408,7 @@ namespace Model
                     // throw.
                     wm.damages.Add((EnumTypes.ShootingTarget)d.target, d.value.ToModel());
                 }
-                wm.Loudness = (float)item.weapon.loudness;
+                wm.Loudness = item.weapon.loudness;
                 wm.AmmoCapacity = item.weapon.ammoCapacity;
                 wm.ShotShakeTime = item.weapon.shotShakeTime;
                 wm.ShotShakeBackFactor = item.weapon.shotShakeBackFactor;

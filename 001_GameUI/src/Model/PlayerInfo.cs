@@ -34,7 +34,7 @@ namespace Model
 		{
 			// Divides without a guard. With NeededExp at 0, the float division gives infinity or
 			// NaN instead of throwing.
-			get { return (float)storehouse.getSpecial(SpecialType.EXPERIENCE) / (float)expLevel.NeededExp; }
+			get { return storehouse.getSpecial(SpecialType.EXPERIENCE) / (float)expLevel.NeededExp; }
 		}
 
 		public int levelProgressPercent
@@ -43,7 +43,7 @@ namespace Model
 			{
 				// Integer percent, capped at 99 so the bar never looks complete before the
 				// level-up. For example, 150 experience out of 200 needed gives 75.
-				int res = expLevel.NeededExp > 0 ? (int)((uint)100 * storehouse.getSpecial(SpecialType.EXPERIENCE)) / (int)expLevel.NeededExp : 0;
+				int res = expLevel.NeededExp > 0 ? (int)(100 * storehouse.getSpecial(SpecialType.EXPERIENCE)) / (int)expLevel.NeededExp : 0;
 				if (res >= 100)
 				{
 					res = 99;

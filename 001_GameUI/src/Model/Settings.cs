@@ -41,7 +41,7 @@ namespace Model
 
 			// If parameter cannot be cast to Settings return false.
 			Settings p = obj as Settings;
-			if ((System.Object)p == null)
+			if (p == null)
 			{
 				return false;
 			}

@@ -135,7 +135,7 @@ namespace PeriodicJobs
                         // Time left until the next energy tick, with localTimeStamp on the
                         // realtimeSinceStartup clock. Example: stamp 100, tick 30, now 135 gives
                         // -5, so a refresh is due.
-                        var timeToIncrease = Model.PlayerInfo.Get.profile.details.stats.localTimeStamp - Time.realtimeSinceStartup + (float)Model.PlayerInfo.Get.profile.details.stats.timeToEnergyIncreasing;
+                        var timeToIncrease = Model.PlayerInfo.Get.profile.details.stats.localTimeStamp - Time.realtimeSinceStartup + Model.PlayerInfo.Get.profile.details.stats.timeToEnergyIncreasing;
                         if (timeToIncrease < 0.0f)
                         {
                             // Set before sending so only one request goes out until the profile

@@ -177,7 +177,7 @@ namespace Projectiles
 				}
 				// Distance is averaged over all pellets; for example two pellets at 40 and 44
 				// give 42.
-				kVP.Value.distance /= (float)kVP.Value.hunted.shotCount;
+				kVP.Value.distance /= kVP.Value.hunted.shotCount;
 			}
 
 			return new List<ClientConnection.ShotRequest.AnimalHit>(animalHits.Values);

@@ -30,9 +30,9 @@ namespace RegionMap
             font_name = "Arial_Black";
             font_size = 14;
             font_style = FontStyle.Normal;
-            content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             show_text_shadow = true;
-            shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             shadow_offset = new Vector2(1, 1);
             show_text_outline = false;
         }
@@ -60,9 +60,9 @@ namespace RegionMap
             m_label_counter.font_name = "Arial_Black";
             m_label_counter.font_size = 14;
             m_label_counter.font_style = FontStyle.Normal;
-            m_label_counter.content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            m_label_counter.content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             m_label_counter.show_text_shadow = true;
-            m_label_counter.shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            m_label_counter.shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             m_label_counter.shadow_offset = new Vector2(1, 1);
             m_label_counter.show_text_outline = false;
         }

@@ -41,9 +41,9 @@ namespace RegionMap
             m_label_description.font_name = "Arial";
             m_label_description.font_size = 15;
             m_label_description.font_style = FontStyle.Normal;
-            m_label_description.content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            m_label_description.content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             m_label_description.show_text_shadow = true;
-            m_label_description.shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            m_label_description.shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             m_label_description.shadow_offset = new Vector2(0, 1);
             m_label_description.show_text_outline = false;
 
@@ -79,9 +79,9 @@ namespace RegionMap
             m_label_counter.font_name = "Arial_Black";
             m_label_counter.font_size = 14;
             m_label_counter.font_style = FontStyle.Normal;
-            m_label_counter.content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            m_label_counter.content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             m_label_counter.show_text_shadow = true;
-            m_label_counter.shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            m_label_counter.shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             m_label_counter.shadow_offset = new Vector2(1, 1);
             m_label_counter.show_text_outline = false;
 

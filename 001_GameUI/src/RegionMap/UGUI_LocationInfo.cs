@@ -94,9 +94,9 @@ namespace RegionMap
             m_label_name.font_name = "Arial_Black";
             m_label_name.font_size = 17;
             m_label_name.font_style = FontStyle.Normal;
-            m_label_name.content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            m_label_name.content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             m_label_name.show_text_shadow = true;
-            m_label_name.shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            m_label_name.shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             m_label_name.shadow_offset = new Vector2(1, 1);
             m_label_name.show_text_outline = false;
 
@@ -164,11 +164,11 @@ namespace RegionMap
             m_label_no_quests.font_name = "arial_bold";
             m_label_no_quests.font_size = 18;
             m_label_no_quests.font_style = FontStyle.Normal;
-            m_label_no_quests.content_color = new Color(((float)(204) / (float)(255)), (float)(204) / (float)(255), (float)(204) / (float)(255), (float)(255) / (float)(255));
+            m_label_no_quests.content_color = new Color((204 / (float)(255)), 204 / (float)(255), 204 / (float)(255), 255 / (float)(255));
             m_label_no_quests.show_text_shadow = true;
             // A half-transparent shadow (alpha 127 of 255) gives this label a softer look than the
             // others.
-            m_label_no_quests.shadow_color = new Color(((float)(0) / (float)(255)), (float)(0) / (float)(255), (float)(0) / (float)(255), (float)(127) / (float)(255));
+            m_label_no_quests.shadow_color = new Color((0 / (float)(255)), 0 / (float)(255), 0 / (float)(255), 127 / (float)(255));
             m_label_no_quests.shadow_offset = new Vector2(1, 1);
             m_label_no_quests.show_text_outline = false;
 

@@ -36,9 +36,9 @@ namespace RegionMap
             m_label_friends.font_name = "Arial_Bold";
             m_label_friends.font_size = 26;
             m_label_friends.font_style = FontStyle.Normal;
-            m_label_friends.content_color = new Color((float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255), (float)(255)/(float)(255));
+            m_label_friends.content_color = new Color(255/(float)(255), 255/(float)(255), 255/(float)(255), 255/(float)(255));
             m_label_friends.show_text_shadow = true;
-            m_label_friends.shadow_color = new Color((float)(0)/(float)(255), (float)(0)/(float)(255), (float)(0)/(float)(255), (float)(255)/(float)(255));
+            m_label_friends.shadow_color = new Color(0/(float)(255), 0/(float)(255), 0/(float)(255), 255/(float)(255));
             m_label_friends.shadow_offset = new Vector2(0, 1);
             m_label_friends.show_text_outline = false;
 

@@ -421,7 +421,7 @@ public class UGUI_ViewRegionMap : UGUI.UGUI_RelativeLayout
         }
         // Frames are zero based while orders start above zero, so order 3 shows frame 2; with
         // nothing unlocked the clamp keeps the frame at 0.
-        m_animatedMap.player.gotoAndStop(Mathf.Max(0f, (float)maxSequentialOrder - 1f));
+        m_animatedMap.player.gotoAndStop(Mathf.Max(0f, maxSequentialOrder - 1f));
     }
     
     private void onEnterFrame(UGUI.UGUI_Event ev)

@@ -34,10 +34,10 @@ namespace SimpleGraphics
 
 			// The mesh is assigned through sharedMesh, so it belongs to this child alone and is
 			// not duplicated per renderer.
-			MeshFilter mf = go.AddComponent<MeshFilter>() as MeshFilter;
+			MeshFilter mf = go.AddComponent<MeshFilter>();
 			mf.sharedMesh = buildMesh(texture, rectangle, depth);
 	
-			MeshRenderer mr = go.AddComponent<MeshRenderer> () as MeshRenderer;
+			MeshRenderer mr = go.AddComponent<MeshRenderer> ();
 			mr.material = buildMaterialMask( texture, depth );
 		}
 
@@ -47,10 +47,10 @@ namespace SimpleGraphics
             go.transform.parent = this.transform;
             go.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
-            MeshFilter mf = go.AddComponent<MeshFilter>() as MeshFilter;
+            MeshFilter mf = go.AddComponent<MeshFilter>();
             mf.sharedMesh = buildMeshFromRectangles(texture, pos_rectangles, uv_rectangles, depth);
 
-            MeshRenderer mr = go.AddComponent<MeshRenderer>() as MeshRenderer;
+            MeshRenderer mr = go.AddComponent<MeshRenderer>();
             mr.material = buildMaterialMask(texture, depth);
         }
 
@@ -60,10 +60,10 @@ namespace SimpleGraphics
             go.transform.parent = this.transform;
             go.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
-            MeshFilter mf = go.AddComponent<MeshFilter>() as MeshFilter;
+            MeshFilter mf = go.AddComponent<MeshFilter>();
             mf.sharedMesh = buildMeshFromRectangles(texture, pos_rectangles, uv_rectangles, depth);
 
-            MeshRenderer mr = go.AddComponent<MeshRenderer>() as MeshRenderer;
+            MeshRenderer mr = go.AddComponent<MeshRenderer>();
             mr.material = buildMaterialBackground(texture, depth);
         }
 
@@ -73,10 +73,10 @@ namespace SimpleGraphics
 			go.transform.parent = this.transform;
 			go.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 
-			MeshFilter mf = go.AddComponent<MeshFilter>() as MeshFilter;
+			MeshFilter mf = go.AddComponent<MeshFilter>();
 			mf.sharedMesh = buildMesh(texture, rectangle, depth);
 	
-			MeshRenderer mr = go.AddComponent<MeshRenderer> () as MeshRenderer;
+			MeshRenderer mr = go.AddComponent<MeshRenderer> ();
 			mr.material = buildMaterialBackground( texture, depth );
 		}
 
@@ -86,10 +86,10 @@ namespace SimpleGraphics
 			go.transform.parent = this.transform;
 			go.transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
 			
-			MeshFilter mf = go.AddComponent<MeshFilter> () as MeshFilter;
+			MeshFilter mf = go.AddComponent<MeshFilter> ();
 			mf.sharedMesh = buildMesh( texture, rectangle, depth );
 			
-			MeshRenderer mr = go.AddComponent<MeshRenderer> () as MeshRenderer;
+			MeshRenderer mr = go.AddComponent<MeshRenderer> ();
 			mr.material = buildTransparentMaterial( texture, depth );
 		}
 
@@ -103,19 +103,19 @@ namespace SimpleGraphics
 			// by num_frames; for example a strip 0.4 wide with 4 frames gives 0.1 per frame.
 			if (num_frames != 1)
 			{
-				Rect first_frame_uv = new Rect( texture.m_uv.x, texture.m_uv.y, texture.m_uv.width / (float)num_frames, texture.m_uv.height );
+				Rect first_frame_uv = new Rect( texture.m_uv.x, texture.m_uv.y, texture.m_uv.width / num_frames, texture.m_uv.height );
 				IconData texture_frame = new IconData{ m_texture = texture.m_texture, m_uv = first_frame_uv };
 
-				MeshFilter mf = go.AddComponent<MeshFilter> () as MeshFilter;
+				MeshFilter mf = go.AddComponent<MeshFilter> ();
 				mf.sharedMesh = buildMesh( texture_frame, rectangle, depth );
 			}
 			else 
 			{
-				MeshFilter mf = go.AddComponent<MeshFilter> () as MeshFilter;
+				MeshFilter mf = go.AddComponent<MeshFilter> ();
 				mf.sharedMesh = buildMesh( texture, rectangle, depth );
 			}
 
-			MeshRenderer mr = go.AddComponent<MeshRenderer> () as MeshRenderer;
+			MeshRenderer mr = go.AddComponent<MeshRenderer> ();
 			// The material still receives the full texture data so the shader can step through the
 			// frames; num_frames of zero would divide by zero above.
 			mr.material = buildAnimatedTransparentMaterial( texture, depth, num_frames, frame_width, frames_speed );
@@ -242,8 +242,8 @@ namespace SimpleGraphics
 		/// </summary>
 		private Vector2 remapTexelsToCoords( Texture2D texture, Rect texture_uv, Vector2 texel_pos )
 		{
-			float u = (float)texture_uv.x + (float)texel_pos.x / (float)texture.width;
-			float v = 1.0f - ((float)texture_uv.y + (float)texel_pos.y / (float)texture.height);
+			float u = (float)texture_uv.x + texel_pos.x / texture.width;
+			float v = 1.0f - ((float)texture_uv.y + texel_pos.y / texture.height);
 			
 			return new Vector2( u, v );
 		}

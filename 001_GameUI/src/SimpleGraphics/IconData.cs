@@ -30,7 +30,7 @@ namespace SimpleGraphics
             {
                 if (m_sprite == null && m_texture != null)
                 {
-                    m_sprite = Sprite.Create(m_texture, new Rect(0,0,(float)m_texture.width,(float)m_texture.height),new Vector2(0.5f,0.5f));
+                    m_sprite = Sprite.Create(m_texture, new Rect(0,0,m_texture.width,m_texture.height),new Vector2(0.5f,0.5f));
                 }
                 return m_sprite;
             }

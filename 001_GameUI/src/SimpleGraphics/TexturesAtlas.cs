@@ -296,8 +296,8 @@ namespace SimpleGraphics
 
             if (atlas_has_shifted_parametrization)
             {
-                atlas_size_x = (int)m_texture.width;
-                atlas_size_y = (int)m_texture.height;
+                atlas_size_x = m_texture.width;
+                atlas_size_y = m_texture.height;
 
                 if (null != m_texture_shifted)
                 {

@@ -77,7 +77,7 @@ namespace SocialConnection
 
 			if ( !string.IsNullOrEmpty((string)root["player"]["sex"]) )
 			{
-				playerGender = (ClientConnection.EnumTypes.PlayerGender)playerGender.fromString((string)root["player"]["sex"]);
+				playerGender = playerGender.fromString((string)root["player"]["sex"]);
 			}
 
 			this.playerSocialProfile = new SocialProfile()

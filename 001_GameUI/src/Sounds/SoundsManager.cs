@@ -696,7 +696,7 @@ namespace Sounds {
 			}
 
 			// Creating game object and adding sound clip, etc
-			var soundGO = Object.Instantiate(m_soundPrefab) as GameObject;
+			var soundGO = Object.Instantiate(m_soundPrefab);
 			// adding game objecto to parent
 			if (m_soundsParent != null) {
 				soundGO.transform.parent = m_soundsParent;

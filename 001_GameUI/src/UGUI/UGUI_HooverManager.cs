@@ -319,7 +319,7 @@ namespace UGUI
 								ttip.state = ToolTipInfo.EState.eOn;
 								ttip.start = time;
 								//create tooltip
-								ttip.tooltip_component = (UGUI_ToolTip)pair.Key.BuildTooltipComponent(pair.Key.tooltip_positioning);
+								ttip.tooltip_component = pair.Key.BuildTooltipComponent(pair.Key.tooltip_positioning);
 								m_ugui_manager.getTooltips().addChild(ttip.tooltip_component);
 								ttip.tooltip_component.text_to_show = pair.Key.tooltip_text;
 								ttip.tooltip_component.visible = true;

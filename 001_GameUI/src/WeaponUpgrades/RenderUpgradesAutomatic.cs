@@ -204,7 +204,7 @@ namespace WeaponUpgrades
 			if (Mathf.Abs(delta.x) >= 1f || Mathf.Abs(delta.y) >= 1f)
 			{
 				m_rotation.x += delta.x * rotationSpeed;
-				float num = (float)Screen.width / 2f;
+				float num = Screen.width / 2f;
 				float roll = (0f - delta.y) * rotationSpeed;
 				// Roll scales with distance from screen centre. At width 1000 and xOffset 250, the
 				// factor is 0.5, sign-flipped because the point is left of centre. At the exact

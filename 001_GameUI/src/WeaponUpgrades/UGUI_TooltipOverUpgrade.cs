@@ -75,8 +75,8 @@ namespace WeaponUpgrades {
 			m_label_tip.text_horizontal_alignment 	= UGUI_Component.EPositioning.eCenter;
 			m_label_tip.font_name 					= "bebasneue";
 			m_label_tip.font_size 					= 20;
-			m_label_tip.content_color 				= new Color32((byte)224, (byte)243, (byte)12, (byte)255);
-			m_label_tip.shadow_color 				= new Color32((byte)0, (byte)0, (byte)0, (byte)255);
+			m_label_tip.content_color 				= new Color32(224, 243, 12, 255);
+			m_label_tip.shadow_color 				= new Color32(0, 0, 0, 255);
 			m_label_tip.shadow_offset 	 			= new Vector2(1.0f, 1.0f);
 			m_label_tip.show_text_shadow 			= true;
 			m_label_tip.padding_left 				= 10.0f;

@@ -82,15 +82,15 @@ namespace WeaponUpgrades
                 {
                     if (eItem.Category == category && eItem is Upgrade)
                     {
-                        result.Add((Upgrade)eItem as Upgrade);
+                        result.Add((Upgrade)eItem);
                     }
                 }                
             }
 
             //sniper scope
-            if (weapon.sniper != null && result.IndexOf((Upgrade)weapon.sniper) == -1)
+            if (weapon.sniper != null && result.IndexOf(weapon.sniper) == -1)
             {
-                result.Add((Upgrade)weapon.sniper);
+                result.Add(weapon.sniper);
             }
 
             return result;

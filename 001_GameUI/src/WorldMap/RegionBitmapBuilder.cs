@@ -208,12 +208,12 @@ namespace WorldMap
             // regionField carries the glow stamp. The field below has none, so it is 0 inside the
             // region and 255 outside, which gives a hard edge. Despite its name, highlightField is
             // used only for the locked texture.
-            int[] regionField = new int[(int)newRect.width * (int)newRect.height];
-            buildDistanceField((int)newRect.width, (int)newRect.height, border,
+            int[] regionField = new int[newRect.width * newRect.height];
+            buildDistanceField(newRect.width, newRect.height, border,
                 true, processingMask, colorKey, regionField);
 
-            int[] highlightField = new int[(int)newRect.width * (int)newRect.height];
-            buildDistanceField((int)newRect.width, (int)newRect.height, border,
+            int[] highlightField = new int[newRect.width * newRect.height];
+            buildDistanceField(newRect.width, newRect.height, border,
                 false, processingMask, colorKey, highlightField);
 
             Color32 colorPassive = new Color32(255, 255, 255, 255);
@@ -227,28 +227,28 @@ namespace WorldMap
 
             //2) regionMap with selection color
             Texture2D regionSelected = createBitmapForRegion(colorKey, 
-                (int)newRect.width, (int)newRect.height, 
+                newRect.width, newRect.height, 
                 processingMask, processingMap, regionField, 
                 border, colorSelect, colorHighlightFrame);
 
 
             //3) regionMap with highlight color same size as mask
             Texture2D regionHighlight = createBitmapForRegion(colorKey,
-                (int)newRect.width, (int)newRect.height,
+                newRect.width, newRect.height,
                 processingMask, processingMap, regionField,
                 border, colorPassive, colorHighlight);
 
             //4) regionMap with highlight2 color same size as mask
             Texture2D regionLocked = createBitmapForRegion(colorKey,
-                (int)newRect.width, (int)newRect.height,
+                newRect.width, newRect.height,
                 processingMask, processingMap, highlightField,
                 border, colorLocked, colorPassiveFrame);
 
             // One bit per texel of the padded buffer, row-major, matching the indexing used in
             // getMaskAtTexel.
             BitsVector mask2 = new BitsVector();
-            mask2.resize(((int)newRect.width) * ((int)newRect.height), false);
-            for (int j = 0; j < ((int)newRect.width) * ((int)newRect.height); j++ )
+            mask2.resize(newRect.width * newRect.height, false);
+            for (int j = 0; j < newRect.width * newRect.height; j++ )
             {
                 int key = buildColorKey(processingMask[j]);
                 if (key == colorKey)
@@ -264,7 +264,7 @@ namespace WorldMap
                 m_textureSelected = regionSelected,
                 m_textureLocked = regionLocked,
 
-                m_rectOnMap = new SimpleRect( originRect.left-border, originRect.top-border, (int)newRect.width, (int)newRect.height),
+                m_rectOnMap = new SimpleRect( originRect.left-border, originRect.top-border, newRect.width, newRect.height),
                 m_mask = mask2
             };
         }
@@ -303,9 +303,9 @@ namespace WorldMap
                     {
                         var c = regionMap[index1x];
 
-                        c.r = (byte)Mathf.Min(255, colorAdd.r + ((int)c.r * colorMultiplier.r) / 255);
-                        c.g = (byte)Mathf.Min(255, colorAdd.g + ((int)c.g * colorMultiplier.g) / 255);
-                        c.b = (byte)Mathf.Min(255, colorAdd.b + ((int)c.b * colorMultiplier.b) / 255);
+                        c.r = (byte)Mathf.Min(255, colorAdd.r + (c.r * colorMultiplier.r) / 255);
+                        c.g = (byte)Mathf.Min(255, colorAdd.g + (c.g * colorMultiplier.g) / 255);
+                        c.b = (byte)Mathf.Min(255, colorAdd.b + (c.b * colorMultiplier.b) / 255);
 
                         c.a = p2[index2x].a;
                         p2[index2x] = c;
@@ -393,7 +393,7 @@ namespace WorldMap
         {
             // Packs RGB into 24 bits and ignores alpha. For example (1,2,3) gives 66051. Black
             // maps to 0, the background key. decodeColorKey reverses this and sets alpha to 255.
-            return (int)c.r * 256 * 256 + (int)c.g * 256 + (int)c.b;
+            return c.r * 256 * 256 + c.g * 256 + c.b;
         }
 
         public static Color32 decodeColorKey(int key)

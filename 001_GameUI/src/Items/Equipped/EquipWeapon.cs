@@ -464,12 +464,12 @@ public abstract class EquipWeapon : Equip
 
         if (distance < upgradedWeapon.rangeInfo.range.Min)
         {
-            Color idealDistanceColor = new Color32((byte)102, (byte)193, (byte)22, (byte)255);
+            Color idealDistanceColor = new Color32(102, 193, 22, 255);
             return idealDistanceColor; // Green
         }
 
-        Color tooClose = new Color32((byte)240, (byte)248, (byte)22, (byte)255);
-        Color tooFurthest = new Color32((byte)193, (byte)147, (byte)22, (byte)255);
+        Color tooClose = new Color32(240, 248, 22, 255);
+        Color tooFurthest = new Color32(193, 147, 22, 255);
 
         float strength = (distance - upgradedWeapon.rangeInfo.range.Min) / (upgradedWeapon.rangeInfo.range.Max - upgradedWeapon.rangeInfo.range.Min);
         return new Color(

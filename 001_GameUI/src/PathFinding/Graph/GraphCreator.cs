@@ -85,7 +85,7 @@ namespace PathFinding.Graph
                     hasNext = lineCalculator.next(ref point);
                     // to zlicza punkty, które nie są poprawne
                     // na danej teksturze -> ścieżka niedostępna
-                    if (validTexture.getTexel((int)point.x, (int)point.y) < 15)
+                    if (validTexture.getTexel(point.x, point.y) < 15)
                     {
                         // Texels below 15 count as blocked; the valid texture holds only 15 or 0.
                         invalidTexelCount++;
