@@ -7,7 +7,7 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float PI = (float)Math.PI, Infinity = float.PositiveInfinity;
-		public const float Deg2Rad = PI / 180f, Rad2Deg = 180f / PI;
+		public const float Deg2Rad = PI * 2f / 360f, Rad2Deg = 1f / Deg2Rad;
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static float Min(float a, float b) { return a < b ? a : b; }
