@@ -337,7 +337,7 @@ namespace FlashAnimation
       Matrix4x4 matrix = Matrix4x4.identity;
       // Degrees are turned to radians and negated, so a positive angle turns the opposite way in
       // GUI space.
-      float f = -m.matrix.rotation * 0.0174532924f;
+      float f = -m.matrix.rotation * Mathf.Deg2Rad;
       float cos = Mathf.Cos(f);
       float sin = Mathf.Sin(f);
       matrix.SetRow(0, new Vector4(m.matrix.scale.x * cos, m.matrix.scale.x * -sin, 0f, m.matrix.translation.x));

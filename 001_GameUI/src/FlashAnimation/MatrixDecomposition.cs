@@ -35,9 +35,9 @@ namespace FlashAnimation
         throw new Exception("cannot calculate scaleY!");
       }
       decomposed.scale = new Vector2(Mathf.Sqrt(scaleXSquared), Mathf.Sqrt(scaleYSquared));
-      // Rotation is taken from the second column after dividing by scale y. 57.29578 converts
+      // Rotation is taken from the second column after dividing by scale y, then turned from
       // radians to degrees.
-      decomposed.rotation = 57.29578f * Mathf.Atan2(matrix[1, 0] / decomposed.scale.y, matrix[1, 1] / decomposed.scale.y);
+      decomposed.rotation = Mathf.Rad2Deg * Mathf.Atan2(matrix[1, 0] / decomposed.scale.y, matrix[1, 1] / decomposed.scale.y);
       return decomposed;
     }
 
@@ -57,13 +57,13 @@ namespace FlashAnimation
       // Each scale takes the sign of its diagonal entry, so a mirrored axis keeps a negative
       // scale.
       result.scale = new Vector2(Mathf.Sign(matrix.a) * Mathf.Sqrt(scaleXSquared), Mathf.Sign(matrix.d) * Mathf.Sqrt(scaleYSquared));
-      result.rotation = 57.29578f * Mathf.Atan2(-matrix.c / result.scale.x, matrix.a / result.scale.x);
+      result.rotation = Mathf.Rad2Deg * Mathf.Atan2(-matrix.c / result.scale.x, matrix.a / result.scale.x);
     }
 
     public static Matrix4x4 buildMatrixFromFrameTransformation(FLAFrameTransformation m)
     {
       Matrix4x4 matrix = Matrix4x4.identity;
-      float f = -m.matrix.rotation * 0.0174532924f;
+      float f = -m.matrix.rotation * Mathf.Deg2Rad;
       float cos = Mathf.Cos(f);
       float sin = Mathf.Sin(f);
       matrix.SetRow(0, new Vector4(m.matrix.scale.x * cos, m.matrix.scale.x * -sin, 0f, m.transformationPoint.x));

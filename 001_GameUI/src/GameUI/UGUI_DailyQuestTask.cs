@@ -116,7 +116,7 @@ namespace GameUI {
 			m_label_title.max_lines=0;
 			m_label_title.font_name="bebasneue";
 			m_label_title.font_size=26;
-			m_label_title.font_style=(FontStyle)(0);
+			m_label_title.font_style=FontStyle.Normal;
 			m_label_title.content_color=(Color)(new Color32(255, 255, 255, 255));
 			m_label_title.show_text_shadow=false;
 			m_label_title.shadow_color=(Color)(new Color32(0, 0, 0, 255));
@@ -213,7 +213,7 @@ namespace GameUI {
 			m_desc.max_lines=0;
 			m_desc.font_name="ArialCustom";
 			m_desc.font_size=14;
-			m_desc.font_style=(FontStyle)(0);
+			m_desc.font_style=FontStyle.Normal;
 			m_desc.content_color=(Color)(new Color32(255, 255, 255, 255));
 			m_desc.show_text_shadow=false;
 			m_desc.shadow_color=(Color)(new Color32(0, 0, 0, 255));
@@ -424,7 +424,7 @@ namespace GameUI {
 			m_label_rewards.max_lines=0;
 			m_label_rewards.font_name="bebasneue";
 			m_label_rewards.font_size=26;
-			m_label_rewards.font_style=(FontStyle)(0);
+			m_label_rewards.font_style=FontStyle.Normal;
 			m_label_rewards.content_color=(Color)(new Color32(255, 255, 255, 255));
 			m_label_rewards.show_text_shadow=false;
 			m_label_rewards.shadow_color=(Color)(new Color32(0, 0, 0, 255));

@@ -123,7 +123,7 @@ namespace Missions {
             float minLimit = Mathf.Min(duelLimit, Mathf.Min(questLimit, taskLimit));
             // Any result of 12000 or more counts as unlimited and returns 0, so a real limit of
             // 12000 seconds or more reads as none.
-            return minLimit < 12000f ? minLimit : 0f;
+            return minLimit < MAX_DEFAULT_TIME_LEFT ? minLimit : 0f;
         }
 
         public float getMissionDuration() {

@@ -109,7 +109,7 @@ namespace Sounds {
 		void onLeaveLocation(GameEvent ev) {
 			m_manager.lowPassFilterFade.stop();
 			// 22000 Hz is roughly the top of human hearing, so the filter lets everything through.
-			m_manager.lowPassFilterCutoff = 22000f;
+			m_manager.lowPassFilterCutoff = SoundConstants.LOWPASSFILTER_HIGH;
 			m_manager.volumeFade.stop();
 			m_manager.volume = 1;
 			m_manager.readyForStereo = false;
@@ -121,10 +121,10 @@ namespace Sounds {
 			// frozen.
 			float pauseDuration = Time.realtimeSinceStartup - m_lastPauseTime;
 			// Fades back up from whatever level the pause fade had reached.
-			m_manager.volumeFade.start(m_manager.volume, 1, 1f, null);
+			m_manager.volumeFade.start(m_manager.volume, SoundConstants.VOLUME_HIGH, SoundConstants.VOLUME_FADEINOUT_TIME, null);
 			m_manager.processUnpause(pauseDuration);
 			if (lowPassFilterOn)
-				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, 2500f, 7f, null);
+				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, SoundConstants.LOWPASSFILTER_LOW, SoundConstants.LOWPASSFILTER_FADEIN_TIME, null);
 		}
 
 		void onFreeze(GameEvent ev) {
@@ -132,10 +132,10 @@ namespace Sounds {
 			// closes it again if still needed.
 			if (lowPassFilterOn) {
 			   m_manager.lowPassFilterFade.stop();
-			   m_manager.lowPassFilterCutoff = 22000f;
+			   m_manager.lowPassFilterCutoff = SoundConstants.LOWPASSFILTER_HIGH;
 			}
 			m_lastPauseTime = Time.realtimeSinceStartup;
-			m_manager.volumeFade.start(m_manager.volume, 0.3f, 1f, null);
+			m_manager.volumeFade.start(m_manager.volume, SoundConstants.VOLUME_MEDIUM, SoundConstants.VOLUME_FADEINOUT_TIME, null);
 			m_manager.processPause();
 		}
 
@@ -154,7 +154,7 @@ namespace Sounds {
 		void onFOVReturnedToNormal() {
 			m_aiming = false;
 			if (m_heartbeat == false)
-				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, 22000f, 0.5f, null);
+				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, SoundConstants.LOWPASSFILTER_HIGH, SoundConstants.LOWPASSFILTER_FADEOUT_TIME, null);
 			// The breath stops here even if the heartbeat still holds the filter.
 			m_manager.forceStop(m_aimingBreathSound);
 		}
@@ -162,7 +162,7 @@ namespace Sounds {
 		void onFOVDecreased() {
 			m_aiming = true;
 			if (m_heartbeat == false)
-				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, 2500f, 7f, null);
+				m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, SoundConstants.LOWPASSFILTER_LOW, SoundConstants.LOWPASSFILTER_FADEIN_TIME, null);
 			// The earlier breath stops first so repeated zooms never stack breathing loops.
 			m_manager.forceStop(m_aimingBreathSound);
 
@@ -266,7 +266,7 @@ namespace Sounds {
 					m_manager.forceStop(m_heartbeatBreathSound);
 					m_heartbeat = false;
 					if (m_aiming == false)
-						m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, 22000f, 0.5f, null);
+						m_manager.lowPassFilterFade.start(m_manager.lowPassFilterCutoff, SoundConstants.LOWPASSFILTER_HIGH, SoundConstants.LOWPASSFILTER_FADEOUT_TIME, null);
 					break;
 				default: break;
 			}

@@ -613,7 +613,7 @@ namespace Sounds {
 		// Customer set volume (via options menus, etc)
 		float m_volume = 1;
 		float m_pitch = 1;
-		float m_lowPassFilterCutoff = 22000;
+		float m_lowPassFilterCutoff = SoundConstants.LOWPASSFILTER_HIGH;
 		float m_highPassFilterCutoff;
 
 		SoundsManager() {
