@@ -76,9 +76,9 @@ public sealed partial class PrecompiledProtos : global::ProtoBuf.Meta.TypeModel
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
                 // Passing the object to StartSubItem lets the writer length-prefix the nested
                 // message. The matching EndSubItem, with the same token, closes that prefix.
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_adventureState, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_adventureState, writer);
                 Write(val_adventureState, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::ClientConnection.ItemRef[] val_prizes = obj.prizes;
             // A null prizes array and an empty one produce the same bytes: no field 2 at all. A
@@ -94,9 +94,9 @@ public sealed partial class PrecompiledProtos : global::ProtoBuf.Meta.TypeModel
                     if (item != null)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken __value = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
                         Write(item, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(__value, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -144,12 +144,12 @@ var snapshot__newVal = new System.Collections.Generic.List<global::ClientConnect
                 // header only if it is fieldNum again. Any other number is left for the outer
                 // switch.
                 do {
-                    global::ProtoBuf.SubItemToken st;
-                    global::ClientConnection.ItemRef nVal;
+                    global::ProtoBuf.SubItemToken token;
+                    global::ClientConnection.ItemRef item;
 // Every element is read from null into a fresh ItemRef. Unlike the single sub-message fields,
 // array elements are never merged into existing ones.
-st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(st,reader);
-                    snapshot__newVal.Add(nVal);
+token = global::ProtoBuf.ProtoReader.StartSubItem(reader); item=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(token,reader);
+                    snapshot__newVal.Add(item);
 
                 } while(reader.TryReadFieldHeader(fieldNum));
                     {
@@ -196,9 +196,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_sub != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_sub, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_sub, writer);
                 Write(val_sub, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::System.Nullable<int> val_startTS = obj.startTS;
             if (val_startTS != null)
@@ -314,25 +314,25 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_msg != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
                 Write(val_msg, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::ClientConnection.Level val_level = obj.level;
             if (val_level != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_level, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_level, writer);
                 Write(val_level, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::ClientConnection.Rewards val_rewards = obj.rewards;
             if (val_rewards != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_rewards, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_rewards, writer);
                 Write(val_rewards, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
     }
     /// <summary>
@@ -428,9 +428,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
                     if (item != null)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken __value = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
                         Write(item, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(__value, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -475,10 +475,10 @@ var snapshot__newVal = new System.Collections.Generic.List<global::ClientConnect
                 // read the first field 
                 int fieldNum = reader.FieldNumber;
                 do {
-                    global::ProtoBuf.SubItemToken st;
-                    global::ClientConnection.ItemRef nVal;
-st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(st,reader);
-                    snapshot__newVal.Add(nVal);
+                    global::ProtoBuf.SubItemToken token;
+                    global::ClientConnection.ItemRef item;
+token = global::ProtoBuf.ProtoReader.StartSubItem(reader); item=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(token,reader);
+                    snapshot__newVal.Add(item);
 
                 } while(reader.TryReadFieldHeader(fieldNum));
                     {
@@ -518,9 +518,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_msg != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
                 Write(val_msg, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::System.Nullable<int> val_idMission = obj.idMission;
             if (val_idMission != null)
@@ -559,9 +559,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
                     if (item != null)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken __value = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
                         Write(item, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(__value, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -575,9 +575,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_missions != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_missions, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_missions, writer);
                 Write(val_missions, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             global::ClientConnection.HuntedAnimalForSummary[] val_huntedAnimals = obj.huntedAnimals;
             if (val_huntedAnimals != null)
@@ -588,9 +588,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
                     if (item != null)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken __value = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
                         Write(item, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(__value, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -603,9 +603,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
                     if (item != null)
                     {
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken __value = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(item, writer);
                         Write(item, writer);
-                        global::ProtoBuf.ProtoWriter.EndSubItem(__value, writer);
+                        global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -698,10 +698,10 @@ var snapshot__newVal = new System.Collections.Generic.List<global::ClientConnect
                 // read the first field 
                 int fieldNum = reader.FieldNumber;
                 do {
-                    global::ProtoBuf.SubItemToken st;
-                    global::ClientConnection.ItemRef nVal;
-st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(st,reader);
-                    snapshot__newVal.Add(nVal);
+                    global::ProtoBuf.SubItemToken token;
+                    global::ClientConnection.ItemRef item;
+token = global::ProtoBuf.ProtoReader.StartSubItem(reader); item=Read((global::ClientConnection.ItemRef)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(token,reader);
+                    snapshot__newVal.Add(item);
 
                 } while(reader.TryReadFieldHeader(fieldNum));
                     {
@@ -756,11 +756,11 @@ var snapshot__newVal = new System.Collections.Generic.List<global::ClientConnect
                 // read the first field 
                 int fieldNum = reader.FieldNumber;
                 do {
-                    global::ProtoBuf.SubItemToken st;
-                    global::ClientConnection.HuntedAnimalForSummary nVal;
+                    global::ProtoBuf.SubItemToken token;
+                    global::ClientConnection.HuntedAnimalForSummary item;
 // Each hunted-animal entry is read into a new object, with no merge into earlier elements.
-st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::ClientConnection.HuntedAnimalForSummary)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(st,reader);
-                    snapshot__newVal.Add(nVal);
+token = global::ProtoBuf.ProtoReader.StartSubItem(reader); item=Read((global::ClientConnection.HuntedAnimalForSummary)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(token,reader);
+                    snapshot__newVal.Add(item);
 
                 } while(reader.TryReadFieldHeader(fieldNum));
                     {
@@ -785,12 +785,12 @@ var snapshot__newVal = new System.Collections.Generic.List<global::ClientConnect
                 // read the first field 
                 int fieldNum = reader.FieldNumber;
                 do {
-                    global::ProtoBuf.SubItemToken st;
-                    global::ClientConnection.QuestRewardWithType nVal;
+                    global::ProtoBuf.SubItemToken token;
+                    global::ClientConnection.QuestRewardWithType item;
 // Each element is a full QuestRewardWithType whose own items are read by its Read method, always
 // starting from null here.
-st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::ClientConnection.QuestRewardWithType)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(st,reader);
-                    snapshot__newVal.Add(nVal);
+token = global::ProtoBuf.ProtoReader.StartSubItem(reader); item=Read((global::ClientConnection.QuestRewardWithType)null,reader); global::ProtoBuf.ProtoReader.EndSubItem(token,reader);
+                    snapshot__newVal.Add(item);
 
                 } while(reader.TryReadFieldHeader(fieldNum));
                     {
@@ -830,9 +830,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_msg != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_msg, writer);
                 Write(val_msg, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
             uint val_position = obj.position;
 
@@ -847,9 +847,9 @@ st = global::ProtoBuf.ProtoReader.StartSubItem(reader); nVal=Read((global::Clien
             if (val_rewards != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken __value1 = global::ProtoBuf.ProtoWriter.StartSubItem(val_rewards, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(val_rewards, writer);
                 Write(val_rewards, writer);
-                global::ProtoBuf.ProtoWriter.EndSubItem(__value1, writer);
+                global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
     }
 }

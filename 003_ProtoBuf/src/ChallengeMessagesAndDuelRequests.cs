@@ -9,7 +9,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 	/// Fills or creates a ChallengeGetTaskRewards from the reader. Field 1 is locationId, field 2
 	/// is taskId; any other field is skipped so newer senders stay readable.
 	/// </summary>
-	static ClientConnection.ChallengeGetTaskRewards Read(ClientConnection.ChallengeGetTaskRewards object_ , ProtoReader source) {
+	static ClientConnection.ChallengeGetTaskRewards Read(ClientConnection.ChallengeGetTaskRewards obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
@@ -20,169 +20,169 @@ public sealed partial class PrecompiledProtos : TypeModel {
 					// The object is created lazily on the first field of any kind and registered
 					// with NoteObject before use, so references recorded by the reader resolve to
 					// this instance.
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.ChallengeGetTaskRewards new_object = new ClientConnection.ChallengeGetTaskRewards();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					source.SkipField();
 				} else {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.ChallengeGetTaskRewards new_object = new ClientConnection.ChallengeGetTaskRewards();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					int val = source.ReadInt32();
-					object_.taskId = val;
+					obj.taskId = val;
 				}
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeGetTaskRewards new_object = new ClientConnection.ChallengeGetTaskRewards();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.locationId = val;
+				obj.locationId = val;
 			}
 		}
 		
 		// With an empty message no field created the object, so one with default values is made
 		// here; the method never returns null.
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeGetTaskRewards new_object = new ClientConnection.ChallengeGetTaskRewards();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// locationId is always written, even when zero, so the receiver never has to rely on a
 	/// default.
 	/// </summary>
-	static void Write(ClientConnection.ChallengeGetMilestoneRewards object_, ProtoWriter dest) {
-		int val = object_.locationId;
+	static void Write(ClientConnection.ChallengeGetMilestoneRewards obj, ProtoWriter dest) {
+		int val = obj.locationId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
 	}
 
-	static ClientConnection.ChallengeGetMilestoneRewards Read(ClientConnection.ChallengeGetMilestoneRewards object_ , ProtoReader source) {
+	static ClientConnection.ChallengeGetMilestoneRewards Read(ClientConnection.ChallengeGetMilestoneRewards obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeGetMilestoneRewards new_object = new ClientConnection.ChallengeGetMilestoneRewards();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeGetMilestoneRewards new_object = new ClientConnection.ChallengeGetMilestoneRewards();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.locationId = val;
+				obj.locationId = val;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeGetMilestoneRewards new_object = new ClientConnection.ChallengeGetMilestoneRewards();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
-	static void Write(ClientConnection.ChallengeSkip object_, ProtoWriter dest) {
-		int val = object_.locationId;
+	static void Write(ClientConnection.ChallengeSkip obj, ProtoWriter dest) {
+		int val = obj.locationId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
 	}
 
-	static ClientConnection.ChallengeSkip Read(ClientConnection.ChallengeSkip object_ , ProtoReader source) {
+	static ClientConnection.ChallengeSkip Read(ClientConnection.ChallengeSkip obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeSkip new_object = new ClientConnection.ChallengeSkip();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeSkip new_object = new ClientConnection.ChallengeSkip();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.locationId = val;
+				obj.locationId = val;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeSkip new_object = new ClientConnection.ChallengeSkip();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
-	static void Write(ClientConnection.ChallengeActivateChallenge object_, ProtoWriter dest) {
-		int val = object_.locationId;
+	static void Write(ClientConnection.ChallengeActivateChallenge obj, ProtoWriter dest) {
+		int val = obj.locationId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
 	}
 
-	static ClientConnection.ChallengeActivateChallenge Read(ClientConnection.ChallengeActivateChallenge object_ , ProtoReader source) {
+	static ClientConnection.ChallengeActivateChallenge Read(ClientConnection.ChallengeActivateChallenge obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeActivateChallenge new_object = new ClientConnection.ChallengeActivateChallenge();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeActivateChallenge new_object = new ClientConnection.ChallengeActivateChallenge();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.locationId = val;
+				obj.locationId = val;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeActivateChallenge new_object = new ClientConnection.ChallengeActivateChallenge();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// Both fields are always written; a false failPermanently is sent explicitly.
 	/// </summary>
-	static void Write(ClientConnection.ChallengeReactivateChallenge object_, ProtoWriter dest) {
-		int val = object_.locationId;
+	static void Write(ClientConnection.ChallengeReactivateChallenge obj, ProtoWriter dest) {
+		int val = obj.locationId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
-		bool val1 = object_.failPermanently;
+		bool val1 = obj.failPermanently;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteBoolean(val1, dest);
 	}
@@ -190,7 +190,7 @@ return object_;
 	/// <summary>
 	/// A missing field 2 leaves failPermanently at its current value, false on a new object.
 	/// </summary>
-	static ClientConnection.ChallengeReactivateChallenge Read(ClientConnection.ChallengeReactivateChallenge object_ , ProtoReader source) {
+	static ClientConnection.ChallengeReactivateChallenge Read(ClientConnection.ChallengeReactivateChallenge obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
@@ -198,77 +198,77 @@ return object_;
 			if ((num != 1)) {
 				
 				if ((num != 2)) {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.ChallengeReactivateChallenge new_object = new ClientConnection.ChallengeReactivateChallenge();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					source.SkipField();
 				} else {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.ChallengeReactivateChallenge new_object = new ClientConnection.ChallengeReactivateChallenge();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					bool val1 = source.ReadBoolean();
-					object_.failPermanently = val1;
+					obj.failPermanently = val1;
 				}
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeReactivateChallenge new_object = new ClientConnection.ChallengeReactivateChallenge();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.locationId = val;
+				obj.locationId = val;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeReactivateChallenge new_object = new ClientConnection.ChallengeReactivateChallenge();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// No fields: the message carries meaning by its type alone and serializes to an empty body.
 	/// </summary>
-	static void Write(ClientConnection.ChallengeRefresh object_, ProtoWriter dest) {
+	static void Write(ClientConnection.ChallengeRefresh obj, ProtoWriter dest) {
 	}
 
-	static ClientConnection.ChallengeRefresh Read(ClientConnection.ChallengeRefresh object_ , ProtoReader source) {
+	static ClientConnection.ChallengeRefresh Read(ClientConnection.ChallengeRefresh obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			// Every field is unknown for this type and is skipped, but the object is still created
 			// so a non-empty message yields an instance.
-			if ((object_ == null)) {
+			if ((obj == null)) {
 				ClientConnection.ChallengeRefresh new_object = new ClientConnection.ChallengeRefresh();
 				ProtoReader.NoteObject(new_object, source);
-				object_ = new_object;
+				obj = new_object;
 			}
 			source.SkipField();
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeRefresh new_object = new ClientConnection.ChallengeRefresh();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// A null challenges array writes nothing, which the reader cannot tell apart from an empty
 	/// array.
 	/// </summary>
-	static void Write(ClientConnection.ChallengeRefreshResponse object_, ProtoWriter dest) {
-		ClientConnection.ChallengeState[] loc1 = object_.challenges;
+	static void Write(ClientConnection.ChallengeRefreshResponse obj, ProtoWriter dest) {
+		ClientConnection.ChallengeState[] loc1 = obj.challenges;
 		if (loc1 != null)
 		{
 			ClientConnection.ChallengeState[] el = loc1;
@@ -287,25 +287,25 @@ return object_;
 		}
 	}
 
-	static ClientConnection.ChallengeRefreshResponse Read(ClientConnection.ChallengeRefreshResponse object_ , ProtoReader source) {
+	static ClientConnection.ChallengeRefreshResponse Read(ClientConnection.ChallengeRefreshResponse obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeRefreshResponse new_object = new ClientConnection.ChallengeRefreshResponse();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeRefreshResponse new_object = new ClientConnection.ChallengeRefreshResponse();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
-				ClientConnection.ChallengeState[] loc1 = object_.challenges;
+				ClientConnection.ChallengeState[] loc1 = obj.challenges;
 				ClientConnection.ChallengeState[] newarr;
 				List<ClientConnection.ChallengeState> loc3 = new List<ClientConnection.ChallengeState>();
 				int fieldNumber = source.FieldNumber;
@@ -332,29 +332,29 @@ return object_;
 				loc3.CopyTo(newarr, n);
 				ClientConnection.ChallengeState[] loc2 = newarr;
 				if (loc2 != null) {
-					object_.challenges = loc2;
+					obj.challenges = loc2;
 				}
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeRefreshResponse new_object = new ClientConnection.ChallengeRefreshResponse();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// Scalars 1 and 3 to 6 are written unconditionally; tasks and skippedMilestones are omitted
 	/// when null.
 	/// </summary>
-	static void Write(ClientConnection.ChallengeState object_, ProtoWriter dest) {
-		int val = object_.locationId;
+	static void Write(ClientConnection.ChallengeState obj, ProtoWriter dest) {
+		int val = obj.locationId;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
-		ClientConnection.TaskStateMessage[] loc1 = object_.tasks;
+		ClientConnection.TaskStateMessage[] loc1 = obj.tasks;
 		if (loc1 != null)
 		{
 			ClientConnection.TaskStateMessage[] el = loc1;
@@ -371,19 +371,19 @@ return object_;
 				}
 			}
 		}
-		int val1 = object_.milestone;
+		int val1 = obj.milestone;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val1, dest);
-		int val2 = object_.revealedTaskId;
+		int val2 = obj.revealedTaskId;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val2, dest);
-		int val3 = object_.challengeState;
+		int val3 = obj.challengeState;
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val3, dest);
-		int val4 = object_.remainingTime;
+		int val4 = obj.remainingTime;
 		ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val4, dest);
-		bool[] loc3 = object_.skippedMilestones;
+		bool[] loc3 = obj.skippedMilestones;
 		if (loc3 != null)
 		{
 			bool[] el = loc3;
@@ -402,7 +402,7 @@ return object_;
 	/// Reads ChallengeState; scalar fields overwrite, while repeated tasks and skippedMilestones
 	/// are appended to any existing contents.
 	/// </summary>
-	static ClientConnection.ChallengeState Read(ClientConnection.ChallengeState object_ , ProtoReader source) {
+	static ClientConnection.ChallengeState Read(ClientConnection.ChallengeState obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
@@ -420,19 +420,19 @@ return object_;
 								if ((num != 6)) {
 									
 									if ((num != 7)) {
-										if ((object_ == null)) {
+										if ((obj == null)) {
 											ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 											ProtoReader.NoteObject(new_object, source);
-											object_ = new_object;
+											obj = new_object;
 										}
 										source.SkipField();
 									} else {
-										if ((object_ == null)) {
+										if ((obj == null)) {
 											ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 											ProtoReader.NoteObject(new_object, source);
-											object_ = new_object;
+											obj = new_object;
 										}
-										bool[] loc1 = object_.skippedMilestones;
+										bool[] loc1 = obj.skippedMilestones;
 										bool[] newarr;
 										List<bool> loc3 = new List<bool>();
 										// Booleans arrive either one per field header (unpacked)
@@ -469,52 +469,52 @@ return object_;
 										loc3.CopyTo(newarr, n);
 										bool[] loc2 = newarr;
 										if (loc2 != null) {
-											object_.skippedMilestones = loc2;
+											obj.skippedMilestones = loc2;
 										}
 									}
 								} else {
-									if ((object_ == null)) {
+									if ((obj == null)) {
 										ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 										ProtoReader.NoteObject(new_object, source);
-										object_ = new_object;
+										obj = new_object;
 									}
 									int val6 = source.ReadInt32();
-									object_.remainingTime = val6;
+									obj.remainingTime = val6;
 								}
 							} else {
-								if ((object_ == null)) {
+								if ((obj == null)) {
 									ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 									ProtoReader.NoteObject(new_object, source);
-									object_ = new_object;
+									obj = new_object;
 								}
 								int val5 = source.ReadInt32();
-								object_.challengeState = val5;
+								obj.challengeState = val5;
 							}
 						} else {
-							if ((object_ == null)) {
+							if ((obj == null)) {
 								ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 								ProtoReader.NoteObject(new_object, source);
-								object_ = new_object;
+								obj = new_object;
 							}
 							int val4 = source.ReadInt32();
-							object_.revealedTaskId = val4;
+							obj.revealedTaskId = val4;
 						}
 					} else {
-						if ((object_ == null)) {
+						if ((obj == null)) {
 							ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 							ProtoReader.NoteObject(new_object, source);
-							object_ = new_object;
+							obj = new_object;
 						}
 						int val3 = source.ReadInt32();
-						object_.milestone = val3;
+						obj.milestone = val3;
 					}
 				} else {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
-					ClientConnection.TaskStateMessage[] loc7 = object_.tasks;
+					ClientConnection.TaskStateMessage[] loc7 = obj.tasks;
 					ClientConnection.TaskStateMessage[] newarr1;
 					List<ClientConnection.TaskStateMessage> loc9 = new List<ClientConnection.TaskStateMessage>();
 					int fieldNumber1 = source.FieldNumber;
@@ -535,81 +535,81 @@ return object_;
 					loc9.CopyTo(newarr1, n1);
 					ClientConnection.TaskStateMessage[] loc8 = newarr1;
 					if (loc8 != null) {
-						object_.tasks = loc8;
+						obj.tasks = loc8;
 					}
 				}
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val2 = source.ReadInt32();
-				object_.locationId = val2;
+				obj.locationId = val2;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.ChallengeState new_object = new ClientConnection.ChallengeState();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// A null tag is omitted; an empty string is still written as field 1.
 	/// </summary>
-	static void Write(ClientConnection.LastSeenAd object_, ProtoWriter dest) {
-		string loc1 = object_.tag;
+	static void Write(ClientConnection.LastSeenAd obj, ProtoWriter dest) {
+		string loc1 = obj.tag;
 		if (loc1 != null) {
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 			ProtoWriter.WriteString(loc1, dest);
 		}
 	}
 
-	static ClientConnection.LastSeenAd Read(ClientConnection.LastSeenAd object_ , ProtoReader source) {
+	static ClientConnection.LastSeenAd Read(ClientConnection.LastSeenAd obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.LastSeenAd new_object = new ClientConnection.LastSeenAd();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.LastSeenAd new_object = new ClientConnection.LastSeenAd();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				// A null result does not overwrite, so a tag already on a reused object survives.
 				string loc = source.ReadString();
 				if (loc != null) {
-					object_.tag = loc;
+					obj.tag = loc;
 				}
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.LastSeenAd new_object = new ClientConnection.LastSeenAd();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// idDuel is optional: null omits field 1 entirely, which lets the receiver tell "absent" from
 	/// zero.
 	/// </summary>
-	static void Write(ClientConnection.RequestJoinDuel object_, ProtoWriter dest) {
-		int? nullable = object_.idDuel;
+	static void Write(ClientConnection.RequestJoinDuel obj, ProtoWriter dest) {
+		int? nullable = obj.idDuel;
 		if (nullable.HasValue) {
 			int value = nullable.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
@@ -617,64 +617,64 @@ return object_;
 		}
 	}
 
-	static ClientConnection.RequestJoinDuel Read(ClientConnection.RequestJoinDuel object_ , ProtoReader source) {
+	static ClientConnection.RequestJoinDuel Read(ClientConnection.RequestJoinDuel obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
 			
 			if ((num != 1)) {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.RequestJoinDuel new_object = new ClientConnection.RequestJoinDuel();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				source.SkipField();
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.RequestJoinDuel new_object = new ClientConnection.RequestJoinDuel();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
 				int? nullable = val;
 				// Any value read, including 0, becomes a non-null idDuel; only a missing field
 				// leaves it null.
-				object_.idDuel = nullable;
+				obj.idDuel = nullable;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.RequestJoinDuel new_object = new ClientConnection.RequestJoinDuel();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// Each optional member is written only when set: idDuel, historyStart and historyEnd when they
 	/// have a value, portalId when not null.
 	/// </summary>
-	static void Write(ClientConnection.RequestDuelInfo object_, ProtoWriter dest) {
-		int? nullable = object_.idDuel;
+	static void Write(ClientConnection.RequestDuelInfo obj, ProtoWriter dest) {
+		int? nullable = obj.idDuel;
 		if (nullable.HasValue) {
 			int value = nullable.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(value, dest);
 		}
-		string loc1 = object_.portalId;
+		string loc1 = obj.portalId;
 		if (loc1 != null) {
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
 			ProtoWriter.WriteString(loc1, dest);
 		}
-		nullable = object_.historyStart;
+		nullable = obj.historyStart;
 		if (nullable.HasValue) {
 			int value = nullable.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(value, dest);
 		}
-		nullable = object_.historyEnd;
+		nullable = obj.historyEnd;
 		if (nullable.HasValue) {
 			int value = nullable.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
@@ -686,7 +686,7 @@ return object_;
 	/// Fields 1 to 4 map to idDuel, portalId, historyStart and historyEnd; members whose field is
 	/// absent keep their previous value.
 	/// </summary>
-	static ClientConnection.RequestDuelInfo Read(ClientConnection.RequestDuelInfo object_ , ProtoReader source) {
+	static ClientConnection.RequestDuelInfo Read(ClientConnection.RequestDuelInfo obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
@@ -700,73 +700,73 @@ return object_;
 					if ((num != 3)) {
 						
 						if ((num != 4)) {
-							if ((object_ == null)) {
+							if ((obj == null)) {
 								ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 								ProtoReader.NoteObject(new_object, source);
-								object_ = new_object;
+								obj = new_object;
 							}
 							source.SkipField();
 						} else {
-							if ((object_ == null)) {
+							if ((obj == null)) {
 								ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 								ProtoReader.NoteObject(new_object, source);
-								object_ = new_object;
+								obj = new_object;
 							}
 							val2 = source.ReadInt32();
 							nullable = val2;
-							object_.historyEnd = nullable;
+							obj.historyEnd = nullable;
 						}
 					} else {
-						if ((object_ == null)) {
+						if ((obj == null)) {
 							ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 							ProtoReader.NoteObject(new_object, source);
-							object_ = new_object;
+							obj = new_object;
 						}
 						val2 = source.ReadInt32();
 						nullable = val2;
-						object_.historyStart = nullable;
+						obj.historyStart = nullable;
 					}
 				} else {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					string loc = source.ReadString();
 					if (loc != null) {
-						object_.portalId = loc;
+						obj.portalId = loc;
 					}
 				}
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				val2 = source.ReadInt32();
 				nullable = val2;
-				object_.idDuel = nullable;
+				obj.idDuel = nullable;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.RequestDuelInfo new_object = new ClientConnection.RequestDuelInfo();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 
 	/// <summary>
 	/// Unlike the other duel requests, idDuel here is a plain int and is always sent, zero
 	/// included.
 	/// </summary>
-	static void Write(ClientConnection.RequestSetDuelState object_, ProtoWriter dest) {
-		int val = object_.idDuel;
+	static void Write(ClientConnection.RequestSetDuelState obj, ProtoWriter dest) {
+		int val = obj.idDuel;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val, dest);
-		int val1 = object_.state;
+		int val1 = obj.state;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(val1, dest);
 	}
@@ -774,7 +774,7 @@ return object_;
 	/// <summary>
 	/// A repeated field number overwrites: the last value read for idDuel or state wins.
 	/// </summary>
-	static ClientConnection.RequestSetDuelState Read(ClientConnection.RequestSetDuelState object_ , ProtoReader source) {
+	static ClientConnection.RequestSetDuelState Read(ClientConnection.RequestSetDuelState obj , ProtoReader source) {
 		int num;
 		while (((num = source.ReadFieldHeader()) > 0))
 		{
@@ -782,38 +782,38 @@ return object_;
 			if ((num != 1)) {
 				
 				if ((num != 2)) {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.RequestSetDuelState new_object = new ClientConnection.RequestSetDuelState();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					source.SkipField();
 				} else {
-					if ((object_ == null)) {
+					if ((obj == null)) {
 						ClientConnection.RequestSetDuelState new_object = new ClientConnection.RequestSetDuelState();
 						ProtoReader.NoteObject(new_object, source);
-						object_ = new_object;
+						obj = new_object;
 					}
 					int val1 = source.ReadInt32();
-					object_.state = val1;
+					obj.state = val1;
 				}
 			} else {
-				if ((object_ == null)) {
+				if ((obj == null)) {
 					ClientConnection.RequestSetDuelState new_object = new ClientConnection.RequestSetDuelState();
 					ProtoReader.NoteObject(new_object, source);
-					object_ = new_object;
+					obj = new_object;
 				}
 				int val = source.ReadInt32();
-				object_.idDuel = val;
+				obj.idDuel = val;
 			}
 		}
 		
-		if ((object_ == null)) {
+		if ((obj == null)) {
 			ClientConnection.RequestSetDuelState new_object = new ClientConnection.RequestSetDuelState();
 			ProtoReader.NoteObject(new_object, source);
-			object_ = new_object;
+			obj = new_object;
 		}
 		
-return object_;
+return obj;
 	}
 }

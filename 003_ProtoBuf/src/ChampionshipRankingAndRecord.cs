@@ -18,52 +18,52 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         // The object is created lazily and only when the first field arrives.
                         // Registering it with NoteObject at once keeps the reader's object
                         // tracking in step with the instance being filled.
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
+                        value = reader.ReadString();
                         // A null string leaves the current value untouched. That way a field
                         // absent on the wire never clears a default set by the constructor.
-                        if (var != null) obj.rank = var;
+                        if (value != null) obj.rank = value;
                         break;
                     }
                 case 2:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
-                        if (var != null) obj.description = var;
+                        value = reader.ReadString();
+                        if (value != null) obj.description = value;
                         break;
                     }
                 case 3:
                     {
-                        ClientConnection.LocationRef var = default(ClientConnection.LocationRef);
+                        ClientConnection.LocationRef value = default(ClientConnection.LocationRef);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // The existing location is passed in so that a second occurrence of
                             // field 3 merges into the same object instead of replacing it. That is
                             // the protobuf rule for embedded messages.
-                            var t0 = obj.location;
+                            var oldValue = obj.location;
                             // StartSubItem and EndSubItem must bracket the nested Read. They limit
                             // the nested reader to the length prefix, so the inner loop stops at
                             // the end of the submessage and not at the end of the whole stream.
-                            var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            var t1 = PrecompiledProtos.Read(t0, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                            var = t1;
+                            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var newValue = PrecompiledProtos.Read(oldValue, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                            value = newValue;
                         }
-                        if (var != null) obj.location = var;
+                        if (value != null) obj.location = value;
                         break;
                     }
                 case 4:
                     {
-                        ClientConnection.SpeciesRef[] var = default(ClientConnection.SpeciesRef[]);
+                        ClientConnection.SpeciesRef[] value = default(ClientConnection.SpeciesRef[]);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             var old = obj.species;
-                            System.Collections.Generic.List<ClientConnection.SpeciesRef> val = new System.Collections.Generic.List<ClientConnection.SpeciesRef>();
+                            System.Collections.Generic.List<ClientConnection.SpeciesRef> list = new System.Collections.Generic.List<ClientConnection.SpeciesRef>();
                             int fieldNumber = reader.FieldNumber;
                             // The loop runs at least once because the header for this field was
                             // already read by the outer loop. TryReadFieldHeader consumes the next
@@ -71,12 +71,12 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                             // field is left for the outer switch.
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
                                 // A null target is passed on purpose, so every element is read
                                 // into a new instance and never merged into an existing one.
-                                var t1 = PrecompiledProtos.Read((ClientConnection.SpeciesRef)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var item = PrecompiledProtos.Read((ClientConnection.SpeciesRef)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             // Repeated fields append rather than replace: a message may carry the
                             // same field number more than once, and an array already on the object
@@ -89,42 +89,42 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                             // fieldNumber is reused here to hold the old length. From this point
                             // it is the copy offset for the new items, not a field number.
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.SpeciesRef[oldLen + val.Count];
+                            var result = new ClientConnection.SpeciesRef[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
                             // Items from this pass go after any existing ones, so element order
                             // matches the order on the wire.
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.species = var;
+                        if (value != null) obj.species = value;
                         break;
                     }
                 case 5:
                     {
-                        ClientConnection.ChampionshipReward[] var = default(ClientConnection.ChampionshipReward[]);
+                        ClientConnection.ChampionshipReward[] value = default(ClientConnection.ChampionshipReward[]);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             var old = obj.rewards;
-                            System.Collections.Generic.List<ClientConnection.ChampionshipReward> val = new System.Collections.Generic.List<ClientConnection.ChampionshipReward>();
+                            System.Collections.Generic.List<ClientConnection.ChampionshipReward> list = new System.Collections.Generic.List<ClientConnection.ChampionshipReward>();
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var t1 = PrecompiledProtos.Read((ClientConnection.ChampionshipReward)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var item = PrecompiledProtos.Read((ClientConnection.ChampionshipReward)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             var fixed0 = old;
                             int oldLen;
                             if (old == null) oldLen = 0;
                             else oldLen = fixed0.Length;
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.ChampionshipReward[oldLen + val.Count];
+                            var result = new ClientConnection.ChampionshipReward[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.rewards = var;
+                        if (value != null) obj.rewards = value;
                         break;
                     }
                 // Unknown field numbers are skipped rather than rejected, so messages from a newer
@@ -165,48 +165,48 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             var arr = obj.rewards;
             if (arr != null)
             {
-                foreach (var t0 in arr)
+                foreach (var item in arr)
                 {
                     // Null entries in the array are silently dropped, so the reader gets fewer
                     // elements than the array holds. For example, an array of 3 with one null
                     // reads back as 2.
-                    if (t0 != null)
+                    if (item != null)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
                         // StartSubItem reserves a length prefix that EndSubItem fills in. Every
                         // nested Write must sit between the two calls, or the prefix will not
                         // match the bytes actually written.
-                        var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                        PrecompiledProtos.Write(t0, writer);
-                        ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                        var token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        PrecompiledProtos.Write(item, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
         }
         {
-            var t0 = obj.cup;
+            var val = obj.cup;
             // A null cup writes nothing at all, so on reading the field stays at whatever the
             // constructor gave it.
-            if (t0 != null)
+            if (val != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-                var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                PrecompiledProtos.Write(t0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                var token = ProtoBuf.ProtoWriter.StartSubItem(val, writer);
+                PrecompiledProtos.Write(val, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
         {
             var arr = obj.randomRewards;
             if (arr != null)
             {
-                foreach (var t0 in arr)
+                foreach (var item in arr)
                 {
-                    if (t0 != null)
+                    if (item != null)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
-                        var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                        PrecompiledProtos.Write(t0, writer);
-                        ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                        var token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        PrecompiledProtos.Write(item, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -225,93 +225,93 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        int var = default(int);
+                        int value = default(int);
                         if (obj == null) { obj = new ClientConnection.ChampionshipReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadInt32();
+                        value = reader.ReadInt32();
                         // Integers are assigned without a null check because a value type always
                         // has a value. A later occurrence of the same field overwrites the earlier
                         // one.
-                        obj.begin = var;
+                        obj.begin = value;
                         break;
                     }
                 case 2:
                     {
-                        int var = default(int);
+                        int value = default(int);
                         if (obj == null) { obj = new ClientConnection.ChampionshipReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadInt32();
-                        obj.end = var;
+                        value = reader.ReadInt32();
+                        obj.end = value;
                         break;
                     }
                 case 3:
                     {
-                        ClientConnection.ItemRef[] var = default(ClientConnection.ItemRef[]);
+                        ClientConnection.ItemRef[] value = default(ClientConnection.ItemRef[]);
                         if (obj == null) { obj = new ClientConnection.ChampionshipReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             var old = obj.rewards;
-                            System.Collections.Generic.List<ClientConnection.ItemRef> val = new System.Collections.Generic.List<ClientConnection.ItemRef>();
+                            System.Collections.Generic.List<ClientConnection.ItemRef> list = new System.Collections.Generic.List<ClientConnection.ItemRef>();
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var t1 = PrecompiledProtos.Read((ClientConnection.ItemRef)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var item = PrecompiledProtos.Read((ClientConnection.ItemRef)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             var fixed0 = old;
                             int oldLen;
                             if (old == null) oldLen = 0;
                             else oldLen = fixed0.Length;
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.ItemRef[oldLen + val.Count];
+                            var result = new ClientConnection.ItemRef[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.rewards = var;
+                        if (value != null) obj.rewards = value;
                         break;
                     }
                 case 4:
                     {
-                        ClientConnection.OwnedCup var = default(ClientConnection.OwnedCup);
+                        ClientConnection.OwnedCup value = default(ClientConnection.OwnedCup);
                         if (obj == null) { obj = new ClientConnection.ChampionshipReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // The existing cup is handed to the nested Read, so repeated
                             // occurrences of field 4 merge into one object.
-                            var t0 = obj.cup;
-                            var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            var t1 = PrecompiledProtos.Read(t0, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                            var = t1;
+                            var oldValue = obj.cup;
+                            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var newValue = PrecompiledProtos.Read(oldValue, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                            value = newValue;
                         }
-                        if (var != null) obj.cup = var;
+                        if (value != null) obj.cup = value;
                         break;
                     }
                 case 5:
                     {
-                        ClientConnection.RandomReward[] var = default(ClientConnection.RandomReward[]);
+                        ClientConnection.RandomReward[] value = default(ClientConnection.RandomReward[]);
                         if (obj == null) { obj = new ClientConnection.ChampionshipReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             var old = obj.randomRewards;
-                            System.Collections.Generic.List<ClientConnection.RandomReward> val = new System.Collections.Generic.List<ClientConnection.RandomReward>();
+                            System.Collections.Generic.List<ClientConnection.RandomReward> list = new System.Collections.Generic.List<ClientConnection.RandomReward>();
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var t1 = PrecompiledProtos.Read((ClientConnection.RandomReward)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var item = PrecompiledProtos.Read((ClientConnection.RandomReward)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             var fixed0 = old;
                             int oldLen;
                             if (old == null) oldLen = 0;
                             else oldLen = fixed0.Length;
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.RandomReward[oldLen + val.Count];
+                            var result = new ClientConnection.RandomReward[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.randomRewards = var;
+                        if (value != null) obj.randomRewards = value;
                         break;
                     }
                 default:
@@ -354,18 +354,18 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        int var = default(int);
+                        int value = default(int);
                         if (obj == null) { obj = new ClientConnection.RandomReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadInt32();
-                        obj.type = var;
+                        value = reader.ReadInt32();
+                        obj.type = value;
                         break;
                     }
                 case 2:
                     {
-                        int var = default(int);
+                        int value = default(int);
                         if (obj == null) { obj = new ClientConnection.RandomReward(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadInt32();
-                        obj.quantity = var;
+                        value = reader.ReadInt32();
+                        obj.quantity = value;
                         break;
                     }
                 default:
@@ -413,18 +413,18 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        uint var = default(uint);
+                        uint value = default(uint);
                         if (obj == null) { obj = new ClientConnection.RequestChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadUInt32();
-                        obj.timestamp = var;
+                        value = reader.ReadUInt32();
+                        obj.timestamp = value;
                         break;
                     }
                 case 2:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         if (obj == null) { obj = new ClientConnection.RequestChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
-                        if (var != null) obj.rank = var;
+                        value = reader.ReadString();
+                        if (value != null) obj.rank = value;
                         break;
                     }
                 default:
@@ -461,26 +461,26 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             var arr = obj.records;
             if (arr != null)
             {
-                foreach (var t0 in arr)
+                foreach (var item in arr)
                 {
-                    if (t0 != null)
+                    if (item != null)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
-                        var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                        PrecompiledProtos.Write(t0, writer);
-                        ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                        var token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        PrecompiledProtos.Write(item, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
         }
         {
-            var t0 = obj.player;
-            if (t0 != null)
+            var val = obj.player;
+            if (val != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-                var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                PrecompiledProtos.Write(t0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                var token = ProtoBuf.ProtoWriter.StartSubItem(val, writer);
+                PrecompiledProtos.Write(val, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
         {
@@ -510,76 +510,76 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        uint var = default(uint);
+                        uint value = default(uint);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadUInt32();
-                        obj.timestamp = var;
+                        value = reader.ReadUInt32();
+                        obj.timestamp = value;
                         break;
                     }
                 case 2:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
-                        if (var != null) obj.rank = var;
+                        value = reader.ReadString();
+                        if (value != null) obj.rank = value;
                         break;
                     }
                 case 3:
                     {
-                        ClientConnection.ChampionshipRecord[] var = default(ClientConnection.ChampionshipRecord[]);
+                        ClientConnection.ChampionshipRecord[] value = default(ClientConnection.ChampionshipRecord[]);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // Records that are already present are kept, and new ones are appended
                             // after them. The same holds when the response arrives split across
                             // repeated fields.
                             var old = obj.records;
-                            System.Collections.Generic.List<ClientConnection.ChampionshipRecord> val = new System.Collections.Generic.List<ClientConnection.ChampionshipRecord>();
+                            System.Collections.Generic.List<ClientConnection.ChampionshipRecord> list = new System.Collections.Generic.List<ClientConnection.ChampionshipRecord>();
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var t1 = PrecompiledProtos.Read((ClientConnection.ChampionshipRecord)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var item = PrecompiledProtos.Read((ClientConnection.ChampionshipRecord)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             var fixed0 = old;
                             int oldLen;
                             if (old == null) oldLen = 0;
                             else oldLen = fixed0.Length;
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.ChampionshipRecord[oldLen + val.Count];
+                            var result = new ClientConnection.ChampionshipRecord[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.records = var;
+                        if (value != null) obj.records = value;
                         break;
                     }
                 case 4:
                     {
-                        ClientConnection.ChampionshipRecord var = default(ClientConnection.ChampionshipRecord);
+                        ClientConnection.ChampionshipRecord value = default(ClientConnection.ChampionshipRecord);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // player has the same ChampionshipRecord type as the elements of
                             // records, but it is read as a single merged submessage, not appended
                             // to a list.
-                            var t0 = obj.player;
-                            var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            var t1 = PrecompiledProtos.Read(t0, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                            var = t1;
+                            var oldValue = obj.player;
+                            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var newValue = PrecompiledProtos.Read(oldValue, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                            value = newValue;
                         }
-                        if (var != null) obj.player = var;
+                        if (value != null) obj.player = value;
                         break;
                     }
                 case 5:
                     {
-                        int? var = default(int?);
+                        int? value = default(int?);
                         if (obj == null) { obj = new ClientConnection.ResponseChampionshipRanking(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         // The value is wrapped as nullable only when field 5 is present. When the
                         // field is absent, the member is not touched.
-                        var = new System.Nullable<int>(reader.ReadInt32());
-                        obj.maxPlayerPositionInRanking = var;
+                        value = new System.Nullable<int>(reader.ReadInt32());
+                        obj.maxPlayerPositionInRanking = value;
                         break;
                     }
                 default:
@@ -622,23 +622,23 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteSingle(val, writer);
         }
         {
-            var t0 = obj.species;
-            if (t0 != null)
+            var val = obj.species;
+            if (val != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
-                var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                PrecompiledProtos.Write(t0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                var token = ProtoBuf.ProtoWriter.StartSubItem(val, writer);
+                PrecompiledProtos.Write(val, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
         {
-            var t0 = obj.location;
-            if (t0 != null)
+            var val = obj.location;
+            if (val != null)
             {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
-                var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                PrecompiledProtos.Write(t0, writer);
-                ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                var token = ProtoBuf.ProtoWriter.StartSubItem(val, writer);
+                PrecompiledProtos.Write(val, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
         {
@@ -663,67 +663,67 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
-                        if (var != null) obj.portalId = var;
+                        value = reader.ReadString();
+                        if (value != null) obj.portalId = value;
                         break;
                     }
                 case 2:
                     {
-                        uint var = default(uint);
+                        uint value = default(uint);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadUInt32();
-                        obj.position = var;
+                        value = reader.ReadUInt32();
+                        obj.position = value;
                         break;
                     }
                 case 3:
                     {
-                        float var = default(float);
+                        float value = default(float);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadSingle();
-                        obj.points = var;
+                        value = reader.ReadSingle();
+                        obj.points = value;
                         break;
                     }
                 case 4:
                     {
-                        ClientConnection.ChampionshipRecord.SpeciesRecord var = default(ClientConnection.ChampionshipRecord.SpeciesRecord);
+                        ClientConnection.ChampionshipRecord.SpeciesRecord value = default(ClientConnection.ChampionshipRecord.SpeciesRecord);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // The existing species record is passed in so that a repeated field 4
                             // merges the hunted animal lists. Because SpeciesRecord's own Read
                             // appends, the lists accumulate.
-                            var t0 = obj.species;
-                            var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            var t1 = PrecompiledProtos.Read(t0, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                            var = t1;
+                            var oldValue = obj.species;
+                            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var newValue = PrecompiledProtos.Read(oldValue, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                            value = newValue;
                         }
-                        if (var != null) obj.species = var;
+                        if (value != null) obj.species = value;
                         break;
                     }
                 case 5:
                     {
-                        ClientConnection.ChampionshipRecord.LocationRecord var = default(ClientConnection.ChampionshipRecord.LocationRecord);
+                        ClientConnection.ChampionshipRecord.LocationRecord value = default(ClientConnection.ChampionshipRecord.LocationRecord);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // The existing location record is passed in so that repeated
                             // occurrences of field 5 merge rather than replace.
-                            var t0 = obj.location;
-                            var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                            var t1 = PrecompiledProtos.Read(t0, reader);
-                            ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                            var = t1;
+                            var oldValue = obj.location;
+                            var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                            var newValue = PrecompiledProtos.Read(oldValue, reader);
+                            ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                            value = newValue;
                         }
-                        if (var != null) obj.location = var;
+                        if (value != null) obj.location = value;
                         break;
                     }
                 case 6:
                     {
-                        string var = default(string);
+                        string value = default(string);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-                        var = reader.ReadString();
-                        if (var != null) obj.country = var;
+                        value = reader.ReadString();
+                        if (value != null) obj.country = value;
                         break;
                     }
                 default:
@@ -747,14 +747,14 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             var arr = obj.species;
             if (arr != null)
             {
-                foreach (var t0 in arr)
+                foreach (var item in arr)
                 {
-                    if (t0 != null)
+                    if (item != null)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
-                        var fh = ProtoBuf.ProtoWriter.StartSubItem(t0, writer);
-                        PrecompiledProtos.Write(t0, writer);
-                        ProtoBuf.ProtoWriter.EndSubItem(fh, writer);
+                        var token = ProtoBuf.ProtoWriter.StartSubItem(item, writer);
+                        PrecompiledProtos.Write(item, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -773,33 +773,33 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
             {
                 case 1:
                     {
-                        ClientConnection.HuntedAnimalForSummary[] var = default(ClientConnection.HuntedAnimalForSummary[]);
+                        ClientConnection.HuntedAnimalForSummary[] value = default(ClientConnection.HuntedAnimalForSummary[]);
                         if (obj == null) { obj = new ClientConnection.ChampionshipRecord.SpeciesRecord(); ProtoBuf.ProtoReader.NoteObject(obj, reader); }
                         {
                             // When obj was passed in by the ChampionshipRecord reader, this may
                             // already hold animals from an earlier occurrence. They stay at the
                             // front of the new array.
                             var old = obj.species;
-                            System.Collections.Generic.List<ClientConnection.HuntedAnimalForSummary> val = new System.Collections.Generic.List<ClientConnection.HuntedAnimalForSummary>();
+                            System.Collections.Generic.List<ClientConnection.HuntedAnimalForSummary> list = new System.Collections.Generic.List<ClientConnection.HuntedAnimalForSummary>();
                             int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                var h0 = ProtoBuf.ProtoReader.StartSubItem(reader);
-                                var t1 = PrecompiledProtos.Read((ClientConnection.HuntedAnimalForSummary)null, reader);
-                                ProtoBuf.ProtoReader.EndSubItem(h0, reader);
-                                val.Add(t1);
+                                var token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                                var item = PrecompiledProtos.Read((ClientConnection.HuntedAnimalForSummary)null, reader);
+                                ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                                list.Add(item);
                             } while (reader.TryReadFieldHeader(fieldNumber));
                             var fixed0 = old;
                             int oldLen;
                             if (old == null) oldLen = 0;
                             else oldLen = fixed0.Length;
                             fieldNumber = oldLen;
-                            var result = new ClientConnection.HuntedAnimalForSummary[oldLen + val.Count];
+                            var result = new ClientConnection.HuntedAnimalForSummary[oldLen + list.Count];
                             if (fieldNumber != 0) old.CopyTo(result, 0);
-                            val.CopyTo(result, fieldNumber);
-                            var = result;
+                            list.CopyTo(result, fieldNumber);
+                            value = result;
                         }
-                        if (var != null) obj.species = var;
+                        if (value != null) obj.species = value;
                         break;
                     }
                 default:

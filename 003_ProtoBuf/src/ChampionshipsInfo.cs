@@ -154,41 +154,41 @@ public sealed partial class PrecompiledProtos : TypeModel {
         ClientConnection.Common tmp = instance.common;
         if(tmp != null) {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            SubItemToken stok = ProtoWriter.StartSubItem(tmp, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(tmp, dest);
             Write(tmp, dest);
-            ProtoWriter.EndSubItem(stok, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         ClientConnection.Task[] tmp2 = instance.tasks;
         if(tmp2 != null)
             foreach(ClientConnection.Task tmp3 in tmp2)
                 if(tmp3 != null) {
                     ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                    SubItemToken stok2 = ProtoWriter.StartSubItem(tmp3, dest);
+                    SubItemToken token2 = ProtoWriter.StartSubItem(tmp3, dest);
                     Write(tmp3, dest);
-                    ProtoWriter.EndSubItem(stok2, dest);
+                    ProtoWriter.EndSubItem(token2, dest);
                 }
         ClientConnection.Rewards[] tmp4 = instance.rewards;
         if(tmp4 != null)
             foreach(ClientConnection.Rewards tmp5 in tmp4)
                 if(tmp5 != null) {
                     ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                    SubItemToken stok3 = ProtoWriter.StartSubItem(tmp5, dest);
+                    SubItemToken token3 = ProtoWriter.StartSubItem(tmp5, dest);
                     Write(tmp5, dest);
-                    ProtoWriter.EndSubItem(stok3, dest);
+                    ProtoWriter.EndSubItem(token3, dest);
                 }
         ClientConnection.AssetBundle tmp6 = instance.bundle;
         if(tmp6 != null) {
             ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-            SubItemToken stok4 = ProtoWriter.StartSubItem(tmp6, dest);
+            SubItemToken token4 = ProtoWriter.StartSubItem(tmp6, dest);
             Write(tmp6, dest);
-            ProtoWriter.EndSubItem(stok4, dest);
+            ProtoWriter.EndSubItem(token4, dest);
         }
         ClientConnection.Requirements tmp7 = instance.requirements;
         if(tmp7 != null) {
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-            SubItemToken stok5 = ProtoWriter.StartSubItem(tmp7, dest);
+            SubItemToken token5 = ProtoWriter.StartSubItem(tmp7, dest);
             Write(tmp7, dest);
-            ProtoWriter.EndSubItem(stok5, dest);
+            ProtoWriter.EndSubItem(token5, dest);
         }
     }
 
@@ -202,9 +202,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         // repeated field 1 merge into the same object instead of replacing it.
                         if(instance == null) ProtoReader.NoteObject(instance = new ClientConnection.AchievementCategory(), source);
                         ClientConnection.Common tmp = instance.common;
-                        SubItemToken stok = ProtoReader.StartSubItem(source);
+                        SubItemToken token = ProtoReader.StartSubItem(source);
                         ClientConnection.Common tmp2 = Read(tmp, source);
-                        ProtoReader.EndSubItem(stok, source);
+                        ProtoReader.EndSubItem(token, source);
                         ClientConnection.Common value = tmp2;
                         if(value != null) instance.common = value;
                         break;
@@ -220,12 +220,12 @@ public sealed partial class PrecompiledProtos : TypeModel {
                             {
                                 num = source.FieldNumber;
                                 do {
-                                    SubItemToken stok2 = ProtoReader.StartSubItem(source);
+                                    SubItemToken token2 = ProtoReader.StartSubItem(source);
                                     // Each repeated element starts from null, so every entry on
                                     // the wire becomes a separate new object, even when an array
                                     // was already present.
                                     ClientConnection.Task tmp4 = Read((ClientConnection.Task)null, source);
-                                    ProtoReader.EndSubItem(stok2, source);
+                                    ProtoReader.EndSubItem(token2, source);
                                     proto4_list.Add(tmp4);
                                 } while(source.TryReadFieldHeader(num));
                             }
@@ -253,9 +253,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                             {
                                 num = source.FieldNumber;
                                 do {
-                                    SubItemToken stok3 = ProtoReader.StartSubItem(source);
+                                    SubItemToken token3 = ProtoReader.StartSubItem(source);
                                     ClientConnection.Rewards tmp6 = Read((ClientConnection.Rewards)null, source);
-                                    ProtoReader.EndSubItem(stok3, source);
+                                    ProtoReader.EndSubItem(token3, source);
                                     proto4_list.Add(tmp6);
                                 } while(source.TryReadFieldHeader(num));
                             }
@@ -275,9 +275,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     {
                         if(instance == null) ProtoReader.NoteObject(instance = new ClientConnection.AchievementCategory(), source);
                         ClientConnection.AssetBundle tmp7 = instance.bundle;
-                        SubItemToken stok4 = ProtoReader.StartSubItem(source);
+                        SubItemToken token4 = ProtoReader.StartSubItem(source);
                         ClientConnection.AssetBundle tmp8 = Read(tmp7, source);
-                        ProtoReader.EndSubItem(stok4, source);
+                        ProtoReader.EndSubItem(token4, source);
                         ClientConnection.AssetBundle value4 = tmp8;
                         if(value4 != null) instance.bundle = value4;
                         break;
@@ -287,9 +287,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     {
                         if(instance == null) ProtoReader.NoteObject(instance = new ClientConnection.AchievementCategory(), source);
                         ClientConnection.Requirements tmp9 = instance.requirements;
-                        SubItemToken stok5 = ProtoReader.StartSubItem(source);
+                        SubItemToken token5 = ProtoReader.StartSubItem(source);
                         ClientConnection.Requirements tmp10 = Read(tmp9, source);
-                        ProtoReader.EndSubItem(stok5, source);
+                        ProtoReader.EndSubItem(token5, source);
                         ClientConnection.Requirements value5 = tmp10;
                         if(value5 != null) instance.requirements = value5;
                         break;
@@ -344,18 +344,18 @@ public sealed partial class PrecompiledProtos : TypeModel {
         ClientConnection.ResponseChampionshipsInfo.Championship tmp = instance.current;
         if(tmp != null) {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            SubItemToken stok = ProtoWriter.StartSubItem(tmp, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(tmp, dest);
             Write(tmp, dest);
-            ProtoWriter.EndSubItem(stok, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         ClientConnection.ResponseChampionshipsInfo.Championship[] tmp2 = instance.previous;
         if(tmp2 != null)
             foreach(ClientConnection.ResponseChampionshipsInfo.Championship tmp3 in tmp2)
                 if(tmp3 != null) {
                     ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-                    SubItemToken stok2 = ProtoWriter.StartSubItem(tmp3, dest);
+                    SubItemToken token2 = ProtoWriter.StartSubItem(tmp3, dest);
                     Write(tmp3, dest);
-                    ProtoWriter.EndSubItem(stok2, dest);
+                    ProtoWriter.EndSubItem(token2, dest);
                 }
         // `nextQuerySeconds` is written only when it has a value. A received 0 is kept as set and
         // written back as 0.
@@ -375,11 +375,11 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     {
                         if(instance == null) ProtoReader.NoteObject(instance = new ClientConnection.ResponseChampionshipsInfo(), source);
                         ClientConnection.ResponseChampionshipsInfo.Championship tmp = instance.current;
-                        SubItemToken stok = ProtoReader.StartSubItem(source);
+                        SubItemToken token = ProtoReader.StartSubItem(source);
                         // A repeated field 1 merges into the existing `current` championship,
                         // because the present object is passed to `Read`.
                         ClientConnection.ResponseChampionshipsInfo.Championship tmp2 = Read(tmp, source);
-                        ProtoReader.EndSubItem(stok, source);
+                        ProtoReader.EndSubItem(token, source);
                         ClientConnection.ResponseChampionshipsInfo.Championship value = tmp2;
                         if(value != null) instance.current = value;
                         break;
@@ -395,9 +395,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                             {
                                 num = source.FieldNumber;
                                 do {
-                                    SubItemToken stok2 = ProtoReader.StartSubItem(source);
+                                    SubItemToken token2 = ProtoReader.StartSubItem(source);
                                     ClientConnection.ResponseChampionshipsInfo.Championship tmp4 = Read((ClientConnection.ResponseChampionshipsInfo.Championship)null, source);
-                                    ProtoReader.EndSubItem(stok2, source);
+                                    ProtoReader.EndSubItem(token2, source);
                                     proto4_list.Add(tmp4);
                                 } while(source.TryReadFieldHeader(num));
                             }
@@ -445,9 +445,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
             foreach(ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship tmp2 in tmp)
                 if(tmp2 != null) {
                     ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                    SubItemToken stok = ProtoWriter.StartSubItem(tmp2, dest);
+                    SubItemToken token = ProtoWriter.StartSubItem(tmp2, dest);
                     Write(tmp2, dest);
-                    ProtoWriter.EndSubItem(stok, dest);
+                    ProtoWriter.EndSubItem(token, dest);
                 }
         string tmp3 = instance.playerStartRank;
         if(tmp3 != null) {
@@ -490,9 +490,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                             {
                                 num = source.FieldNumber;
                                 do {
-                                    SubItemToken stok = ProtoReader.StartSubItem(source);
+                                    SubItemToken token = ProtoReader.StartSubItem(source);
                                     ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship tmp2 = Read((ClientConnection.ResponseChampionshipsInfo.Championship.RankedChampionship)null, source);
-                                    ProtoReader.EndSubItem(stok, source);
+                                    ProtoReader.EndSubItem(token, source);
                                     proto4_list.Add(tmp2);
                                 } while(source.TryReadFieldHeader(num));
                             }
@@ -560,27 +560,27 @@ public sealed partial class PrecompiledProtos : TypeModel {
         ClientConnection.LocationRef tmp3 = instance.location;
         if(tmp3 != null) {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            SubItemToken stok = ProtoWriter.StartSubItem(tmp3, dest);
+            SubItemToken token = ProtoWriter.StartSubItem(tmp3, dest);
             Write(tmp3, dest);
-            ProtoWriter.EndSubItem(stok, dest);
+            ProtoWriter.EndSubItem(token, dest);
         }
         ClientConnection.SpeciesRef[] tmp4 = instance.species;
         if(tmp4 != null)
             foreach(ClientConnection.SpeciesRef tmp5 in tmp4)
                 if(tmp5 != null) {
                     ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-                    SubItemToken stok2 = ProtoWriter.StartSubItem(tmp5, dest);
+                    SubItemToken token2 = ProtoWriter.StartSubItem(tmp5, dest);
                     Write(tmp5, dest);
-                    ProtoWriter.EndSubItem(stok2, dest);
+                    ProtoWriter.EndSubItem(token2, dest);
                 }
         ClientConnection.ChampionshipReward[] tmp6 = instance.rewards;
         if(tmp6 != null)
             foreach(ClientConnection.ChampionshipReward tmp7 in tmp6)
                 if(tmp7 != null) {
                     ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-                    SubItemToken stok3 = ProtoWriter.StartSubItem(tmp7, dest);
+                    SubItemToken token3 = ProtoWriter.StartSubItem(tmp7, dest);
                     Write(tmp7, dest);
-                    ProtoWriter.EndSubItem(stok3, dest);
+                    ProtoWriter.EndSubItem(token3, dest);
                 }
     }
 }

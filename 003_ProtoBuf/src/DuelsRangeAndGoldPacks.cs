@@ -10,26 +10,26 @@ public sealed partial class PrecompiledProtos : TypeModel
 	/// than left out. A negative start or end encoded as a Variant Int32 takes ten bytes, because
 	/// protobuf sign-extends it to 64 bits.
 	/// </summary>
-	private static void Write(ClientConnection.RequestDuelsRange request, ProtoWriter writer)
+	private static void Write(ClientConnection.RequestDuelsRange message, ProtoWriter writer)
 	{
-		int iStart = request.start;
+		int iStart = message.start;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(iStart, writer);
-		int iEnd = request.end;
+		int iEnd = message.end;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(iEnd, writer);
-		bool recruiting = request.recruiting;
+		bool recruiting = message.recruiting;
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(recruiting, writer);
 	}
 
 	/// <summary>
-	/// Decodes into request, or into a new instance when request is null. The instance is created
+	/// Decodes into message, or into a new instance when message is null. The instance is created
 	/// when the first field arrives and is registered with NoteObject before any field is set on
 	/// it. Field numbers other than 1–3 are skipped, so messages carrying extra fields still
 	/// decode.
 	/// </summary>
-	private static ClientConnection.RequestDuelsRange Read(ClientConnection.RequestDuelsRange request, ProtoReader reader)
+	private static ClientConnection.RequestDuelsRange Read(ClientConnection.RequestDuelsRange message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -42,57 +42,57 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.RequestDuelsRange obj = new ClientConnection.RequestDuelsRange();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
 				int num2 = reader.ReadInt32();
-				request.start = num2;
+				message.start = num2;
 			}
 			else if (num == 2)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.RequestDuelsRange obj2 = new ClientConnection.RequestDuelsRange();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				int num3 = reader.ReadInt32();
-				request.end = num3;
+				message.end = num3;
 			}
 			else if (num == 3)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.RequestDuelsRange obj3 = new ClientConnection.RequestDuelsRange();
 					ProtoReader.NoteObject(obj3, reader);
-					request = obj3;
+					message = obj3;
 				}
 				bool flag = reader.ReadBoolean();
-				request.recruiting = flag;
+				message.recruiting = flag;
 			}
 			else
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.RequestDuelsRange obj4 = new ClientConnection.RequestDuelsRange();
 					ProtoReader.NoteObject(obj4, reader);
-					request = obj4;
+					message = obj4;
 				}
 				reader.SkipField();
 			}
 		}
 		// A message with no fields never creates the instance inside the loop, so it is created
 		// here. As a result, Read never returns null.
-		if (request == null)
+		if (message == null)
 		{
 			ClientConnection.RequestDuelsRange obj5 = new ClientConnection.RequestDuelsRange();
 			ProtoReader.NoteObject(obj5, reader);
-			request = obj5;
+			message = obj5;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
@@ -100,9 +100,9 @@ public sealed partial class PrecompiledProtos : TypeModel
 	/// per entry. Null entries are skipped, so the reader sees fewer entries than the array holds.
 	/// A null list produces an empty message.
 	/// </summary>
-	private static void Write(ClientConnection.ResponseDuelsRange request, ProtoWriter writer)
+	private static void Write(ClientConnection.ResponseDuelsRange message, ProtoWriter writer)
 	{
-		ClientConnection.ResponseDuelsRange.ShortDuelInfo[] array = request.list;
+		ClientConnection.ResponseDuelsRange.ShortDuelInfo[] array = message.list;
 		if (array == null)
 		{
 			return;
@@ -122,7 +122,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		}
 	}
 
-	private static ClientConnection.ResponseDuelsRange Read(ClientConnection.ResponseDuelsRange request, ProtoReader reader)
+	private static ClientConnection.ResponseDuelsRange Read(ClientConnection.ResponseDuelsRange message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -133,13 +133,13 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange obj = new ClientConnection.ResponseDuelsRange();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
-				ClientConnection.ResponseDuelsRange.ShortDuelInfo[] list = request.list;
+				ClientConnection.ResponseDuelsRange.ShortDuelInfo[] list = message.list;
 				ClientConnection.ResponseDuelsRange.ShortDuelInfo[] array;
 				List<ClientConnection.ResponseDuelsRange.ShortDuelInfo> list2 = new List<ClientConnection.ResponseDuelsRange.ShortDuelInfo>();
 				// One pass reads a whole run of consecutive entries with the same field number.
@@ -183,60 +183,60 @@ public sealed partial class PrecompiledProtos : TypeModel
 				array = array;
 				if (array != null)
 				{
-					request.list = array;
+					message.list = array;
 				}
 				continue;
 			}
-			if (request == null)
+			if (message == null)
 			{
 				ClientConnection.ResponseDuelsRange obj2 = new ClientConnection.ResponseDuelsRange();
 				ProtoReader.NoteObject(obj2, reader);
-				request = obj2;
+				message = obj2;
 			}
 			reader.SkipField();
 		}
-		if (request == null)
+		if (message == null)
 		{
 			ClientConnection.ResponseDuelsRange obj3 = new ClientConnection.ResponseDuelsRange();
 			ProtoReader.NoteObject(obj3, reader);
-			request = obj3;
+			message = obj3;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
 	/// idDuel, state and locationId are always written, even when zero. players goes out as
 	/// repeated field 3, with null entries skipped.
 	/// </summary>
-	private static void Write(ClientConnection.ResponseDuelsRange.ShortDuelInfo request, ProtoWriter writer)
+	private static void Write(ClientConnection.ResponseDuelsRange.ShortDuelInfo message, ProtoWriter writer)
 	{
-		int iDuel = request.idDuel;
+		int iDuel = message.idDuel;
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(iDuel, writer);
-		int state = request.state;
+		int state = message.state;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(state, writer);
-		ClientConnection.Profile[] players = request.players;
+		ClientConnection.Profile[] players = message.players;
 		if (players != null)
 		{
 			ClientConnection.Profile[] array = players;
-			foreach (ClientConnection.Profile request2 in array)
+			foreach (ClientConnection.Profile profile in array)
 			{
-				if (request2 != null)
+				if (profile != null)
 				{
 					ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-					SubItemToken token = ProtoWriter.StartSubItem(request2, writer);
-					Write(request2, writer);
+					SubItemToken token = ProtoWriter.StartSubItem(profile, writer);
+					Write(profile, writer);
 					ProtoWriter.EndSubItem(token, writer);
 				}
 			}
 		}
-		int locationId = request.locationId;
+		int locationId = message.locationId;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(locationId, writer);
 	}
 
-	private static ClientConnection.ResponseDuelsRange.ShortDuelInfo Read(ClientConnection.ResponseDuelsRange.ShortDuelInfo request, ProtoReader reader)
+	private static ClientConnection.ResponseDuelsRange.ShortDuelInfo Read(ClientConnection.ResponseDuelsRange.ShortDuelInfo message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -247,37 +247,37 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange.ShortDuelInfo obj = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
 				int num2 = reader.ReadInt32();
-				request.idDuel = num2;
+				message.idDuel = num2;
 			}
 			else if (num == 2)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange.ShortDuelInfo obj2 = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				int num3 = reader.ReadInt32();
-				request.state = num3;
+				message.state = num3;
 			}
 			else if (num == 3)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange.ShortDuelInfo obj3 = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 					ProtoReader.NoteObject(obj3, reader);
-					request = obj3;
+					message = obj3;
 				}
 				// Same append rule as for the duel list: players already on the object are kept,
 				// and the decoded ones follow them.
-				ClientConnection.Profile[] players = request.players;
+				ClientConnection.Profile[] players = message.players;
 				ClientConnection.Profile[] array;
 				List<ClientConnection.Profile> list = new List<ClientConnection.Profile>();
 				int fieldNumber = reader.FieldNumber;
@@ -311,47 +311,47 @@ public sealed partial class PrecompiledProtos : TypeModel
 				array = array;
 				if (array != null)
 				{
-					request.players = array;
+					message.players = array;
 				}
 			}
 			else if (num == 4)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange.ShortDuelInfo obj4 = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 					ProtoReader.NoteObject(obj4, reader);
-					request = obj4;
+					message = obj4;
 				}
 				int num5 = reader.ReadInt32();
-				request.locationId = num5;
+				message.locationId = num5;
 			}
 			else
 			{
-				if (request == null)
+				if (message == null)
 				{
 					ClientConnection.ResponseDuelsRange.ShortDuelInfo obj5 = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 					ProtoReader.NoteObject(obj5, reader);
-					request = obj5;
+					message = obj5;
 				}
 				reader.SkipField();
 			}
 		}
-		if (request == null)
+		if (message == null)
 		{
 			ClientConnection.ResponseDuelsRange.ShortDuelInfo obj6 = new ClientConnection.ResponseDuelsRange.ShortDuelInfo();
 			ProtoReader.NoteObject(obj6, reader);
-			request = obj6;
+			message = obj6;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
 	/// The three lists (fields 1, 3 and 4) are written entry by entry, skipping nulls. expirytime
 	/// is always written, even when zero. gameId is written only when it is not null.
 	/// </summary>
-	private static void Write(GoldPacks.PC_Model_Reply request, ProtoWriter writer)
+	private static void Write(GoldPacks.PC_Model_Reply message, ProtoWriter writer)
 	{
-		GoldPacks.PC_Model_Reply.GPM_Goldpack[] goldpacks = request.goldpacks;
+		GoldPacks.PC_Model_Reply.GPM_Goldpack[] goldpacks = message.goldpacks;
 		if (goldpacks != null)
 		{
 			GoldPacks.PC_Model_Reply.GPM_Goldpack[] array = goldpacks;
@@ -366,10 +366,10 @@ public sealed partial class PrecompiledProtos : TypeModel
 				}
 			}
 		}
-		uint expirytime = request.expirytime;
+		uint expirytime = message.expirytime;
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(expirytime, writer);
-		GoldPacks.PC_Model_Reply.GPM_ItemPack[] itempacks = request.itempacks;
+		GoldPacks.PC_Model_Reply.GPM_ItemPack[] itempacks = message.itempacks;
 		if (itempacks != null)
 		{
 			GoldPacks.PC_Model_Reply.GPM_ItemPack[] array2 = itempacks;
@@ -384,7 +384,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				}
 			}
 		}
-		GoldPacks.PC_Model_Reply.GPM_Sub[] subs = request.subs;
+		GoldPacks.PC_Model_Reply.GPM_Sub[] subs = message.subs;
 		if (subs != null)
 		{
 			GoldPacks.PC_Model_Reply.GPM_Sub[] array3 = subs;
@@ -399,7 +399,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				}
 			}
 		}
-		string gameId = request.gameId;
+		string gameId = message.gameId;
 		if (gameId != null)
 		{
 			ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
@@ -407,7 +407,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		}
 	}
 
-	private static GoldPacks.PC_Model_Reply Read(GoldPacks.PC_Model_Reply request, ProtoReader reader)
+	private static GoldPacks.PC_Model_Reply Read(GoldPacks.PC_Model_Reply message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -423,13 +423,13 @@ public sealed partial class PrecompiledProtos : TypeModel
 			SubItemToken token;
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
-				array = request.goldpacks;
+				array = message.goldpacks;
 				list = new List<GoldPacks.PC_Model_Reply.GPM_Goldpack>();
 				fieldNumber = reader.FieldNumber;
 				do
@@ -464,29 +464,29 @@ public sealed partial class PrecompiledProtos : TypeModel
 				array2 = array2;
 				if (array2 != null)
 				{
-					request.goldpacks = array2;
+					message.goldpacks = array2;
 				}
 			}
 			else if (num == 2)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj2 = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				uint num3 = reader.ReadUInt32();
-				request.expirytime = num3;
+				message.expirytime = num3;
 			}
 			else if (num == 3)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj3 = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj3, reader);
-					request = obj3;
+					message = obj3;
 				}
-				GoldPacks.PC_Model_Reply.GPM_ItemPack[] itempacks = request.itempacks;
+				GoldPacks.PC_Model_Reply.GPM_ItemPack[] itempacks = message.itempacks;
 				GoldPacks.PC_Model_Reply.GPM_ItemPack[] array5;
 				List<GoldPacks.PC_Model_Reply.GPM_ItemPack> list3 = new List<GoldPacks.PC_Model_Reply.GPM_ItemPack>();
 				fieldNumber = reader.FieldNumber;
@@ -520,18 +520,18 @@ public sealed partial class PrecompiledProtos : TypeModel
 				array5 = array5;
 				if (array5 != null)
 				{
-					request.itempacks = array5;
+					message.itempacks = array5;
 				}
 			}
 			else if (num == 4)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj4 = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj4, reader);
-					request = obj4;
+					message = obj4;
 				}
-				GoldPacks.PC_Model_Reply.GPM_Sub[] subs = request.subs;
+				GoldPacks.PC_Model_Reply.GPM_Sub[] subs = message.subs;
 				GoldPacks.PC_Model_Reply.GPM_Sub[] array8;
 				List<GoldPacks.PC_Model_Reply.GPM_Sub> list5 = new List<GoldPacks.PC_Model_Reply.GPM_Sub>();
 				fieldNumber = reader.FieldNumber;
@@ -565,51 +565,51 @@ public sealed partial class PrecompiledProtos : TypeModel
 				array8 = array8;
 				if (array8 != null)
 				{
-					request.subs = array8;
+					message.subs = array8;
 				}
 			}
 			else if (num == 5)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj5 = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj5, reader);
-					request = obj5;
+					message = obj5;
 				}
 				// If field 5 appears more than once, the last occurrence wins.
 				string text = reader.ReadString();
 				if (text != null)
 				{
-					request.gameId = text;
+					message.gameId = text;
 				}
 			}
 			else
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply obj6 = new GoldPacks.PC_Model_Reply();
 					ProtoReader.NoteObject(obj6, reader);
-					request = obj6;
+					message = obj6;
 				}
 				reader.SkipField();
 			}
 		}
-		if (request == null)
+		if (message == null)
 		{
 			GoldPacks.PC_Model_Reply obj7 = new GoldPacks.PC_Model_Reply();
 			ProtoReader.NoteObject(obj7, reader);
-			request = obj7;
+			message = obj7;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
 	/// The only field is txid. A null txid produces an empty message, which reads back as an
 	/// instance with txid left unset.
 	/// </summary>
-	private static void Write(GoldPacks.PC_Init_Reply request, ProtoWriter writer)
+	private static void Write(GoldPacks.PC_Init_Reply message, ProtoWriter writer)
 	{
-		string txid = request.txid;
+		string txid = message.txid;
 		if (txid != null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
@@ -617,7 +617,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		}
 	}
 
-	private static GoldPacks.PC_Init_Reply Read(GoldPacks.PC_Init_Reply request, ProtoReader reader)
+	private static GoldPacks.PC_Init_Reply Read(GoldPacks.PC_Init_Reply message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -628,51 +628,51 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Init_Reply obj = new GoldPacks.PC_Init_Reply();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
 				string text = reader.ReadString();
 				if (text != null)
 				{
-					request.txid = text;
+					message.txid = text;
 				}
 			}
 			else
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Init_Reply obj2 = new GoldPacks.PC_Init_Reply();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				reader.SkipField();
 			}
 		}
-		if (request == null)
+		if (message == null)
 		{
 			GoldPacks.PC_Init_Reply obj3 = new GoldPacks.PC_Init_Reply();
 			ProtoReader.NoteObject(obj3, reader);
-			request = obj3;
+			message = obj3;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
 	/// login and pass are each written only when not null, so either can be absent independently of
 	/// the other.
 	/// </summary>
-	private static void Write(SocialConnection.Android.PlayerCredentials request, ProtoWriter writer)
+	private static void Write(SocialConnection.Android.PlayerCredentials message, ProtoWriter writer)
 	{
-		string login = request.login;
+		string login = message.login;
 		if (login != null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 			ProtoWriter.WriteString(login, writer);
 		}
-		string pass = request.pass;
+		string pass = message.pass;
 		if (pass != null)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -684,7 +684,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 	/// Fields other than 1 and 2 are skipped. A string field that is absent leaves the
 	/// corresponding member at whatever value it already had.
 	/// </summary>
-	private static SocialConnection.Android.PlayerCredentials Read(SocialConnection.Android.PlayerCredentials request, ProtoReader reader)
+	private static SocialConnection.Android.PlayerCredentials Read(SocialConnection.Android.PlayerCredentials message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -695,50 +695,50 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					SocialConnection.Android.PlayerCredentials obj = new SocialConnection.Android.PlayerCredentials();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
 				string text = reader.ReadString();
 				if (text != null)
 				{
-					request.login = text;
+					message.login = text;
 				}
 			}
 			else if (num == 2)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					SocialConnection.Android.PlayerCredentials obj2 = new SocialConnection.Android.PlayerCredentials();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				string text2 = reader.ReadString();
 				if (text2 != null)
 				{
-					request.pass = text2;
+					message.pass = text2;
 				}
 			}
 			else
 			{
-				if (request == null)
+				if (message == null)
 				{
 					SocialConnection.Android.PlayerCredentials obj3 = new SocialConnection.Android.PlayerCredentials();
 					ProtoReader.NoteObject(obj3, reader);
-					request = obj3;
+					message = obj3;
 				}
 				reader.SkipField();
 			}
 		}
-		if (request == null)
+		if (message == null)
 		{
 			SocialConnection.Android.PlayerCredentials obj4 = new SocialConnection.Android.PlayerCredentials();
 			ProtoReader.NoteObject(obj4, reader);
-			request = obj4;
+			message = obj4;
 		}
-		return request;
+		return message;
 	}
 
 	/// <summary>
@@ -747,25 +747,25 @@ public sealed partial class PrecompiledProtos : TypeModel
 	/// the same. premium and order are always written. The three nullable uints are written
 	/// whenever they hold a value, zero included, so their presence survives a round trip.
 	/// </summary>
-	private static void Write(GoldPacks.PC_Model_Reply.GPM_Goldpack request, ProtoWriter writer)
+	private static void Write(GoldPacks.PC_Model_Reply.GPM_Goldpack message, ProtoWriter writer)
 	{
-		string id = request.id;
+		string id = message.id;
 		if (id != null)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
 			ProtoWriter.WriteString(id, writer);
 		}
-		uint definedOn = request.definedOn;
+		uint definedOn = message.definedOn;
 		if (definedOn != 0)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(definedOn, writer);
 		}
-		uint premium = request.premium;
+		uint premium = message.premium;
 		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(premium, writer);
 		// This local is reused below for promotionPercent and promotionSecondsLeft.
-		uint? premiumExtra = request.premiumExtra;
+		uint? premiumExtra = message.premiumExtra;
 		if (premiumExtra.HasValue)
 		{
 			// Safe only after the HasValue check: at this point it returns the stored value, not a
@@ -774,42 +774,42 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(valueOrDefault, writer);
 		}
-		string tag = request.tag;
+		string tag = message.tag;
 		if (tag != null)
 		{
 			ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
 			ProtoWriter.WriteString(tag, writer);
 		}
-		uint order = request.order;
+		uint order = message.order;
 		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(order, writer);
-		string icon = request.icon;
+		string icon = message.icon;
 		if (icon != null)
 		{
 			ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
 			ProtoWriter.WriteString(icon, writer);
 		}
-		string promotion = request.promotion;
+		string promotion = message.promotion;
 		if (promotion != null)
 		{
 			ProtoWriter.WriteFieldHeader(11, WireType.String, writer);
 			ProtoWriter.WriteString(promotion, writer);
 		}
-		premiumExtra = request.promotionPercent;
+		premiumExtra = message.promotionPercent;
 		if (premiumExtra.HasValue)
 		{
 			uint valueOrDefault2 = premiumExtra.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(valueOrDefault2, writer);
 		}
-		premiumExtra = request.promotionSecondsLeft;
+		premiumExtra = message.promotionSecondsLeft;
 		if (premiumExtra.HasValue)
 		{
 			uint valueOrDefault3 = premiumExtra.GetValueOrDefault();
 			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(valueOrDefault3, writer);
 		}
-		string iTunesTier = request.iTunesTier;
+		string iTunesTier = message.iTunesTier;
 		if (iTunesTier != null)
 		{
 			ProtoWriter.WriteFieldHeader(14, WireType.String, writer);
@@ -821,7 +821,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 	/// Decodes a gold pack. Field numbers 3, 9, 10 and any others without a branch are skipped like
 	/// unknown fields.
 	/// </summary>
-	private static GoldPacks.PC_Model_Reply.GPM_Goldpack Read(GoldPacks.PC_Model_Reply.GPM_Goldpack request, ProtoReader reader)
+	private static GoldPacks.PC_Model_Reply.GPM_Goldpack Read(GoldPacks.PC_Model_Reply.GPM_Goldpack message, ProtoReader reader)
 	{
 		while (true)
 		{
@@ -832,163 +832,163 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 			if (num == 1)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply.GPM_Goldpack obj = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 					ProtoReader.NoteObject(obj, reader);
-					request = obj;
+					message = obj;
 				}
 				string text = reader.ReadString();
 				if (text != null)
 				{
-					request.id = text;
+					message.id = text;
 				}
 			}
 			else if (num == 2)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply.GPM_Goldpack obj2 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 					ProtoReader.NoteObject(obj2, reader);
-					request = obj2;
+					message = obj2;
 				}
 				uint num2 = reader.ReadUInt32();
-				request.definedOn = num2;
+				message.definedOn = num2;
 			}
 			else if (num == 4)
 			{
-				if (request == null)
+				if (message == null)
 				{
 					GoldPacks.PC_Model_Reply.GPM_Goldpack obj3 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 					ProtoReader.NoteObject(obj3, reader);
-					request = obj3;
+					message = obj3;
 				}
 				uint num3 = reader.ReadUInt32();
-				request.premium = num3;
+				message.premium = num3;
 			}
 			else
 			{
 				uint? num4;
 				if (num == 5)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj4 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj4, reader);
-						request = obj4;
+						message = obj4;
 					}
 					// Assigning the read value gives the nullable a value even when it is zero.
 					// This is how the reader tells a sent zero apart from an absent field.
 					num4 = reader.ReadUInt32();
-					request.premiumExtra = num4;
+					message.premiumExtra = num4;
 				}
 				else if (num == 6)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj5 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj5, reader);
-						request = obj5;
+						message = obj5;
 					}
 					string text2 = reader.ReadString();
 					if (text2 != null)
 					{
-						request.tag = text2;
+						message.tag = text2;
 					}
 				}
 				else if (num == 7)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj6 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj6, reader);
-						request = obj6;
+						message = obj6;
 					}
 					uint num5 = reader.ReadUInt32();
-					request.order = num5;
+					message.order = num5;
 				}
 				else if (num == 8)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj7 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj7, reader);
-						request = obj7;
+						message = obj7;
 					}
 					string text3 = reader.ReadString();
 					if (text3 != null)
 					{
-						request.icon = text3;
+						message.icon = text3;
 					}
 				}
 				else if (num == 11)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj8 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj8, reader);
-						request = obj8;
+						message = obj8;
 					}
 					string text4 = reader.ReadString();
 					if (text4 != null)
 					{
-						request.promotion = text4;
+						message.promotion = text4;
 					}
 				}
 				else if (num == 12)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj9 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj9, reader);
-						request = obj9;
+						message = obj9;
 					}
 					num4 = reader.ReadUInt32();
-					request.promotionPercent = num4;
+					message.promotionPercent = num4;
 				}
 				else if (num == 13)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj10 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj10, reader);
-						request = obj10;
+						message = obj10;
 					}
 					num4 = reader.ReadUInt32();
-					request.promotionSecondsLeft = num4;
+					message.promotionSecondsLeft = num4;
 				}
 				else if (num == 14)
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj11 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj11, reader);
-						request = obj11;
+						message = obj11;
 					}
 					string text5 = reader.ReadString();
 					if (text5 != null)
 					{
-						request.iTunesTier = text5;
+						message.iTunesTier = text5;
 					}
 				}
 				else
 				{
-					if (request == null)
+					if (message == null)
 					{
 						GoldPacks.PC_Model_Reply.GPM_Goldpack obj12 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 						ProtoReader.NoteObject(obj12, reader);
-						request = obj12;
+						message = obj12;
 					}
 					reader.SkipField();
 				}
 			}
 		}
-		if (request == null)
+		if (message == null)
 		{
 			GoldPacks.PC_Model_Reply.GPM_Goldpack obj13 = new GoldPacks.PC_Model_Reply.GPM_Goldpack();
 			ProtoReader.NoteObject(obj13, reader);
-			request = obj13;
+			message = obj13;
 		}
-		return request;
+		return message;
 	}
 }

@@ -13,13 +13,13 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     /// existing child, so a second message updates an object rather than replacing it. Field
     /// numbers 8 and 13 have no case and are skipped like any unknown field.
     /// </summary>
-    private static ClientConnection.GameMap.Region Read(ClientConnection.GameMap.Region a, ProtoBuf.ProtoReader b)
+    private static ClientConnection.GameMap.Region Read(ClientConnection.GameMap.Region obj, ProtoBuf.ProtoReader reader)
     {
         int fieldNumber;
         // ReadFieldHeader returns zero or less at the end of the message or sub-item, which ends
         // the loop. Fields can arrive in any order and any number of times; a repeated scalar
         // field keeps its last value.
-        while ((fieldNumber = b.ReadFieldHeader()) > 0)
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
             switch ((fieldNumber))
             {
@@ -29,108 +29,108 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                         // child is read, so the reader's object tracking sees the parent before
                         // its children. Every case repeats this check because any field may be the
                         // first one in the stream.
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@common;
+                        var oldValue = obj.@common;
                         // StartSubItem and EndSubItem must be paired around the nested read. The
                         // token bounds the child message, so the nested loop stops at its own end
                         // and not at the end of the parent.
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.Common newValue =  __tmp;
                         // A null result leaves the existing value in place, so an earlier value is
                         // never cleared by a later message.
                         if (newValue != null)
                         {
-                            a.@common = newValue;
+                            obj.@common = newValue;
                         }
 
                         break;
                     }
                 case 2:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@bundle;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@bundle;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.AssetBundle newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@bundle = newValue;
+                            obj.@bundle = newValue;
                         }
 
                         break;
                     }
                 case 3:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@requirements;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@requirements;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.Requirements newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@requirements = newValue;
+                            obj.@requirements = newValue;
                         }
 
                         break;
                     }
                 case 4:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var __tmp = b.ReadString();
+                        var __tmp = reader.ReadString();
                         // Only a non-null string replaces the current colour position value.
                         if (__tmp != null)
                         {
-                            a.@colorPositionOnMap = __tmp;
+                            obj.@colorPositionOnMap = __tmp;
                         }
 
                         break;
                     }
                 case 5:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         // Repeated locations are appended, not replaced. Each element is its own
                         // length-prefixed sub-item under the same field number, and reading goes
                         // on while the next header still carries that number.
-                        var old = a.@locations;
+                        var old = obj.@locations;
                         var list = new List<ClientConnection.GameMap.Region.Location>();
-                        int fieldNumber_ = b.FieldNumber;
+                        int fieldNumber_ = reader.FieldNumber;
                         do
                         {
-                            var tok = ProtoBuf.ProtoReader.StartSubItem(b);
+                            var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Each location is read into a fresh instance, because a null target
                             // makes the nested Read create one.
-                            list.Add(Read((ClientConnection.GameMap.Region.Location)null, b));
-                            ProtoBuf.ProtoReader.EndSubItem(tok, b);
-                        } while (b.TryReadFieldHeader(fieldNumber_));
+                            list.Add(Read((ClientConnection.GameMap.Region.Location)null, reader));
+                            ProtoBuf.ProtoReader.EndSubItem(tok, reader);
+                        } while (reader.TryReadFieldHeader(fieldNumber_));
                         var __arr = old;
                         // The old array and the new elements are joined. For example, 2 existing
                         // locations plus 3 read now give an array of 5, with the old ones at
@@ -148,154 +148,154 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                         // __arr2 is always a new array here, so this assignment always runs.
                         if (__tmp != null)
                         {
-                            a.@locations = __tmp;
+                            obj.@locations = __tmp;
                         }
                         break;
                     }
                 case 6:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         // The order value is read as a signed 32-bit integer. In IconOnMapInfo,
                         // order is an unsigned field, so the two readers are not interchangeable.
-                        var __tmp = b.ReadInt32();
-                        a.@order = __tmp;
+                        var __tmp = reader.ReadInt32();
+                        obj.@order = __tmp;
                         break;
                     }
                 case 7:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@airport;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@airport;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.GameMap.Region.IconOnMapInfo newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@airport = newValue;
+                            obj.@airport = newValue;
                         }
 
                         break;
                     }
                 case 9:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@rangeDamage;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@rangeDamage;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.MinMax newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@rangeDamage = newValue;
+                            obj.@rangeDamage = newValue;
                         }
 
                         break;
                     }
                 case 10:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@rangeRange;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@rangeRange;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.MinMax newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@rangeRange = newValue;
+                            obj.@rangeRange = newValue;
                         }
 
                         break;
                     }
                 case 11:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@rangeAccuracy;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@rangeAccuracy;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.MinMax newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@rangeAccuracy = newValue;
+                            obj.@rangeAccuracy = newValue;
                         }
 
                         break;
                     }
                 case 12:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@rangeAmmoCapacity;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@rangeAmmoCapacity;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.MinMax newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@rangeAmmoCapacity = newValue;
+                            obj.@rangeAmmoCapacity = newValue;
                         }
 
                         break;
                     }
                 case 14:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@regionSettings;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@regionSettings;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.Settings newValue =  __tmp;
                         if (newValue != null)
                         {
-                            a.@regionSettings = newValue;
+                            obj.@regionSettings = newValue;
                         }
 
                         break;
                     }
                 case 15:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var __tmp = b.ReadInt32();
-                        a.@licenceId = __tmp;
+                        var __tmp = reader.ReadInt32();
+                        obj.@licenceId = __tmp;
                         break;
                     }
 
@@ -304,13 +304,13 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 // still yields an object.
                 default:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        b.SkipField();
+                        reader.SkipField();
                         break;
                     }
             }
@@ -318,140 +318,140 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
 
         // An empty message, or an empty sub-item, still returns a new default Region and never
         // null. This is why callers can use the result without a null check.
-        if (a == null)
+        if (obj == null)
         {
-            ClientConnection.GameMap.Region z = new ClientConnection.GameMap.Region();
-            ProtoBuf.ProtoReader.NoteObject(z, b);
-            a = z;
+            ClientConnection.GameMap.Region created = new ClientConnection.GameMap.Region();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            obj = created;
         }
 
-        return a;
+        return obj;
     }
 
     /// <summary>
     /// Writes an icon entry in field order 1 to 3. Null nested objects are left out entirely.
     /// </summary>
-    private static void Write(ClientConnection.GameMap.Region.IconOnMapInfo a, ProtoBuf.ProtoWriter b)
+    private static void Write(ClientConnection.GameMap.Region.IconOnMapInfo obj, ProtoBuf.ProtoWriter writer)
     {
         {
-            var z = a.requirements;
-            if (z != null)
+            var created = obj.requirements;
+            if (created != null)
             {
                 // Nested messages use the length-delimited wire type, which is why WireType.String
                 // is used here. StartSubItem and EndSubItem write the length prefix around the
                 // child.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                Write(z, b);
-                ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                Write(created, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
             }
         }
         {
-            var z = a.positionOnRegion;
-            if (z != null)
+            var created = obj.positionOnRegion;
+            if (created != null)
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                Write(z, b);
-                ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                Write(created, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
             }
         }
         // The order value is always written, even when it is zero, so it costs one header and at
         // least one varint byte on every entry.
-        uint value = a.@order;
+        uint value = obj.@order;
 
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-        ProtoBuf.ProtoWriter.WriteUInt32(value, b);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
     }
     /// <summary>
     /// Mirrors Write for IconOnMapInfo: field 1 holds the requirements, field 2 the position, and
     /// field 3 the unsigned order. Merge and creation rules follow Region's reader: a null result
     /// keeps the old child, and an empty message gives a default instance.
     /// </summary>
-    private static ClientConnection.GameMap.Region.IconOnMapInfo Read(ClientConnection.GameMap.Region.IconOnMapInfo a, ProtoBuf.ProtoReader b)
+    private static ClientConnection.GameMap.Region.IconOnMapInfo Read(ClientConnection.GameMap.Region.IconOnMapInfo obj, ProtoBuf.ProtoReader reader)
     {
         int fieldNumber;
-        while ((fieldNumber = b.ReadFieldHeader()) > 0)
+        while ((fieldNumber = reader.ReadFieldHeader()) > 0)
         {
             switch ((fieldNumber))
             {
                 case 1:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region.IconOnMapInfo z = new ClientConnection.GameMap.Region.IconOnMapInfo();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region.IconOnMapInfo created = new ClientConnection.GameMap.Region.IconOnMapInfo();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@requirements;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@requirements;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.Requirements newValue = __tmp;
                         if (newValue != null)
                         {
-                            a.@requirements = newValue;
+                            obj.@requirements = newValue;
                         }
 
                         break;
                     }
                 case 2:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region.IconOnMapInfo z = new ClientConnection.GameMap.Region.IconOnMapInfo();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region.IconOnMapInfo created = new ClientConnection.GameMap.Region.IconOnMapInfo();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        var oldValue = a.@positionOnRegion;
-                        var tok = ProtoBuf.ProtoReader.StartSubItem(b);
-                        var __tmp = Read(oldValue, b);
-                        ProtoBuf.ProtoReader.EndSubItem(tok, b);
+                        var oldValue = obj.@positionOnRegion;
+                        var tok = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        var __tmp = Read(oldValue, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(tok, reader);
                         ClientConnection.Vector2 newValue = __tmp;
                         if (newValue != null)
                         {
-                            a.@positionOnRegion = newValue;
+                            obj.@positionOnRegion = newValue;
                         }
 
                         break;
                     }
                 case 3:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region.IconOnMapInfo z = new ClientConnection.GameMap.Region.IconOnMapInfo();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region.IconOnMapInfo created = new ClientConnection.GameMap.Region.IconOnMapInfo();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
                         // Read as unsigned so the value matches WriteUInt32 on the writing side.
-                        var __tmp = b.ReadUInt32();
-                        a.@order = __tmp;
+                        var __tmp = reader.ReadUInt32();
+                        obj.@order = __tmp;
                         break;
                     }
 
                 default:
                     {
-                        if (a == null)
+                        if (obj == null)
                         {
-                            ClientConnection.GameMap.Region.IconOnMapInfo z = new ClientConnection.GameMap.Region.IconOnMapInfo();
-                            ProtoBuf.ProtoReader.NoteObject(z, b);
-                            a = z;
+                            ClientConnection.GameMap.Region.IconOnMapInfo created = new ClientConnection.GameMap.Region.IconOnMapInfo();
+                            ProtoBuf.ProtoReader.NoteObject(created, reader);
+                            obj = created;
                         }
-                        b.SkipField();
+                        reader.SkipField();
                         break;
                     }
             }
         }
 
         // Ensures an object is returned even when the sub-item holds no fields.
-        if (a == null)
+        if (obj == null)
         {
-            ClientConnection.GameMap.Region.IconOnMapInfo z = new ClientConnection.GameMap.Region.IconOnMapInfo();
-            ProtoBuf.ProtoReader.NoteObject(z, b);
-            a = z;
+            ClientConnection.GameMap.Region.IconOnMapInfo created = new ClientConnection.GameMap.Region.IconOnMapInfo();
+            ProtoBuf.ProtoReader.NoteObject(created, reader);
+            obj = created;
         }
 
-        return a;
+        return obj;
     }
 
 
@@ -460,271 +460,271 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     /// written only when they are set. Plain value fields (premium, the time limits, the energy
     /// costs, customMapIcons and idRequiredTickets) are always written, including zero or false.
     /// </summary>
-    private static void Write(ClientConnection.GameMap.Region.Location a, ProtoBuf.ProtoWriter b)
+    private static void Write(ClientConnection.GameMap.Region.Location obj, ProtoBuf.ProtoWriter writer)
     {
         {
             {
-                var z = a.common;
-                if (z != null)
+                var created = obj.common;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                    var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                    Write(z, b);
-                    ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                    var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                    Write(created, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
             {
-                var z = a.bundle;
-                if (z != null)
+                var created = obj.bundle;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                    var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                    Write(z, b);
-                    ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                    var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                    Write(created, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
             {
-                var z = a.splashPath;
-                if (z != null)
+                var created = obj.splashPath;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-                    ProtoBuf.ProtoWriter.WriteString(z, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+                    ProtoBuf.ProtoWriter.WriteString(created, writer);
                 }
             }
             {
-                var z = a.mapInfo;
-                if (z != null)
+                var created = obj.mapInfo;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-                    var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                    Write(z, b);
-                    ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                    var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                    Write(created, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
             {
                 // bribe is nullable. When it is null, field 5 is left out completely, so a reader
                 // cannot tell "absent" from the type's default unless it tracks presence. A set
                 // value is cast to uint and written as a varint.
-                var z = a.bribe;
-                if (z != null)
+                var created = obj.bribe;
+                if (created != null)
                 {
                     uint value = default(uint);
-                    value = (uint)z;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-                    ProtoBuf.ProtoWriter.WriteUInt32(value, b);
+                    value = (uint)created;
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+                    ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
                 }
             }
 
-            bool value2 = a.@premium;
+            bool value2 = obj.@premium;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteBoolean(value2, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteBoolean(value2, writer);
             {
-                var list = a.spawnPoints;
+                var list = obj.spawnPoints;
                 if (list != null)
                 {
                     // Repeated fields are written unpacked, one header plus one sub-item per
                     // element. This matches the reading side, which loops on TryReadFieldHeader
                     // for the same field number.
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
                         // Null elements are skipped. After a write and read round trip, the list
                         // has fewer entries, and later elements move to lower indexes.
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             {
                 // A null idMission omits field 8. A set value is written as a signed varint, so a
                 // negative id takes ten bytes on the wire.
-                var z = a.idMission;
-                if (z != null)
+                var created = obj.idMission;
+                if (created != null)
                 {
                     int value = default(int);
-                    value = (int)z;
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
-                    ProtoBuf.ProtoWriter.WriteInt32(value, b);
+                    value = (int)created;
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+                    ProtoBuf.ProtoWriter.WriteInt32(value, writer);
                 }
             }
             {
-                var list = a.weatherModel;
+                var list = obj.weatherModel;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             // The time limits and energy costs are signed 32-bit varints. Negative values are
             // legal but are encoded in ten bytes each.
-            int value3 = a.@freeHuntTimeLimit;
+            int value3 = obj.@freeHuntTimeLimit;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteInt32(value3, b);
-            int value4 = a.@energyNeededToEnterFreeHunt;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
+            int value4 = obj.@energyNeededToEnterFreeHunt;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteInt32(value4, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value4, writer);
             {
-                var list = a.freeHuntQuests;
+                var list = obj.freeHuntQuests;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             {
-                var z = a.shareIcon;
-                if (z != null)
+                var created = obj.shareIcon;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.String, b);
-                    ProtoBuf.ProtoWriter.WriteString(z, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.String, writer);
+                    ProtoBuf.ProtoWriter.WriteString(created, writer);
                 }
             }
 
             // customMapIcons is always written, so false is still sent as an explicit field 14.
-            bool value5 = a.@customMapIcons;
+            bool value5 = obj.@customMapIcons;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteBoolean(value5, b);
-            int value6 = a.@idRequiredTickets;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteBoolean(value5, writer);
+            int value6 = obj.@idRequiredTickets;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(15, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteInt32(value6, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
             {
-                var list = a.runHuntQuests;
+                var list = obj.runHuntQuests;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(16, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(16, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
-            int value7 = a.@runHuntTimeLimit;
+            int value7 = obj.@runHuntTimeLimit;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(17, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteInt32(value7, b);
-            int value8 = a.@energyNeededToEnterRunHunt;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value7, writer);
+            int value8 = obj.@energyNeededToEnterRunHunt;
 
-            ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Variant, b);
-            ProtoBuf.ProtoWriter.WriteInt32(value8, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteInt32(value8, writer);
             {
-                var list = a.gabrielGraphs;
+                var list = obj.gabrielGraphs;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(19, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(19, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             {
                 // adventure is a single nested message, not a list, so at most one field 20 is
                 // written.
-                var z = a.adventure;
-                if (z != null)
+                var created = obj.adventure;
+                if (created != null)
                 {
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.String, b);
-                    var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                    Write(z, b);
-                    ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(20, WireType.String, writer);
+                    var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                    Write(created, writer);
+                    ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                 }
             }
             {
-                var list = a.challenges;
+                var list = obj.challenges;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(21, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             {
-                var list = a.preChallenges;
+                var list = obj.preChallenges;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(22, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }
             {
-                var list = a.challengeRewards;
+                var list = obj.challengeRewards;
                 if (list != null)
                 {
-                    foreach (var z in list)
+                    foreach (var created in list)
                     {
-                        if (z == null)
+                        if (created == null)
                         {
                             continue;
                         }
 
-                        ProtoBuf.ProtoWriter.WriteFieldHeader(23, WireType.String, b);
-                        var tok = ProtoBuf.ProtoWriter.StartSubItem(z, b);
-                        Write(z, b);
-                        ProtoBuf.ProtoWriter.EndSubItem(tok, b);
+                        ProtoBuf.ProtoWriter.WriteFieldHeader(23, WireType.String, writer);
+                        var tok = ProtoBuf.ProtoWriter.StartSubItem(created, writer);
+                        Write(created, writer);
+                        ProtoBuf.ProtoWriter.EndSubItem(tok, writer);
                     }
                 }
             }

@@ -13,90 +13,90 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// is created lazily on the first field and noted with the reader so references can be
         /// tracked. Even an empty message returns a new object, never null.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     case 1:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 // The new object must be registered before any of its fields are
                                 // read, so that reference tracking sees it as the owner of what
                                 // follows.
-                                ProtoReader.NoteObject(a, b);
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int num2 = b.ReadInt32();
-                            a.startTimestamp = num2;
+                            int num2 = reader.ReadInt32();
+                            instance.startTimestamp = num2;
                             continue;
                         }
                     case 2:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int num3 = b.ReadInt32();
-                            a.idDuel = num3;
+                            int num3 = reader.ReadInt32();
+                            instance.idDuel = num3;
                             continue;
                         }
                     case 3:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            float num4 = b.ReadSingle();
-                            a.resultForPlayerZero = num4;
+                            float num4 = reader.ReadSingle();
+                            instance.resultForPlayerZero = num4;
                             continue;
                         }
                     case 4:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int num5 = b.ReadInt32();
-                            a.idLocation = num5;
+                            int num5 = reader.ReadInt32();
+                            instance.idLocation = num5;
                             continue;
                         }
                     case 5:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer[] array = a.players;
+                            ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer[] array = instance.players;
                             ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer[] array2;
                             List<ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer> list = new List<ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer>();
-                            int fieldNumber = b.FieldNumber;
+                            int fieldNumber = reader.FieldNumber;
                             do
                             {
                                 // Each element is a length-prefixed sub-message, so StartSubItem
                                 // and EndSubItem must bracket the nested Read; if EndSubItem is
                                 // dropped, the reader is left inside the element and the next
                                 // field header comes out of the wrong bytes.
-                                SubItemToken token = ProtoReader.StartSubItem(b);
+                                SubItemToken token = ProtoReader.StartSubItem(reader);
                                 // A null target is passed so every element becomes a new
                                 // DuelPlayer rather than being merged into an existing one.
-                                ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer item = Read((ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer)null, b);
-                                ProtoReader.EndSubItem(token, b);
+                                ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer item = Read((ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer)null, reader);
+                                ProtoReader.EndSubItem(token, reader);
                                 list.Add(item);
                             }
-                            while (b.TryReadFieldHeader(fieldNumber));
+                            while (reader.TryReadFieldHeader(fieldNumber));
                             ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer[] array3 = array;
                             int num6;
                             if (array == null)
@@ -123,7 +123,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             object obj2 = array2;
                             if (obj2 != null)
                             {
-                                a.players = array2;
+                                instance.players = array2;
                             }
                             continue;
                         }
@@ -131,50 +131,50 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 // Unknown field numbers are skipped rather than rejected, so older readers accept
                 // messages that carry newer fields. The object is still created first, so that a
                 // message holding only unknown fields does not yield null.
-                object obj3 = a;
+                object obj3 = instance;
                 if (obj3 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
             // A message with no fields at all, or whose first header is 0, still produces an
             // instance here.
-            object obj4 = a;
+            object obj4 = instance;
             if (obj4 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
 
         /// <summary>
         /// Writes a DuelPlayer in field-number order. Reference-type and nullable members are left
         /// out when null. The two Elo floats are always written, even when they are 0.
         /// </summary>
-        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer a, ProtoWriter b)
+        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer instance, ProtoWriter writer)
         {
-            ClientConnection.ChampionshipRecord championshipRecord = a.record;
+            ClientConnection.ChampionshipRecord championshipRecord = instance.record;
             // A null record writes nothing, so after a round trip the record stays null instead of
             // becoming an empty object.
             if (championshipRecord != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                SubItemToken token = ProtoWriter.StartSubItem(championshipRecord, b);
-                Write(championshipRecord, b);
-                ProtoWriter.EndSubItem(token, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                SubItemToken token = ProtoWriter.StartSubItem(championshipRecord, writer);
+                Write(championshipRecord, writer);
+                ProtoWriter.EndSubItem(token, writer);
             }
-            float num = a.previousElo;
+            float num = instance.previousElo;
             // The Elo values go out as Fixed32 on the wire. The reader's ReadSingle expects this
             // wire type, so the two sides must change together.
-            ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, b);
-            ProtoWriter.WriteSingle(num, b);
-            float num2 = a.currentElo;
-            ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, b);
-            ProtoWriter.WriteSingle(num2, b);
-            ClientConnection.ItemRef[] array = a.rewards;
+            ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, writer);
+            ProtoWriter.WriteSingle(num, writer);
+            float num2 = instance.currentElo;
+            ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, writer);
+            ProtoWriter.WriteSingle(num2, writer);
+            ClientConnection.ItemRef[] array = instance.rewards;
             if (array != null)
             {
                 // The rewards are written as repeated fields with one header per element. Null
@@ -184,54 +184,54 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 {
                     if (itemRef != null)
                     {
-                        ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-                        SubItemToken token2 = ProtoWriter.StartSubItem(itemRef, b);
-                        Write(itemRef, b);
-                        ProtoWriter.EndSubItem(token2, b);
+                        ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+                        SubItemToken token2 = ProtoWriter.StartSubItem(itemRef, writer);
+                        Write(itemRef, writer);
+                        ProtoWriter.EndSubItem(token2, writer);
                     }
                 }
             }
-            ClientConnection.Profile player = a.player;
+            ClientConnection.Profile player = instance.player;
             if (player != null)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-                SubItemToken token3 = ProtoWriter.StartSubItem(player, b);
-                Write(player, b);
-                ProtoWriter.EndSubItem(token3, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                SubItemToken token3 = ProtoWriter.StartSubItem(player, writer);
+                Write(player, writer);
+                ProtoWriter.EndSubItem(token3, writer);
             }
             // The nullable ids are written only when they hold a value. When absent they stay null
             // on read, which is how "unset" is told apart from 0.
-            int? num3 = a.idWeapon;
+            int? num3 = instance.idWeapon;
             if (num3 != null)
             {
                 int valueOrDefault = num3.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault, b);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault, writer);
             }
-            num3 = a.idAmmo;
+            num3 = instance.idAmmo;
             if (num3 != null)
             {
                 int valueOrDefault2 = num3.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault2, b);
+                ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault2, writer);
             }
-            int[] array2 = a.idPerks;
+            int[] array2 = instance.idPerks;
             if (array2 != null)
             {
                 // The perks are written unpacked, with one Variant header per value. The reader
                 // accepts both this form and the packed form.
                 foreach (int fieldValue in array2)
                 {
-                    ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
-                    ProtoWriter.WriteInt32(fieldValue, b);
+                    ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+                    ProtoWriter.WriteInt32(fieldValue, writer);
                 }
             }
-            num3 = a.idFreeHuntBuff;
+            num3 = instance.idFreeHuntBuff;
             if (num3 != null)
             {
                 int valueOrDefault3 = num3.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault3, b);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault3, writer);
             }
         }
 
@@ -239,26 +239,26 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// Reads a DuelPlayer, or merges into the instance passed in. Its shape matches the
         /// DuelResult reader: lazy creation, unknown fields skipped, and never returning null.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     case 1:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            SubItemToken token = ProtoReader.StartSubItem(b);
+                            SubItemToken token = ProtoReader.StartSubItem(reader);
                             // The existing record is passed as the target, so a repeated field 1
                             // merges into the same record rather than replacing it.
-                            ClientConnection.ChampionshipRecord championshipRecord = Read(a.record, b);
-                            ProtoReader.EndSubItem(token, b);
+                            ClientConnection.ChampionshipRecord championshipRecord = Read(instance.record, reader);
+                            ProtoReader.EndSubItem(token, reader);
                             ClientConnection.ChampionshipRecord championshipRecord2 = championshipRecord;
                             object obj2 = championshipRecord2;
                             // The record is assigned only when the nested read yields an object.
@@ -266,56 +266,56 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             // always taken.
                             if (obj2 != null)
                             {
-                                a.record = championshipRecord2;
+                                instance.record = championshipRecord2;
                             }
                             continue;
                         }
                     case 2:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            float num2 = b.ReadSingle();
-                            a.previousElo = num2;
+                            float num2 = reader.ReadSingle();
+                            instance.previousElo = num2;
                             continue;
                         }
                     case 3:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            float num3 = b.ReadSingle();
-                            a.currentElo = num3;
+                            float num3 = reader.ReadSingle();
+                            instance.currentElo = num3;
                             continue;
                         }
                     case 4:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            ClientConnection.ItemRef[] rewards = a.rewards;
+                            ClientConnection.ItemRef[] rewards = instance.rewards;
                             List<ClientConnection.ItemRef> list = new List<ClientConnection.ItemRef>();
-                            int fieldNumber = b.FieldNumber;
+                            int fieldNumber = reader.FieldNumber;
                             do
                             {
-                                SubItemToken token2 = ProtoReader.StartSubItem(b);
+                                SubItemToken token2 = ProtoReader.StartSubItem(reader);
                                 // Each reward element is read into a fresh ItemRef and then
                                 // appended after any rewards that are already present, in the same
                                 // way as players in DuelResult.
-                                ClientConnection.ItemRef item = Read((ClientConnection.ItemRef)null, b);
-                                ProtoReader.EndSubItem(token2, b);
+                                ClientConnection.ItemRef item = Read((ClientConnection.ItemRef)null, reader);
+                                ProtoReader.EndSubItem(token2, reader);
                                 list.Add(item);
                             }
-                            while (b.TryReadFieldHeader(fieldNumber));
+                            while (reader.TryReadFieldHeader(fieldNumber));
                             ClientConnection.ItemRef[] array = rewards;
                             int num2;
                             if (rewards == null)
@@ -336,66 +336,66 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             object obj2 = array2;
                             if (obj2 != null)
                             {
-                                a.rewards = array2;
+                                instance.rewards = array2;
                             }
                             continue;
                         }
                     case 5:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            SubItemToken token3 = ProtoReader.StartSubItem(b);
+                            SubItemToken token3 = ProtoReader.StartSubItem(reader);
                             // The existing profile is passed in, so repeated occurrences of field
                             // 5 merge into one Profile.
-                            ClientConnection.Profile profile = Read(a.player, b);
-                            ProtoReader.EndSubItem(token3, b);
+                            ClientConnection.Profile profile = Read(instance.player, reader);
+                            ProtoReader.EndSubItem(token3, reader);
                             ClientConnection.Profile profile2 = profile;
                             object obj2 = profile2;
                             if (obj2 != null)
                             {
-                                a.player = profile2;
+                                instance.player = profile2;
                             }
                             continue;
                         }
                     case 6:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
                             // Any value that is present, including 0, sets the nullable, so an
                             // explicit 0 on the wire differs from an absent field.
-                            int? num4 = new int?(b.ReadInt32());
-                            a.idWeapon = num4;
+                            int? num4 = new int?(reader.ReadInt32());
+                            instance.idWeapon = num4;
                             continue;
                         }
                     case 7:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int? num5 = new int?(b.ReadInt32());
-                            a.idAmmo = num5;
+                            int? num5 = new int?(reader.ReadInt32());
+                            instance.idAmmo = num5;
                             continue;
                         }
                     case 8:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int[] idPerks = a.idPerks;
+                            int[] idPerks = instance.idPerks;
                             int[] array3;
                             List<int> list2 = new List<int>();
                             int fieldNumber2;
@@ -403,25 +403,25 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             // packed, as a single length-delimited block of varints. The wire type
                             // decides which form this is. The writer emits the unpacked form, but
                             // packed input from other senders is still accepted.
-                            if (b.WireType != WireType.String)
+                            if (reader.WireType != WireType.String)
                             {
-                                fieldNumber2 = b.FieldNumber;
+                                fieldNumber2 = reader.FieldNumber;
                                 do
                                 {
-                                    list2.Add(b.ReadInt32());
+                                    list2.Add(reader.ReadInt32());
                                 }
-                                while (b.TryReadFieldHeader(fieldNumber2));
+                                while (reader.TryReadFieldHeader(fieldNumber2));
                             }
                             else
                             {
-                                SubItemToken token4 = ProtoReader.StartSubItem(b);
+                                SubItemToken token4 = ProtoReader.StartSubItem(reader);
                                 // HasSubValue stops at the end of the packed block, so an empty
                                 // packed block adds no perks but still leaves a non-null array.
-                                while (ProtoReader.HasSubValue(WireType.Variant, b))
+                                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                 {
-                                    list2.Add(b.ReadInt32());
+                                    list2.Add(reader.ReadInt32());
                                 }
-                                ProtoReader.EndSubItem(token4, b);
+                                ProtoReader.EndSubItem(token4, reader);
                             }
                             int[] array4 = idPerks;
                             int num4;
@@ -445,57 +445,57 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             object obj2 = array3;
                             if (obj2 != null)
                             {
-                                a.idPerks = array3;
+                                instance.idPerks = array3;
                             }
                             continue;
                         }
                     case 9:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int? num6 = new int?(b.ReadInt32());
-                            a.idFreeHuntBuff = num6;
+                            int? num6 = new int?(reader.ReadInt32());
+                            instance.idFreeHuntBuff = num6;
                             continue;
                         }
                 }
-                object obj3 = a;
+                object obj3 = instance;
                 if (obj3 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
-            object obj4 = a;
+            object obj4 = instance;
             if (obj4 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
 
         /// <summary>
         /// Writes only the reward list, one field-1 sub-message per non-null ItemRef. A null or
         /// empty list writes nothing at all.
         /// </summary>
-        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward a, ProtoWriter b)
+        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward instance, ProtoWriter writer)
         {
-            ClientConnection.ItemRef[] rewards = a.rewards;
+            ClientConnection.ItemRef[] rewards = instance.rewards;
             if (rewards != null)
             {
                 foreach (ClientConnection.ItemRef itemRef in rewards)
                 {
                     if (itemRef != null)
                     {
-                        ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                        SubItemToken token = ProtoWriter.StartSubItem(itemRef, b);
-                        Write(itemRef, b);
-                        ProtoWriter.EndSubItem(token, b);
+                        ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                        SubItemToken token = ProtoWriter.StartSubItem(itemRef, writer);
+                        Write(itemRef, writer);
+                        ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -505,33 +505,33 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// Reads an EloReward. Repeated occurrences of field 1 append to the existing rewards, and
         /// any other field number is skipped.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 if (num == 1)
                 {
-                    object obj = a;
+                    object obj = instance;
                     if (obj == null)
                     {
-                        a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
-                        ProtoReader.NoteObject(a, b);
+                        instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
+                        ProtoReader.NoteObject(instance, reader);
                     }
                     // The rewards that are already present are kept and placed ahead of the new
                     // elements, so merging into an existing object adds to its list instead of
                     // resetting it.
-                    ClientConnection.ItemRef[] rewards = a.rewards;
+                    ClientConnection.ItemRef[] rewards = instance.rewards;
                     List<ClientConnection.ItemRef> list = new List<ClientConnection.ItemRef>();
-                    int fieldNumber = b.FieldNumber;
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        ClientConnection.ItemRef item = Read((ClientConnection.ItemRef)null, b);
-                        ProtoReader.EndSubItem(token, b);
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        ClientConnection.ItemRef item = Read((ClientConnection.ItemRef)null, reader);
+                        ProtoReader.EndSubItem(token, reader);
                         list.Add(item);
                     }
-                    while (b.TryReadFieldHeader(fieldNumber));
+                    while (reader.TryReadFieldHeader(fieldNumber));
                     ClientConnection.ItemRef[] array = rewards;
                     int num2;
                     if (rewards == null)
@@ -552,53 +552,53 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                     object obj2 = array2;
                     if (obj2 != null)
                     {
-                        a.rewards = array2;
+                        instance.rewards = array2;
                     }
                     continue;
                 }
-                object obj3 = a;
+                object obj3 = instance;
                 if (obj3 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
-            object obj4 = a;
+            object obj4 = instance;
             if (obj4 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
 
         /// <summary>
         /// All three fields are nullable and are written only when they hold a value. An instance
         /// with nothing set serializes to zero bytes.
         /// </summary>
-        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock a, ProtoWriter b)
+        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock instance, ProtoWriter writer)
         {
-            int? num = a.locationId;
+            int? num = instance.locationId;
             if (num != null)
             {
                 int valueOrDefault = num.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault, writer);
             }
-            num = a.licenceId;
+            num = instance.licenceId;
             if (num != null)
             {
                 int valueOrDefault2 = num.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault2, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault2, writer);
             }
-            num = a.level;
+            num = instance.level;
             if (num != null)
             {
                 int valueOrDefault3 = num.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-                ProtoWriter.WriteInt32(valueOrDefault3, b);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+                ProtoWriter.WriteInt32(valueOrDefault3, writer);
             }
         }
 
@@ -606,104 +606,104 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// Reads a LicenceUnlock. Each field that is present sets its nullable, including when the
         /// value is 0. If a field number repeats, the last value wins.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     case 1:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int? num2 = new int?(b.ReadInt32());
-                            a.locationId = num2;
+                            int? num2 = new int?(reader.ReadInt32());
+                            instance.locationId = num2;
                             continue;
                         }
                     case 2:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int? num3 = new int?(b.ReadInt32());
-                            a.licenceId = num3;
+                            int? num3 = new int?(reader.ReadInt32());
+                            instance.licenceId = num3;
                             continue;
                         }
                     case 3:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int? num4 = new int?(b.ReadInt32());
-                            a.level = num4;
+                            int? num4 = new int?(reader.ReadInt32());
+                            instance.level = num4;
                             continue;
                         }
                 }
-                object obj2 = a;
+                object obj2 = instance;
                 if (obj2 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
-            object obj3 = a;
+            object obj3 = instance;
             if (obj3 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
 
         /// <summary>
         /// String fields are written only when they are not null, while an empty string is still
         /// written. Price and timestamp are plain ints and are always written, even when 0.
         /// </summary>
-        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo a, ProtoWriter b)
+        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo instance, ProtoWriter writer)
         {
-            string transactionId = a.transactionId;
+            string transactionId = instance.transactionId;
             if (transactionId != null)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                ProtoWriter.WriteString(transactionId, b);
+                ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                ProtoWriter.WriteString(transactionId, writer);
             }
-            string currency = a.currency;
+            string currency = instance.currency;
             if (currency != null)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-                ProtoWriter.WriteString(currency, b);
+                ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+                ProtoWriter.WriteString(currency, writer);
             }
-            int fieldValue = a.price;
+            int fieldValue = instance.price;
             // A negative price or timestamp is encoded by WriteInt32 as a ten-byte varint, not
             // zigzag. The reader's ReadInt32 must use the same encoding.
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-            ProtoWriter.WriteInt32(fieldValue, b);
-            int fieldValue2 = a.timestamp;
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(fieldValue2, b);
-            string packId = a.packId;
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(fieldValue, writer);
+            int fieldValue2 = instance.timestamp;
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(fieldValue2, writer);
+            string packId = instance.packId;
             if (packId != null)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.String, b);
-                ProtoWriter.WriteString(packId, b);
+                ProtoWriter.WriteFieldHeader(5, WireType.String, writer);
+                ProtoWriter.WriteString(packId, writer);
             }
-            string countryCode = a.countryCode;
+            string countryCode = instance.countryCode;
             if (countryCode != null)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-                ProtoWriter.WriteString(countryCode, b);
+                ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+                ProtoWriter.WriteString(countryCode, writer);
             }
         }
 
@@ -711,134 +711,134 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// Reads a PurchaseInfo. A null string result leaves the current value in place. For
         /// scalars and strings, a repeated field overwrites the earlier value.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 switch (num)
                 {
                     case 1:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            string text = b.ReadString();
+                            string text = reader.ReadString();
                             // The null guard keeps a merge from clearing a transaction id that is
                             // already set.
                             if (text != null)
                             {
-                                a.transactionId = text;
+                                instance.transactionId = text;
                             }
                             continue;
                         }
                     case 2:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            string text2 = b.ReadString();
+                            string text2 = reader.ReadString();
                             if (text2 != null)
                             {
-                                a.currency = text2;
+                                instance.currency = text2;
                             }
                             continue;
                         }
                     case 3:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int num2 = b.ReadInt32();
-                            a.price = num2;
+                            int num2 = reader.ReadInt32();
+                            instance.price = num2;
                             continue;
                         }
                     case 4:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            int num3 = b.ReadInt32();
-                            a.timestamp = num3;
+                            int num3 = reader.ReadInt32();
+                            instance.timestamp = num3;
                             continue;
                         }
                     case 5:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            string text3 = b.ReadString();
+                            string text3 = reader.ReadString();
                             if (text3 != null)
                             {
-                                a.packId = text3;
+                                instance.packId = text3;
                             }
                             continue;
                         }
                     case 6:
                         {
-                            object obj = a;
+                            object obj = instance;
                             if (obj == null)
                             {
-                                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                                ProtoReader.NoteObject(a, b);
+                                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                                ProtoReader.NoteObject(instance, reader);
                             }
-                            string text4 = b.ReadString();
+                            string text4 = reader.ReadString();
                             if (text4 != null)
                             {
-                                a.countryCode = text4;
+                                instance.countryCode = text4;
                             }
                             continue;
                         }
                 }
-                object obj2 = a;
+                object obj2 = instance;
                 if (obj2 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
-            object obj3 = a;
+            object obj3 = instance;
             if (obj3 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
 
         /// <summary>
         /// Writes the received items as a repeated field 1. Null entries are dropped, so the count
         /// can shrink across a round trip.
         /// </summary>
-        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived a, ProtoWriter b)
+        private static void Write(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived instance, ProtoWriter writer)
         {
-            ClientConnection.ItemRef[] item = a.item;
+            ClientConnection.ItemRef[] item = instance.item;
             if (item != null)
             {
                 foreach (ClientConnection.ItemRef itemRef in item)
                 {
                     if (itemRef != null)
                     {
-                        ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-                        SubItemToken token = ProtoWriter.StartSubItem(itemRef, b);
-                        Write(itemRef, b);
-                        ProtoWriter.EndSubItem(token, b);
+                        ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+                        SubItemToken token = ProtoWriter.StartSubItem(itemRef, writer);
+                        Write(itemRef, writer);
+                        ProtoWriter.EndSubItem(token, writer);
                     }
                 }
             }
@@ -848,30 +848,30 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
         /// Reads a PurchaseReceived. The items from consecutive and later field-1 occurrences are
         /// all appended, in order, after any items the target already held.
         /// </summary>
-        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived a, ProtoReader b)
+        private static ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived Read(ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived instance, ProtoReader reader)
         {
             int num;
-            while ((num = b.ReadFieldHeader()) > 0)
+            while ((num = reader.ReadFieldHeader()) > 0)
             {
                 if (num == 1)
                 {
-                    object obj = a;
+                    object obj = instance;
                     if (obj == null)
                     {
-                        a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
-                        ProtoReader.NoteObject(a, b);
+                        instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
+                        ProtoReader.NoteObject(instance, reader);
                     }
-                    ClientConnection.ItemRef[] item = a.item;
+                    ClientConnection.ItemRef[] item = instance.item;
                     List<ClientConnection.ItemRef> list = new List<ClientConnection.ItemRef>();
-                    int fieldNumber = b.FieldNumber;
+                    int fieldNumber = reader.FieldNumber;
                     do
                     {
-                        SubItemToken token = ProtoReader.StartSubItem(b);
-                        ClientConnection.ItemRef item2 = Read((ClientConnection.ItemRef)null, b);
-                        ProtoReader.EndSubItem(token, b);
+                        SubItemToken token = ProtoReader.StartSubItem(reader);
+                        ClientConnection.ItemRef item2 = Read((ClientConnection.ItemRef)null, reader);
+                        ProtoReader.EndSubItem(token, reader);
                         list.Add(item2);
                     }
-                    while (b.TryReadFieldHeader(fieldNumber));
+                    while (reader.TryReadFieldHeader(fieldNumber));
                     ClientConnection.ItemRef[] array = item;
                     int num2;
                     if (item == null)
@@ -894,24 +894,24 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                     object obj2 = array2;
                     if (obj2 != null)
                     {
-                        a.item = array2;
+                        instance.item = array2;
                     }
                     continue;
                 }
-                object obj3 = a;
+                object obj3 = instance;
                 if (obj3 == null)
                 {
-                    a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
-                    ProtoReader.NoteObject(a, b);
+                    instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
+                    ProtoReader.NoteObject(instance, reader);
                 }
-                b.SkipField();
+                reader.SkipField();
             }
-            object obj4 = a;
+            object obj4 = instance;
             if (obj4 == null)
             {
-                a = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
-                ProtoReader.NoteObject(a, b);
+                instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
+                ProtoReader.NoteObject(instance, reader);
             }
-            return a;
+            return instance;
         }
     }

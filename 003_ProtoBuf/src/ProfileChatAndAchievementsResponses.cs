@@ -120,7 +120,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static global::ClientConnection.PlayerProfileResponse Read(global::ClientConnection.PlayerProfileResponse obj, ProtoReader reader) {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
-            string _;
+            string text;
             switch (num) {
                 case 1:
                     // The instance is created on the first field, so that a caller's object is
@@ -130,11 +130,11 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         object tmp = obj = new global::ClientConnection.PlayerProfileResponse();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
+                    text = reader.ReadString();
                     // A field that is present replaces the old value. A field that is absent does
                     // not clear it.
-                    if (_ != null) {
-                        obj.portalId = _;
+                    if (text != null) {
+                        obj.portalId = text;
                     }
                     continue;
                 case 2:
@@ -256,9 +256,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         object tmp = obj = new global::ClientConnection.PlayerProfileResponse();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.playerRank = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.playerRank = text;
                     }
                     continue;
                 case 18:
@@ -310,9 +310,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         object tmp = obj = new global::ClientConnection.PlayerProfileResponse();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.playerCountry = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.playerCountry = text;
                     }
                     continue;
                 case 21:
@@ -380,16 +380,16 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static global::ClientConnection.ChatTokenResponse Read(global::ClientConnection.ChatTokenResponse obj, ProtoReader reader) {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
-            string _;
+            string text;
             switch (num) {
                 case 1:
                     if (obj == null) {
                         object tmp = obj = new global::ClientConnection.ChatTokenResponse();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.url = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.url = text;
                     }
                     continue;
                 case 2:
@@ -467,16 +467,16 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static global::ClientConnection.ChatTokenResponse.ChatToken Read(global::ClientConnection.ChatTokenResponse.ChatToken obj, ProtoReader reader) {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
-            string _;
+            string text;
             switch (num) {
                 case 1:
                     if (obj == null) {
                         object tmp = obj = new global::ClientConnection.ChatTokenResponse.ChatToken();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.channel = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.channel = text;
                     }
                     continue;
                 case 2:
@@ -484,9 +484,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         object tmp = obj = new global::ClientConnection.ChatTokenResponse.ChatToken();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.token = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.token = text;
                     }
                     continue;
                 case 3:
@@ -543,16 +543,16 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static global::ClientConnection.RefreshAchievementsResponse Read(global::ClientConnection.RefreshAchievementsResponse obj, ProtoReader reader) {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
-            string _;
+            string text;
             switch (num) {
                 case 1:
                     if (obj == null) {
                         object tmp = obj = new global::ClientConnection.RefreshAchievementsResponse();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.portalId = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.portalId = text;
                     }
                     continue;
                 case 2:
@@ -698,16 +698,16 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static global::ClientConnection.SocialProfileResponse.SocialProfile Read(global::ClientConnection.SocialProfileResponse.SocialProfile obj, ProtoReader reader) {
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
-            string _;
+            string text;
             switch (num) {
                 case 1:
                     if (obj == null) {
                         object tmp = obj = new global::ClientConnection.SocialProfileResponse.SocialProfile();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.portalId = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.portalId = text;
                     }
                     continue;
                 case 2:
@@ -715,9 +715,9 @@ public sealed partial class PrecompiledProtos : TypeModel {
                         object tmp = obj = new global::ClientConnection.SocialProfileResponse.SocialProfile();
                         ProtoReader.NoteObject(tmp, reader);
                     }
-                    _ = reader.ReadString();
-                    if (_ != null) {
-                        obj.name = _;
+                    text = reader.ReadString();
+                    if (text != null) {
+                        obj.name = text;
                     }
                     continue;
                 case 3:

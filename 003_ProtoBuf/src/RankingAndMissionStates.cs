@@ -93,7 +93,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     break;
                 case 6:
                     if(obj == null) { obj = new global::ClientConnection.RankingsResponse.Ranking.CustomizedRanking(); ProtoReader.NoteObject(obj, reader); }
-                    var arrayInstance = obj.rewards; var args = new global::ClientConnection.Rewards[] {};
+                    var arrayInstance = obj.rewards; var newArray = new global::ClientConnection.Rewards[] {};
                     var builder = new System.Collections.Generic.List<global::ClientConnection.Rewards>();
                     // The field number is captured so the loop consumes every consecutive repeat
                     // of field 6 in one pass. Later, non-adjacent occurrences reach this case
@@ -113,10 +113,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     // A null existing array counts as length 0, so CopyTo is skipped and only the
                     // new items fill the array.
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new global::ClientConnection.Rewards[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new global::ClientConnection.Rewards[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.rewards = __value;
                     break;
                 default:
@@ -161,7 +161,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             {
                 case 1:
                     if(obj == null) { obj = new global::ClientConnection.RankingScoresResponse(); ProtoReader.NoteObject(obj, reader); }
-                    var arrayInstance = obj.scores; var args = new global::ClientConnection.PositionScore[] {};
+                    var arrayInstance = obj.scores; var newArray = new global::ClientConnection.PositionScore[] {};
                     var builder = new System.Collections.Generic.List<global::ClientConnection.PositionScore>();
                     int fieldNumber = reader.FieldNumber;
                     do
@@ -173,10 +173,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     } while(reader.TryReadFieldHeader(fieldNumber));
                     var existingArray = arrayInstance;
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new global::ClientConnection.PositionScore[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new global::ClientConnection.PositionScore[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.scores = __value;
                     break;
                 case 2:
@@ -226,7 +226,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     if(obj == null) { obj = new global::ClientConnection.MultiRankingResponse(); ProtoReader.NoteObject(obj, reader); }
                     // Each repeated field 1 is read through the RankingScoresResponse reader into
                     // a fresh instance, and the result is appended to any rankings already on obj.
-                    var arrayInstance = obj.rankings; var args = new global::ClientConnection.RankingScoresResponse[] {};
+                    var arrayInstance = obj.rankings; var newArray = new global::ClientConnection.RankingScoresResponse[] {};
                     var builder = new System.Collections.Generic.List<global::ClientConnection.RankingScoresResponse>();
                     int fieldNumber = reader.FieldNumber;
                     do
@@ -238,10 +238,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     } while(reader.TryReadFieldHeader(fieldNumber));
                     var existingArray = arrayInstance;
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new global::ClientConnection.RankingScoresResponse[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new global::ClientConnection.RankingScoresResponse[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.rankings = __value;
                     break;
                 default:
@@ -314,7 +314,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             {
                 case 1:
                     if(obj == null) { obj = new global::ClientConnection.MissionsStateMessage(); ProtoReader.NoteObject(obj, reader); }
-                    var arrayInstance = obj.missions; var args = new global::ClientConnection.LocationMissionStateMessage[] {};
+                    var arrayInstance = obj.missions; var newArray = new global::ClientConnection.LocationMissionStateMessage[] {};
                     var builder = new System.Collections.Generic.List<global::ClientConnection.LocationMissionStateMessage>();
                     int fieldNumber = reader.FieldNumber;
                     do
@@ -326,10 +326,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     } while(reader.TryReadFieldHeader(fieldNumber));
                     var existingArray = arrayInstance;
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new global::ClientConnection.LocationMissionStateMessage[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new global::ClientConnection.LocationMissionStateMessage[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.missions = __value;
                     break;
                 default:
@@ -408,7 +408,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     if(obj == null) { obj = new global::ClientConnection.LocationMissionStateMessage(); ProtoReader.NoteObject(obj, reader); }
                     // Accepts both encodings of field 4. The packed form comes as one
                     // length-delimited block. The unpacked form comes as one varint per header.
-                    var arrayInstance = obj.nowActiveSpawnPointsIds; var args = new int[] {};
+                    var arrayInstance = obj.nowActiveSpawnPointsIds; var newArray = new int[] {};
                     var builder = new System.Collections.Generic.List<int>();
                     // A String wire type signals the packed form. The loop reads varints until the
                     // block's declared length is used up.
@@ -429,10 +429,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     // read of [8, 9] gives [7, 8, 9].
                     var existingArray = arrayInstance;
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new int[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new int[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.nowActiveSpawnPointsIds = __value;
                     break;
                 default:
@@ -554,7 +554,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     if(obj == null) { obj = new global::ClientConnection.QuestStateMessage(); ProtoReader.NoteObject(obj, reader); }
                     // Tasks read from the stream are appended after any tasks obj already holds,
                     // never replacing them.
-                    var arrayInstance = obj.tasks; var args = new global::ClientConnection.TaskStateMessage[] {};
+                    var arrayInstance = obj.tasks; var newArray = new global::ClientConnection.TaskStateMessage[] {};
                     var builder = new System.Collections.Generic.List<global::ClientConnection.TaskStateMessage>();
                     int fieldNumber = reader.FieldNumber;
                     do
@@ -566,10 +566,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
                     } while(reader.TryReadFieldHeader(fieldNumber));
                     var existingArray = arrayInstance;
                     int offset = existingArray == null ? 0 : existingArray.Length;
-                    args = new global::ClientConnection.TaskStateMessage[offset + builder.Count];
-                    if(offset != 0) existingArray.CopyTo(args, 0);
-                    builder.CopyTo(args, offset);
-                    var __value = args;
+                    newArray = new global::ClientConnection.TaskStateMessage[offset + builder.Count];
+                    if(offset != 0) existingArray.CopyTo(newArray, 0);
+                    builder.CopyTo(newArray, offset);
+                    var __value = newArray;
                     if(__value != null) obj.tasks = __value;
                     break;
                 default:

@@ -26,9 +26,9 @@ int field = source.FieldNumber;
 // is rebuilt once.
 do{
 List<Settings.FloatSetting> snk = list;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-Settings.FloatSetting fls = Read((Settings.FloatSetting)null,source);
-ProtoReader.EndSubItem(sitk,source); snk.Add(fls);} while(source.TryReadFieldHeader(field));
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
+Settings.FloatSetting item = Read((Settings.FloatSetting)null,source);
+ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
 // Entries already on the object are kept in front and the newly read ones are appended after them.
 // With 2 existing and 3 read, a 5-slot array gets the old entries at 0..1 and the new ones from
 // index 2.
@@ -51,9 +51,9 @@ var list = new List<Settings.IntSetting>();
 int field = source.FieldNumber;
 do{
 List<Settings.IntSetting> snk = list;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-Settings.IntSetting fls = Read((Settings.IntSetting)null,source);
-ProtoReader.EndSubItem(sitk,source); snk.Add(fls);} while(source.TryReadFieldHeader(field));
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
+Settings.IntSetting item = Read((Settings.IntSetting)null,source);
+ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.IntSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.IntSetting[oldLen + list.Count];
@@ -69,9 +69,9 @@ var list = new List<Settings.BoolSetting>();
 int field = source.FieldNumber;
 do{
 List<Settings.BoolSetting> snk = list;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-Settings.BoolSetting fls = Read((Settings.BoolSetting)null,source);
-ProtoReader.EndSubItem(sitk,source); snk.Add(fls);} while(source.TryReadFieldHeader(field));
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
+Settings.BoolSetting item = Read((Settings.BoolSetting)null,source);
+ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.BoolSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.BoolSetting[oldLen + list.Count];
@@ -87,9 +87,9 @@ var list = new List<Settings.StringSetting>();
 int field = source.FieldNumber;
 do{
 List<Settings.StringSetting> snk = list;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-Settings.StringSetting fls = Read((Settings.StringSetting)null,source);
-ProtoReader.EndSubItem(sitk,source); snk.Add(fls);} while(source.TryReadFieldHeader(field));
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
+Settings.StringSetting item = Read((Settings.StringSetting)null,source);
+ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.StringSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.StringSetting[oldLen + list.Count];
@@ -105,9 +105,9 @@ var list = new List<Settings.MinMaxSetting>();
 int field = source.FieldNumber;
 do{
 List<Settings.MinMaxSetting> snk = list;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
-Settings.MinMaxSetting fls = Read((Settings.MinMaxSetting)null,source);
-ProtoReader.EndSubItem(sitk,source); snk.Add(fls);} while(source.TryReadFieldHeader(field));
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
+Settings.MinMaxSetting item = Read((Settings.MinMaxSetting)null,source);
+ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.MinMaxSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.MinMaxSetting[oldLen + list.Count];
@@ -285,9 +285,9 @@ if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetti
 // Reads into the existing MinMax, if any, so values it already holds survive unless overwritten. A
 // null result keeps the old value.
 ClientConnection.MinMax orig = value.value;
-ProtoBuf.SubItemToken sitk = ProtoReader.StartSubItem(source);
+ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 ClientConnection.MinMax x = Read(orig, source);
-ProtoReader.EndSubItem(sitk, source);
+ProtoReader.EndSubItem(token, source);
 if((object)x!=null)value.value = x;
 continue;
 }}

@@ -9,9 +9,9 @@ public sealed partial class PrecompiledProtos : TypeModel
 
 	/// <summary>
 	/// Missing fields keep their default values. An empty payload still yields a new instance,
-	/// because the block after the loop creates one whenever inst is null.
+	/// because the block after the loop creates one whenever obj is null.
 	/// </summary>
-	static ClientConnection.SkipQuestRequest Read(ClientConnection.SkipQuestRequest inst, ProtoReader reader)
+	static ClientConnection.SkipQuestRequest Read(ClientConnection.SkipQuestRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -22,32 +22,32 @@ public sealed partial class PrecompiledProtos : TypeModel
 					// The instance is created only when the first field arrives and is registered
 					// with NoteObject before any field is assigned, so the reader can track it as
 					// the object being built.
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SkipQuestRequest tmp = new ClientConnection.SkipQuestRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.idMission = val;
+					obj.idMission = val;
 					continue;
 				}
 			case 2:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SkipQuestRequest tmp = new ClientConnection.SkipQuestRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.idCurrency = val;
+					obj.idCurrency = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SkipQuestRequest tmp = new ClientConnection.SkipQuestRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					// Unknown field numbers are skipped, not rejected, so a payload carrying
 					// fields this model lacks still reads.
@@ -57,12 +57,12 @@ public sealed partial class PrecompiledProtos : TypeModel
 			}
 		}
 		// When no field headers were read at all, this still gives the caller a non-null instance.
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.SkipQuestRequest tmp = new ClientConnection.SkipQuestRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	/// <summary>
@@ -73,7 +73,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 	{
 	}
 
-	static ClientConnection.ShopRequest Read(ClientConnection.ShopRequest inst, ProtoReader reader)
+	static ClientConnection.ShopRequest Read(ClientConnection.ShopRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -81,22 +81,22 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ShopRequest tmp = new ClientConnection.ShopRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.ShopRequest tmp = new ClientConnection.ShopRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.InfoSpeciesRequest obj, ProtoWriter writer)
@@ -110,7 +110,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.InfoSpeciesRequest Read(ClientConnection.InfoSpeciesRequest inst, ProtoReader reader)
+	static ClientConnection.InfoSpeciesRequest Read(ClientConnection.InfoSpeciesRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -118,33 +118,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.InfoSpeciesRequest tmp = new ClientConnection.InfoSpeciesRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.idSpecies = val;
+					obj.idSpecies = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.InfoSpeciesRequest tmp = new ClientConnection.InfoSpeciesRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.InfoSpeciesRequest tmp = new ClientConnection.InfoSpeciesRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.ProfileRequest obj, ProtoWriter writer)
@@ -161,7 +161,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.ProfileRequest Read(ClientConnection.ProfileRequest inst, ProtoReader reader)
+	static ClientConnection.ProfileRequest Read(ClientConnection.ProfileRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -169,44 +169,44 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ProfileRequest tmp = new ClientConnection.ProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					string val = reader.ReadString();
 					// The null check keeps an existing value from being overwritten with null.
 					if ((val) != null)
 					{
-						inst.portalId = val;
+						obj.portalId = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ProfileRequest tmp = new ClientConnection.ProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.ProfileRequest tmp = new ClientConnection.ProfileRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.RestartRequest obj, ProtoWriter writer)
 	{
 	}
 
-	static ClientConnection.RestartRequest Read(ClientConnection.RestartRequest inst, ProtoReader reader)
+	static ClientConnection.RestartRequest Read(ClientConnection.RestartRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -214,22 +214,22 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.RestartRequest tmp = new ClientConnection.RestartRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.RestartRequest tmp = new ClientConnection.RestartRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.BribeRequest obj, ProtoWriter writer)
@@ -241,7 +241,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.BribeRequest Read(ClientConnection.BribeRequest inst, ProtoReader reader)
+	static ClientConnection.BribeRequest Read(ClientConnection.BribeRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -249,33 +249,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.BribeRequest tmp = new ClientConnection.BribeRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.idLocation = val;
+					obj.idLocation = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.BribeRequest tmp = new ClientConnection.BribeRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.BribeRequest tmp = new ClientConnection.BribeRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.SendMessageRequest obj, ProtoWriter writer)
@@ -328,7 +328,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.SendMessageRequest Read(ClientConnection.SendMessageRequest inst, ProtoReader reader)
+	static ClientConnection.SendMessageRequest Read(ClientConnection.SendMessageRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -336,27 +336,27 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.messageType = val;
+					obj.messageType = val;
 					continue;
 				}
 			case 2:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					// Repeated field 2 may arrive in several runs; each run is appended to the
-					// array already on the instance instead of replacing it. If inst.receivers
+					// array already on the instance instead of replacing it. If obj.receivers
 					// holds 2 names and this run carries 3, the new array has 5 entries, the old
 					// two first.
-					string[] val = (string[])inst.receivers;
+					string[] val = (string[])obj.receivers;
 					string[] arraytmp0;
 					List<string> list0 = new List<string>();
 					int read0 = reader.FieldNumber;
@@ -384,21 +384,21 @@ public sealed partial class PrecompiledProtos : TypeModel
 					// assignment is unconditional in practice.
 					if ((val) != null)
 					{
-						inst.receivers = val;
+						obj.receivers = val;
 					}
 					continue;
 				}
 			case 3:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					// An existing gateItemRequest is passed into Read so the nested message is
 					// merged into it rather than replaced. Read creates a new instance only when
 					// none is present.
-					ClientConnection.GateItemRequest val = inst.gateItemRequest;
+					ClientConnection.GateItemRequest val = obj.gateItemRequest;
 					// StartSubItem bounds the reader to the length-prefixed nested message;
 					// EndSubItem must follow the nested Read so the outer loop resumes right after
 					// it.
@@ -408,48 +408,48 @@ public sealed partial class PrecompiledProtos : TypeModel
 					val = tmpval;
 					if ((val) != null)
 					{
-						inst.gateItemRequest = val;
+						obj.gateItemRequest = val;
 					}
 					continue;
 				}
 			case 4:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					// Like field 3, an existing gateItemResponse is merged into, and the nested
 					// read is bounded by the StartSubItem and EndSubItem pair.
-					ClientConnection.GateItemResponse val = inst.gateItemResponse;
+					ClientConnection.GateItemResponse val = obj.gateItemResponse;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					ClientConnection.GateItemResponse tmpval = Read(val, reader);
 					ProtoReader.EndSubItem(token, reader);
 					val = tmpval;
 					if ((val) != null)
 					{
-						inst.gateItemResponse = val;
+						obj.gateItemResponse = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.SendMessageRequest tmp = new ClientConnection.SendMessageRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.PeekMessagesFromInboxRequest obj, ProtoWriter writer)
@@ -461,7 +461,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.PeekMessagesFromInboxRequest Read(ClientConnection.PeekMessagesFromInboxRequest inst, ProtoReader reader)
+	static ClientConnection.PeekMessagesFromInboxRequest Read(ClientConnection.PeekMessagesFromInboxRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -469,33 +469,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.PeekMessagesFromInboxRequest tmp = new ClientConnection.PeekMessagesFromInboxRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.num = val;
+					obj.num = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.PeekMessagesFromInboxRequest tmp = new ClientConnection.PeekMessagesFromInboxRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.PeekMessagesFromInboxRequest tmp = new ClientConnection.PeekMessagesFromInboxRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.DeleteMessagesFromInboxRequest obj, ProtoWriter writer)
@@ -507,7 +507,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.DeleteMessagesFromInboxRequest Read(ClientConnection.DeleteMessagesFromInboxRequest inst, ProtoReader reader)
+	static ClientConnection.DeleteMessagesFromInboxRequest Read(ClientConnection.DeleteMessagesFromInboxRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -515,33 +515,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.DeleteMessagesFromInboxRequest tmp = new ClientConnection.DeleteMessagesFromInboxRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.num = val;
+					obj.num = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.DeleteMessagesFromInboxRequest tmp = new ClientConnection.DeleteMessagesFromInboxRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.DeleteMessagesFromInboxRequest tmp = new ClientConnection.DeleteMessagesFromInboxRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.BuyMissingGateItemsRequest obj, ProtoWriter writer)
@@ -553,7 +553,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.BuyMissingGateItemsRequest Read(ClientConnection.BuyMissingGateItemsRequest inst, ProtoReader reader)
+	static ClientConnection.BuyMissingGateItemsRequest Read(ClientConnection.BuyMissingGateItemsRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -561,33 +561,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.BuyMissingGateItemsRequest tmp = new ClientConnection.BuyMissingGateItemsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.locationId = val;
+					obj.locationId = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.BuyMissingGateItemsRequest tmp = new ClientConnection.BuyMissingGateItemsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.BuyMissingGateItemsRequest tmp = new ClientConnection.BuyMissingGateItemsRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.UnlockGateRequest obj, ProtoWriter writer)
@@ -599,7 +599,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.UnlockGateRequest Read(ClientConnection.UnlockGateRequest inst, ProtoReader reader)
+	static ClientConnection.UnlockGateRequest Read(ClientConnection.UnlockGateRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -607,33 +607,33 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.UnlockGateRequest tmp = new ClientConnection.UnlockGateRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.locationId = val;
+					obj.locationId = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.UnlockGateRequest tmp = new ClientConnection.UnlockGateRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.UnlockGateRequest tmp = new ClientConnection.UnlockGateRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.ReplenishAmmoRequest obj, ProtoWriter writer)
@@ -645,7 +645,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.ReplenishAmmoRequest Read(ClientConnection.ReplenishAmmoRequest inst, ProtoReader reader)
+	static ClientConnection.ReplenishAmmoRequest Read(ClientConnection.ReplenishAmmoRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -653,40 +653,40 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ReplenishAmmoRequest tmp = new ClientConnection.ReplenishAmmoRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					int val = reader.ReadInt32();
-					inst.weaponId = val;
+					obj.weaponId = val;
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ReplenishAmmoRequest tmp = new ClientConnection.ReplenishAmmoRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.ReplenishAmmoRequest tmp = new ClientConnection.ReplenishAmmoRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.RefreshDailyQuestRequest obj, ProtoWriter writer)
 	{
 	}
 
-	static ClientConnection.RefreshDailyQuestRequest Read(ClientConnection.RefreshDailyQuestRequest inst, ProtoReader reader)
+	static ClientConnection.RefreshDailyQuestRequest Read(ClientConnection.RefreshDailyQuestRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -694,29 +694,29 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.RefreshDailyQuestRequest tmp = new ClientConnection.RefreshDailyQuestRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.RefreshDailyQuestRequest tmp = new ClientConnection.RefreshDailyQuestRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.RefreshGiftsRequest obj, ProtoWriter writer)
 	{
 	}
 
-	static ClientConnection.RefreshGiftsRequest Read(ClientConnection.RefreshGiftsRequest inst, ProtoReader reader)
+	static ClientConnection.RefreshGiftsRequest Read(ClientConnection.RefreshGiftsRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -724,22 +724,22 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.RefreshGiftsRequest tmp = new ClientConnection.RefreshGiftsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.RefreshGiftsRequest tmp = new ClientConnection.RefreshGiftsRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.GiveGiftRequest obj, ProtoWriter writer)
@@ -761,7 +761,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.GiveGiftRequest Read(ClientConnection.GiveGiftRequest inst, ProtoReader reader)
+	static ClientConnection.GiveGiftRequest Read(ClientConnection.GiveGiftRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -769,54 +769,54 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.GiveGiftRequest tmp = new ClientConnection.GiveGiftRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					uint val = reader.ReadUInt32();
-					inst.giftIndex = val;
+					obj.giftIndex = val;
 					continue;
 				}
 			case 2:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.GiveGiftRequest tmp = new ClientConnection.GiveGiftRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					string val = reader.ReadString();
 					if ((val) != null)
 					{
-						inst.recipientPortalId = val;
+						obj.recipientPortalId = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.GiveGiftRequest tmp = new ClientConnection.GiveGiftRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.GiveGiftRequest tmp = new ClientConnection.GiveGiftRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.NewGiftsRequest obj, ProtoWriter writer)
 	{
 	}
 
-	static ClientConnection.NewGiftsRequest Read(ClientConnection.NewGiftsRequest inst, ProtoReader reader)
+	static ClientConnection.NewGiftsRequest Read(ClientConnection.NewGiftsRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -824,22 +824,22 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.NewGiftsRequest tmp = new ClientConnection.NewGiftsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.NewGiftsRequest tmp = new ClientConnection.NewGiftsRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.PlayerProfileRequest obj, ProtoWriter writer)
@@ -854,7 +854,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.PlayerProfileRequest Read(ClientConnection.PlayerProfileRequest inst, ProtoReader reader)
+	static ClientConnection.PlayerProfileRequest Read(ClientConnection.PlayerProfileRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -862,43 +862,43 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.PlayerProfileRequest tmp = new ClientConnection.PlayerProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					string val = reader.ReadString();
 					if ((val) != null)
 					{
-						inst.portalId = val;
+						obj.portalId = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.PlayerProfileRequest tmp = new ClientConnection.PlayerProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.PlayerProfileRequest tmp = new ClientConnection.PlayerProfileRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.ChatTokenRequest obj, ProtoWriter writer)
 	{
 	}
 
-	static ClientConnection.ChatTokenRequest Read(ClientConnection.ChatTokenRequest inst, ProtoReader reader)
+	static ClientConnection.ChatTokenRequest Read(ClientConnection.ChatTokenRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -906,22 +906,22 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.ChatTokenRequest tmp = new ClientConnection.ChatTokenRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.ChatTokenRequest tmp = new ClientConnection.ChatTokenRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.RefreshAchievementsRequest obj, ProtoWriter writer)
@@ -936,7 +936,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.RefreshAchievementsRequest Read(ClientConnection.RefreshAchievementsRequest inst, ProtoReader reader)
+	static ClientConnection.RefreshAchievementsRequest Read(ClientConnection.RefreshAchievementsRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -944,36 +944,36 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.RefreshAchievementsRequest tmp = new ClientConnection.RefreshAchievementsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					string val = reader.ReadString();
 					if ((val) != null)
 					{
-						inst.portalId = val;
+						obj.portalId = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.RefreshAchievementsRequest tmp = new ClientConnection.RefreshAchievementsRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.RefreshAchievementsRequest tmp = new ClientConnection.RefreshAchievementsRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.SetCustomNameRequest obj, ProtoWriter writer)
@@ -988,7 +988,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.SetCustomNameRequest Read(ClientConnection.SetCustomNameRequest inst, ProtoReader reader)
+	static ClientConnection.SetCustomNameRequest Read(ClientConnection.SetCustomNameRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -996,36 +996,36 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SetCustomNameRequest tmp = new ClientConnection.SetCustomNameRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					string val = reader.ReadString();
 					if ((val) != null)
 					{
-						inst.newCustomName = val;
+						obj.newCustomName = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SetCustomNameRequest tmp = new ClientConnection.SetCustomNameRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.SetCustomNameRequest tmp = new ClientConnection.SetCustomNameRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	static void Write(ClientConnection.SocialProfileRequest obj, ProtoWriter writer)
@@ -1050,7 +1050,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		#endregion
 	}
 
-	static ClientConnection.SocialProfileRequest Read(ClientConnection.SocialProfileRequest inst, ProtoReader reader)
+	static ClientConnection.SocialProfileRequest Read(ClientConnection.SocialProfileRequest obj, ProtoReader reader)
 	{
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0)
@@ -1058,14 +1058,14 @@ public sealed partial class PrecompiledProtos : TypeModel
 			switch (field) {
 			case 1:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SocialProfileRequest tmp = new ClientConnection.SocialProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					// Same append rule as receivers: portalIds split across runs are concatenated
 					// in arrival order, never overwritten.
-					string[] val = (string[])inst.portalIds;
+					string[] val = (string[])obj.portalIds;
 					string[] arraytmp0;
 					List<string> list0 = new List<string>();
 					int read0 = reader.FieldNumber;
@@ -1085,28 +1085,28 @@ public sealed partial class PrecompiledProtos : TypeModel
 					val = (string[])arraytmp0;
 					if ((val) != null)
 					{
-						inst.portalIds = val;
+						obj.portalIds = val;
 					}
 					continue;
 				}
 			default:
 				{
-					if (inst == null) {
+					if (obj == null) {
 						ClientConnection.SocialProfileRequest tmp = new ClientConnection.SocialProfileRequest();
 						ProtoReader.NoteObject(tmp, reader);
-						inst = tmp;
+						obj = tmp;
 					}
 					reader.SkipField();
 					continue;
 				}
 			}
 		}
-		if (inst == null) {
+		if (obj == null) {
 			ClientConnection.SocialProfileRequest tmp = new ClientConnection.SocialProfileRequest();
 			ProtoReader.NoteObject(tmp, reader);
-			inst = tmp;
+			obj = tmp;
 		}
-		return inst;
+		return obj;
 	}
 
 	/// <summary>
