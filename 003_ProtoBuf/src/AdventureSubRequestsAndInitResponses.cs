@@ -22,7 +22,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.StartAdventureTaskRequest adventureTaskRequest = new global::ClientConnection.StartAdventureTaskRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) adventureTaskRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(adventureTaskRequest, source);
               value = adventureTaskRequest;
             }
             int num1 = source.ReadInt32();
@@ -32,7 +32,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.StartAdventureTaskRequest adventureTaskRequest = new global::ClientConnection.StartAdventureTaskRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) adventureTaskRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(adventureTaskRequest, source);
               value = adventureTaskRequest;
             }
             int num2 = source.ReadInt32();
@@ -44,7 +44,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.StartAdventureTaskRequest adventureTaskRequest = new global::ClientConnection.StartAdventureTaskRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) adventureTaskRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(adventureTaskRequest, source);
               value = adventureTaskRequest;
             }
             source.SkipField();
@@ -54,7 +54,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.StartAdventureTaskRequest adventureTaskRequest = new global::ClientConnection.StartAdventureTaskRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) adventureTaskRequest, source);
+        global::ProtoBuf.ProtoReader.NoteObject(adventureTaskRequest, source);
         value = adventureTaskRequest;
       }
       return value;
@@ -85,7 +85,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.CollectAdventurePrizesRequest prizesRequest = new global::ClientConnection.CollectAdventurePrizesRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) prizesRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(prizesRequest, source);
               value = prizesRequest;
             }
             int num1 = source.ReadInt32();
@@ -95,7 +95,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.CollectAdventurePrizesRequest prizesRequest = new global::ClientConnection.CollectAdventurePrizesRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) prizesRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(prizesRequest, source);
               value = prizesRequest;
             }
             int num2 = source.ReadInt32();
@@ -105,7 +105,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.CollectAdventurePrizesRequest prizesRequest = new global::ClientConnection.CollectAdventurePrizesRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) prizesRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(prizesRequest, source);
               value = prizesRequest;
             }
             source.SkipField();
@@ -115,7 +115,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.CollectAdventurePrizesRequest prizesRequest = new global::ClientConnection.CollectAdventurePrizesRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) prizesRequest, source);
+        global::ProtoBuf.ProtoReader.NoteObject(prizesRequest, source);
         value = prizesRequest;
       }
       return value;
@@ -143,7 +143,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.CurrentSubRequest currentSubRequest = new global::ClientConnection.CurrentSubRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) currentSubRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(currentSubRequest, source);
               value = currentSubRequest;
             }
             source.SkipField();
@@ -153,7 +153,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.CurrentSubRequest currentSubRequest = new global::ClientConnection.CurrentSubRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) currentSubRequest, source);
+        global::ProtoBuf.ProtoReader.NoteObject(currentSubRequest, source);
         value = currentSubRequest;
       }
       return value;
@@ -174,7 +174,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.CollectSubRequest collectSubRequest = new global::ClientConnection.CollectSubRequest();
-              global::ProtoBuf.ProtoReader.NoteObject((object) collectSubRequest, source);
+              global::ProtoBuf.ProtoReader.NoteObject(collectSubRequest, source);
               value = collectSubRequest;
             }
             source.SkipField();
@@ -184,7 +184,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.CollectSubRequest collectSubRequest = new global::ClientConnection.CollectSubRequest();
-        global::ProtoBuf.ProtoReader.NoteObject((object) collectSubRequest, source);
+        global::ProtoBuf.ProtoReader.NoteObject(collectSubRequest, source);
         value = collectSubRequest;
       }
       return value;
@@ -206,7 +206,7 @@ public sealed partial class PrecompiledProtos : TypeModel
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
           // StartSubItem and EndSubItem must bracket the nested Write so that the length prefix of
           // this field-1 item matches the bytes written between them.
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) receivedMessage, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(receivedMessage, dest);
           global::PrecompiledProtos.Write(receivedMessage, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }
@@ -229,7 +229,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.MessagesFromInboxResponse inboxResponse = new global::ClientConnection.MessagesFromInboxResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) inboxResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(inboxResponse, source);
               value = inboxResponse;
             }
             // The existing array is captured before the run is read, so that the new array can be
@@ -268,7 +268,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             // CopyTo is skipped when nothing was held. This guards the case where messages is
             // null.
             if (field != 0)
-              messages.CopyTo((Array) receivedMessageArray1, 0);
+              messages.CopyTo(receivedMessageArray1, 0);
             receivedMessageList.CopyTo(receivedMessageArray1, field);
             // A freshly allocated array is never null, so this assignment always runs.
             if (receivedMessageArray1 != null)
@@ -281,7 +281,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.MessagesFromInboxResponse inboxResponse = new global::ClientConnection.MessagesFromInboxResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) inboxResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(inboxResponse, source);
               value = inboxResponse;
             }
             source.SkipField();
@@ -291,7 +291,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.MessagesFromInboxResponse inboxResponse = new global::ClientConnection.MessagesFromInboxResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) inboxResponse, source);
+        global::ProtoBuf.ProtoReader.NoteObject(inboxResponse, source);
         value = inboxResponse;
       }
       return value;
@@ -325,7 +325,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.InitResponse initResponse = new global::ClientConnection.InitResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) initResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(initResponse, source);
               value = initResponse;
             }
             uint num1 = source.ReadUInt32();
@@ -335,7 +335,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.InitResponse initResponse = new global::ClientConnection.InitResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) initResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(initResponse, source);
               value = initResponse;
             }
             int num2 = source.ReadInt32();
@@ -345,7 +345,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.InitResponse initResponse = new global::ClientConnection.InitResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) initResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(initResponse, source);
               value = initResponse;
             }
             int num3 = source.ReadInt32();
@@ -355,7 +355,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.InitResponse initResponse = new global::ClientConnection.InitResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) initResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(initResponse, source);
               value = initResponse;
             }
             source.SkipField();
@@ -365,7 +365,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.InitResponse initResponse = new global::ClientConnection.InitResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) initResponse, source);
+        global::ProtoBuf.ProtoReader.NoteObject(initResponse, source);
         value = initResponse;
       }
       return value;
@@ -386,7 +386,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.OkayResponse okayResponse = new global::ClientConnection.OkayResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) okayResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(okayResponse, source);
               value = okayResponse;
             }
             source.SkipField();
@@ -396,7 +396,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.OkayResponse okayResponse = new global::ClientConnection.OkayResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) okayResponse, source);
+        global::ProtoBuf.ProtoReader.NoteObject(okayResponse, source);
         value = okayResponse;
       }
       return value;
@@ -433,7 +433,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ErrorResponse errorResponse = new global::ClientConnection.ErrorResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) errorResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(errorResponse, source);
               value = errorResponse;
             }
             uint num1 = source.ReadUInt32();
@@ -443,7 +443,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ErrorResponse errorResponse = new global::ClientConnection.ErrorResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) errorResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(errorResponse, source);
               value = errorResponse;
             }
             string str = source.ReadString();
@@ -458,7 +458,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ErrorResponse errorResponse = new global::ClientConnection.ErrorResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) errorResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(errorResponse, source);
               value = errorResponse;
             }
             uint num2 = source.ReadUInt32();
@@ -468,7 +468,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ErrorResponse errorResponse = new global::ClientConnection.ErrorResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) errorResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(errorResponse, source);
               value = errorResponse;
             }
             source.SkipField();
@@ -478,7 +478,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.ErrorResponse errorResponse = new global::ClientConnection.ErrorResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) errorResponse, source);
+        global::ProtoBuf.ProtoReader.NoteObject(errorResponse, source);
         value = errorResponse;
       }
       return value;
@@ -508,7 +508,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ModelTimestampResponse timestampResponse = new global::ClientConnection.ModelTimestampResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) timestampResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(timestampResponse, source);
               value = timestampResponse;
             }
             uint num1 = source.ReadUInt32();
@@ -518,7 +518,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ModelTimestampResponse timestampResponse = new global::ClientConnection.ModelTimestampResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) timestampResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(timestampResponse, source);
               value = timestampResponse;
             }
             uint num2 = source.ReadUInt32();
@@ -528,7 +528,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ModelTimestampResponse timestampResponse = new global::ClientConnection.ModelTimestampResponse();
-              global::ProtoBuf.ProtoReader.NoteObject((object) timestampResponse, source);
+              global::ProtoBuf.ProtoReader.NoteObject(timestampResponse, source);
               value = timestampResponse;
             }
             source.SkipField();
@@ -538,7 +538,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.ModelTimestampResponse timestampResponse = new global::ClientConnection.ModelTimestampResponse();
-        global::ProtoBuf.ProtoReader.NoteObject((object) timestampResponse, source);
+        global::ProtoBuf.ProtoReader.NoteObject(timestampResponse, source);
         value = timestampResponse;
       }
       return value;
@@ -555,7 +555,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (requirements != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
-        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) requirements, dest);
+        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(requirements, dest);
         global::PrecompiledProtos.Write(requirements, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
       }
@@ -567,7 +567,7 @@ public sealed partial class PrecompiledProtos : TypeModel
           if (task != null)
           {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) task, dest);
+            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(task, dest);
             global::PrecompiledProtos.Write(task, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
           }
@@ -581,7 +581,7 @@ public sealed partial class PrecompiledProtos : TypeModel
           if (extEventReward != null)
           {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) extEventReward, dest);
+            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(extEventReward, dest);
             global::PrecompiledProtos.Write(extEventReward, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
           }
@@ -615,7 +615,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (bundle != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
-        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) bundle, dest);
+        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(bundle, dest);
         global::PrecompiledProtos.Write(bundle, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
       }
@@ -623,7 +623,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (common != null)
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, dest);
-        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) common, dest);
+        global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(common, dest);
         global::PrecompiledProtos.Write(common, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
       }
@@ -648,7 +648,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent1 = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent1, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent1, source);
               value = extEvent1;
             }
             // The existing requirements object is passed to Read, so a repeated field 1 merges
@@ -670,7 +670,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // The tasks list follows the same append rule as inbox messages. A second non-adjacent
@@ -704,7 +704,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             int count1 = taskList.Count;
             taskArray1 = new global::ClientConnection.Task[num1 + count1];
             if (field1 != 0)
-              tasks.CopyTo((Array) taskArray1, 0);
+              tasks.CopyTo(taskArray1, 0);
             taskList.CopyTo(taskArray1, field1);
             if (taskArray1 != null)
             {
@@ -716,7 +716,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // Rewards are appended in the same way as tasks. Each element is read fresh, with no
@@ -747,7 +747,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             int count2 = extEventRewardList.Count;
             extEventRewardArray1 = new global::ClientConnection.ExtEventReward[num2 + count2];
             if (field2 != 0)
-              rewards.CopyTo((Array) extEventRewardArray1, 0);
+              rewards.CopyTo(extEventRewardArray1, 0);
             extEventRewardList.CopyTo(extEventRewardArray1, field2);
             if (extEventRewardArray1 != null)
             {
@@ -759,7 +759,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             uint num3 = source.ReadUInt32();
@@ -769,7 +769,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // Optional int fields become a non-null int? whenever their tag appears, even when the
@@ -782,7 +782,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // The nullable local declared in case 5 is reused here. A C# local's scope spans the
@@ -794,7 +794,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             int num4 = source.ReadInt32();
@@ -804,7 +804,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // The bundle is merged in the same way as requirements: the existing instance is
@@ -824,7 +824,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             // The common field is merged into the existing instance in the same way as bundle and
@@ -844,7 +844,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             nullable = new int?(source.ReadInt32());
@@ -854,7 +854,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             if (value == null)
             {
               global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-              global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+              global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
               value = extEvent;
             }
             source.SkipField();
@@ -864,7 +864,7 @@ public sealed partial class PrecompiledProtos : TypeModel
       if (value == null)
       {
         global::ClientConnection.ExtEvent extEvent = new global::ClientConnection.ExtEvent();
-        global::ProtoBuf.ProtoReader.NoteObject((object) extEvent, source);
+        global::ProtoBuf.ProtoReader.NoteObject(extEvent, source);
         value = extEvent;
       }
       return value;
@@ -902,7 +902,7 @@ public sealed partial class PrecompiledProtos : TypeModel
           if (itemRef != null)
           {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
-            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) itemRef, dest);
+            global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(itemRef, dest);
             global::PrecompiledProtos.Write(itemRef, dest);
             global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
           }
@@ -934,7 +934,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         if (randomReward != null)
         {
           global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
-          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem((object) randomReward, dest);
+          global::ProtoBuf.SubItemToken subItemToken = global::ProtoBuf.ProtoWriter.StartSubItem(randomReward, dest);
           global::PrecompiledProtos.Write(randomReward, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(subItemToken, dest);
         }

@@ -56,7 +56,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                             // The new instance is registered with the reader before anything else
                             // is read into it, keeping the reader's object tracking in step with
                             // what is returned.
-                            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Aiming()), reader);
+                            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Aiming(), reader);
                         }
                         reader.SkipField();
                     }
@@ -64,7 +64,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                     {
                         if (obj == null)
                         {
-                            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Aiming()), reader);
+                            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Aiming(), reader);
                         }
                         obj.incOnMove = reader.ReadSingle();
                     }
@@ -73,7 +73,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Aiming()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Aiming(), reader);
                     }
                     obj.max2minTime = reader.ReadSingle();
                 }
@@ -81,7 +81,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Aiming()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Aiming(), reader);
             }
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
             // The existing accuracy is passed in so that a repeated field 1 merges into it instead
@@ -100,7 +100,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         // non-null result.
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Aiming()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Aiming(), reader);
         }
         return obj;
     }
@@ -129,7 +129,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Sniper()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Sniper(), reader);
                 }
                 reader.SkipField();
             }
@@ -137,14 +137,14 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Sniper()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Sniper(), reader);
                 }
                 obj.isSniper = reader.ReadBoolean();
             }
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.WeaponItem.Sniper()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.WeaponItem.Sniper(), reader);
         }
         return obj;
     }
@@ -202,7 +202,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.AmmoItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.AmmoItem(), reader);
                     }
                     obj.shots = reader.ReadUInt32();
                     continue;
@@ -211,7 +211,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.AmmoItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.AmmoItem(), reader);
                     }
                     // The current array is captured before reading, because the new elements are
                     // added after it.
@@ -253,7 +253,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.AmmoItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.AmmoItem(), reader);
                     }
                     ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Passes the existing requirements so that repeated field 3 data merges into
@@ -271,13 +271,13 @@ public sealed partial class PrecompiledProtos : TypeModel
             // Reached only for tags with no case, because every handled case continues the loop.
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.AmmoItem()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.AmmoItem(), reader);
             }
             reader.SkipField();
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.AmmoItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.AmmoItem(), reader);
         }
         return obj;
     }
@@ -319,7 +319,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.OpticalItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.OpticalItem(), reader);
                     }
                     float[] fieldsOfView = obj.fieldsOfView;
 
@@ -367,7 +367,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.OpticalItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.OpticalItem(), reader);
                     }
                     obj.rangefinder = reader.ReadBoolean();
                     continue;
@@ -375,13 +375,13 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.OpticalItem()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.OpticalItem(), reader);
             }
             reader.SkipField();
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.OpticalItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.OpticalItem(), reader);
         }
         return obj;
     }
@@ -409,7 +409,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ScopeItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ScopeItem(), reader);
                 }
                 reader.SkipField();
             }
@@ -417,14 +417,14 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ScopeItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ScopeItem(), reader);
                 }
                 obj.set = reader.ReadBoolean();
             }
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ScopeItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ScopeItem(), reader);
         }
         return obj;
     }
@@ -495,7 +495,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     obj.lvl = reader.ReadUInt32();
                     continue;
@@ -504,7 +504,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     obj.maxLvl = new uint?(reader.ReadUInt32());
                     continue;
@@ -513,7 +513,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Passes the existing mods so that repeated field 3 merges rather than
@@ -531,7 +531,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     obj.bulletTimeSoundPitchChangeTime = new float?(reader.ReadSingle());
                     continue;
@@ -540,7 +540,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     obj.bulletTimeSoundPitchScale = new float?(reader.ReadSingle());
                     continue;
@@ -549,7 +549,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
                     }
                     ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoReader.StartSubItem(reader);
                     // Merges into the existing licence point for the same reason.
@@ -565,13 +565,13 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
             }
             reader.SkipField();
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradeItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradeItem(), reader);
         }
         return obj;
     }
@@ -609,7 +609,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradableItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradableItem(), reader);
                 }
                 reader.SkipField();
             }
@@ -617,7 +617,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradableItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradableItem(), reader);
                 }
                 int[] idCategories = obj.idCategories;
 
@@ -661,7 +661,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.UpgradableItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.UpgradableItem(), reader);
         }
         return obj;
     }
@@ -695,7 +695,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.EquipmentBuffItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.EquipmentBuffItem(), reader);
                     }
                     obj.type = reader.ReadUInt32();
                     continue;
@@ -704,7 +704,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.EquipmentBuffItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.EquipmentBuffItem(), reader);
                     }
                     obj.duration = reader.ReadSingle();
                     continue;
@@ -712,13 +712,13 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.EquipmentBuffItem()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.EquipmentBuffItem(), reader);
             }
             reader.SkipField();
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.EquipmentBuffItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.EquipmentBuffItem(), reader);
         }
         return obj;
     }
@@ -755,7 +755,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.FreeHuntBuffItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.FreeHuntBuffItem(), reader);
                 }
                 reader.SkipField();
             }
@@ -763,7 +763,7 @@ public sealed partial class PrecompiledProtos : TypeModel
             {
                 if (obj == null)
                 {
-                    ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.FreeHuntBuffItem()), reader);
+                    ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.FreeHuntBuffItem(), reader);
                 }
                 int[] affectedSpeciesIds = obj.affectedSpeciesIds;
 
@@ -805,7 +805,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.FreeHuntBuffItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.FreeHuntBuffItem(), reader);
         }
         return obj;
     }
@@ -860,7 +860,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     string text = reader.ReadString();
                     if (text != null)
@@ -873,7 +873,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     obj.blue = reader.ReadUInt32();
                     continue;
@@ -882,7 +882,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     obj.green = reader.ReadUInt32();
                     continue;
@@ -891,7 +891,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     obj.purple = reader.ReadUInt32();
                     continue;
@@ -900,7 +900,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     obj.gold = reader.ReadUInt32();
                     continue;
@@ -909,7 +909,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     obj.random = reader.ReadUInt32();
                     continue;
@@ -918,7 +918,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 {
                     if (obj == null)
                     {
-                        ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                        ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
                     }
                     string text2 = reader.ReadString();
                     if (text2 != null)
@@ -930,13 +930,13 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             if (obj == null)
             {
-                ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+                ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
             }
             reader.SkipField();
         }
         if (obj == null)
         {
-            ProtoBuf.ProtoReader.NoteObject((object) (obj = new ClientConnection.Item.ChestItem()), reader);
+            ProtoBuf.ProtoReader.NoteObject(obj = new ClientConnection.Item.ChestItem(), reader);
         }
         return obj;
     }

@@ -40,11 +40,11 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 }
                 case 2:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.RankingNotification(), reader);
-                    obj.position = (uint) reader.ReadUInt32();
+                    obj.position = reader.ReadUInt32();
                     break;
                 case 3:
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.RankingNotification(), reader);
-                    obj.score = (float) reader.ReadSingle();
+                    obj.score = reader.ReadSingle();
                     break;
                 case 4:
                 {
@@ -144,7 +144,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.ChampionshipAdvancementNotification(), reader);
-                    obj.timestamp = (uint) reader.ReadUInt32();
+                    obj.timestamp = reader.ReadUInt32();
                     break;
                 }
                 case 2:
@@ -195,25 +195,25 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.LocationRecordsNotification(), reader);
-                    obj.rankingAllTime = (bool) reader.ReadBoolean();
+                    obj.rankingAllTime = reader.ReadBoolean();
                     break;
                 }
                 case 2:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.LocationRecordsNotification(), reader);
-                    obj.rankingMonthly = (bool) reader.ReadBoolean();
+                    obj.rankingMonthly = reader.ReadBoolean();
                     break;
                 }
                 case 3:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.LocationRecordsNotification(), reader);
-                    obj.personalAllTime = (bool) reader.ReadBoolean();
+                    obj.personalAllTime = reader.ReadBoolean();
                     break;
                 }
                 case 4:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.LocationRecordsNotification(), reader);
-                    obj.personalMonthly = (bool) reader.ReadBoolean();
+                    obj.personalMonthly = reader.ReadBoolean();
                     break;
                 }
                 default:
@@ -272,13 +272,13 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.ItemPackNotification(), reader);
-                    obj.starterPackOffered = (bool) reader.ReadBoolean();
+                    obj.starterPackOffered = reader.ReadBoolean();
                     break;
                 }
                 case 2:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.ItemPackNotification(), reader);
-                    obj.itemPackBought = (bool) reader.ReadBoolean();
+                    obj.itemPackBought = reader.ReadBoolean();
                     break;
                 }
                 default:
@@ -306,7 +306,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.DailyQuestUpdatedNotification(), reader);
-                    obj.taskActivated = (bool) reader.ReadBoolean();
+                    obj.taskActivated = reader.ReadBoolean();
                     break;
                 }
                 default:
@@ -343,13 +343,13 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                     // This reads the same int32 varint encoding that Write produces. Changing
                     // either side to zigzag or fixed encoding alone would make the values come out
                     // wrong.
-                    obj.taskId = (global::System.Int32) reader.ReadInt32();
+                    obj.taskId = reader.ReadInt32();
                     break;
                 }
                 case 2:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.AchievementUnlockedNotification(), reader);
-                    obj.catId = (global::System.Int32) reader.ReadInt32();
+                    obj.catId = reader.ReadInt32();
                     break;
                 }
                 default:
@@ -377,7 +377,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.InviteReminderNotification(), reader);
-                    obj.remind = (bool) reader.ReadBoolean();
+                    obj.remind = reader.ReadBoolean();
                     break;
                 }
                 default:
@@ -429,7 +429,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 2:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.AdventureUpdateNotification(), reader);
-                    obj.locationId = (global::System.Int32) reader.ReadInt32();
+                    obj.locationId = reader.ReadInt32();
                     break;
                 }
                 default:
@@ -481,7 +481,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 2:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.ChallengeUpdateNotification(), reader);
-                    obj.locationId = (global::System.Int32) reader.ReadInt32();
+                    obj.locationId = reader.ReadInt32();
                     break;
                 }
                 default:
@@ -513,7 +513,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.LicenceUnlockNotification(), reader);
-                    obj.licenceId = (global::System.Int32) reader.ReadInt32();
+                    obj.licenceId = reader.ReadInt32();
                     break;
                 }
                 default:
@@ -618,7 +618,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new global::ClientConnection.AdAttempt(), reader);
-                    obj.success = (bool) reader.ReadBoolean();
+                    obj.success = reader.ReadBoolean();
                     break;
                 }
                 case 2:

@@ -24,7 +24,7 @@ switch (num)
 case (1):
 // Every case creates the target lazily, so a message with no fields still produces an instance
 // through the check after the loop.
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 // NoteObject registers the new instance with the reader before its children are read, so reference
@@ -41,13 +41,13 @@ global::ClientConnection.Common readValue = Read(currentSubValue, source);
 ProtoReader.EndSubItem(token, source);
 global::ClientConnection.Common finalValue = readValue;
 // A null result leaves the previous value in place.
-if ((object) finalValue != null)
+if (finalValue != null)
 {
 value.common = finalValue;
 }
 continue;
 case (2):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -58,13 +58,13 @@ token = ProtoReader.StartSubItem(source);
 global::ClientConnection.AssetBundle readValue1 = Read(currentSubValue1, source);
 ProtoReader.EndSubItem(token, source);
 global::ClientConnection.AssetBundle finalValue1 = readValue1;
-if ((object) finalValue1 != null)
+if (finalValue1 != null)
 {
 value.bundle = finalValue1;
 }
 continue;
 case (3):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -75,7 +75,7 @@ string finalString = source.ReadString();
 if (finalString!=null) { value.splashPath = finalString;}
 continue;
 case (4):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -86,13 +86,13 @@ token = ProtoReader.StartSubItem(source);
 global::ClientConnection.GameMap.Region.IconOnMapInfo readValue2 = Read(currentSubValue2, source);
 ProtoReader.EndSubItem(token, source);
 global::ClientConnection.GameMap.Region.IconOnMapInfo finalValue2 = readValue2;
-if ((object) finalValue2 != null)
+if (finalValue2 != null)
 {
 value.mapInfo = finalValue2;
 }
 continue;
 case (5):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -100,11 +100,11 @@ value = newValue;
 }
 // Reading the field at all sets bribe, even when the value is 0. If the field is absent, bribe
 // keeps its previous value, which may be null.
-uint? finalNullable = (uint?)source.ReadUInt32();
+uint? finalNullable = source.ReadUInt32();
 value.bribe = finalNullable;
 continue;
 case (6):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -114,7 +114,7 @@ bool finalBool = source.ReadBoolean();
 value.premium = finalBool;
 continue;
 case (7):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -160,18 +160,18 @@ newArrayList.CopyTo(newArray, num11);
 global::ClientConnection.GameMap.Region.Location.SpawnPoint[] finalArray = newArray;
 if (finalArray != null) { value.spawnPoints = finalArray; }continue;
 case (8):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
 value = newValue;
 }
 // As with bribe, a present field always sets idMission, and 0 becomes a non-null 0.
-int? finalNullable1 = (int?)source.ReadInt32();
+int? finalNullable1 = source.ReadInt32();
 value.idMission = finalNullable1;
 continue;
 case (9):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -210,7 +210,7 @@ newArrayList1.CopyTo(newArray1, num21);
 global::ClientConnection.GameMap.Region.Location.WeatherModel[] finalArray1 = newArray1;
 if (finalArray1 != null) { value.weatherModel = finalArray1; }continue;
 case (10):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -222,7 +222,7 @@ int num3 = source.ReadInt32();
 value.freeHuntTimeLimit = num3;
 continue;
 case (11):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -232,7 +232,7 @@ int num4 = source.ReadInt32();
 value.energyNeededToEnterFreeHunt = num4;
 continue;
 case (12):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -271,7 +271,7 @@ newArrayList2.CopyTo(newArray2, num51);
 global::ClientConnection.Quest[] finalArray2 = newArray2;
 if (finalArray2 != null) { value.freeHuntQuests = finalArray2; }continue;
 case (13):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -281,7 +281,7 @@ string finalString1 = source.ReadString();
 if (finalString1!=null) { value.shareIcon = finalString1;}
 continue;
 case (14):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -291,7 +291,7 @@ bool finalBool1 = source.ReadBoolean();
 value.customMapIcons = finalBool1;
 continue;
 case (15):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -301,7 +301,7 @@ int num6 = source.ReadInt32();
 value.idRequiredTickets = num6;
 continue;
 case (16):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -338,7 +338,7 @@ newArrayList3.CopyTo(newArray3, num71);
 global::ClientConnection.Quest[] finalArray3 = newArray3;
 if (finalArray3 != null) { value.runHuntQuests = finalArray3; }continue;
 case (17):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -348,7 +348,7 @@ int num8 = source.ReadInt32();
 value.runHuntTimeLimit = num8;
 continue;
 case (18):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -358,7 +358,7 @@ int num9 = source.ReadInt32();
 value.energyNeededToEnterRunHunt = num9;
 continue;
 case (19):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -395,7 +395,7 @@ newArrayList4.CopyTo(newArray4, num101);
 global::ClientConnection.GabrielGraph[] finalArray4 = newArray4;
 if (finalArray4 != null) { value.gabrielGraphs = finalArray4; }continue;
 case (20):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -407,13 +407,13 @@ token = ProtoReader.StartSubItem(source);
 global::ClientConnection.GameMap.Region.Location.Adventure readValue3 = Read(currentSubValue3, source);
 ProtoReader.EndSubItem(token, source);
 global::ClientConnection.GameMap.Region.Location.Adventure finalValue3 = readValue3;
-if ((object) finalValue3 != null)
+if (finalValue3 != null)
 {
 value.adventure = finalValue3;
 }
 continue;
 case (21):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -452,7 +452,7 @@ newArrayList5.CopyTo(newArray5, num111);
 global::ClientConnection.Task[] finalArray5 = newArray5;
 if (finalArray5 != null) { value.challenges = finalArray5; }continue;
 case (22):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -489,7 +489,7 @@ newArrayList6.CopyTo(newArray6, num121);
 global::ClientConnection.Task[] finalArray6 = newArray6;
 if (finalArray6 != null) { value.preChallenges = finalArray6; }continue;
 case (23):
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -530,7 +530,7 @@ if (finalArray7 != null) { value.challengeRewards = finalArray7; }continue;
 default:
 // Even an unknown field forces creation of the Location, so the result is non-null whenever any
 // field was seen.
-if ((object) value == null)
+if (value == null)
 {
 global::ClientConnection.GameMap.Region.Location newValue = new global::ClientConnection.GameMap.Region.Location();
 ProtoReader.NoteObject(newValue, source);
@@ -542,7 +542,7 @@ continue;
 				}
 			}
 			// Reached for an empty message. The caller still gets a registered, empty Location.
-			if ((object) value == null)
+			if (value == null)
 			{
 				value = new global::ClientConnection.GameMap.Region.Location();
 				ProtoReader.NoteObject(value, source);

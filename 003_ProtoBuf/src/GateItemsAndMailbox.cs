@@ -348,7 +348,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                     newArray = new int[oldLen + items.Count];
                     if(oldLen!=0) Array.Copy(oldArray, 0, newArray, 0, oldLen);
                     items.CopyTo(newArray, oldLen);
-                    if((object)newArray!=null) obj.messages = newArray;
+                    if(newArray!=null) obj.messages = newArray;
                     continue;
                 }
             default:
@@ -406,7 +406,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                     newArray = new int[oldLen + items.Count];
                     if(oldLen!=0) Array.Copy(oldArray, 0, newArray, 0, oldLen);
                     items.CopyTo(newArray, oldLen);
-                    if((object)newArray!=null) obj.messages = newArray;
+                    if(newArray!=null) obj.messages = newArray;
                     continue;
                 }
             default:
@@ -466,7 +466,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                     newArray = new ClientConnection.ResponsePeekMessagesFromMailbox.Message[oldLen + items.Count];
                     if(oldLen!=0) Array.Copy(oldArray, 0, newArray, 0, oldLen);
                     items.CopyTo(newArray, oldLen);
-                    if((object)newArray!=null) obj.messages = newArray;
+                    if(newArray!=null) obj.messages = newArray;
                     continue;
                 }
             default:

@@ -14,7 +14,7 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel
     private static void Write(GoldPacks.PC_Model_Reply.GPM_ItemPack obj, ProtoWriter writer)
     {
         { string val = obj.id; if (val != null){ProtoWriter.WriteFieldHeader(1, WireType.String, writer); ProtoWriter.WriteString(val, writer);}}
-        { uint val = obj.definedOn; if (val != (uint)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);ProtoWriter.WriteUInt32(val, writer);}}
+        { uint val = obj.definedOn; if (val != 0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);ProtoWriter.WriteUInt32(val, writer);}}
         { string val = obj.offerpackId; if (val != null){ProtoWriter.WriteFieldHeader(4, WireType.String, writer); ProtoWriter.WriteString(val, writer);}}
         { string val = obj.tag; if (val != null){ProtoWriter.WriteFieldHeader(5, WireType.String, writer); ProtoWriter.WriteString(val, writer);}}
         { string val = obj.icon; if (val != null){ProtoWriter.WriteFieldHeader(6, WireType.String, writer); ProtoWriter.WriteString(val, writer);}}

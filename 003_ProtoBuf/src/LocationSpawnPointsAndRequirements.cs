@@ -34,7 +34,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 				tmp14s = Read((global::ClientConnection.Common)null, source);
 			}
 			// A null result leaves the current value in place rather than clearing it.
-			if ((object)tmp14s != null){ 
+			if (tmp14s != null){ 
 				instance.common = tmp14s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token14, source);
@@ -49,7 +49,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp15s = Read((global::ClientConnection.Vector3)null, source);
 			}
-			if ((object)tmp15s != null){ 
+			if (tmp15s != null){ 
 				instance.startPosition = tmp15s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token15, source);
@@ -64,7 +64,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp16s = Read((global::ClientConnection.Vector3)null, source);
 			}
-			if ((object)tmp16s != null){ 
+			if (tmp16s != null){ 
 				instance.startCamera = tmp16s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token16, source);
@@ -79,7 +79,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp17s = Read((global::ClientConnection.Vector3)null, source);
 			}
-			if ((object)tmp17s != null){ 
+			if (tmp17s != null){ 
 				instance.destPosition = tmp17s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token17, source);
@@ -94,7 +94,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp18s = Read((global::ClientConnection.Vector3)null, source);
 			}
-			if ((object)tmp18s != null){ 
+			if (tmp18s != null){ 
 				instance.destCamera = tmp18s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token18, source);
@@ -133,7 +133,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp10s = Read((global::ClientConnection.MinMaxUInt)null, source);
 			}
-			if ((object)tmp10s != null){ 
+			if (tmp10s != null){ 
 				instance.animalsQuantity = tmp10s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token10, source);
@@ -172,7 +172,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			lst11.CopyTo(newArr11, opt11);
 			var valcol11 = newArr11;
 			// After the resize this is never null, so the array is always assigned.
-			if ((object)valcol11 != null){ 
+			if (valcol11 != null){ 
 				instance.animals = valcol11;
 			}
 			continue;
@@ -193,7 +193,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if (opt12 != 0) Array.Copy(oldArr12, newArr12, opt12);
 			lst12.CopyTo(newArr12, opt12);
 			var valcol12 = newArr12;
-			if ((object)valcol12 != null){ 
+			if (valcol12 != null){ 
 				instance.flyHorizontalAngle = valcol12;
 			}
 			continue;
@@ -214,7 +214,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if (opt13 != 0) Array.Copy(oldArr13, newArr13, opt13);
 			lst13.CopyTo(newArr13, opt13);
 			var valcol13 = newArr13;
-			if ((object)valcol13 != null){ 
+			if (valcol13 != null){ 
 				instance.flyHorizontalAngleChange = valcol13;
 			}
 			continue;
@@ -228,7 +228,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp20s = Read((global::ClientConnection.MinMax)null, source);
 			}
-			if ((object)tmp20s != null){ 
+			if (tmp20s != null){ 
 				instance.flyStartAngle = tmp20s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token20, source);
@@ -257,7 +257,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp18as = Read((global::ClientConnection.MinMax)null, source);
 			}
-			if ((object)tmp18as != null){ 
+			if (tmp18as != null){ 
 				instance.startTextureDistance = tmp18as;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token18a, source);
@@ -272,7 +272,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp19s = Read((global::ClientConnection.MinMax)null, source);
 			}
-			if ((object)tmp19s != null){ 
+			if (tmp19s != null){ 
 				instance.destTextureDistance = tmp19s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token19, source);
@@ -299,7 +299,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp21s = Read((global::ClientConnection.MinMaxUInt)null, source);
 			}
-			if ((object)tmp21s != null){ 
+			if (tmp21s != null){ 
 				instance.groupCount = tmp21s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token21, source);
@@ -314,7 +314,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp22s = Read((global::ClientConnection.MinMax)null, source);
 			}
-			if ((object)tmp22s != null){ 
+			if (tmp22s != null){ 
 				instance.groupDistance = tmp22s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token22, source);
@@ -360,7 +360,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(val41, dest);
 		global::ClientConnection.AssetBundle tmp42 = instance.bundle;
-		if ((object)tmp42 != null){ 
+		if (tmp42 != null){ 
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
 			// StartSubItem reserves space for the length prefix, and EndSubItem fills it in once
 			// the nested message is written. The two calls must pair around the nested Write.
@@ -393,7 +393,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp43s = Read((global::ClientConnection.AssetBundle)null, source);
 			}
-			if ((object)tmp43s != null){ 
+			if (tmp43s != null){ 
 				instance.bundle = tmp43s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token43, source);
@@ -414,7 +414,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 	private static void Write(global::ClientConnection.GameMap.Region.Location.Adventure instance, global::ProtoBuf.ProtoWriter dest)
 	{
 		global::ClientConnection.Common tmp46 = instance.common;
-		if ((object)tmp46 != null){ 
+		if (tmp46 != null){ 
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
 			global::ProtoBuf.SubItemToken token46 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp46, dest);
 			Write(tmp46, dest);
@@ -422,10 +422,10 @@ public sealed partial class PrecompiledProtos : TypeModel {
 		}
 		ClientConnection.Task[] oldArr47 = instance.tasks;
 		// A null task array writes nothing, which on read leaves tasks as it was.
-		if ((object)oldArr47 != null)
+		if (oldArr47 != null)
 		for (int i = 0; i < oldArr47.Length; i ++){ 
 			ClientConnection.Task tmp47 = oldArr47[i];
-			if ((object)tmp47 != null){ 
+			if (tmp47 != null){ 
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
 				global::ProtoBuf.SubItemToken token47 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp47, dest);
 				Write(tmp47, dest);
@@ -452,7 +452,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp48s = Read((global::ClientConnection.Common)null, source);
 			}
-			if ((object)tmp48s != null){ 
+			if (tmp48s != null){ 
 				instance.common = tmp48s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token48, source);
@@ -476,7 +476,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if (opt49 != 0) Array.Copy(oldArr49, newArr49, opt49);
 			lst49.CopyTo(newArr49, opt49);
 			var valcol49 = newArr49;
-			if ((object)valcol49 != null){ 
+			if (valcol49 != null){ 
 				instance.tasks = valcol49;
 			}
 			continue;
@@ -509,11 +509,11 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteUInt32(_val61, dest);
 		}
 		ClientConnection.Requirements.ReqItem[] oldArr62 = instance.items;
-		if ((object)oldArr62 != null)
+		if (oldArr62 != null)
 		for (int i = 0; i < oldArr62.Length; i ++){ 
 			ClientConnection.Requirements.ReqItem tmp62 = oldArr62[i];
 			// A null entry in the items array is skipped and does not survive a round trip.
-			if ((object)tmp62 != null){ 
+			if (tmp62 != null){ 
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
 				global::ProtoBuf.SubItemToken token62 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp62, dest);
 				Write(tmp62, dest);
@@ -541,7 +541,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteInt32(_val65, dest);
 		}
 		ClientConnection.Requirements.ReqLicence tmp66 = instance.licence;
-		if ((object)tmp66 != null){ 
+		if (tmp66 != null){ 
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.String, dest);
 			global::ProtoBuf.SubItemToken token66 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp66, dest);
 			Write(tmp66, dest);
@@ -584,7 +584,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			if (opt69 != 0) Array.Copy(oldArr69, newArr69, opt69);
 			lst69.CopyTo(newArr69, opt69);
 			var valcol69 = newArr69;
-			if ((object)valcol69 != null){ 
+			if (valcol69 != null){ 
 				instance.items = valcol69;
 			}
 			continue;
@@ -615,7 +615,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
 			} else {
 				tmp73s = Read((global::ClientConnection.Requirements.ReqLicence)null, source);
 			}
-			if ((object)tmp73s != null){ 
+			if (tmp73s != null){ 
 				instance.licence = tmp73s;
 			}
 			global::ProtoBuf.ProtoReader.EndSubItem(token73, source);

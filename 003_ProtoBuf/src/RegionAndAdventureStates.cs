@@ -63,7 +63,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							// Inside a packed block the values are varints, and HasSubValue stops
 							// at the block's end instead of at a header.
-							while (ProtoBuf.ProtoReader.HasSubValue((ProtoBuf.WireType)0, reader))
+							while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 							{
 								list.Add(reader.ReadInt32());
 							}
@@ -130,10 +130,10 @@ public sealed partial class PrecompiledProtos : TypeModel
 			int num = obj.idLocation;
 			// Field numbers here must match those in the Read for the same type; a mismatch would
 			// land values in the wrong member or have them skipped as unknown.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 			bool flag = obj.locked;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
 			ClientConnection.LocationMissionStateMessage locationMission = obj.locationMission;
 			if (locationMission != null)
@@ -155,7 +155,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				// form and the packed form.
 				foreach (int num2 in unlockedAnimalsIds)
 				{
-					ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 					ProtoBuf.ProtoWriter.WriteInt32(num2, writer);
 				}
 			}
@@ -164,7 +164,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			{
 				foreach (int num3 in bossIds)
 				{
-					ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)0, writer);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 					ProtoBuf.ProtoWriter.WriteInt32(num3, writer);
 				}
 			}
@@ -177,7 +177,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				ProtoBuf.ProtoWriter.WriteString(freeHuntIcon, writer);
 			}
 			bool freeHuntLocked = obj.freeHuntLocked;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(freeHuntLocked, writer);
 			ClientConnection.RegionStateResponse.GateStateMessage gateState = obj.gateState;
 			if (gateState != null)
@@ -188,14 +188,14 @@ public sealed partial class PrecompiledProtos : TypeModel
 				ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
 			}
 			bool runHuntLocked = obj.runHuntLocked;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(runHuntLocked, writer);
 			int[] validFreeHuntBuffs = obj.validFreeHuntBuffs;
 			if (validFreeHuntBuffs != null)
 			{
 				foreach (int num4 in validFreeHuntBuffs)
 				{
-					ProtoBuf.ProtoWriter.WriteFieldHeader(10, (ProtoBuf.WireType)0, writer);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, writer);
 					ProtoBuf.ProtoWriter.WriteInt32(num4, writer);
 				}
 			}
@@ -327,7 +327,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 														else
 														{
 															ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoReader.StartSubItem(reader);
-															while (ProtoBuf.ProtoReader.HasSubValue((ProtoBuf.WireType)0, reader))
+															while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 															{
 																list2.Add(reader.ReadInt32());
 															}
@@ -439,7 +439,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 									else
 									{
 										ProtoBuf.SubItemToken token5 = ProtoBuf.ProtoReader.StartSubItem(reader);
-										while (ProtoBuf.ProtoReader.HasSubValue((ProtoBuf.WireType)0, reader))
+										while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 										{
 											list2.Add(reader.ReadInt32());
 										}
@@ -491,7 +491,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 								else
 								{
 									ProtoBuf.SubItemToken token6 = ProtoBuf.ProtoReader.StartSubItem(reader);
-									while (ProtoBuf.ProtoReader.HasSubValue((ProtoBuf.WireType)0, reader))
+									while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 									{
 										list2.Add(reader.ReadInt32());
 									}
@@ -577,7 +577,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		private static void Write(ClientConnection.RegionStateResponse.GateStateMessage obj, ProtoBuf.ProtoWriter writer)
 		{
 			int num = obj.requiredGateItems;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 			ClientConnection.RegionStateResponse.GateItemMessage[] items = obj.items;
 			if (items != null)
@@ -594,10 +594,10 @@ public sealed partial class PrecompiledProtos : TypeModel
 				}
 			}
 			bool flag = obj.locked;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
 			int goldNeeded = obj.goldNeeded;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(goldNeeded, writer);
 			string[] spammedFriends = obj.spammedFriends;
 			if (spammedFriends != null)
@@ -783,7 +783,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 		private static void Write(ClientConnection.RegionStateResponse.GateItemMessage obj, ProtoBuf.ProtoWriter writer)
 		{
 			int num = obj.type;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 			string protalId = obj.protalId;
 			if (protalId != null)
@@ -851,13 +851,13 @@ public sealed partial class PrecompiledProtos : TypeModel
 		private static void Write(ClientConnection.RegionStateResponse.LicenceState obj, ProtoBuf.ProtoWriter writer)
 		{
 			int id = obj.id;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(id, writer);
 			int points = obj.points;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(points, writer);
 			int level = obj.level;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(level, writer);
 		}
 
@@ -931,15 +931,15 @@ public sealed partial class PrecompiledProtos : TypeModel
 		private static void Write(ClientConnection.AdventureStateMessage obj, ProtoBuf.ProtoWriter writer)
 		{
 			int num = obj.idAdventure;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(num, writer);
 			// state is unsigned and written with WriteUInt32; the reader must use ReadUInt32 for
 			// the same field, or large values come back changed.
 			uint num2 = obj.state;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(num2, writer);
 			bool flag = obj.prizesToCollect;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)0, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(flag, writer);
 			ClientConnection.TaskStateMessage[] taskStates = obj.taskStates;
 			if (taskStates != null)

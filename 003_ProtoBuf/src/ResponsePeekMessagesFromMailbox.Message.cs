@@ -15,12 +15,12 @@ public sealed partial class PrecompiledProtos : TypeModel
         while ((num = source.ReadFieldHeader()) > 0) {
             switch (num) {
                 case 1: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
                         // NoteObject registers the new object with the reader before its fields
                         // are filled, so reference tracking in protobuf-net can resolve it; it
                         // must run before any nested read.
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     int id = source.ReadInt32();
@@ -28,9 +28,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 2: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     string text = source.ReadString();
@@ -41,9 +41,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 3: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // The expiry is nullable, but once the field is present it always holds a
@@ -53,9 +53,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 4: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // The current sub-object is passed in so repeated occurrences of field 4 merge
@@ -70,15 +70,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChampionshipReward value = read;
                     // Assigns only a non-null result, so an existing reward is never cleared by
                     // this path.
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.championshipReward = value;
                     }
                     continue;
                 }
                 case 5: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.Offerpack offerpack = instance.offerpack;
@@ -86,15 +86,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.Offerpack read = Read(offerpack, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.Offerpack value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.offerpack = value;
                     }
                     continue;
                 }
                 case 6: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.TournamentReward tournamentReward = instance.tournamentReward;
@@ -102,15 +102,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.TournamentReward read = Read(tournamentReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.TournamentReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.tournamentReward = value;
                     }
                     continue;
                 }
                 case 7: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DailyQuestReward dailyQuestReward = instance.dailyQuestReward;
@@ -118,15 +118,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DailyQuestReward read = Read(dailyQuestReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DailyQuestReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.dailyQuestReward = value;
                     }
                     continue;
                 }
                 case 8: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftGiven giftGiven = instance.giftGiven;
@@ -134,15 +134,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftGiven read = Read(giftGiven, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftGiven value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.giftGiven = value;
                     }
                     continue;
                 }
                 case 9: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AchievementsReward achievementsReward = instance.achievementsReward;
@@ -150,15 +150,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AchievementsReward read = Read(achievementsReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AchievementsReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.achievementsReward = value;
                     }
                     continue;
                 }
                 case 10: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftcodeGift giftcodeGift = instance.giftcodeGift;
@@ -166,15 +166,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftcodeGift read = Read(giftcodeGift, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.GiftcodeGift value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.giftcodeGift = value;
                     }
                     continue;
                 }
                 case 11: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChestOpened chestOpened = instance.chestOpened;
@@ -182,15 +182,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChestOpened read = Read(chestOpened, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChestOpened value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.chestOpened = value;
                     }
                     continue;
                 }
                 case 12: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward challengeReward = instance.challengeReward;
@@ -198,15 +198,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward read = Read(challengeReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.challengeReward = value;
                     }
                     continue;
                 }
                 case 13: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult duelResult = instance.duelResult;
@@ -214,15 +214,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult read = Read(duelResult, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.duelResult = value;
                     }
                     continue;
                 }
                 case 14: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward eloReward = instance.eloReward;
@@ -230,15 +230,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward read = Read(eloReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.eloReward = value;
                     }
                     continue;
                 }
                 case 15: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // This reward kind uses a shared ClientConnection type rather than one nested
@@ -248,15 +248,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ExtEventReward read = Read(extEventReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ExtEventReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.extEventReward = value;
                     }
                     continue;
                 }
                 case 16: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock licenceUnlock = instance.licenceUnlock;
@@ -264,15 +264,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock read = Read(licenceUnlock, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.licenceUnlock = value;
                     }
                     continue;
                 }
                 case 17: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo purchaseInfo = instance.purchaseInfo;
@@ -280,15 +280,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo read = Read(purchaseInfo, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.purchaseInfo = value;
                     }
                     continue;
                 }
                 case 18: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward adReward = instance.adReward;
@@ -296,15 +296,15 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward read = Read(adReward, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.adReward = value;
                     }
                     continue;
                 }
                 case 19: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived purchaseReceived = instance.purchaseReceived;
@@ -312,7 +312,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived read = Read(purchaseReceived, source);
                     ProtoBuf.ProtoReader.EndSubItem(token, source);
                     global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived value = read;
-                    if ((object)value != null) {
+                    if (value != null) {
                         instance.purchaseReceived = value;
                     }
                     continue;
@@ -320,18 +320,18 @@ public sealed partial class PrecompiledProtos : TypeModel
             }
             // Unknown field numbers still create the instance before being skipped, so a message
             // containing only unknown fields yields an empty object, not null.
-            if ((object)instance == null) {
+            if (instance == null) {
                 global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-                ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                ProtoBuf.ProtoReader.NoteObject(created, source);
                 instance = created;
             }
             // Skipping unknown fields keeps the reader in step with newer server payloads that add
             // fields.
             source.SkipField();
         }
-        if ((object)instance == null) {
+        if (instance == null) {
             global::ClientConnection.ResponsePeekMessagesFromMailbox.Message created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message();
-            ProtoBuf.ProtoReader.NoteObject((object)created, source);
+            ProtoBuf.ProtoReader.NoteObject(created, source);
             instance = created;
         }
         return instance;
@@ -360,7 +360,7 @@ public sealed partial class PrecompiledProtos : TypeModel
                 ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
                 // The sub-item token brackets the nested write so its length prefix is computed;
                 // writing between Start and End must go to the same writer.
-                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)itemRef, dest);
+                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(itemRef, dest);
                 Write(itemRef, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
@@ -377,9 +377,9 @@ public sealed partial class PrecompiledProtos : TypeModel
         while ((num = source.ReadFieldHeader()) > 0) {
             switch (num) {
                 case 1: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     string text = source.ReadString();
@@ -389,9 +389,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 2: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     global::ClientConnection.ItemRef[] existing = instance.rewards;
@@ -432,16 +432,16 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
             }
-            if ((object)instance == null) {
+            if (instance == null) {
                 global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward();
-                ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                ProtoBuf.ProtoReader.NoteObject(created, source);
                 instance = created;
             }
             source.SkipField();
         }
-        if ((object)instance == null) {
+        if (instance == null) {
             global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.AdReward();
-            ProtoBuf.ProtoReader.NoteObject((object)created, source);
+            ProtoBuf.ProtoReader.NoteObject(created, source);
             instance = created;
         }
         return instance;
@@ -470,7 +470,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         foreach (global::ClientConnection.ItemRef itemRef in rewards) {
             if (itemRef != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)itemRef, dest);
+                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(itemRef, dest);
                 Write(itemRef, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
@@ -487,9 +487,9 @@ public sealed partial class PrecompiledProtos : TypeModel
         while ((num = source.ReadFieldHeader()) > 0) {
             switch (num) {
                 case 1: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     int locationId = source.ReadInt32();
@@ -497,9 +497,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 2: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     int taskId = source.ReadInt32();
@@ -507,9 +507,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 3: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // A repeated milestone field overwrites the earlier value.
@@ -518,9 +518,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 4: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // The merge below mirrors the ad reward reader: existing items come first,
@@ -549,16 +549,16 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
             }
-            if ((object)instance == null) {
+            if (instance == null) {
                 global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-                ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                ProtoBuf.ProtoReader.NoteObject(created, source);
                 instance = created;
             }
             source.SkipField();
         }
-        if ((object)instance == null) {
+        if (instance == null) {
             global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.ChallengeReward();
-            ProtoBuf.ProtoReader.NoteObject((object)created, source);
+            ProtoBuf.ProtoReader.NoteObject(created, source);
             instance = created;
         }
         return instance;
@@ -583,7 +583,7 @@ public sealed partial class PrecompiledProtos : TypeModel
         foreach (global::ClientConnection.ItemRef itemRef in rewards) {
             if (itemRef != null) {
                 ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)itemRef, dest);
+                SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(itemRef, dest);
                 Write(itemRef, dest);
                 ProtoBuf.ProtoWriter.EndSubItem(token, dest);
             }
@@ -600,9 +600,9 @@ public sealed partial class PrecompiledProtos : TypeModel
         while ((num = source.ReadFieldHeader()) > 0) {
             switch (num) {
                 case 1: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     int locationId = source.ReadInt32();
@@ -610,9 +610,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 2: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     int taskId = source.ReadInt32();
@@ -620,9 +620,9 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
                 case 3: {
-                    if ((object)instance == null) {
+                    if (instance == null) {
                         global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                        ProtoBuf.ProtoReader.NoteObject(created, source);
                         instance = created;
                     }
                     // Appends newly read items after any existing ones, as in the other reward
@@ -651,16 +651,16 @@ public sealed partial class PrecompiledProtos : TypeModel
                     continue;
                 }
             }
-            if ((object)instance == null) {
+            if (instance == null) {
                 global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward();
-                ProtoBuf.ProtoReader.NoteObject((object)created, source);
+                ProtoBuf.ProtoReader.NoteObject(created, source);
                 instance = created;
             }
             source.SkipField();
         }
-        if ((object)instance == null) {
+        if (instance == null) {
             global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward created = new global::ClientConnection.ResponsePeekMessagesFromMailbox.Message.PrechallengeReward();
-            ProtoBuf.ProtoReader.NoteObject((object)created, source);
+            ProtoBuf.ProtoReader.NoteObject(created, source);
             instance = created;
         }
         return instance;

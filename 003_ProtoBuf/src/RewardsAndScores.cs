@@ -61,7 +61,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     private static void Write(ClientConnection.Notice value, ProtoWriter dest) {
         // idSpawnedAnimal and position are written on every call, even when zero. Only the
         // distance sub-message is optional and is omitted when null.
-        int val1 = (int)value.idSpawnedAnimal;
+        int val1 = value.idSpawnedAnimal;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val1, dest);
         ClientConnection.MinMax tmp2 = value.distance;
@@ -73,7 +73,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
         }
         // Position goes out as an unsigned varint. Its Read counterpart uses ReadUInt32, and the
         // two must stay paired or large values would be reinterpreted.
-        uint val3 = (uint)value.position;
+        uint val3 = value.position;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val3, dest);
     }
@@ -92,7 +92,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val1 = source.ReadInt32();
-            value.idSpawnedAnimal = (int)val1;
+            value.idSpawnedAnimal = val1;
             continue;
             case 2:
             if(value == null) {
@@ -125,7 +125,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             uint val2 = source.ReadUInt32();
-            value.position = (uint)val2;
+            value.position = val2;
             continue;
             default:
             if(value == null) {
@@ -369,7 +369,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// zero. profile, hunted and location are written only when non-null.
     /// </summary>
     private static void Write(ClientConnection.PositionScore value, ProtoWriter dest) {
-        float val1 = (float)value.score;
+        float val1 = value.score;
         // score is a float sent as Fixed32, always 4 bytes. Its reader must use ReadSingle or the
         // bytes would be misread.
         ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
@@ -381,7 +381,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             Write(tmp2, dest);
             ProtoWriter.EndSubItem(tmp3, dest);
         }
-        uint val4 = (uint)value.position;
+        uint val4 = value.position;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val4, dest);
         ClientConnection.HuntedAnimalMessage tmp5 = value.hunted;
@@ -398,7 +398,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
             Write(tmp7, dest);
             ProtoWriter.EndSubItem(tmp8, dest);
         }
-        int val9 = (int)value.favWeaponId;
+        int val9 = value.favWeaponId;
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val9, dest);
     }
@@ -417,7 +417,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val10 = source.ReadSingle();
-            value.score = (float)val10;
+            value.score = val10;
             continue;
             case 2:
             if(value == null) {
@@ -442,7 +442,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             uint val11 = source.ReadUInt32();
-            value.position = (uint)val11;
+            value.position = val11;
             continue;
             case 4:
             if(value == null) {
@@ -483,7 +483,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val12 = source.ReadInt32();
-            value.favWeaponId = (int)val12;
+            value.favWeaponId = val12;
             continue;
             default:
             if(value == null) {
@@ -506,36 +506,36 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// varints. Each float field therefore costs a 1-byte header plus 4 bytes, even when zero.
     /// </summary>
     private static void Write(ClientConnection.HuntedAnimalMessage value, ProtoWriter dest) {
-        int val1 = (int)value.idAnimal;
+        int val1 = value.idAnimal;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         // WriteInt32 sign-extends negatives to a 10-byte varint. For example, -1 becomes ten
         // bytes, so negative ids cost more space than positive ones.
         ProtoWriter.WriteInt32(val1, dest);
-        int val2 = (int)value.weaponId;
+        int val2 = value.weaponId;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val2, dest);
-        float val3 = (float)value.weight;
+        float val3 = value.weight;
         ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val3, dest);
-        float val4 = (float)value.distance;
+        float val4 = value.distance;
         ProtoWriter.WriteFieldHeader(4, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val4, dest);
-        float val5 = (float)value.damage;
+        float val5 = value.damage;
         ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val5, dest);
-        float val6 = (float)value.distanceFactor;
+        float val6 = value.distanceFactor;
         ProtoWriter.WriteFieldHeader(6, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val6, dest);
-        float val7 = (float)value.damageFactor;
+        float val7 = value.damageFactor;
         ProtoWriter.WriteFieldHeader(7, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val7, dest);
-        float val8 = (float)value.points;
+        float val8 = value.points;
         ProtoWriter.WriteFieldHeader(8, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val8, dest);
-        int val9 = (int)value.target;
+        int val9 = value.target;
         ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val9, dest);
-        float val10 = (float)value.basePoints;
+        float val10 = value.basePoints;
         ProtoWriter.WriteFieldHeader(10, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val10, dest);
         int[] tmp11 = value.personalRecords;
@@ -566,7 +566,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val13 = source.ReadInt32();
-            value.idAnimal = (int)val13;
+            value.idAnimal = val13;
             continue;
             case 2:
             if(value == null) {
@@ -575,7 +575,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val14 = source.ReadInt32();
-            value.weaponId = (int)val14;
+            value.weaponId = val14;
             continue;
             case 3:
             if(value == null) {
@@ -584,7 +584,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val15 = source.ReadSingle();
-            value.weight = (float)val15;
+            value.weight = val15;
             continue;
             case 4:
             if(value == null) {
@@ -593,7 +593,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val16 = source.ReadSingle();
-            value.distance = (float)val16;
+            value.distance = val16;
             continue;
             case 5:
             if(value == null) {
@@ -602,7 +602,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val17 = source.ReadSingle();
-            value.damage = (float)val17;
+            value.damage = val17;
             continue;
             case 6:
             if(value == null) {
@@ -611,7 +611,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val18 = source.ReadSingle();
-            value.distanceFactor = (float)val18;
+            value.distanceFactor = val18;
             continue;
             case 7:
             if(value == null) {
@@ -620,7 +620,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val19 = source.ReadSingle();
-            value.damageFactor = (float)val19;
+            value.damageFactor = val19;
             continue;
             case 8:
             if(value == null) {
@@ -629,7 +629,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val20 = source.ReadSingle();
-            value.points = (float)val20;
+            value.points = val20;
             continue;
             case 9:
             if(value == null) {
@@ -638,7 +638,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val21 = source.ReadInt32();
-            value.target = (int)val21;
+            value.target = val21;
             continue;
             case 10:
             if(value == null) {
@@ -647,7 +647,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val22 = source.ReadSingle();
-            value.basePoints = (float)val22;
+            value.basePoints = val22;
             continue;
             case 11: 
             {
@@ -711,13 +711,13 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// present.
     /// </summary>
     private static void Write(ClientConnection.LocationScoreMessage value, ProtoWriter dest) {
-        int val1 = (int)value.locationId;
+        int val1 = value.locationId;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val1, dest);
-        int val2 = (int)value.weaponId;
+        int val2 = value.weaponId;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(val2, dest);
-        float val3 = (float)value.score;
+        float val3 = value.score;
         ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
         ProtoWriter.WriteSingle(val3, dest);
     }
@@ -735,7 +735,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val29 = source.ReadInt32();
-            value.locationId = (int)val29;
+            value.locationId = val29;
             continue;
             case 2:
             if(value == null) {
@@ -744,7 +744,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             int val30 = source.ReadInt32();
-            value.weaponId = (int)val30;
+            value.weaponId = val30;
             continue;
             case 3:
             if(value == null) {
@@ -753,7 +753,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             float val31 = source.ReadSingle();
-            value.score = (float)val31;
+            value.score = val31;
             continue;
             default:
             if(value == null) {
@@ -775,7 +775,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
     /// Encodes a stats action as a single unsigned varint type, which is written even when zero.
     /// </summary>
     private static void Write(ClientConnection.StatsAction value, ProtoWriter dest) {
-        uint val1 = (uint)value.type;
+        uint val1 = value.type;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(val1, dest);
     }
@@ -793,7 +793,7 @@ public sealed partial class PrecompiledProtos : TypeModel {
                 value = tmp;
             }
             uint val32 = source.ReadUInt32();
-            value.type = (uint)val32;
+            value.type = val32;
             continue;
             default:
             if(value == null) {

@@ -16,7 +16,7 @@ switch(num){
 case 1:{
 // The target is created lazily on the first field and registered with the reader through
 // NoteObject before anything is stored into it.
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 Settings.FloatSetting[] arr = value.floatSettings;
 var list = new List<Settings.FloatSetting>();
 // Kept so TryReadFieldHeader can recognise further entries of this same repeated field.
@@ -44,7 +44,7 @@ arr = arr2;
 if(arr!=null)value.floatSettings = arr;
 continue;
 } case 2:{
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 Settings.IntSetting[] arr = value.intSettings;
 Settings.IntSetting[] arr2;
 var list = new List<Settings.IntSetting>();
@@ -62,7 +62,7 @@ list.CopyTo(arr2, field);
 if(arr2!=null)value.intSettings = arr2;
 continue;
 } case 3:{
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 Settings.BoolSetting[] arr = value.boolSettings;
 Settings.BoolSetting[] arr2;
 var list = new List<Settings.BoolSetting>();
@@ -80,7 +80,7 @@ list.CopyTo(arr2, field);
 if(arr2!=null)value.boolSettings = arr2;
 continue;
 } case 4:{
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 Settings.StringSetting[] arr = value.stringSettings;
 Settings.StringSetting[] arr2;
 var list = new List<Settings.StringSetting>();
@@ -98,7 +98,7 @@ list.CopyTo(arr2, field);
 if(arr2!=null)value.stringSettings = arr2;
 continue;
 } case 5:{
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 Settings.MinMaxSetting[] arr = value.minMaxSettings;
 Settings.MinMaxSetting[] arr2;
 var list = new List<Settings.MinMaxSetting>();
@@ -118,10 +118,10 @@ continue;
 }}
 // Unknown field numbers are skipped rather than rejected, which keeps the reader aligned for the
 // fields that follow. The object is still created first.
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
 // An empty message never yields null; a default instance is returned when no field was read.
-if((object)value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings obj = new Settings(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 /// <summary>
 /// The id is written only when non-null. The value is always written as a 4-byte Fixed32, even when
@@ -142,20 +142,20 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 // A null from the reader leaves the existing id in place.
 if(x != null)value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 float x = source.ReadSingle();
 value.value = x;
 continue;
 }}
-if((object)value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.FloatSetting obj = new Settings.FloatSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 /// <summary>
 /// The value is written as a varint even when it is 0. A negative number takes the full ten-byte
@@ -176,19 +176,19 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 int x = source.ReadInt32();
 value.value = x;
 continue;
 }}
-if((object)value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.IntSetting obj = new Settings.IntSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 private static void Write(Settings.BoolSetting value, ProtoWriter dest){
 string var_value = value.id;
@@ -205,19 +205,19 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 bool x = source.ReadBoolean();
 value.value = x;
 continue;
 }}
-if((object)value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.BoolSetting obj = new Settings.BoolSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 /// <summary>
 /// Both strings are optional on the wire; a null id or value is simply not written.
@@ -240,19 +240,19 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.value = x;
 continue;
 }}
-if((object)value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.StringSetting obj = new Settings.StringSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 private static void Write(Settings.MinMaxSetting value, ProtoWriter dest){
 string var_value = value.id;
@@ -262,7 +262,7 @@ global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Strin
 ProtoWriter.WriteString(var_value, dest);
 }
 ClientConnection.MinMax var_value2 = value.value;
-if((object)var_value2 !=null)
+if(var_value2 !=null)
 {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
 // StartSubItem and EndSubItem bracket the nested message so its length prefix gets written. The
@@ -276,24 +276,24 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 // Reads into the existing MinMax, if any, so values it already holds survive unless overwritten. A
 // null result keeps the old value.
 ClientConnection.MinMax orig = value.value;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 ClientConnection.MinMax x = Read(orig, source);
 ProtoReader.EndSubItem(token, source);
-if((object)x!=null)value.value = x;
+if(x!=null)value.value = x;
 continue;
 }}
-if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Settings.MinMaxSetting obj = new Settings.MinMaxSetting(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 private static void Write(NotificationMsg value, ProtoWriter dest){
 string var_title = value.title;
@@ -317,24 +317,24 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.title = x;
 continue;
 } case 2:{
-if((object)value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.msg = x;
 continue;
 } case 3:{
-if((object)value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
 bool x = source.ReadBoolean();
 value.popup = x;
 continue;
 }}
-if((object)value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {NotificationMsg obj = new NotificationMsg(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 /// <summary>
 /// id is always written, even when 0; xmlid is written only when non-null.
@@ -354,19 +354,19 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
 int x = source.ReadInt32();
 value.id = x;
 continue;
 } case 2:{
-if((object)value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
 string x = source.ReadString();
 if(x != null)value.xmlid = x;
 continue;
 }}
-if((object)value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {Common obj = new Common(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 private static void Write(ItemRef value, ProtoWriter dest){
 int var_idItem = value.idItem;
@@ -385,20 +385,20 @@ int num;
 while((num = source.ReadFieldHeader())>0){
 switch(num){
 case 1:{
-if((object)value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
 int x = source.ReadInt32();
 value.idItem = x;
 continue;
 } case 2:{
-if((object)value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
 // An absent field leaves amount as it was, which is null on a fresh object.
 uint? x = source.ReadUInt32();
 value.amount = x;
 continue;
 }}
-if((object)value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
 source.SkipField();}
-if((object)value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
+if(value == null) {ItemRef obj = new ItemRef(); ProtoReader.NoteObject(obj, source); value = obj;}
 return value;}
 /// <summary>
 /// Each price and related item is written as its own field entry (2 or 3), one length-prefixed
@@ -407,7 +407,7 @@ return value;}
 /// </summary>
 private static void Write(ShopItem value, ProtoWriter dest){
 ItemRef item = value.item;
-if((object)item !=null)
+if(item !=null)
 {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
 var token = ProtoWriter.StartSubItem(item, dest);
@@ -419,7 +419,7 @@ ItemRef[] arr = value.prices;
 int i;
 if(arr!=null) for (i = 0; i < arr.Length; i++)
 {ItemRef x = arr[i];
-if((object)x !=null)
+if(x !=null)
 {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
 var token = ProtoWriter.StartSubItem(x, dest);
@@ -430,7 +430,7 @@ ProtoWriter.EndSubItem(token, dest);
 arr = value.related;
 if(arr!=null) for (i = 0; i < arr.Length; i++)
 {ItemRef x = arr[i];
-if((object)x !=null)
+if(x !=null)
 {
 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
 var token = ProtoWriter.StartSubItem(x, dest);

@@ -356,7 +356,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 					// array already on the instance instead of replacing it. If obj.receivers
 					// holds 2 names and this run carries 3, the new array has 5 entries, the old
 					// two first.
-					string[] val = (string[])obj.receivers;
+					string[] val = obj.receivers;
 					string[] arraytmp0;
 					List<string> list0 = new List<string>();
 					int read0 = reader.FieldNumber;
@@ -370,7 +370,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 					while (reader.TryReadFieldHeader(read0));
 					// A null array counts as length 0, so the first run builds an array holding
 					// just the run's strings.
-					int oldLen0 = ((int) (val != null ? val.Length : 0));
+					int oldLen0 = (val != null ? val.Length : 0);
 					arraytmp0 = new string[oldLen0 + list0.Count];
 					// The copy is skipped when there is nothing old to keep, which also avoids
 					// calling CopyTo on a null array.
@@ -379,7 +379,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 						val.CopyTo(arraytmp0, 0);
 					}
 					list0.CopyTo(arraytmp0, oldLen0);
-					val = (string[])arraytmp0;
+					val = arraytmp0;
 					// This check always passes, since val was just assigned a new array; the
 					// assignment is unconditional in practice.
 					if ((val) != null)
@@ -1065,7 +1065,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 					}
 					// Same append rule as receivers: portalIds split across runs are concatenated
 					// in arrival order, never overwritten.
-					string[] val = (string[])obj.portalIds;
+					string[] val = obj.portalIds;
 					string[] arraytmp0;
 					List<string> list0 = new List<string>();
 					int read0 = reader.FieldNumber;
@@ -1075,14 +1075,14 @@ public sealed partial class PrecompiledProtos : TypeModel
 					while (reader.TryReadFieldHeader(read0));
 					// With no earlier array the old length is 0, so the result holds only this
 					// run's strings.
-					int oldLen0 = ((int) (val != null ? val.Length : 0));
+					int oldLen0 = (val != null ? val.Length : 0);
 					arraytmp0 = new string[oldLen0 + list0.Count];
 					if (oldLen0 != 0)
 					{
 						val.CopyTo(arraytmp0, 0);
 					}
 					list0.CopyTo(arraytmp0, oldLen0);
-					val = (string[])arraytmp0;
+					val = arraytmp0;
 					if ((val) != null)
 					{
 						obj.portalIds = val;
