@@ -46,7 +46,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 						// Wire type 2 means the ints arrive packed in one length-delimited block;
 						// any other wire type means one header per value, and both forms must be
 						// accepted for the same field.
-						if (reader.WireType != (ProtoBuf.WireType)2)
+						if (reader.WireType != ProtoBuf.WireType.String)
 						{
 							num2 = reader.FieldNumber;
 							// The first value is read before the loop tests, because its header
@@ -138,7 +138,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ClientConnection.LocationMissionStateMessage locationMission = obj.locationMission;
 			if (locationMission != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
 				// The nested message is framed as a length-delimited sub-item; the start and end
 				// tokens must pair up around the nested Write or the length prefix comes out
 				// wrong.
@@ -173,7 +173,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			// zero-length field.
 			if (freeHuntIcon != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(6, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.String, writer);
 				ProtoBuf.ProtoWriter.WriteString(freeHuntIcon, writer);
 			}
 			bool freeHuntLocked = obj.freeHuntLocked;
@@ -182,7 +182,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ClientConnection.RegionStateResponse.GateStateMessage gateState = obj.gateState;
 			if (gateState != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(8, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.String, writer);
 				ProtoBuf.SubItemToken token2 = ProtoBuf.ProtoWriter.StartSubItem(gateState, writer);
 				Write(gateState, writer);
 				ProtoBuf.ProtoWriter.EndSubItem(token2, writer);
@@ -202,7 +202,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ClientConnection.AdventureStateMessage adventureState = obj.adventureState;
 			if (adventureState != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(11, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.String, writer);
 				ProtoBuf.SubItemToken token3 = ProtoBuf.ProtoWriter.StartSubItem(adventureState, writer);
 				Write(adventureState, writer);
 				ProtoBuf.ProtoWriter.EndSubItem(token3, writer);
@@ -210,7 +210,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			ClientConnection.ChallengeState challenge = obj.challenge;
 			if (challenge != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(12, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.String, writer);
 				ProtoBuf.SubItemToken token4 = ProtoBuf.ProtoWriter.StartSubItem(challenge, writer);
 				Write(challenge, writer);
 				ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
@@ -315,7 +315,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 														// obj stay first and the new ones follow.
 														array = obj.validFreeHuntBuffs;
 														list2 = new System.Collections.Generic.List<int>();
-														if (reader.WireType != (ProtoBuf.WireType)2)
+														if (reader.WireType != ProtoBuf.WireType.String)
 														{
 															num2 = reader.FieldNumber;
 															do
@@ -427,7 +427,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 									}
 									array = obj.bossIds;
 									list2 = new System.Collections.Generic.List<int>();
-									if (reader.WireType != (ProtoBuf.WireType)2)
+									if (reader.WireType != ProtoBuf.WireType.String)
 									{
 										num2 = reader.FieldNumber;
 										do
@@ -479,7 +479,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 								}
 								array = obj.unlockedAnimalsIds;
 								list2 = new System.Collections.Generic.List<int>();
-								if (reader.WireType != (ProtoBuf.WireType)2)
+								if (reader.WireType != ProtoBuf.WireType.String)
 								{
 									num2 = reader.FieldNumber;
 									do
@@ -586,7 +586,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					if (gateItemMessage != null)
 					{
-						ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)2, writer);
+						ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(gateItemMessage, writer);
 						Write(gateItemMessage, writer);
 						ProtoBuf.ProtoWriter.EndSubItem(token, writer);
@@ -606,7 +606,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					if (text != null)
 					{
-						ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)2, writer);
+						ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
 						ProtoBuf.ProtoWriter.WriteString(text, writer);
 					}
 				}
@@ -788,7 +788,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 			string protalId = obj.protalId;
 			if (protalId != null)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)2, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
 				ProtoBuf.ProtoWriter.WriteString(protalId, writer);
 			}
 		}
@@ -948,7 +948,7 @@ public sealed partial class PrecompiledProtos : TypeModel
 				{
 					if (taskStateMessage != null)
 					{
-						ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)2, writer);
+						ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
 						ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(taskStateMessage, writer);
 						Write(taskStateMessage, writer);
 						ProtoBuf.ProtoWriter.EndSubItem(token, writer);
