@@ -180,7 +180,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 					list.CopyTo(array, 0);
 				}
 				list2.CopyTo(array, fieldNumber);
-				array = array;
 				if (array != null)
 				{
 					message.list = array;
@@ -308,7 +307,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 					players.CopyTo(array, 0);
 				}
 				list.CopyTo(array, fieldNumber);
-				array = array;
 				if (array != null)
 				{
 					message.players = array;
@@ -461,7 +459,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 					array.CopyTo(array2, 0);
 				}
 				list.CopyTo(array2, fieldNumber);
-				array2 = array2;
 				if (array2 != null)
 				{
 					message.goldpacks = array2;
@@ -517,7 +514,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 					itempacks.CopyTo(array5, 0);
 				}
 				list3.CopyTo(array5, fieldNumber);
-				array5 = array5;
 				if (array5 != null)
 				{
 					message.itempacks = array5;
@@ -562,7 +558,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 					subs.CopyTo(array8, 0);
 				}
 				list5.CopyTo(array8, fieldNumber);
-				array8 = array8;
 				if (array8 != null)
 				{
 					message.subs = array8;

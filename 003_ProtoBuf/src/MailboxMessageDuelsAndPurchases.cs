@@ -22,8 +22,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 {
                     case 1:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 // The new object must be registered before any of its fields are
@@ -37,8 +36,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 2:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 ProtoReader.NoteObject(instance, reader);
@@ -49,8 +47,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 3:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 ProtoReader.NoteObject(instance, reader);
@@ -61,8 +58,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 4:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 ProtoReader.NoteObject(instance, reader);
@@ -73,8 +69,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 5:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                                 ProtoReader.NoteObject(instance, reader);
@@ -120,8 +115,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                                 array.CopyTo(array2, 0);
                             }
                             list.CopyTo(array2, fieldNumber);
-                            object obj2 = array2;
-                            if (obj2 != null)
+                            if (array2 != null)
                             {
                                 instance.players = array2;
                             }
@@ -131,8 +125,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 // Unknown field numbers are skipped rather than rejected, so older readers accept
                 // messages that carry newer fields. The object is still created first, so that a
                 // message holding only unknown fields does not yield null.
-                object obj3 = instance;
-                if (obj3 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                     ProtoReader.NoteObject(instance, reader);
@@ -141,8 +134,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
             }
             // A message with no fields at all, or whose first header is 0, still produces an
             // instance here.
-            object obj4 = instance;
-            if (obj4 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult();
                 ProtoReader.NoteObject(instance, reader);
@@ -248,8 +240,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 {
                     case 1:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -260,11 +251,10 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             ClientConnection.ChampionshipRecord championshipRecord = Read(instance.record, reader);
                             ProtoReader.EndSubItem(token, reader);
                             ClientConnection.ChampionshipRecord championshipRecord2 = championshipRecord;
-                            object obj2 = championshipRecord2;
                             // The record is assigned only when the nested read yields an object.
                             // The nested reader always returns an instance, so this branch is
                             // always taken.
-                            if (obj2 != null)
+                            if (championshipRecord2 != null)
                             {
                                 instance.record = championshipRecord2;
                             }
@@ -272,8 +262,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 2:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -284,8 +273,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 3:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -296,8 +284,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 4:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -333,8 +320,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                                 rewards.CopyTo(array2, 0);
                             }
                             list.CopyTo(array2, fieldNumber);
-                            object obj2 = array2;
-                            if (obj2 != null)
+                            if (array2 != null)
                             {
                                 instance.rewards = array2;
                             }
@@ -342,8 +328,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 5:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -354,8 +339,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             ClientConnection.Profile profile = Read(instance.player, reader);
                             ProtoReader.EndSubItem(token3, reader);
                             ClientConnection.Profile profile2 = profile;
-                            object obj2 = profile2;
-                            if (obj2 != null)
+                            if (profile2 != null)
                             {
                                 instance.player = profile2;
                             }
@@ -363,8 +347,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 6:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -377,8 +360,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 7:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -389,8 +371,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 8:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -442,8 +423,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                                 idPerks.CopyTo(array3, 0);
                             }
                             list2.CopyTo(array3, fieldNumber2);
-                            object obj2 = array3;
-                            if (obj2 != null)
+                            if (array3 != null)
                             {
                                 instance.idPerks = array3;
                             }
@@ -451,8 +431,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 9:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                                 ProtoReader.NoteObject(instance, reader);
@@ -462,16 +441,14 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             continue;
                         }
                 }
-                object obj3 = instance;
-                if (obj3 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                     ProtoReader.NoteObject(instance, reader);
                 }
                 reader.SkipField();
             }
-            object obj4 = instance;
-            if (obj4 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.DuelResult.DuelPlayer();
                 ProtoReader.NoteObject(instance, reader);
@@ -512,8 +489,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
             {
                 if (num == 1)
                 {
-                    object obj = instance;
-                    if (obj == null)
+                    if (instance == null)
                     {
                         instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
                         ProtoReader.NoteObject(instance, reader);
@@ -549,23 +525,20 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         rewards.CopyTo(array2, 0);
                     }
                     list.CopyTo(array2, fieldNumber);
-                    object obj2 = array2;
-                    if (obj2 != null)
+                    if (array2 != null)
                     {
                         instance.rewards = array2;
                     }
                     continue;
                 }
-                object obj3 = instance;
-                if (obj3 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
                     ProtoReader.NoteObject(instance, reader);
                 }
                 reader.SkipField();
             }
-            object obj4 = instance;
-            if (obj4 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.EloReward();
                 ProtoReader.NoteObject(instance, reader);
@@ -615,8 +588,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 {
                     case 1:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
                                 ProtoReader.NoteObject(instance, reader);
@@ -627,8 +599,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 2:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
                                 ProtoReader.NoteObject(instance, reader);
@@ -639,8 +610,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 3:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
                                 ProtoReader.NoteObject(instance, reader);
@@ -650,16 +620,14 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             continue;
                         }
                 }
-                object obj2 = instance;
-                if (obj2 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
                     ProtoReader.NoteObject(instance, reader);
                 }
                 reader.SkipField();
             }
-            object obj3 = instance;
-            if (obj3 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.LicenceUnlock();
                 ProtoReader.NoteObject(instance, reader);
@@ -720,8 +688,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                 {
                     case 1:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -737,8 +704,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 2:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -752,8 +718,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 3:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -764,8 +729,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 4:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -776,8 +740,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 5:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -791,8 +754,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         }
                     case 6:
                         {
-                            object obj = instance;
-                            if (obj == null)
+                            if (instance == null)
                             {
                                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                                 ProtoReader.NoteObject(instance, reader);
@@ -805,16 +767,14 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                             continue;
                         }
                 }
-                object obj2 = instance;
-                if (obj2 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                     ProtoReader.NoteObject(instance, reader);
                 }
                 reader.SkipField();
             }
-            object obj3 = instance;
-            if (obj3 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseInfo();
                 ProtoReader.NoteObject(instance, reader);
@@ -855,8 +815,7 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
             {
                 if (num == 1)
                 {
-                    object obj = instance;
-                    if (obj == null)
+                    if (instance == null)
                     {
                         instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
                         ProtoReader.NoteObject(instance, reader);
@@ -891,23 +850,20 @@ using ProtoTypeModel = ProtoBuf.Meta.TypeModel;
                         item.CopyTo(array2, 0);
                     }
                     list.CopyTo(array2, fieldNumber);
-                    object obj2 = array2;
-                    if (obj2 != null)
+                    if (array2 != null)
                     {
                         instance.item = array2;
                     }
                     continue;
                 }
-                object obj3 = instance;
-                if (obj3 == null)
+                if (instance == null)
                 {
                     instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
                     ProtoReader.NoteObject(instance, reader);
                 }
                 reader.SkipField();
             }
-            object obj4 = instance;
-            if (obj4 == null)
+            if (instance == null)
             {
                 instance = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.PurchaseReceived();
                 ProtoReader.NoteObject(instance, reader);

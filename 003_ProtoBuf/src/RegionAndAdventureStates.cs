@@ -92,7 +92,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 							array.CopyTo(array2, 0);
 						}
 						list.CopyTo(array2, num2);
-						array2 = array2;
 						if (array2 != null)
 						{
 							obj.perkIds = array2;
@@ -350,7 +349,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 															array.CopyTo(array3, 0);
 														}
 														list2.CopyTo(array3, num2);
-														array3 = array3;
 														if (array3 != null)
 														{
 															obj.validFreeHuntBuffs = array3;
@@ -462,7 +460,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 										array.CopyTo(array5, 0);
 									}
 									list2.CopyTo(array5, num2);
-									array5 = array5;
 									if (array5 != null)
 									{
 										obj.bossIds = array5;
@@ -514,7 +511,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 									array.CopyTo(array7, 0);
 								}
 								list2.CopyTo(array7, num2);
-								array7 = array7;
 								if (array7 != null)
 								{
 									obj.unlockedAnimalsIds = array7;
@@ -679,7 +675,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 										array2.CopyTo(array4, 0);
 									}
 									list2.CopyTo(array4, num2);
-									array4 = array4;
 									if (array4 != null)
 									{
 										obj.spammedFriends = array4;
@@ -751,7 +746,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 							array.CopyTo(array6, 0);
 						}
 						list.CopyTo(array6, num2);
-						array6 = array6;
 						if (array6 != null)
 						{
 							obj.items = array6;
@@ -1022,7 +1016,6 @@ public sealed partial class PrecompiledProtos : TypeModel
 									array.CopyTo(array3, 0);
 								}
 								list.CopyTo(array3, num2);
-								array3 = array3;
 								if (array3 != null)
 								{
 									obj.taskStates = array3;

@@ -25,10 +25,9 @@ int field = source.FieldNumber;
 // consumes the next header only if it matches, so the loop gathers the whole run before the array
 // is rebuilt once.
 do{
-List<Settings.FloatSetting> snk = list;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 Settings.FloatSetting item = Read((Settings.FloatSetting)null,source);
-ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
+ProtoReader.EndSubItem(token,source); list.Add(item);} while(source.TryReadFieldHeader(field));
 // Entries already on the object are kept in front and the newly read ones are appended after them.
 // With 2 existing and 3 read, a 5-slot array gets the old entries at 0..1 and the new ones from
 // index 2.
@@ -50,10 +49,9 @@ Settings.IntSetting[] arr2;
 var list = new List<Settings.IntSetting>();
 int field = source.FieldNumber;
 do{
-List<Settings.IntSetting> snk = list;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 Settings.IntSetting item = Read((Settings.IntSetting)null,source);
-ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
+ProtoReader.EndSubItem(token,source); list.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.IntSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.IntSetting[oldLen + list.Count];
@@ -68,10 +66,9 @@ Settings.BoolSetting[] arr2;
 var list = new List<Settings.BoolSetting>();
 int field = source.FieldNumber;
 do{
-List<Settings.BoolSetting> snk = list;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 Settings.BoolSetting item = Read((Settings.BoolSetting)null,source);
-ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
+ProtoReader.EndSubItem(token,source); list.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.BoolSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.BoolSetting[oldLen + list.Count];
@@ -86,10 +83,9 @@ Settings.StringSetting[] arr2;
 var list = new List<Settings.StringSetting>();
 int field = source.FieldNumber;
 do{
-List<Settings.StringSetting> snk = list;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 Settings.StringSetting item = Read((Settings.StringSetting)null,source);
-ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
+ProtoReader.EndSubItem(token,source); list.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.StringSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.StringSetting[oldLen + list.Count];
@@ -104,10 +100,9 @@ Settings.MinMaxSetting[] arr2;
 var list = new List<Settings.MinMaxSetting>();
 int field = source.FieldNumber;
 do{
-List<Settings.MinMaxSetting> snk = list;
 ProtoBuf.SubItemToken token = ProtoReader.StartSubItem(source);
 Settings.MinMaxSetting item = Read((Settings.MinMaxSetting)null,source);
-ProtoReader.EndSubItem(token,source); snk.Add(item);} while(source.TryReadFieldHeader(field));
+ProtoReader.EndSubItem(token,source); list.Add(item);} while(source.TryReadFieldHeader(field));
 Settings.MinMaxSetting[] arr3 = arr; int oldLen = arr==null ? 0 : arr3.Length;
 int delta = field = oldLen;
 arr2 = new Settings.MinMaxSetting[oldLen + list.Count];
