@@ -29,7 +29,7 @@ public class SlowConnection
     private float lastSeenTime = 0;
 
 
-    public void isVisible(bool value)
+    public void setVisible(bool value)
     {
         bool isHunting = false;
 

@@ -99,7 +99,7 @@ namespace ClientConnection
 
                 if (!m_sent_queries.ContainsKey(query_time.second))
                 {
-                    SlowConnection.get.isVisible(false);
+                    SlowConnection.get.setVisible(false);
                     m_sent_queries_time.Dequeue();
                 }
                 else
@@ -110,7 +110,7 @@ namespace ClientConnection
 
                         if (!extendTimeoutsOf.Contains(query.GetType()) || passed > m_slowConnection + 3.0)
                         {
-                            SlowConnection.get.isVisible(true);
+                            SlowConnection.get.setVisible(true);
                         }
                     }
 

@@ -58,7 +58,7 @@ namespace ClientConnection
 
             if (m_status == ConnectionStatus.BROKEN)
             {
-                SlowConnection.get.isVisible(true);
+                SlowConnection.get.setVisible(true);
             }
         }
 
