@@ -102,39 +102,35 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			bow1.upgradable.Add(category18);
 			bow1.upgradable.Add(category19);
 			bow1.upgradable.Add(category20);
-			Bow local1 = bow1;
-			Item.Dictionary[local1.Id] = local1;
+			Item.Dictionary[bow1.Id] = bow1;
 			// The key is the current count, so with no other removals weapons get keys 0, 1, 2… in
 			// the order the definitions run.
-			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, local1);
-			local1.region = LocalLocations.region;
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, bow1);
+			bow1.region = LocalLocations.region;
 			Ammo ammo1 = new Ammo();
 			ammo1.Id = nextId++;
 			ammo1.Xmlid = localXmlid("item.ammo.arrow.1", "Arrow", "");
 			ammo1.localPath = "Gfx/Items/Weapons/Ammo/arrow01/prefab";
 			ammo1.shots = 1;
-			Ammo ammo2 = ammo1;
-			Item.Dictionary[ammo2.Id] = ammo2;
+			Item.Dictionary[ammo1.Id] = ammo1;
 			// The bow never loads from inventory; the arrow defined here is its infinite ammo.
-			local1.infiniteAmmo = ammo2;
+			bow1.infiniteAmmo = ammo1;
 			ShopItem item1 = new ShopItem();
-			item1.Item = local1;
+			item1.Item = bow1;
 			// The bow costs 1 gold and 200 silver; the arrow below is priced the same.
 			item1.Prices.Add(new ItemRef(Item.Special[SpecialType.GOLD], 1));
 			item1.Prices.Add(new ItemRef(Item.Special[SpecialType.SILVER], 200));
 			item1.IsNew = true;
-			ShopItem item2 = item1;
 			// Keyed by item, so a later shop entry for the same bow would replace this one.
-			ShopItem.Dictionary[item2.Item] = item2;
+			ShopItem.Dictionary[item1.Item] = item1;
 			ShopItem item3 = new ShopItem();
-			item3.Item = ammo2;
+			item3.Item = ammo1;
 			item3.Prices.Add(new ItemRef(Item.Special[SpecialType.GOLD], 1));
 			item3.Prices.Add(new ItemRef(Item.Special[SpecialType.SILVER], 200));
 			item3.IsNew = false;
-			ShopItem item4 = item3;
-			ShopItem.Dictionary[item4.Item] = item4;
+			ShopItem.Dictionary[item3.Item] = item3;
 			// Links the arrow's shop entry back to the bow it is fired from.
-			item4.Related.Add(local1);
+			item3.Related.Add(bow1);
 			// Each category's loop makes five parts, levels 1 to 5, each with its own Id.
 			uint camsLevel = 1;
 			while (camsLevel <= 5)
@@ -145,8 +141,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade1.Category = category1;
 				upgrade1.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/cams/";
 				upgrade1.level = camsLevel;
-				Upgrade upgrade2 = upgrade1;
-				Item.Dictionary[upgrade2.Id] = upgrade2;
+				Item.Dictionary[upgrade1.Id] = upgrade1;
 				camsLevel++;
 			}
 			uint limbsLevel = 1;
@@ -158,8 +153,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade3.Category = category2;
 				upgrade3.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/limbs/";
 				upgrade3.level = limbsLevel;
-				Upgrade upgrade4 = upgrade3;
-				Item.Dictionary[upgrade4.Id] = upgrade4;
+				Item.Dictionary[upgrade3.Id] = upgrade3;
 				limbsLevel++;
 			}
 			// The riser parts are kept in this array only so their maxLevel can be set after the
@@ -176,9 +170,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade5.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/risers/Riser_upgradeLV" + riserLevel.ToString("00") + "/prefab";
 				upgrade5.level = riserLevel;
 				upgrade5.localExtraIconSubdir = "../";
-				Upgrade upgrade6 = upgrade5;
-				Item.Dictionary[upgrade6.Id] = upgrade6;
-				upgradeArray1[riserLevel - 1] = upgrade6;
+				Item.Dictionary[upgrade5.Id] = upgrade5;
+				upgradeArray1[riserLevel - 1] = upgrade5;
 				riserLevel++;
 			}
 			// Riser levels 1 to 5 get maxLevel 2, 3, 4, 1000 and 1000, by array index 0 to 4.
@@ -197,10 +190,9 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade7.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/sights/SIGHT_upgradeLV" + sightLevel.ToString("00") + "/prefab";
 				upgrade7.level = sightLevel;
 				upgrade7.localExtraIconSubdir = "../";
-				Upgrade upgrade8 = upgrade7;
-				Item.Dictionary[upgrade8.Id] = upgrade8;
+				Item.Dictionary[upgrade7.Id] = upgrade7;
 				// Every sight part gets maxLevel 1000.
-				upgrade8.maxLevel = 1000;
+				upgrade7.maxLevel = 1000;
 				sightLevel++;
 			}
 			uint stabilizerLevel = 1;
@@ -213,10 +205,9 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade9.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/stabilizers/STABILIZER_upgradeLV" + stabilizerLevel.ToString("00") + "/prefab";
 				upgrade9.level = stabilizerLevel;
 				upgrade9.localExtraIconSubdir = "../";
-				Upgrade upgrade10 = upgrade9;
-				Item.Dictionary[upgrade10.Id] = upgrade10;
+				Item.Dictionary[upgrade9.Id] = upgrade9;
 				// Every stabilizer part gets maxLevel 1000.
-				upgrade10.maxLevel = 1000;
+				upgrade9.maxLevel = 1000;
 				stabilizerLevel++;
 			}
 			uint stringsLevel = 1;
@@ -228,8 +219,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade11.Category = category20;
 				upgrade11.localPath = "Gfx/Items/Weapons/Horn_of_Africa_weapons/bow.1/upgrades/strings/";
 				upgrade11.level = stringsLevel;
-				Upgrade upgrade12 = upgrade11;
-				Item.Dictionary[upgrade12.Id] = upgrade12;
+				Item.Dictionary[upgrade11.Id] = upgrade11;
 				stringsLevel++;
 			}
 		}

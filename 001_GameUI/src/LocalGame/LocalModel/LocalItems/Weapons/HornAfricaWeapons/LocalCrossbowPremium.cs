@@ -98,20 +98,18 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				Min = 50f,
 				Max = 100f,
 			};
-			Weapon weapon2 = weapon1;
 			Scope scope1 = new Scope();
 			scope1.Id = nextId++;
 			scope1.localExtraIconSubdir = "../";
 			scope1.level = 0;
 			// This level-0 scope has no Xmlid, path or category; it is reachable only through
 			// sniper.
-			weapon2.sniper = scope1;
-			Weapon local1 = weapon1;
-			Item.Dictionary[local1.Id] = local1;
+			weapon1.sniper = scope1;
+			Item.Dictionary[weapon1.Id] = weapon1;
 			// The key is the current count, so this weapon's key depends on how many weapons came
 			// before it.
-			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, local1);
-			local1.region = LocalLocations.region;
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon1);
+			weapon1.region = LocalLocations.region;
 			Scope[] scopeArray1 = new Scope[5];
 			// Scope levels run 1 to 5 and belong to category2; scopeArray1 is filled but not read
 			// again below.
@@ -125,9 +123,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				scope2.localExtraIconSubdir = "../";
 				scope2.Category = category2;
 				scope2.level = scopeLevel;
-				Scope scope3 = scope2;
-				Item.Dictionary[scope3.Id] = scope3;
-				scopeArray1[scopeLevel - 1] = scope3;
+				Item.Dictionary[scope2.Id] = scope2;
+				scopeArray1[scopeLevel - 1] = scope2;
 				scopeLevel++;
 			}
 			Ammo ammo1 = new Ammo();
@@ -135,10 +132,9 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			ammo1.Xmlid = localXmlid("item.ammo.bolt.1", "Bolt", "");
 			ammo1.localPath = "Gfx/Items/Weapons/Ammo/crossbowBolt001/prefab";
 			ammo1.shots = 1;
-			Ammo ammo2 = ammo1;
-			Item.Dictionary[ammo2.Id] = ammo2;
+			Item.Dictionary[ammo1.Id] = ammo1;
 			// The bolt is the weapon's infinite ammo and gets no shop entry here.
-			local1.infiniteAmmo = ammo2;
+			weapon1.infiniteAmmo = ammo1;
 
 			uint muzzleLevel = 1;
 			while (muzzleLevel <= 5)
@@ -150,8 +146,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade1.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + muzzleLevel.ToString("00") + "/prefab";
 				upgrade1.localExtraIconSubdir = "../";
 				upgrade1.level = muzzleLevel;
-				Upgrade upgrade2 = upgrade1;
-				Item.Dictionary[upgrade2.Id] = upgrade2;
+				Item.Dictionary[upgrade1.Id] = upgrade1;
 				muzzleLevel++;
 			}
 			// Barrel, magazine, lock and stock loops start at 0, so each makes six parts, levels 0
@@ -165,8 +160,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade3.Category = category17;
 				upgrade3.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/barrels/prefab";
 				upgrade3.level = barrelLevel;
-				Upgrade upgrade4 = upgrade3;
-				Item.Dictionary[upgrade4.Id] = upgrade4;
+				Item.Dictionary[upgrade3.Id] = upgrade3;
 				barrelLevel++;
 			}
 			uint magazineLevel = 0;
@@ -178,8 +172,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade5.Category = category18;
 				upgrade5.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/magazines/prefab";
 				upgrade5.level = magazineLevel;
-				Upgrade upgrade6 = upgrade5;
-				Item.Dictionary[upgrade6.Id] = upgrade6;
+				Item.Dictionary[upgrade5.Id] = upgrade5;
 				magazineLevel++;
 			}
 			uint lockLevel = 0;
@@ -191,8 +184,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade7.Category = category19;
 				upgrade7.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/locks/";
 				upgrade7.level = lockLevel;
-				Upgrade upgrade8 = upgrade7;
-				Item.Dictionary[upgrade8.Id] = upgrade8;
+				Item.Dictionary[upgrade7.Id] = upgrade7;
 				lockLevel++;
 			}
 			// Six slots because the stock loop runs levels 0 to 5; the index is the level itself,
@@ -209,9 +201,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade9.localPath = "Gfx/Items/Weapons/Central_Europe_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + stockLevel.ToString("00") + "/prefab";
 				upgrade9.localExtraIconSubdir = "../";
 				upgrade9.level = stockLevel;
-				Upgrade upgrade10 = upgrade9;
-				Item.Dictionary[upgrade10.Id] = upgrade10;
-				upgradeArray1[stockLevel] = upgrade10;
+				Item.Dictionary[upgrade9.Id] = upgrade9;
+				upgradeArray1[stockLevel] = upgrade9;
 				stockLevel++;
 			}
 			// Only stock levels 0 and 3 get a maxLevel: 1 and 10000.

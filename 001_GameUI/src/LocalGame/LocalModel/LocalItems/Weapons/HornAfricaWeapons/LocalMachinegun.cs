@@ -106,11 +106,10 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				Min = 50f,
 				Max = 100f,
 			};
-			Weapon local1 = weapon1;
-			Item.Dictionary[local1.Id] = local1;
+			Item.Dictionary[weapon1.Id] = weapon1;
 			// The key is the current weapon count, so each added weapon takes the next free index.
-			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, local1);
-			local1.region = LocalLocations.region;
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon1);
+			weapon1.region = LocalLocations.region;
 			Scope[] scopeArray1 = new Scope[5];
 			// Five scope parts, levels 1 to 5, in category2; no level-0 scope is assigned to
 			// sniper here.
@@ -124,9 +123,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				scope1.localExtraIconSubdir = "../";
 				scope1.Category = category2;
 				scope1.level = scopeLevel;
-				Scope scope2 = scope1;
-				Item.Dictionary[scope2.Id] = scope2;
-				scopeArray1[scopeLevel - 1] = scope2;
+				Item.Dictionary[scope1.Id] = scope1;
+				scopeArray1[scopeLevel - 1] = scope1;
 				scopeLevel++;
 			}
 			Ammo ammo1 = new Ammo();
@@ -135,9 +133,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 			ammo1.Xmlid = localXmlid("item.ammo.rifle.premium.bullets", "Rifle premium ammo", "");
 			ammo1.localPath = "Gfx/Items/Weapons/Ammo/rifle_bullets01/prefab";
 			ammo1.shots = 1;
-			Ammo ammo2 = ammo1;
-			Item.Dictionary[ammo2.Id] = ammo2;
-			local1.infiniteAmmo = ammo2;
+			Item.Dictionary[ammo1.Id] = ammo1;
+			weapon1.infiniteAmmo = ammo1;
 			uint muzzleLevel = 1;
 			while (muzzleLevel <= 5)
 			{
@@ -148,8 +145,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade1.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + muzzleLevel.ToString("00") + "/prefab";
 				upgrade1.localExtraIconSubdir = "../";
 				upgrade1.level = muzzleLevel;
-				Upgrade upgrade2 = upgrade1;
-				Item.Dictionary[upgrade2.Id] = upgrade2;
+				Item.Dictionary[upgrade1.Id] = upgrade1;
 				muzzleLevel++;
 			}
 			// Barrel, magazine, lock and stock run from level 0, giving six parts each; muzzles
@@ -163,8 +159,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade3.Category = category17;
 				upgrade3.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab";
 				upgrade3.level = barrelLevel;
-				Upgrade upgrade4 = upgrade3;
-				Item.Dictionary[upgrade4.Id] = upgrade4;
+				Item.Dictionary[upgrade3.Id] = upgrade3;
 				barrelLevel++;
 			}
 			uint magazineLevel = 0;
@@ -176,8 +171,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade5.Category = category18;
 				upgrade5.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab";
 				upgrade5.level = magazineLevel;
-				Upgrade upgrade6 = upgrade5;
-				Item.Dictionary[upgrade6.Id] = upgrade6;
+				Item.Dictionary[upgrade5.Id] = upgrade5;
 				magazineLevel++;
 			}
 			uint lockLevel = 0;
@@ -189,8 +183,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade7.Category = category19;
 				upgrade7.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/";
 				upgrade7.level = lockLevel;
-				Upgrade upgrade8 = upgrade7;
-				Item.Dictionary[upgrade8.Id] = upgrade8;
+				Item.Dictionary[upgrade7.Id] = upgrade7;
 				lockLevel++;
 			}
 			// Six slots hold stock levels 0 to 5, indexed by level.
@@ -205,9 +198,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.HornAfricaWeapons
 				upgrade9.localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + stockLevel.ToString("00") + "/prefab";
 				upgrade9.localExtraIconSubdir = "../";
 				upgrade9.level = stockLevel;
-				Upgrade upgrade10 = upgrade9;
-				Item.Dictionary[upgrade10.Id] = upgrade10;
-				upgradeArray1[stockLevel] = upgrade10;
+				Item.Dictionary[upgrade9.Id] = upgrade9;
+				upgradeArray1[stockLevel] = upgrade9;
 				stockLevel++;
 			}
 			// Only stock levels 0 and 3 get maxLevel values, 1 and 10000; the others keep the

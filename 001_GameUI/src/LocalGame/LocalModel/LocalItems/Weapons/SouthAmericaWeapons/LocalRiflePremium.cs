@@ -138,14 +138,13 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					level = 0u
 				}
 			};
-			Items.Weapon weapon2 = weapon;
-			Items.Item.Dictionary[weapon2.Id] = weapon2;
+			Items.Item.Dictionary[weapon.Id] = weapon;
 			// The key is the current count, so weapons are numbered 0, 1, 2 in the order their
 			// definitions run; a key already in use would make Add throw.
-			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
 			// The back-link to the region is set only after the weapon is registered in the
 			// region's table.
-			weapon2.region = LocalLocations.region;
+			weapon.region = LocalLocations.region;
 			// Scope levels 1 to 5 go into slots 0 to 4; level 0 is the sniper scope built inline
 			// with the weapon and has no Category set.
 			Items.Scope[] scopes = new Items.Scope[5];
@@ -160,9 +159,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					Category = category2,
 					level = level
 				};
-				Items.Scope scope2 = scope;
-				Items.Item.Dictionary[scope2.Id] = scope2;
-				scopes[level - 1] = scope2;
+				Items.Item.Dictionary[scope.Id] = scope;
+				scopes[level - 1] = scope;
 			}
 			Items.Ammo ammo = new Items.Ammo
 			{
@@ -174,7 +172,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			Items.Item.Dictionary[ammo.Id] = ammo;
 			// The single ammo item is tied to the weapon as its infinite ammo, with shots = 1 per
 			// round.
-			weapon2.infiniteAmmo = ammo;
+			weapon.infiniteAmmo = ammo;
 			// Muzzle parts start at level 1, while barrel, magazine, lock and stock parts start at
 			// level 0, so muzzles have five levels and the others six.
 			for (uint level = 1u; level <= 5; level++)

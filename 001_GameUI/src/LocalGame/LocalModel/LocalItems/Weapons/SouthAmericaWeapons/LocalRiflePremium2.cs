@@ -80,10 +80,9 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
       };
       // Registered under its own id and added to the region under key Weapons.Count, so it gets
       // the slot after whatever weapons were added before it.
-      Items.Weapon weapon2 = weapon;
-      Items.Item.Dictionary[weapon2.Id] = weapon2;
-      LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
-      weapon2.region = LocalLocations.region;
+      Items.Item.Dictionary[weapon.Id] = weapon;
+      LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
+      weapon.region = LocalLocations.region;
       // Slots 0 to 4 hold scope levels 1 to 5; the inline sniper scope is level 0.
       Items.Scope[] scopes = new Items.Scope[5];
       for (uint level = 1u; level <= 5; level++)
@@ -97,9 +96,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
           Category = category2,
           level = level
         };
-        Items.Scope scope2 = scope;
-        Items.Item.Dictionary[scope2.Id] = scope2;
-        scopes[level - 1] = scope2;
+        Items.Item.Dictionary[scope.Id] = scope;
+        scopes[level - 1] = scope;
       }
       // This ammo gets a fresh id while sharing its Xmlid with the first rifle's ammo item.
       Items.Ammo ammo = new Items.Ammo
@@ -110,7 +108,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
         shots = 1u
       };
       Items.Item.Dictionary[ammo.Id] = ammo;
-      weapon2.infiniteAmmo = ammo;
+      weapon.infiniteAmmo = ammo;
       // Muzzle levels run from 1 to 5, while the four loops after it run from 0 to 5.
       for (uint level = 1u; level <= 5; level++)
       {

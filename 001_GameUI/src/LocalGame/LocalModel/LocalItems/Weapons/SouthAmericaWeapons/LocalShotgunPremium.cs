@@ -127,12 +127,11 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					}
 				}
 			};
-			Items.Weapon weapon2 = weapon;
-			Items.Item.Dictionary[weapon2.Id] = weapon2;
+			Items.Item.Dictionary[weapon.Id] = weapon;
 			// The weapon's key in the region is the count before insertion, so its index depends
 			// on the order the weapon definitions run.
-			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon2);
-			weapon2.region = LocalLocations.region;
+			LocalLocations.region.Weapons.Add(LocalLocations.region.Weapons.Count, weapon);
+			weapon.region = LocalLocations.region;
 			Items.Scope[] scopes = new Items.Scope[5];
 			for (uint level = 1u; level <= 5; level++)
 			{
@@ -145,9 +144,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					Category = category2,
 					level = level
 				};
-				Items.Scope scope2 = scope;
-				Items.Item.Dictionary[scope2.Id] = scope2;
-				scopes[level - 1] = scope2;
+				Items.Item.Dictionary[scope.Id] = scope;
+				scopes[level - 1] = scope;
 			}
 			// shots = 10 here against 1 for rifle ammo; each shell fires ten.
 			Items.Ammo ammo = new Items.Ammo
@@ -158,7 +156,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				shots = 10u
 			};
 			Items.Item.Dictionary[ammo.Id] = ammo;
-			weapon2.infiniteAmmo = ammo;
+			weapon.infiniteAmmo = ammo;
 			// Muzzle levels format as 01 to 05 in the prefab name through ToString("00").
 			for (uint level = 1u; level <= 5; level++)
 			{
