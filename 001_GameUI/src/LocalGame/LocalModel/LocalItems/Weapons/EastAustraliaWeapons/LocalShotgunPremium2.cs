@@ -15,41 +15,41 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 		/// or adding a block shifts every later Id.
 		/// </summary>
 		public override void define() {
-			Items.Category category = new Items.Category {
+			Items.Category muzzleCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.muzzle", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category.Id] = category;
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
 
-			Items.Category category2 = new Items.Category {
+			Items.Category scopeCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.scope", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
-			Items.Category category3 = new Items.Category {
+			Items.Category barrelCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.barrel", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category3.Id] = category3;
+			Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
 
-			Items.Category category4 = new Items.Category {
+			Items.Category magazineCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.magazine", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category4.Id] = category4;
+			Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
 
-			Items.Category category5 = new Items.Category {
+			Items.Category lockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.lock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category5.Id] = category5;
+			Items.Category.Dictionary[lockCategory.Id] = lockCategory;
 
-			Items.Category category6 = new Items.Category {
+			Items.Category stockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.east.australia.shotgun.1.stock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category6.Id] = category6;
+			Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 
 			Items.Weapon weapon = new Items.Weapon {
 				Id = nextId++,
@@ -75,12 +75,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 				},
 				spreadAngle = 60f,
 				upgradable = new List<Items.Category> {
-					category,
-					category2,
-					category3,
-					category4,
-					category5,
-					category6
+					muzzleCategory,
+					scopeCategory,
+					barrelCategory,
+					magazineCategory,
+					lockCategory,
+					stockCategory
 				},
 				aimingFieldsOfView = new List<float> {
 					5f,
@@ -132,7 +132,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.scope." + level, string.Empty, string.Empty),
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/scopes/scope" + level + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level,
 					order = 4u
 				};
@@ -155,7 +155,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.muzzle." + level, string.Empty, string.Empty),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/muzzles/Muzzle" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level,
@@ -167,44 +167,44 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 			// Barrel, magazine, lock and stock loops run from level 0 to 5, six items each, while
 			// muzzles and scopes run from 1 to 5.
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade2 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.barrel." + level, string.Empty, string.Empty),
-					Category = category3,
+					Category = barrelCategory,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/barrels/prefab",
 					level = level,
 					order = 2u
 				};
-				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade3 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.magazine." + level, string.Empty, string.Empty),
-					Category = category4,
+					Category = magazineCategory,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/magazines/prefab",
 					level = level,
 					order = 5u
 				};
-				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			// Lock upgrades are kept by level so a cap can be set afterwards; index equals level
 			// here because the loop starts at 0.
 			Items.Upgrade[] locks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade4 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.lock." + level, string.Empty, string.Empty),
-					Category = category5,
+					Category = lockCategory,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/locks/prefab",
 					localExtraIconSubdir = "../",
 					level = level,
 					order = 1u
 				};
-				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
-				locks[(int)level] = upgrade4;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				locks[(int)level] = upgrade;
 			}
 			// Only the level 0 lock gets a maxLevel; the other locks keep whatever the type's
 			// default is.
@@ -212,17 +212,17 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.EastAustraliaWeapons {
 
 			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade5 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.east.australia.shotgun.1.stock." + level, string.Empty, string.Empty),
-					Category = category6,
+					Category = stockCategory,
 					localPath = "Gfx/Items/Weapons/East_Australia_weapons/shotgun.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level,
 					order = 3u
 				};
-				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				stocks[(int)level] = upgrade5;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				stocks[(int)level] = upgrade;
 			}
 			// Stock caps by level: 0 gets 0, 1 gets 1, 2 gets 4, 3 and 4 get 10000; level 5 is not
 			// assigned.

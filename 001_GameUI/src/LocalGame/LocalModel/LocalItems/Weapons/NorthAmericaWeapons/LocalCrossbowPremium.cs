@@ -15,41 +15,41 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 		/// registered under new Ids.
 		/// </summary>
 		public override void define() {
-			Items.Category category = new Items.Category {
+			Items.Category muzzleCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.muzzle", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category.Id] = category;
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
 
-			Items.Category category2 = new Items.Category {
+			Items.Category scopeCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.scope", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
-			Items.Category category3 = new Items.Category {
+			Items.Category barrelCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.barrel", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category3.Id] = category3;
+			Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
 
-			Items.Category category4 = new Items.Category {
+			Items.Category magazineCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.magazine", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category4.Id] = category4;
+			Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
 
-			Items.Category category5 = new Items.Category {
+			Items.Category lockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.lock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category5.Id] = category5;
+			Items.Category.Dictionary[lockCategory.Id] = lockCategory;
 
-			Items.Category category6 = new Items.Category {
+			Items.Category stockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.rifle.premium.2.stock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category6.Id] = category6;
+			Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 
 			Items.Weapon weapon = new Items.Weapon {
 				Id = nextId++,
@@ -127,7 +127,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.scope." + level, string.Empty, string.Empty),
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + level + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
@@ -150,7 +150,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.muzzle." + level, string.Empty, string.Empty),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
@@ -159,52 +159,52 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			}
 
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade2 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.barrel." + level, string.Empty, string.Empty),
-					Category = category3,
+					Category = barrelCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade3 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.magazine." + level, string.Empty, string.Empty),
-					Category = category4,
+					Category = magazineCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			// The lock path is a folder with no prefab file name, unlike the other upgrade paths.
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade4 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.lock." + level, string.Empty, string.Empty),
-					Category = category5,
+					Category = lockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			// Stocks are kept by level (0 to 5) so caps can be set after the loop.
 			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade5 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.rifle.premium.2.stock." + level, string.Empty, string.Empty),
-					Category = category6,
+					Category = stockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				stocks[(int)level] = upgrade5;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				stocks[(int)level] = upgrade;
 			}
 			// Only stocks at levels 0 and 3 get a cap, 1 and 10000; the rest keep the default.
 			stocks[0].maxLevel = 1u;

@@ -15,41 +15,41 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 		/// crossbow's keys even though the asset paths are the same.
 		/// </summary>
 		public override void define() {
-			Items.Category category = new Items.Category {
+			Items.Category muzzleCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.muzzle", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category.Id] = category;
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
 
-			Items.Category category2 = new Items.Category {
+			Items.Category scopeCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.scope", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
-			Items.Category category3 = new Items.Category {
+			Items.Category barrelCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.barrel", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category3.Id] = category3;
+			Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
 
-			Items.Category category4 = new Items.Category {
+			Items.Category magazineCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.magazine", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category4.Id] = category4;
+			Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
 
-			Items.Category category5 = new Items.Category {
+			Items.Category lockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.lock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category5.Id] = category5;
+			Items.Category.Dictionary[lockCategory.Id] = lockCategory;
 
-			Items.Category category6 = new Items.Category {
+			Items.Category stockCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.stock", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category6.Id] = category6;
+			Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 
 			// The weapon takes its Id after the six categories, so it is the seventh Id drawn in
 			// this method.
@@ -77,12 +77,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				},
 				spreadAngle = 60f,
 				upgradable = new List<Items.Category> {
-					category,
-					category2,
-					category3,
-					category4,
-					category5,
-					category6
+					muzzleCategory,
+					scopeCategory,
+					barrelCategory,
+					magazineCategory,
+					lockCategory,
+					stockCategory
 				},
 				aimingFieldsOfView = new List<float> {
 					40f
@@ -131,7 +131,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.scope." + level, string.Empty, string.Empty),
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + level + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
@@ -154,7 +154,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.muzzle." + level, string.Empty, string.Empty),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
@@ -165,51 +165,51 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 			// Barrels and magazines share one prefab path for every level; only level and Xmlid
 			// vary.
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade2 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.barrel." + level, string.Empty, string.Empty),
-					Category = category3,
+					Category = barrelCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade3 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.magazine." + level, string.Empty, string.Empty),
-					Category = category4,
+					Category = magazineCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade4 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.lock." + level, string.Empty, string.Empty),
-					Category = category5,
+					Category = lockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 
 			// Stocks indexed by level so that specific levels can be capped below.
 			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5u; level += 1u) {
-				Items.Upgrade upgrade5 = new Items.Upgrade {
+				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.stock." + level, string.Empty, string.Empty),
-					Category = category6,
+					Category = stockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				stocks[(int)level] = upgrade5;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				stocks[(int)level] = upgrade;
 			}
 			// Stock level 0 is capped at 1 and level 3 at 10000; the other stock levels keep the
 			// default.

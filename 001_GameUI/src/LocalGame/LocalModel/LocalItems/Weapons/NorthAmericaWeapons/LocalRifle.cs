@@ -10,16 +10,16 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 		}
 
 		public override void define() {
-			Items.Category category = new Items.Category {
+			Items.Category muzzleCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.1.muzzle", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category.Id] = category;
-			Items.Category category2 = new Items.Category {
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+			Items.Category scopeCategory = new Items.Category {
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.1.scope", string.Empty, string.Empty)
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
 			Items.Weapon weapon = new Items.Weapon {
 				Id = nextId++,
@@ -53,15 +53,15 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					incOnMove = 1f
 				},
 				upgradable = new List<Items.Category> {
-					category,
-					category2
+					muzzleCategory,
+					scopeCategory
 				},
 				sniper = new Items.Scope {
 					Id = -1,
 					Xmlid = localXmlid("north.america.rifle.1.defaultscope", string.Empty, string.Empty),
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/scopes/scope0/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = 0u
 				},
 				aimingFieldsOfView = new List<float> {
@@ -130,7 +130,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 				Items.Upgrade upgrade = new Items.Upgrade {
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.muzzle." + level, string.Empty, string.Empty),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/muzzles/silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
@@ -146,7 +146,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons {
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.1.scope." + level, string.Empty, string.Empty),
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.1/upgrades/scopes/scope" + level + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;

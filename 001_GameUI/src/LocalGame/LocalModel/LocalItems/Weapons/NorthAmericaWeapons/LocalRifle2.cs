@@ -10,10 +10,10 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
         {
             // Categories take their ids before the weapon, so moving these lines shifts every id
             // handed out after them.
-            Items.Category category1 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.2.muzzle", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category1.Id] = category1;
-            Items.Category category2 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.2.scope", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category2.Id] = category2;
+            Items.Category muzzleCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.2.muzzle", string.Empty, string.Empty) };
+            Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+            Items.Category scopeCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.2.scope", string.Empty, string.Empty) };
+            Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
             Items.Weapon weapon = new Items.Weapon {
                 Id = nextId++,
@@ -34,8 +34,8 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     max2minTime = 1f,
                     incOnMove = 1f
                 },
-                upgradable = new System.Collections.Generic.List<Items.Category> { category1, category2 },
-                sniper = new Items.Scope { Id = -1, Xmlid = localXmlid("north.america.rifle.2.defaultscope", string.Empty, string.Empty), localPath="Gfx/Items/Weapons/North_America_weapons/rifle.2/upgrades/scopes/scope0/prefab", localExtraIconSubdir="../", Category = category2, level = 0 },
+                upgradable = new System.Collections.Generic.List<Items.Category> { muzzleCategory, scopeCategory },
+                sniper = new Items.Scope { Id = -1, Xmlid = localXmlid("north.america.rifle.2.defaultscope", string.Empty, string.Empty), localPath="Gfx/Items/Weapons/North_America_weapons/rifle.2/upgrades/scopes/scope0/prefab", localExtraIconSubdir="../", Category = scopeCategory, level = 0 },
                 aimingFieldsOfView = new System.Collections.Generic.List<float> { 5f, 10f, 15f },
                 damages = new System.Collections.Generic.Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
                     { ClientConnection.EnumTypes.ShootingTarget.HEAD, new MinMax { Min = 5000, Max = 10000 } },
@@ -76,7 +76,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.2.muzzle." + index, string.Empty, string.Empty),
-                    Category = category1,
+                    Category = muzzleCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.2/upgrades/muzzles/silencer" + index.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
                     level = index
@@ -93,7 +93,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.2.scope." + level, string.Empty, string.Empty),
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.2/upgrades/scopes/scope" + level + "/prefab",
                     localExtraIconSubdir = "../",
-                    Category = category2,
+                    Category = scopeCategory,
                     level = level
                 };
                 Items.Item.Dictionary[scope.Id] = scope;

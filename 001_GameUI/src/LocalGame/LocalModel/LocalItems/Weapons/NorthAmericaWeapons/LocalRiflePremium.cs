@@ -8,18 +8,18 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
     {
         public override void define()
         {
-            Items.Category category1 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.muzzle", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category1.Id] = category1;
-            Items.Category category2 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.scope", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category2.Id] = category2;
-            Items.Category category3 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.barrel", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category3.Id] = category3;
-            Items.Category category4 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.magazine", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category4.Id] = category4;
-            Items.Category category5 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.lock", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category5.Id] = category5;
-            Items.Category category6 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.stock", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category6.Id] = category6;
+            Items.Category muzzleCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.muzzle", string.Empty, string.Empty) };
+            Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+            Items.Category scopeCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.scope", string.Empty, string.Empty) };
+            Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
+            Items.Category barrelCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.barrel", string.Empty, string.Empty) };
+            Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
+            Items.Category magazineCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.magazine", string.Empty, string.Empty) };
+            Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
+            Items.Category lockCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.lock", string.Empty, string.Empty) };
+            Items.Category.Dictionary[lockCategory.Id] = lockCategory;
+            Items.Category stockCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.stock", string.Empty, string.Empty) };
+            Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 
             // The weapon's initializer runs before the default scope inside it, so the weapon
             // takes its id first and the scope the next one.
@@ -38,7 +38,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 rangeInfo = new Items.Weapon.RangeInfo { range = new MinMax { Min = 50f, Max = 100f }, rangeMaxFactor = 0.5f },
                 spreadAngle = 60f,
 
-                upgradable = new System.Collections.Generic.List<Items.Category> { category1, category2, category3, category4, category5, category6 },
+                upgradable = new System.Collections.Generic.List<Items.Category> { muzzleCategory, scopeCategory, barrelCategory, magazineCategory, lockCategory, stockCategory },
                 aimingFieldsOfView = new System.Collections.Generic.List<float> { 40 },
                 damages = new System.Collections.Generic.Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
                     { ClientConnection.EnumTypes.ShootingTarget.HEAD, new MinMax { Min = 5000, Max = 10000 } },
@@ -69,7 +69,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + i, string.Empty, string.Empty),
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + i + "/prefab",
                     localExtraIconSubdir = "../",
-                    Category = category2,
+                    Category = scopeCategory,
                     level = i
                 };
                 Items.Item.Dictionary[scope.Id] = scope;
@@ -93,7 +93,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + muzzle, string.Empty, string.Empty),
-                    Category = category1,
+                    Category = muzzleCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + muzzle.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
                     level = muzzle
@@ -108,7 +108,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + barrel, string.Empty, string.Empty),
-                    Category = category3,
+                    Category = barrelCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
                     level = barrel
                 };
@@ -120,7 +120,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + magazine, string.Empty, string.Empty),
-                    Category = category4,
+                    Category = magazineCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
                     level = magazine
                 };
@@ -134,7 +134,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + lockUpgrade, string.Empty, string.Empty),
-                    Category = category5,
+                    Category = lockCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
                     level = lockUpgrade
                 };
@@ -149,7 +149,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + stockIndex, string.Empty, string.Empty),
-                    Category = category6,
+                    Category = stockCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + stockIndex.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
                     level = stockIndex

@@ -8,18 +8,18 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
     {
         public override void define()
         {
-            Items.Category category1 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.muzzle", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category1.Id] = category1;
-            Items.Category category2 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.scope", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category2.Id] = category2;
-            Items.Category category3 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.barrel", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category3.Id] = category3;
-            Items.Category category4 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.magazine", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category4.Id] = category4;
-            Items.Category category5 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.lock", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category5.Id] = category5;
-            Items.Category category6 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.stock", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category6.Id] = category6;
+            Items.Category muzzleCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.muzzle", string.Empty, string.Empty) };
+            Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+            Items.Category scopeCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.scope", string.Empty, string.Empty) };
+            Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
+            Items.Category barrelCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.barrel", string.Empty, string.Empty) };
+            Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
+            Items.Category magazineCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.magazine", string.Empty, string.Empty) };
+            Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
+            Items.Category lockCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.lock", string.Empty, string.Empty) };
+            Items.Category.Dictionary[lockCategory.Id] = lockCategory;
+            Items.Category stockCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.rifle.premium.2.stock", string.Empty, string.Empty) };
+            Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 
             // The weapon takes its id before its default scope, which is created inside this
             // initializer.
@@ -37,7 +37,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 showSingle = true,
                 rangeInfo = new Items.Weapon.RangeInfo { range = new MinMax { Min = 50f, Max = 100f }, rangeMaxFactor = 0.5f },
                 spreadAngle = 60f,
-                upgradable = new System.Collections.Generic.List<Items.Category> { category1, category2, category3, category4, category5, category6 },
+                upgradable = new System.Collections.Generic.List<Items.Category> { muzzleCategory, scopeCategory, barrelCategory, magazineCategory, lockCategory, stockCategory },
                 aimingFieldsOfView = new System.Collections.Generic.List<float> { 40 },
                 damages = new System.Collections.Generic.Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
                     { ClientConnection.EnumTypes.ShootingTarget.HEAD, new MinMax { Min = 5000, Max = 10000 } },
@@ -69,7 +69,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.scope." + i, string.Empty, string.Empty),
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/scopes/ScopeL" + i + "/prefab",
                     localExtraIconSubdir = "../",
-                    Category = category2,
+                    Category = scopeCategory,
                     level = i
                 };
                 Items.Item.Dictionary[scope.Id] = scope;
@@ -92,7 +92,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.muzzle." + muzzle, string.Empty, string.Empty),
-                    Category = category1,
+                    Category = muzzleCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/muzzles/Silencer" + muzzle.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
                     level = muzzle
@@ -106,7 +106,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.barrel." + barrel, string.Empty, string.Empty),
-                    Category = category3,
+                    Category = barrelCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/barrels/prefab",
                     level = barrel
                 };
@@ -118,7 +118,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.magazine." + magazine, string.Empty, string.Empty),
-                    Category = category4,
+                    Category = magazineCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/magazines/prefab",
                     level = magazine
                 };
@@ -131,7 +131,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.lock." + lockUpgrade, string.Empty, string.Empty),
-                    Category = category5,
+                    Category = lockCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/locks/",
                     level = lockUpgrade
                 };
@@ -145,7 +145,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                 Items.Upgrade upgrade = new Items.Upgrade {
                     Id = nextId++,
                     Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.2.stock." + stockIndex, string.Empty, string.Empty),
-                    Category = category6,
+                    Category = stockCategory,
                     localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.2/upgrades/stocks/stockUPGRADE" + stockIndex.ToString("00") + "/prefab",
                     localExtraIconSubdir = "../",
                     level = stockIndex

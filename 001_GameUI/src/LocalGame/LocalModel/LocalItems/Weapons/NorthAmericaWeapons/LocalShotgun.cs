@@ -8,10 +8,10 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
     {
         public override void define()
         {
-            Items.Category category1 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.shotgun.1.muzzle", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category1.Id] = category1;
-            Items.Category category2 = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.shotgun.1.scope", string.Empty, string.Empty) };
-            Items.Category.Dictionary[category2.Id] = category2;
+            Items.Category muzzleCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.shotgun.1.muzzle", string.Empty, string.Empty) };
+            Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+            Items.Category scopeCategory = new Items.Category { Id = nextId++, Xmlid = localXmlid("upgrades.north.america.shotgun.1.scope", string.Empty, string.Empty) };
+            Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
 
             // The shotgun has a larger aiming shake than the rifles and no shot shake (time and
             // height 0, back factor 1).
@@ -34,7 +34,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     max2minTime = 1.2f,
                     incOnMove = 0.05f
                 },
-                upgradable = new System.Collections.Generic.List<Items.Category> { category1, category2 },
+                upgradable = new System.Collections.Generic.List<Items.Category> { muzzleCategory, scopeCategory },
                 aimingFieldsOfView = new System.Collections.Generic.List<float> { 40 },
                 damages = new System.Collections.Generic.Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> {
                     { ClientConnection.EnumTypes.ShootingTarget.HEAD, new MinMax { Min = 5000, Max = 10000 } },
@@ -59,7 +59,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.NorthAmericaWeapons
                     Xmlid = localXmlid("scope.north.america.shotgun.1.scope." + level, string.Empty, string.Empty),
                     localPath = "Gfx/Items/Weapons/North_America_weapons/shotgun.1/upgrades/scopes/scope" + level + "/prefab",
                     localExtraIconSubdir = "../",
-                    Category = category2,
+                    Category = scopeCategory,
                     level = level
                 };
                 Items.Item.Dictionary[scope.Id] = scope;

@@ -16,42 +16,42 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 		{
 			// Every object here takes the next id in creation order, so reordering these blocks
 			// shifts every id that follows, including ids in other definitions that run later.
-			Items.Category category = new Items.Category
+			Items.Category muzzleCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.muzzle")
 			};
-			Items.Category.Dictionary[category.Id] = category;
-			Items.Category category2 = new Items.Category
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+			Items.Category scopeCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.scope")
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
-			Items.Category category3 = new Items.Category
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
+			Items.Category barrelCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.barrel")
 			};
-			Items.Category.Dictionary[category3.Id] = category3;
-			Items.Category category4 = new Items.Category
+			Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
+			Items.Category magazineCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.magazine")
 			};
-			Items.Category.Dictionary[category4.Id] = category4;
-			Items.Category category5 = new Items.Category
+			Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
+			Items.Category lockCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.lock")
 			};
-			Items.Category.Dictionary[category5.Id] = category5;
-			Items.Category category6 = new Items.Category
+			Items.Category.Dictionary[lockCategory.Id] = lockCategory;
+			Items.Category stockCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.stock")
 			};
-			Items.Category.Dictionary[category6.Id] = category6;
+			Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 			// Upgrade categories go in upgradable in muzzle, scope, barrel, magazine, lock, stock
 			// order, which matches the order the category ids were assigned above.
 			Items.Weapon weapon = new Items.Weapon
@@ -83,12 +83,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				spreadAngle = 60f,
 				upgradable = new List<Items.Category>
 				{
-					category,
-					category2,
-					category3,
-					category4,
-					category5,
-					category6
+					muzzleCategory,
+					scopeCategory,
+					barrelCategory,
+					magazineCategory,
+					lockCategory,
+					stockCategory
 				},
 				aimingFieldsOfView = new List<float>
 				{
@@ -156,7 +156,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + level),
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + level + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
@@ -181,7 +181,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + level),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
@@ -190,56 +190,56 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade2 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + level),
-					Category = category3,
+					Category = barrelCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade3 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + level),
-					Category = category4,
+					Category = magazineCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade4 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + level),
-					Category = category5,
+					Category = lockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			// Stocks are kept in an array indexed by level so single levels can be adjusted after
 			// the loop.
 			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade5 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + level),
-					Category = category6,
+					Category = stockCategory,
 					localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				stocks[level] = upgrade5;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				stocks[level] = upgrade;
 			}
 			// Only stock levels 3 and 4 get a maxLevel; the others keep whatever default Upgrade
 			// has.

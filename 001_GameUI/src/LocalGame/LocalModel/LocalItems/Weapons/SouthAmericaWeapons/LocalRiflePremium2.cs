@@ -15,42 +15,42 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
     {
       // These categories get new ids but reuse the first rifle's Xmlids, so two entries in
       // Items.Category.Dictionary share each Xmlid.
-      Items.Category category = new Items.Category
+      Items.Category muzzleCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.muzzle")
       };
-      Items.Category.Dictionary[category.Id] = category;
-      Items.Category category2 = new Items.Category
+      Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+      Items.Category scopeCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.scope")
       };
-      Items.Category.Dictionary[category2.Id] = category2;
-      Items.Category category3 = new Items.Category
+      Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
+      Items.Category barrelCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.barrel")
       };
-      Items.Category.Dictionary[category3.Id] = category3;
-      Items.Category category4 = new Items.Category
+      Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
+      Items.Category magazineCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.magazine")
       };
-      Items.Category.Dictionary[category4.Id] = category4;
-      Items.Category category5 = new Items.Category
+      Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
+      Items.Category lockCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.lock")
       };
-      Items.Category.Dictionary[category5.Id] = category5;
-      Items.Category category6 = new Items.Category
+      Items.Category.Dictionary[lockCategory.Id] = lockCategory;
+      Items.Category stockCategory = new Items.Category
       {
         Id = nextId++,
         Xmlid = localXmlid("upgrades.north.america.rifle.premium.1.stock")
       };
-      Items.Category.Dictionary[category6.Id] = category6;
+      Items.Category.Dictionary[stockCategory.Id] = stockCategory;
       Items.Weapon weapon = new Items.Weapon
       {
         Id = nextId++,
@@ -66,7 +66,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
         showSingle = true,
         rangeInfo = new Items.Weapon.RangeInfo { range = new MinMax { Min = 50f, Max = 100f }, rangeMaxFactor = 0.5f },
         spreadAngle = 60f,
-        upgradable = new List<Items.Category> { category, category2, category3, category4, category5, category6 },
+        upgradable = new List<Items.Category> { muzzleCategory, scopeCategory, barrelCategory, magazineCategory, lockCategory, stockCategory },
         aimingFieldsOfView = new List<float> { 40f },
         damages = new Dictionary<ClientConnection.EnumTypes.ShootingTarget, MinMax> { { ClientConnection.EnumTypes.ShootingTarget.HEAD, new MinMax { Min = 5000f, Max = 10000f } }, { ClientConnection.EnumTypes.ShootingTarget.HEART, new MinMax { Min = 50f, Max = 100f } }, { ClientConnection.EnumTypes.ShootingTarget.LUNG, new MinMax { Min = 50f, Max = 100f } }, { ClientConnection.EnumTypes.ShootingTarget.BODY, new MinMax { Min = 50f, Max = 100f } } },
         sniper = new Items.Scope
@@ -93,7 +93,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.scope." + level),
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/scopes/ScopeL" + level + "/prefab",
           localExtraIconSubdir = "../",
-          Category = category2,
+          Category = scopeCategory,
           level = level
         };
         Items.Item.Dictionary[scope.Id] = scope;
@@ -116,7 +116,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
         {
           Id = nextId++,
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.muzzle." + level),
-          Category = category,
+          Category = muzzleCategory,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/muzzles/Silencer" + level.ToString("00") + "/prefab",
           localExtraIconSubdir = "../",
           level = level
@@ -125,55 +125,55 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
       }
       for (uint level = 0u; level <= 5; level++)
       {
-        Items.Upgrade upgrade2 = new Items.Upgrade
+        Items.Upgrade upgrade = new Items.Upgrade
         {
           Id = nextId++,
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.barrel." + level),
-          Category = category3,
+          Category = barrelCategory,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/barrels/prefab",
           level = level
         };
-        Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+        Items.Item.Dictionary[upgrade.Id] = upgrade;
       }
       for (uint level = 0u; level <= 5; level++)
       {
-        Items.Upgrade upgrade3 = new Items.Upgrade
+        Items.Upgrade upgrade = new Items.Upgrade
         {
           Id = nextId++,
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.magazine." + level),
-          Category = category4,
+          Category = magazineCategory,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/magazines/prefab",
           level = level
         };
-        Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+        Items.Item.Dictionary[upgrade.Id] = upgrade;
       }
       for (uint level = 0u; level <= 5; level++)
       {
-        Items.Upgrade upgrade4 = new Items.Upgrade
+        Items.Upgrade upgrade = new Items.Upgrade
         {
           Id = nextId++,
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.lock." + level),
-          Category = category5,
+          Category = lockCategory,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/locks/",
           level = level
         };
-        Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+        Items.Item.Dictionary[upgrade.Id] = upgrade;
       }
       // Indexed by level so the maxLevel overrides below can reach levels 3 and 4.
       Items.Upgrade[] stocks = new Items.Upgrade[6];
       for (uint level = 0u; level <= 5; level++)
       {
-        Items.Upgrade upgrade5 = new Items.Upgrade
+        Items.Upgrade upgrade = new Items.Upgrade
         {
           Id = nextId++,
           Xmlid = localXmlid("item.upgrade.north.america.rifle.premium.1.stock." + level),
-          Category = category6,
+          Category = stockCategory,
           localPath = "Gfx/Items/Weapons/North_America_weapons/rifle.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
           localExtraIconSubdir = "../",
           level = level
         };
-        Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-        stocks[level] = upgrade5;
+        Items.Item.Dictionary[upgrade.Id] = upgrade;
+        stocks[level] = upgrade;
       }
       // Same caps as the first rifle: level 3 is capped at 4 and level 4 at 10000.
       stocks[3].maxLevel = 4u;

@@ -13,44 +13,44 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 		/// </summary>
 		public override void define()
 		{
-			Items.Category category = new Items.Category
+			Items.Category muzzleCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.muzzle")
 			};
-			Items.Category.Dictionary[category.Id] = category;
-			Items.Category category2 = new Items.Category
+			Items.Category.Dictionary[muzzleCategory.Id] = muzzleCategory;
+			Items.Category scopeCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.scope")
 			};
-			Items.Category.Dictionary[category2.Id] = category2;
-			Items.Category category3 = new Items.Category
+			Items.Category.Dictionary[scopeCategory.Id] = scopeCategory;
+			Items.Category barrelCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.barrel")
 			};
-			Items.Category.Dictionary[category3.Id] = category3;
-			Items.Category category4 = new Items.Category
+			Items.Category.Dictionary[barrelCategory.Id] = barrelCategory;
+			Items.Category magazineCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.magazine")
 			};
-			Items.Category.Dictionary[category4.Id] = category4;
-			Items.Category category5 = new Items.Category
+			Items.Category.Dictionary[magazineCategory.Id] = magazineCategory;
+			Items.Category lockCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.lock")
 			};
-			Items.Category.Dictionary[category5.Id] = category5;
-			Items.Category category6 = new Items.Category
+			Items.Category.Dictionary[lockCategory.Id] = lockCategory;
+			Items.Category stockCategory = new Items.Category
 			{
 				Id = nextId++,
 				Xmlid = localXmlid("upgrades.shotgun.premium.1.stock")
 			};
-			Items.Category.Dictionary[category6.Id] = category6;
+			Items.Category.Dictionary[stockCategory.Id] = stockCategory;
 			// No sniper is set, unlike the rifles, so every scope for this weapon is a level 1 to
-			// 5 upgrade in category2.
+			// 5 upgrade in scopeCategory.
 			Items.Weapon weapon = new Items.Weapon
 			{
 				Id = nextId++,
@@ -80,12 +80,12 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				spreadAngle = 60f,
 				upgradable = new List<Items.Category>
 				{
-					category,
-					category2,
-					category3,
-					category4,
-					category5,
-					category6
+					muzzleCategory,
+					scopeCategory,
+					barrelCategory,
+					magazineCategory,
+					lockCategory,
+					stockCategory
 				},
 				aimingFieldsOfView = new List<float>
 				{
@@ -141,7 +141,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.scope." + level),
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/scopes/premiumSHOTGAN01_scope_LV" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
-					Category = category2,
+					Category = scopeCategory,
 					level = level
 				};
 				Items.Item.Dictionary[scope.Id] = scope;
@@ -164,7 +164,7 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.muzzle." + level),
-					Category = category,
+					Category = muzzleCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/muzzles/shotgunPREMIUM_Muzzle" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
@@ -173,55 +173,55 @@ namespace LocalGame.LocalModel.LocalItems.Weapons.SouthAmericaWeapons
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade2 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.barrel." + level),
-					Category = category3,
+					Category = barrelCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/barrels/prefab",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade2.Id] = upgrade2;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade3 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.magazine." + level),
-					Category = category4,
+					Category = magazineCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/magazines/",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade3.Id] = upgrade3;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade4 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.lock." + level),
-					Category = category5,
+					Category = lockCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/locks/",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade4.Id] = upgrade4;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
 			}
 			// Array slot equals stock level, which is what the overrides below depend on.
 			Items.Upgrade[] stocks = new Items.Upgrade[6];
 			for (uint level = 0u; level <= 5; level++)
 			{
-				Items.Upgrade upgrade5 = new Items.Upgrade
+				Items.Upgrade upgrade = new Items.Upgrade
 				{
 					Id = nextId++,
 					Xmlid = localXmlid("item.upgrade.shotgun.premium.1.stock." + level),
-					Category = category6,
+					Category = stockCategory,
 					localPath = "Gfx/Items/Weapons/Central_Europe_weapons/shotgun.premium.1/upgrades/stocks/stockUPGRADE" + level.ToString("00") + "/prefab",
 					localExtraIconSubdir = "../",
 					level = level
 				};
-				Items.Item.Dictionary[upgrade5.Id] = upgrade5;
-				stocks[level] = upgrade5;
+				Items.Item.Dictionary[upgrade.Id] = upgrade;
+				stocks[level] = upgrade;
 			}
 			// Stock levels 3, 4 and 5 all get maxLevel 10000, unlike the rifles, where only levels
 			// 3 and 4 change and with different caps.
