@@ -90,7 +90,7 @@ namespace UnityEngine
 				if (parent != null) t.SetParentRaw(parent, worldStays);
 				if (pos.HasValue) { t.position = pos.Value; t.rotation = rot.Value; }
 			});
-			return original is Component c ? g.m_Components[src.m_Components.IndexOf(c)] : (Object)g;
+			return original is Component c ? g.m_Components[src.m_Components.IndexOf(c)] : g;
 		}
 	}
 
