@@ -228,10 +228,10 @@ namespace FlashAnimation
       {
         return;
       }
-      FLAFrame fLAFrame = layer.frames[frameIndex];
+      FLAFrame keyframe = layer.frames[frameIndex];
       // Nested symbols see time relative to the start of this keyframe.
-      float frame2 = frame - fLAFrame.index;
-      FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(fLAFrame.elements);
+      float localFrame = frame - keyframe.index;
+      FLAElementWithTransformation firstElementInstance = this.getFirstElementInstance(keyframe.elements);
       if (firstElementInstance == null)
       {
         return;
@@ -245,15 +245,15 @@ namespace FlashAnimation
       FLAStaticText textInstance = firstElementInstance as FLAStaticText;
       if (symbolInstance != null)
       {
-        this.renderSymbolInstance(symbolInstance, frame2);
+        this.renderSymbolInstance(symbolInstance, localFrame);
       }
       else if (bitmapInstance != null)
       {
-        this.renderBitmapInstance(bitmapInstance, frame2);
+        this.renderBitmapInstance(bitmapInstance, localFrame);
       }
       else if (textInstance != null)
       {
-        this.renderTextInstance(textInstance, frame2);
+        this.renderTextInstance(textInstance, localFrame);
       }
       GUI.color = color;
       this.popMatrix();
@@ -286,34 +286,34 @@ namespace FlashAnimation
     /// </summary>
     private Matrix4x4 calculateMatrixForLayer(FLALayer layer, int frameIndex, float frame)
     {
-      FLAFrame fLAFrame = layer.frames[frameIndex];
-      FLAFrame fLAFrame2 = (frameIndex + 1 < layer.frames.Count) ? layer.frames[frameIndex + 1] : fLAFrame;
-      FLAFrameTransformation frameTransformation = this.getFrameTransformation(fLAFrame);
-      FLAFrameTransformation fLAFrameTransformation;
-      if (fLAFrame.tween == FLAFrame.ETween.MOTION)
+      FLAFrame keyframe = layer.frames[frameIndex];
+      FLAFrame nextKeyframe = (frameIndex + 1 < layer.frames.Count) ? layer.frames[frameIndex + 1] : keyframe;
+      FLAFrameTransformation frameTransformation = this.getFrameTransformation(keyframe);
+      FLAFrameTransformation transformation;
+      if (keyframe.tween == FLAFrame.ETween.MOTION)
       {
-        FLAFrameTransformation frameTransformation2 = this.getFrameTransformation(fLAFrame2);
+        FLAFrameTransformation nextFrameTransformation = this.getFrameTransformation(nextKeyframe);
         // At frame 15 of a keyframe at 10 with duration 10, t is 0.5. A duration of 0 with a
         // motion tween divides by zero.
-        fLAFrameTransformation = this.interpolateFrameTransformations(frameTransformation, frameTransformation2, (frame - fLAFrame.index) / fLAFrame.duration);
+        transformation = this.interpolateFrameTransformations(frameTransformation, nextFrameTransformation, (frame - keyframe.index) / keyframe.duration);
       }
       else
       {
-        fLAFrameTransformation = frameTransformation;
+        transformation = frameTransformation;
       }
-      return this.buildMatrixFromFrameTransformation(fLAFrameTransformation);
+      return this.buildMatrixFromFrameTransformation(transformation);
     }
 
     private FLAColor calculateColorForLayer(FLALayer layer, int frameIndex, float frame)
     {
-      FLAFrame fLAFrame = layer.frames[frameIndex];
-      FLAFrame fLAFrame2 = (frameIndex + 1 < layer.frames.Count) ? layer.frames[frameIndex + 1] : fLAFrame;
-      FLAColor frameColor = this.getFrameColor(fLAFrame);
+      FLAFrame keyframe = layer.frames[frameIndex];
+      FLAFrame nextKeyframe = (frameIndex + 1 < layer.frames.Count) ? layer.frames[frameIndex + 1] : keyframe;
+      FLAColor frameColor = this.getFrameColor(keyframe);
       FLAColor result;
-      if (fLAFrame.tween == FLAFrame.ETween.MOTION)
+      if (keyframe.tween == FLAFrame.ETween.MOTION)
       {
-        FLAColor frameColor2 = this.getFrameColor(fLAFrame2);
-        result = this.interpolateFrameColor(frameColor, frameColor2, (frame - fLAFrame.index) / fLAFrame.duration);
+        FLAColor nextFrameColor = this.getFrameColor(nextKeyframe);
+        result = this.interpolateFrameColor(frameColor, nextFrameColor, (frame - keyframe.index) / keyframe.duration);
       }
       else
       {
@@ -439,14 +439,14 @@ namespace FlashAnimation
     /// </summary>
     private void renderSymbolInstance(FLASymbolInstance symbolInstance, float frame)
     {
-      float num = frame;
+      float symbolFrame = frame;
       if (symbolInstance.loop == FLASymbolInstance.ELoop.SINGLE_FRAME)
       {
-        num = symbolInstance.firstFrame;
+        symbolFrame = symbolInstance.firstFrame;
       }
       else
       {
-        num = symbolInstance.firstFrame + frame;
+        symbolFrame = symbolInstance.firstFrame + frame;
       }
       // Only graphic symbols are drawn; every other symbol type draws nothing.
       switch (symbolInstance.symbolType)
@@ -454,18 +454,18 @@ namespace FlashAnimation
       case FLASymbolInstance.ESymbolType.GRAPHIC:
       {
         // The indexer throws if the library name is missing from the dictionary.
-        FLASymbol fLASymbol = this.m_movie.symbolsDictionary[symbolInstance.libraryItemName];
-        if (symbolInstance.loop == FLASymbolInstance.ELoop.LOOP && fLASymbol.timeline.totalFrames > 0)
+        FLASymbol symbol = this.m_movie.symbolsDictionary[symbolInstance.libraryItemName];
+        if (symbolInstance.loop == FLASymbolInstance.ELoop.LOOP && symbol.timeline.totalFrames > 0)
         {
-          num %= fLASymbol.timeline.totalFrames;
+          symbolFrame %= symbol.timeline.totalFrames;
         }
         // The nesting path is saved and then restored, so sibling symbols do not inherit this
         // symbol's path.
         string currentSymbolInstance = this.m_currentSymbolInstance;
         this.m_currentSymbolInstance = this.m_currentSymbolInstance + "/" + symbolInstance.libraryItemName;
-        foreach (FLALayer layer in fLASymbol.timeline.layers)
+        foreach (FLALayer layer in symbol.timeline.layers)
         {
-          this.renderLayer(num, layer);
+          this.renderLayer(symbolFrame, layer);
         }
         this.m_currentSymbolInstance = currentSymbolInstance;
         break;
@@ -490,14 +490,14 @@ namespace FlashAnimation
 
     private void renderTextInstance(FLAStaticText textInstance, float frame)
     {
-      string str = string.Empty;
+      string text = string.Empty;
       for (int i = 0; i < textInstance.runs.Count; i++)
       {
-        str += textInstance.runs[i].characters;
+        text += textInstance.runs[i].characters;
       }
       // All runs are joined into one label in a fixed 100x100 box at the local origin. Run styling
       // is not applied.
-      GUI.Label(new Rect(0f, 0f, 100f, 100f), str);
+      GUI.Label(new Rect(0f, 0f, 100f, 100f), text);
     }
   }
 }

@@ -99,29 +99,29 @@ namespace FlashAnimation
           // the rect (0, 25, 100, 50).
           case UGUI.UGUI_Icon.EMode.eExpand:
           {
-            float num = this.movie.width / this.movie.height;
-            float num2 = this.width / this.height;
-            if (num > num2)
+            float movieAspect = this.movie.width / this.movie.height;
+            float boxAspect = this.width / this.height;
+            if (movieAspect > boxAspect)
             {
-              float num3 = this.height - this.width / num;
-              return new Rect(0f, num3 * 0.5f, this.width, this.height - num3);
+              float spareHeight = this.height - this.width / movieAspect;
+              return new Rect(0f, spareHeight * 0.5f, this.width, this.height - spareHeight);
             }
-            float num4 = this.width - this.height * num;
-            return new Rect(num4 * 0.5f, 0f, this.width - num4, this.height);
+            float spareWidth = this.width - this.height * movieAspect;
+            return new Rect(spareWidth * 0.5f, 0f, this.width - spareWidth, this.height);
           }
           // Zoom fills the box and crops. The same 200x100 movie in a 100x100 box gives (-50, 0,
           // 200, 100).
           case UGUI.UGUI_Icon.EMode.eZoom:
           {
-            float num = this.movie.width / this.movie.height;
-            float num2 = this.width / this.height;
-            if (num > num2)
+            float movieAspect = this.movie.width / this.movie.height;
+            float boxAspect = this.width / this.height;
+            if (movieAspect > boxAspect)
             {
-              float num3 = this.width - this.height * num;
-              return new Rect(num3 * 0.5f, 0f, this.width - num3, this.height);
+              float spareWidth = this.width - this.height * movieAspect;
+              return new Rect(spareWidth * 0.5f, 0f, this.width - spareWidth, this.height);
             }
-            float num4 = this.height - this.width / num;
-            return new Rect(0f, num4 * 0.5f, this.width, this.height - num4);
+            float spareHeight = this.height - this.width / movieAspect;
+            return new Rect(0f, spareHeight * 0.5f, this.width, this.height - spareHeight);
           }
           default:
             break;

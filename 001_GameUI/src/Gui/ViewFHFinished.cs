@@ -45,32 +45,32 @@ namespace Gui
 		public ViewFHFinished() : base("GUI/FinishQuest2/FinishFreehunt/FinishFreehunt", GuiUtils.SortLayer.MAIN, null)
 		{
 			this.m_global_prizes = new ViewPrizeSlot[this.connector.totalPrizes.Length];
-			int num = 0;
+			int slot = 0;
 			InjectPrefab[] totalPrizes = this.connector.totalPrizes;
 			for (int i = 0; i < totalPrizes.Length; i++)
 			{
-				InjectPrefab injectPrefab = totalPrizes[i];
-				ViewPrizeSlot viewPrizeSlot = new ViewPrizeSlot(injectPrefab.injectedInstance.GetComponent<ViewConnectorPrizeSlot>());
+				InjectPrefab prizePrefab = totalPrizes[i];
+				ViewPrizeSlot viewPrizeSlot = new ViewPrizeSlot(prizePrefab.injectedInstance.GetComponent<ViewConnectorPrizeSlot>());
 				// A zero amount on the summary still shows the item normally instead of the
 				// "missing" material.
 				viewPrizeSlot.showZeroAsMissing = false;
-				this.m_global_prizes[num++] = viewPrizeSlot;
+				this.m_global_prizes[slot++] = viewPrizeSlot;
 			}
 			this.animals = new ViewAnimalTotalIcon[this.connector.animals.Length];
-			num = 0;
+			slot = 0;
 			InjectPrefab[] animals = this.connector.animals;
 			for (int j = 0; j < animals.Length; j++)
 			{
-				InjectPrefab injectPrefab2 = animals[j];
-				this.animals[num++] = new ViewAnimalTotalIcon(injectPrefab2.injectedInstance.GetComponent<ViewConnectorAnimalTotalIcon>());
+				InjectPrefab animalPrefab = animals[j];
+				this.animals[slot++] = new ViewAnimalTotalIcon(animalPrefab.injectedInstance.GetComponent<ViewConnectorAnimalTotalIcon>());
 			}
 			this.m_tasks = new ViewFHTaskSummary[this.connector.tasks.Length];
-			num = 0;
+			slot = 0;
 			InjectPrefab[] tasks = this.connector.tasks;
 			for (int k = 0; k < tasks.Length; k++)
 			{
-				InjectPrefab injectPrefab3 = tasks[k];
-				this.m_tasks[num++] = new ViewFHTaskSummary(injectPrefab3.injectedInstance.GetComponent<ViewConnectorFHTaskSummary>());
+				InjectPrefab taskPrefab = tasks[k];
+				this.m_tasks[slot++] = new ViewFHTaskSummary(taskPrefab.injectedInstance.GetComponent<ViewConnectorFHTaskSummary>());
 			}
 			// Runs through the setters so the score label and the record badge start in a known
 			// state.
@@ -131,10 +131,10 @@ namespace Gui
 		/// </summary>
 		private void setupGlobalRewards()
 		{
-			int num = this.connector.totalPrizes.Length;
-			int num2 = Mathf.Min(this.m_globalRewards.Count, num);
+			int slotCount = this.connector.totalPrizes.Length;
+			int shownCount = Mathf.Min(this.m_globalRewards.Count, slotCount);
 			int i;
-			for (i = 0; i < num2; i++)
+			for (i = 0; i < shownCount; i++)
 			{
 				this.connector.totalPrizes[i].gameObject.SetActive(true);
 				this.m_global_prizes[i].itemRef = this.m_globalRewards[i];
@@ -142,7 +142,7 @@ namespace Gui
 				// through GetText.
 				this.m_global_prizes[i].setTooltip(this.m_globalRewards[i].Item.Name);
 			}
-			for (int j = i; j < num; j++)
+			for (int j = i; j < slotCount; j++)
 			{
 				this.connector.totalPrizes[j].gameObject.SetActive(false);
 			}

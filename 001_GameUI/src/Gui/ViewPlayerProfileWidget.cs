@@ -37,9 +37,9 @@ namespace Gui
       this.connector.lvlToolTip.createTooltip = new TooltipOwner.CreateTooltip(this.createTooltip);
       this.onProfileChange(player);
       // Integer maths, e.g. 450 of 1000 exp gives 45%; exp above max shows over 100%.
-      int num = 100 * this.playerExp / this.playerMaxExp;
-      this.connector.expText.text = num.ToString() + "%";
-      this.connector.expProgressBar.progress = num / 100f;
+      int expPercent = 100 * this.playerExp / this.playerMaxExp;
+      this.connector.expText.text = expPercent.ToString() + "%";
+      this.connector.expProgressBar.progress = expPercent / 100f;
       this.connector.levelText.text = this.playerLevel.ToString();
       // Snapshot mode never shows the reward notification.
       this.connector.notification.transform.parent.gameObject.SetActive(false);

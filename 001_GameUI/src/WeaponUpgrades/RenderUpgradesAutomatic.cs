@@ -204,13 +204,13 @@ namespace WeaponUpgrades
 			if (Mathf.Abs(delta.x) >= 1f || Mathf.Abs(delta.y) >= 1f)
 			{
 				m_rotation.x += delta.x * rotationSpeed;
-				float num = Screen.width / 2f;
+				float screenCentreX = Screen.width / 2f;
 				float roll = (0f - delta.y) * rotationSpeed;
 				// Roll scales with distance from screen centre. At width 1000 and xOffset 250, the
 				// factor is 0.5, sign-flipped because the point is left of centre. At the exact
 				// centre, there is no roll.
-				roll *= Mathf.Abs((xOffset - num) / num);
-				if (xOffset < num)
+				roll *= Mathf.Abs((xOffset - screenCentreX) / screenCentreX);
+				if (xOffset < screenCentreX)
 				{
 					roll = 0f - roll;
 				}
