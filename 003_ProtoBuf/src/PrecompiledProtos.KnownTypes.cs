@@ -403,8 +403,6 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
         knownTypes.Add(typeof(ClientConnection.RequestSetDuelState), 353);
         knownTypes.Add(typeof(ClientConnection.ResponseDuelInfo), 354);
         knownTypes.Add(typeof(ClientConnection.ResponseDuelInfo.PlayerDescription), 355);
-        // This is the highest index. The next type added would take 366, and the dictionary
-        // capacity above should rise to match it.
         knownTypes.Add(typeof(ClientConnection.ResponseDuelInfo.HistoryEvent), 356);
         knownTypes.Add(typeof(ClientConnection.RequestDuelsRange), 357);
         knownTypes.Add(typeof(ClientConnection.ResponseDuelsRange), 358);
@@ -414,6 +412,8 @@ public sealed partial class PrecompiledProtos : ProtoBuf.Meta.TypeModel {
         knownTypes.Add(typeof(SocialConnection.Android.PlayerCredentials), 362);
         knownTypes.Add(typeof(GoldPacks.PC_Model_Reply.GPM_Goldpack), 363);
         knownTypes.Add(typeof(GoldPacks.PC_Model_Reply.GPM_ItemPack), 364);
+        // This is the highest index. The next type added would take 366, and the dictionary
+        // capacity above should rise to match it.
         knownTypes.Add(typeof(GoldPacks.PC_Model_Reply.GPM_Sub), 365);
     }
 }

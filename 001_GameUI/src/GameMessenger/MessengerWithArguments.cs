@@ -32,8 +32,8 @@ namespace GameMessenger {
         /// <param name="handler"> The callback. </param>
         static public void AddListener(String eventType, Callback<T> handler)
         {
-            // The stored entry is read with the indexer, so the key must exist by the time line 40
-            // runs, and OnListenerAdding is called first. If the stored delegate has a different
+            // The stored entry is read with the indexer, so the key must exist by the time the sum
+            // below runs, and OnListenerAdding is called first. If the stored delegate has a different
             // signature, the cast throws InvalidCastException. A stored null casts to null, and
             // null + handler gives just the handler.
             MessengerInternal.OnListenerAdding(eventType, handler);
