@@ -289,7 +289,10 @@ namespace GUIEditor
 			GUIBaseClassComponent base_class = member.getComponent<GUIBaseClassComponent>();
 			GUIMemberIdentifier identifier = member.getComponent<GUIMemberIdentifier>();
 			if ( base_class == null || identifier == null )
+			{
 				UnityEngine.Debug.LogWarning( "member: " + member.getId() + " has empty base_class or identifier" );
+				return;
+			}
 
 			appendLine( "public " + base_class.base_class_name + " " + identifier.identifier + ";" );
 		}
@@ -298,6 +301,8 @@ namespace GUIEditor
 		{
 			GUIBaseClassComponent base_class = member.getComponent<GUIBaseClassComponent>();
 			GUIMemberIdentifier identifier = member.getComponent<GUIMemberIdentifier>();
+			if ( base_class == null || identifier == null )
+				return;
 
 			appendLine( identifier.identifier + " = new " + base_class.base_class_name + "();" );
 			appendLine( parent_name + ".addChild( " + identifier.identifier + " );" );
