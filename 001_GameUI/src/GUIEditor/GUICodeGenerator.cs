@@ -164,8 +164,8 @@ namespace GUIEditor
 
 				appendLine( "h_rule = UGUI_RelativeLayout.EPositioning." + rootRelativeLayoutRule.h_rule + "," );
 				appendLine( "v_rule = UGUI_RelativeLayout.EPositioning." + rootRelativeLayoutRule.v_rule + "," );
-				appendLine( "h_param = " + rootRelativeLayoutRule.h_param + "," );
-				appendLine( "v_param = " + rootRelativeLayoutRule.v_param + "," );
+				appendLine( "h_param = " + floatToString( rootRelativeLayoutRule.h_param ) + "," );
+				appendLine( "v_param = " + floatToString( rootRelativeLayoutRule.v_param ) + "," );
 
 				m_indentation--;
 				appendLine( "});" );
@@ -326,8 +326,8 @@ namespace GUIEditor
 
 				appendLine( "h_rule = UGUI_RelativeLayout.EPositioning." + relative_layout_rule_component.h_rule + "," );
 				appendLine( "v_rule = UGUI_RelativeLayout.EPositioning." + relative_layout_rule_component.v_rule + "," );
-				appendLine( "h_param = " + relative_layout_rule_component.h_param + "," );
-				appendLine( "v_param = " + relative_layout_rule_component.v_param + "," );
+				appendLine( "h_param = " + floatToString( relative_layout_rule_component.h_param ) + "," );
+				appendLine( "v_param = " + floatToString( relative_layout_rule_component.v_param ) + "," );
 
 				m_indentation--;
 				appendLine( "} );" );
@@ -522,10 +522,10 @@ namespace GUIEditor
 		private void applyPadding( GUIPaddingComponent padding,
 			string prefix )
 		{
-			appendLine( prefix + "padding_left = " + padding.left + ";" );
-			appendLine( prefix + "padding_right = " + padding.right + ";" );
-			appendLine( prefix + "padding_top = " + padding.top + ";" );
-			appendLine( prefix + "padding_bottom = " + padding.bottom + ";" );
+			appendLine( prefix + "padding_left = " + floatToString( padding.left ) + ";" );
+			appendLine( prefix + "padding_right = " + floatToString( padding.right ) + ";" );
+			appendLine( prefix + "padding_top = " + floatToString( padding.top ) + ";" );
+			appendLine( prefix + "padding_bottom = " + floatToString( padding.bottom ) + ";" );
 			appendLine();
 		}
 
@@ -591,13 +591,13 @@ namespace GUIEditor
 			}
 
 			if ( size.min_width > 0f )
-				appendLine( prefix + "min_width = " + size.min_width.ToString() + ";" );
+				appendLine( prefix + "min_width = " + floatToString( size.min_width ) + ";" );
 			if ( size.min_height > 0f )
-				appendLine( prefix + "min_height = " + size.min_height.ToString() + ";" );
+				appendLine( prefix + "min_height = " + floatToString( size.min_height ) + ";" );
 			if ( size.max_width > 0f )
-				appendLine( prefix + "max_width = " + size.max_width.ToString() + ";" );
+				appendLine( prefix + "max_width = " + floatToString( size.max_width ) + ";" );
 			if ( size.max_height > 0f )
-				appendLine( prefix + "max_height = " + size.max_height.ToString() + ";" );
+				appendLine( prefix + "max_height = " + floatToString( size.max_height ) + ";" );
 		}
 
 		private void applyIconData( GUIIconDataComponent icon_data, string prefix )
@@ -709,7 +709,7 @@ namespace GUIEditor
 
 		private string floatToString( float f )
 		{
-			return f.ToString() + "f";
+			return f.ToString( System.Globalization.CultureInfo.InvariantCulture ) + "f";
 		}
 
 		private string boolToString( bool b )
