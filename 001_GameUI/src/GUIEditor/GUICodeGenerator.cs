@@ -217,9 +217,9 @@ namespace GUIEditor
 			m_indentation--;
 			appendLine( "}" );
 
-			if ( m_children.ContainsKey( root.getId() ) )
+			foreach ( var kv in m_children )
 			{
-				foreach ( Entity member in m_children[root.getId()] )
+				foreach ( Entity member in kv.Value )
 				{
 					if ( member.getComponent<GUIEventHandler>() != null )
 						addEventHandler( member );
