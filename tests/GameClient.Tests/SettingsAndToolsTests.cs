@@ -132,5 +132,46 @@ namespace GameClient.Tests
 				Assert.Equal("", errors.Result);
 			}
 		}
+
+		[Fact]
+		public void TheGUIEditorsGeneratedCodeKeepsFloatsInvariantHandlersOfDeepMembersAndSkipsAnUnnamedChild()
+		{
+			var culture = System.Globalization.CultureInfo.CurrentCulture;
+			System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+			try
+			{
+				var editor = new GUIEditor.GUIEditor(new GUIEditor.GUIEditor.GUIEditorContext { xml_data_folder = folder, csharp_output_folder = folder, assemblies = new[] { new BasicTypes.Pair<string, string>("UGUI.", string.Empty) } });
+				System.Func<EntitySystem.Entity, string, EntitySystem.Entity> member = (parent, name) =>
+				{
+					var e = editor.m_gui_world.createEntity();
+					e.addComponent(new GUIEditor.GUIBaseClassComponent { base_class_name = "UGUI_Component" });
+					e.addComponent(new GUIEditor.GUIParentComponent { parent_entity_id = parent.getId() });
+					if (name != null)
+						e.addComponent(new GUIEditor.GUIMemberIdentifier { identifier = name });
+					return e;
+				};
+				var root = member(editor.m_gui_world.getEntityById(0), null);
+				root.addComponent(new GUIEditor.GUICustomClassNameComponent { custom_class_name = "SampleView" });
+				var box = member(root, "box");
+				box.addComponent(new GUIEditor.GUISizeComponent { width = 10.5f, min_width = 1.5f });
+				member(box, "button").addComponent(new GUIEditor.GUIEventHandler { method_name = "onClickButton" });
+				member(root, null);
+				editor.m_gui_world.update();
+
+				editor.generateCode(root, System.IO.Path.Combine(folder, "SampleView.cs"));
+				string code = System.IO.File.ReadAllText(System.IO.Path.Combine(folder, "SampleView.cs"));
+
+				Assert.Contains("box.width = 10.5f;", code);
+				Assert.Contains("box.min_width = 1.5f;", code);
+				Assert.Contains("button.addEventListener( UGUI_Event.EType.eClick, new UGUI_OnEvent( ( UGUI_Event ev ) => this.onClickButton( ev ) ) );", code);
+				Assert.Contains("protected virtual void onClickButton(UGUI_Event ugui_event)", code);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+				System.IO.Directory.Delete(folder, true);
+			}
+		}
 	}
 }
