@@ -61,6 +61,13 @@ namespace GameClient.Tests
 			Assert.Contains("turned (28.1, 60.0, 0.0)", ScreenText.Print());
 			Assert.True(string.CompareOrdinal(clock(), before) < 0, before + " -> " + clock());
 			Assert.DoesNotContain("Hit.Cast", logged);
+
+			// Without a server, a gold request (it has no reply) is made without a fault, and a region's
+			// state answers its callback at once.
+			bool answered = false;
+			Assert.Null(Record.Exception(() => new ClientConnection.MessageGoldRequest()));
+			new ClientConnection.MessageRegionState(ActiveLocation.Get.Location.Region, () => answered = true);
+			Assert.True(answered);
 		}
 	}
 }

@@ -15,7 +15,7 @@ namespace ClientConnection
 			Log.Info ("GoldRequest()", Log.ECategory.GOLD);
             m_data = new GoldRequest();
 
-			// Offline mode passes a null reply here, and the handler reads msg.gold from it.
+			// Offline mode passes a null reply here, and the handler leaves the gold as it is.
 			if(StartGame.Get.disableServer)
 			{
 				HandleExpectedResponse(null);
@@ -24,7 +24,10 @@ namespace ClientConnection
 
         protected override void HandleExpectedResponse(GoldResponse msg)
         {
-            Model.PlayerInfo.Get.setCurrentGold(msg.gold);
+            if(!StartGame.Get.disableServer)
+            {
+                Model.PlayerInfo.Get.setCurrentGold(msg.gold);
+            }
         }
 	}
 }

@@ -26,16 +26,14 @@ namespace ClientConnection
 			m_data = new RegionStateRequest {
 				id = m_region.Id
 			};
+            m_callback = callback;            
 
-			// Offline mode answers here, before m_callback is set, so the callback never runs
-			// offline.
+			// Offline mode answers here, so the callback runs before the constructor returns.
 			if(StartGame.Get.disableServer)
 			{
 				var response = new RegionStateResponse();
 				HandleExpectedResponse(response);
 			}
-
-            m_callback = callback;            
 		}
 
 		override protected void HandleExpectedResponse(ClientConnection.RegionStateResponse msg)
