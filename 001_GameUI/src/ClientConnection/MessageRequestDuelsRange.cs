@@ -14,10 +14,7 @@ namespace ClientConnection
         public delegate void OnResponse(ResponseDuelsRange response);
         private OnResponse m_callbackOnResponse = null;
 
-        /// <summary>
-        /// The message codes used here are the tournament info ones, not duel codes.
-        /// </summary>
-        public MessageRequestDuelsRange(int start, int stop, bool recruitingOnly, OnResponse callbackOnResponse) : base(EMessageCode.RequestTournamentInfo, EMessageCode.ResponseTournamentInfo)
+        public MessageRequestDuelsRange(int start, int stop, bool recruitingOnly, OnResponse callbackOnResponse) : base(EMessageCode.RequestDuelsRange, EMessageCode.ResponseDuelsRange)
         {
             m_callbackOnResponse = callbackOnResponse;
 

@@ -165,6 +165,8 @@ public enum EMessageCode
 	RequestJoinDuel,
 	RequestDuelInfo,
 	RequestSetDuelState,
-	ResponseDuelInfo
+	ResponseDuelInfo,
+	RequestDuelsRange,
+	ResponseDuelsRange
 }
 }
