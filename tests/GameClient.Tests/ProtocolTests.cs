@@ -1,3 +1,10 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
 using ClientConnection;
 using Xunit;
 
@@ -54,6 +61,42 @@ namespace GameClient.Tests
 			Assert.Equal(wire.Length, packet.size);
 			Assert.Equal("s-2", Serialization.Deserialize<InitRequest>(packet.data).sessionId);
 			Assert.Equal(packet.computeMD5(), wire[(wire.Length - 16)..]);
+		}
+
+		// The server drops the game connection (the localhost development certificate's TLS) and the
+		// client writes on: the broken connection's handler is told.
+		[Fact]
+		public void AWriteOnAConnectionThatTheServerDroppedTellsTheBrokenConnectionsHandler()
+		{
+			X509Certificate2 certificate;
+			using (var store = new X509Store(StoreName.My, StoreLocation.CurrentUser))
+			{
+				store.Open(OpenFlags.ReadOnly);
+				certificate = store.Certificates.Find(X509FindType.FindByExtension, "1.3.6.1.4.1.311.84.1.1", false)
+					.Where(c => c.HasPrivateKey && c.NotAfter > DateTime.Now).OrderByDescending(c => c.NotAfter).First();
+			}
+			var listener = new TcpListener(IPAddress.IPv6Any, 0);
+			listener.Server.DualMode = true;
+			listener.Start();
+			ITcpConnection broken = null;
+			var connection = new TcpSSLConnection("localhost", ((IPEndPoint)listener.LocalEndpoint).Port, c => broken = c);
+			connection.connect();
+			using (var client = listener.AcceptTcpClient())
+			using (var server = new SslStream(client.GetStream()))
+			{
+				server.AuthenticateAsServer(certificate);
+				Assert.True(SpinWait.SpinUntil(() => connection.getStatus() == ConnectionStatus.CONNECTED, 10000));
+				client.LingerState = new LingerOption(true, 0);
+			}
+			listener.Stop();
+
+			for (int i = 0; i < 100 && broken == null; i++)
+			{
+				connection.putChunk(new byte[1000]);
+				Thread.Sleep(10);
+			}
+
+			Assert.Same(connection, broken);
 		}
 	}
 }

@@ -199,8 +199,9 @@ namespace ClientConnection
 					m_stream.Write(m_send_buffer, m_send_buffer_offset,
 						m_send_buffer_len);
 				}
-				catch(SocketException e)
+				catch(System.IO.IOException e)
 				{
+					// The stream wraps the socket's error in an IOException.
 					// With a handler, pending output is dropped and the handler decides what to
 					// do; without one, the game is crashed and the exception rethrown.
 					if(m_onConnectionBroken != null)
