@@ -160,6 +160,23 @@ namespace GameClient.Tests
 			assertOnlyBlankArtsExceptions(output.ToString());
 		}
 
+		// The server's notice that a known mission's hunt is not accomplished, with no quest named: it is
+		// taken as a hunt whose time is up, without a quest to fail.
+		[Fact]
+		public void AnUnaccomplishedMissionNoticeThatNamesNoQuestIsTakenAsAHuntWhoseTimeIsUp()
+		{
+			byte[] notice = ClientConnection.Serialization.Serialize(new ClientConnection.MissionNotification
+			{
+				msg = new ClientConnection.NotificationMsg { title = "hunt.time.expired.title", msg = "hunt.time.expired", popup = true },
+				idMission = 600,
+				state = (uint)ClientConnection.EnumTypes.MissionNodeState.UNACCOMPLISHED,
+				missions = new ClientConnection.MissionsStateMessage()
+			});
+			using var game = ShopTests.IsolatedGame.onTheStandIn();
+
+			Assert.Null(Record.Exception(() => game.call("GameClient", "LHNetwork.HandleServerNotifications", "handle", (int)ClientConnection.EnumTypes.EMessageCode.MissionNotification, notice)));
+		}
+
 		[Fact]
 		public void ARunHuntWithTheSecondAmmoIsLeftFromItsOptionsAndItsQuestCancelled()
 		{

@@ -149,7 +149,8 @@ namespace LHNetwork
                             }
                         case ClientConnection.EnumTypes.MissionNodeState.UNACCOMPLISHED:
                             {
-                                // This only logs. The popup choice below does not depend on q.
+                                // This only logs. Without a quest the failure below is shown as
+                                // an expired free hunt.
                                 if (q == null)
                                 {
                                     Log.Error("cannot fail an empty quest!");
@@ -160,7 +161,7 @@ namespace LHNetwork
                                 // A failure is a mission failure only when the mission is known
                                 // and owns this quest. Otherwise it is shown as an expired free
                                 // hunt with no quest attached.
-                                if (m != null && m.Quests.ContainsKey((int)message.idQuest))
+                                if (m != null && message.idQuest.HasValue && m.Quests.ContainsKey((int)message.idQuest))
                                 {
                                     type = ClientConnection.EnumTypes.GameMode.MISSION;
                                 }
