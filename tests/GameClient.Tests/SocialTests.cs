@@ -107,6 +107,39 @@ namespace GameClient.Tests
 			}
 		}
 
+		// Run in the isolated game (its own copy of this assembly binds to the game's): the player's mailbox
+		// read again and, while that read is out, the mail named deleted (0 names none); whether a read is
+		// out; whether the mailbox holds the mail named.
+		public static bool readMail(int deleted)
+		{
+			Model.GameContext.Get.mailbox.readMail();
+			if (deleted != 0)
+				Model.GameContext.Get.mailbox.deleteMessage(deleted);
+			return mailboxReading();
+		}
+		public static bool mailboxReading() { return Model.GameContext.Get.mailbox.isPendingRequest(); }
+		public static bool mailboxHolds(int id) { return Model.GameContext.Get.mailbox.getMessages().Exists(m => m.id == id); }
+
+		// A mail deleted while the mailbox is read again: the stand-in answers that read before the delete,
+		// with the mail still in it, and the mailbox keeps it out.
+		[Fact]
+		public void AMailDeletedWhileTheMailboxIsReadAgainStaysDeleted()
+		{
+			using var game = ShopTests.IsolatedGame.onTheStandIn();
+			lock (GameServer.Game.player)
+				GameServer.Game.player.mailbox.Add(new ClientConnection.ResponsePeekMessagesFromMailbox.Message { id = 4242, sender = "tournament", tournamentReward = new ClientConnection.ResponsePeekMessagesFromMailbox.Message.TournamentReward { rewards = new ClientConnection.Rewards() } });
+			System.Func<string, object[], object> test = (method, arguments) => game.call("GameClient.Tests", "GameClient.Tests.SocialTests", method, arguments);
+
+			test("readMail", new object[] { 0 });
+			game.screenWhen(null, screen => (bool)test("mailboxHolds", new object[] { 4242 }), 20);
+			Assert.True((bool)test("mailboxHolds", new object[] { 4242 }));
+			Assert.True((bool)test("readMail", new object[] { 4242 }));
+			game.screenWhen(null, screen => !(bool)test("mailboxReading", new object[0]), 20);
+
+			Assert.False((bool)test("mailboxReading", new object[0]));
+			Assert.False((bool)test("mailboxHolds", new object[] { 4242 }));
+		}
+
 		[Fact]
 		public void ALowRatingOpensTheFeedbackMailWhichIsSentByTheMailIntent()
 		{

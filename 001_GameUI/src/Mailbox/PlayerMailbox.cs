@@ -169,8 +169,8 @@ namespace Mailbox
 		}
 
 		/// <summary>
-		/// Removes only the first local message with this id. The server delete request has no
-		/// callback.
+		/// Removes only the first local message with this id and remembers the id as deleted, so a
+		/// later peek skips it. The server delete request has no callback.
 		/// </summary>
 		public void deleteMessage(int id)
 		{
@@ -179,14 +179,13 @@ namespace Mailbox
 				if(m_messages[i].id == id)
 				{
 					m_messages.RemoveAt(i);
+					m_deletedMessages.Add(id);
 
 					MessageDeleteMessagesFromMailbox request = new MessageDeleteMessagesFromMailbox(new List<int>{id}, null);
 					Network.AskQuery(request);
 		
 					return;
 				}
-
-				m_deletedMessages.Add(id);
 			}
 		}
 					
