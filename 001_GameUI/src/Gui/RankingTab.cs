@@ -44,8 +44,7 @@ namespace Gui
 		}
 
         /// <summary>
-        /// A null score shows "---", but the click handler and profile load still read
-        /// score.profile, so callers must pass records with a score.
+        /// A null score shows "---", with no player to click and no profile to load.
         /// </summary>
         protected virtual void fillSlotShared<T>( T slot, ViewRanking.Record record, ViewRanking.OnUserAction onUserAction ) where T : RankingSlot
 		{
@@ -60,13 +59,19 @@ namespace Gui
 			}
 
 			slot.playerButton.onClick.RemoveAllListeners();
-			slot.playerButton.onClick.AddListener( () =>
-				{
-					onUserAction.Invoke( new ViewRanking.UserAction( ViewRanking.UserAction.EAction.CLICK_PLAYER ) { playerId = score.profile.PortalId } );
-				} );
+			if( score != null )
+			{
+				slot.playerButton.onClick.AddListener( () =>
+					{
+						onUserAction.Invoke( new ViewRanking.UserAction( ViewRanking.UserAction.EAction.CLICK_PLAYER ) { playerId = score.profile.PortalId } );
+					} );
+			}
 
 			slot.transform.SetParent( content, false );
-			slot.profileComponent.load( score.profile );
+			if( score != null )
+			{
+				slot.profileComponent.load( score.profile );
+			}
 		}
 
 		/// <summary>
@@ -88,13 +93,19 @@ namespace Gui
 			}
 			
 			slot.playerButton.onClick.RemoveAllListeners();
-			slot.playerButton.onClick.AddListener( () =>
-				{
-					onUserAction.Invoke( new ViewRanking.UserAction( ViewRanking.UserAction.EAction.CLICK_PLAYER ) { playerId = score.profile.PortalId } );
-				} );
+			if( score != null )
+			{
+				slot.playerButton.onClick.AddListener( () =>
+					{
+						onUserAction.Invoke( new ViewRanking.UserAction( ViewRanking.UserAction.EAction.CLICK_PLAYER ) { playerId = score.profile.PortalId } );
+					} );
+			}
 			
 			slot.transform.SetParent( content, false );
-			slot.profileComponent.load( score.profile );
+			if( score != null )
+			{
+				slot.profileComponent.load( score.profile );
+			}
 			
 			return slot;
 		}
