@@ -85,11 +85,12 @@ public class ConnectorPanelWeaponStats : Gui.ViewConnectorBase
 			if (m_upgradeProgresses.TryGetValue(primaryStats[i].type, out progress)) {
 				// A change means an upgrade would raise the stat above its current value.
 				var hasChange = primaryStats[i].available > primaryStats[i].progress;
-				// In changes-only mode unchanged bars hide their parent; nothing re-shows it, so a
-				// later full refresh leaves it hidden.
+				// In changes-only mode unchanged bars hide their parent; any other bar shows it
+				// again, so a later full refresh shows every bar.
 				if (showOnlyChanges && !hasChange) {
 					(progress.transform.parent).gameObject.SetActive(false);
 				} else {
+					(progress.transform.parent).gameObject.SetActive(true);
 					activeIconsCount++;
 
 					// Bars are fractions of the region max; with progress 30 and regionMax 120,
