@@ -66,5 +66,19 @@ namespace GameClient.Tests
 			Assert.Equal(60, child.width);
 			Assert.Equal(140, child.x);
 		}
+
+		[Fact]
+		public void AScrollerResetToARowShowsItAtTheTopWithTheRowsAboveItToScrollBackTo()
+		{
+			var scroller = new UGUI_VAnimatedScroller { item_height = 24, max_visible_items = 2 };
+			UGUI_Manager.instance.addWindow(scroller);
+
+			scroller.scrollReset(2);
+			scroller.updateDisplayList(100, 48);
+
+			Assert.Equal(-48, scroller.getClientArea().y);
+			Assert.True(scroller.isScrollUpPossible());
+		}
+
 	}
 }

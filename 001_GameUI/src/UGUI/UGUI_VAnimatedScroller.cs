@@ -105,9 +105,9 @@ namespace UGUI
 
         public void scrollReset(int index = 0)
         {
-            // Pass a negative index to start scrolled down; index 2 with 24-pixel rows gives +48,
-            // which isScrollUpPossible treats as the top.
-            m_scroll_offset_y = index * m_item_height;
+            // The index is the row to show at the top; index 2 with 24-pixel rows gives -48, with
+            // two rows above to scroll back up to.
+            m_scroll_offset_y = -index * m_item_height;
             invalidateDisplayList();
         }
 
