@@ -80,5 +80,22 @@ namespace GameClient.Tests
 			Assert.True(scroller.isScrollUpPossible());
 		}
 
+		[Fact]
+		public void ANewsWindowsClickCallbackSetAgainReplacesTheOldOne()
+		{
+			var manager = UGUI_Manager.instance;
+			var window = new GameUI.UGUI_ViewNewsInfoWindow();
+			manager.addWindow(window);
+			string clicked = "";
+			window.onClickCallback = e => clicked += "old";
+			window.commitProperties();
+			window.onClickCallback = e => clicked += "new";
+			window.commitProperties();
+
+			window.m_action_button.dispatchEvent(new UGUI_EventMouseButton(UGUI_Event.EType.eClick, window.m_action_button, Vector2.zero, 0));
+			manager.m_events_manager.processEvents();
+
+			Assert.Equal("new", clicked);
+		}
 	}
 }

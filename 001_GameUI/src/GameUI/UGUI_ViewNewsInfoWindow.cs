@@ -148,12 +148,13 @@ namespace GameUI
 				m_dirty_action_button_text = false;
 				m_action_button.text = m_action_button_text;
 			}
-			// Each new callback is added as a listener. Earlier ones are not removed here, so all
-			// of them fire. A callback set to null still makes the button visible.
+			// Each new callback replaces the earlier one as the button's click listener. A callback
+			// set to null still makes the button visible.
 			if (m_dirtyOnClickCallback)
 			{
 				m_dirtyOnClickCallback = false;
 				m_action_button.visible = true;
+				m_action_button.removeEventListeners(UGUI.UGUI_Event.EType.eClick);
 				m_action_button.addEventListener(UGUI.UGUI_Event.EType.eClick, m_onClickCallback);
 			}
 		}
