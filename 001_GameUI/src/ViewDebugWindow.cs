@@ -79,9 +79,9 @@ public class ViewDebugWindow : ViewBase<ViewConnectorDebugWindow>
             if (!m_initialized)
             {
                 init();
-                visible = true;
                 m_initialized = true;
             }
+            visible = true;
         }
         else
         {
