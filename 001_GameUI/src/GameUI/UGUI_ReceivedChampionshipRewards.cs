@@ -110,8 +110,8 @@ namespace GameUI {
                 v_param = 76f
                 });
             m_vbox_inner_description = new UGUI.UGUI_VBox();
-            // Child order inside the box is inner text, left separator, right separator, and the
-            // box lays its children out in that order.
+            // Children are added as inner text, left separator, right separator; the box lays
+            // them out by their weights, so the text sits between the two separators.
             this.m_hbox_description.addChild(m_vbox_inner_description);
             m_vbox_inner_description.m_name = "m_vbox_inner_description";
             m_vbox_inner_description.width_mode = UGUI.UGUI_RelativeLayout.ESizeMode.eWrap;

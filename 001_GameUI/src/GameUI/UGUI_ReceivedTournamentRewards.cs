@@ -117,7 +117,7 @@ namespace GameUI
                 v_param = 76f
             });
             // The two description labels stack inside this box; it is added to the row before the
-            // separators, so the row holds text, left separator, right separator in that order.
+            // separators, and the row lays them out by their weights: left separator, text, right.
             m_vbox_inner_description = new UGUI_VBox();
             m_hbox_description.addChild(m_vbox_inner_description);
             m_vbox_inner_description.m_name = "m_vbox_inner_description";
