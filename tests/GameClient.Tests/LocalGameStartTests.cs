@@ -69,5 +69,24 @@ namespace GameClient.Tests
 			new ClientConnection.MessageRegionState(ActiveLocation.Get.Location.Region, () => answered = true);
 			Assert.True(answered);
 		}
+
+		class CountedNode : Animals.ContinuousNode
+		{
+			public int starts;
+			protected override bool StartCondition() { return true; }
+			protected override void Start() { starts++; }
+		}
+
+		[Fact]
+		public void AnAnimalsNodeCancelledByItsParentStartsAgainWhenNextTicked()
+		{
+			var node = new CountedNode();
+			var sequence = new Animals.SequenceNode { children = { node } };
+			sequence.update();
+			sequence.Cancel();
+
+			Assert.Equal(Animals.BehaviourTreeNode.state.RUNNING, sequence.update());
+			Assert.Equal(2, node.starts);
+		}
 	}
 }

@@ -48,6 +48,11 @@ namespace Animals
 			}			
 		}
 		
+		public override void Cancel ()
+		{
+			m_running = false;
+		}
+		
 		protected virtual void Start ()
 		{
 		}
