@@ -85,5 +85,12 @@ namespace GameClient.Tests
 			var line = new Geom.LineEnumerator(new Pair(0, 0), new Pair(4, 2)).ToList();
 			Assert.Equal(new[] { new Pair(0, 0), new Pair(0, 0), new Pair(1, 0), new Pair(2, 1), new Pair(3, 1) }, line);
 		}
+
+		[Fact]
+		public void ABooleanGridConvertsToATripleGridOfTheSameSize()
+		{
+			var triples = ArraysTools.bool2DtoTriple2D(new bool[3, 2]);
+			Assert.Equal(new[] { 3, 2 }, new[] { triples.GetLength(0), triples.GetLength(1) });
+		}
 	}
 }

@@ -67,10 +67,8 @@ namespace PathFinding
             return charTab;
         }
 
-        public static Triple[,] bool2DtoTriple2D(bool[] boolTab)
+        public static Triple[,] bool2DtoTriple2D(bool[,] boolTab)
         {
-            // GetLength(1) on a one-dimensional array throws, so this method always fails when
-            // called.
             int w = boolTab.GetLength(0);
             int h = boolTab.GetLength(1);
             Triple[,] outTab = new Triple[w, h];
