@@ -89,14 +89,14 @@ namespace SocialConnection.Android
                 throw new Exception("SignIn is pending!");
             }
 
-            m_authenticating = true;
-
-            m_gcID = string.Empty;
-
             if (this.isSignedIn() == true)
             {
                 throw new Exception("Already signed in!");
             }
+
+            m_authenticating = true;
+
+            m_gcID = string.Empty;
 
             Debug.Log("Attempt to sign in...");
 

@@ -107,17 +107,15 @@ namespace SocialConnection.Android
                 throw new Exception("SignIn is pending!");
             }
 
-            // The pending flag is set before the already-signed-in check. If that check throws,
-            // the flag stays set and later calls fail as pending until onAuthenticate runs.
-            m_authenticating = true;
-
-            m_gpgID = string.Empty;
-
             if (isSignedIn())
             {
                 Debug.Log("already signed in!");
                 throw new Exception("Already signed in!");
             }
+
+            m_authenticating = true;
+
+            m_gpgID = string.Empty;
 
             // enables saving game progress.
             GooglePlayGames.BasicApi.PlayGamesClientConfiguration gpgsConfig = new GooglePlayGames.BasicApi.PlayGamesClientConfiguration.Builder()
