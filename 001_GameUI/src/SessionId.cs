@@ -8,7 +8,7 @@ public static class SessionId
   {
     Process process = new Process();
     process.StartInfo.FileName = "php.exe";
-    process.StartInfo.Arguments = Environment.CurrentDirectory + "/Assets/Code/MakeSessionId/MakeSessionId.php " + QuoteArgument(portalId);
+    process.StartInfo.Arguments = QuoteArgument(Environment.CurrentDirectory + "/Assets/Code/MakeSessionId/MakeSessionId.php") + " " + QuoteArgument(portalId);
     process.StartInfo.RedirectStandardOutput = true;
     process.StartInfo.RedirectStandardError = true;
     process.StartInfo.UseShellExecute = false;
