@@ -132,7 +132,7 @@ public class LoggerComponent
         foreach (LogItem item in m_log)
         {
             bool isError = item.type == LogType.Error || item.type == LogType.Exception ||item.type == LogType.Assert;
-            // Errors, exceptions and asserts are always included; other types need the LOGS flag.
+            // Errors, exceptions and asserts are always included; other types need the AllLogs flag.
             if (isError || (displayOptions & LogDisplayOptions.AllLogs) != 0)
             {
                 sb.AppendLine(item.ToString(
